@@ -1,0 +1,8 @@
+using Garnevo.Utilities.XmlSerialization.TreeSerializationBase;
+
+namespace Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase {
+
+	public interface IValueConverterHost {
+		IFieldValueConverter ValueConverter { get; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Garnevo.Utilities.XmlSerialization.TreeSerializationBase {
+
+	public interface IFieldValueConverter {
+		string ConvertToString(object actualValue);
+		object ConvertFromString(string serializedValue);
+	}
+}

@@ -1,0 +1,5 @@
+namespace Garnevo.Utilities.XmlSerialization.TreeSerializationBase {
+	public interface ITreeNodeEnumerator {
+		bool GotoNext();
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using JetBrains.Annotations;
+
+namespace Garnevo.Features.PublicationExporting.DAL.Razor
+{
+    /// <summary>
+    /// E-commerce data for the publication's shop.
+    /// </summary>
+    [Serializable]
+    [UsedImplicitly(ImplicitUseTargetFlags.Members)]
+    public class RazorECommerceSettings
+    {
+        /// <summary>
+        /// Shop identifier as supplied; kept as text.
+        /// </summary>
+        public string ShopId { get; set; }
+    }
+}

@@ -1,0 +1,42 @@
+namespace ActionQueues
+{
+  using System.Collections.Generic;
+  using CommandHandling;
+  using Measures;
+  using Reports2;
+
+  /// <summary>
+  /// Enumerating the queue yields its command handlers.
+  /// </summary>
+  internal interface IActionQueue : IEnumerable<ICommandHandler>
+  {
+    #region Properties
+
+    /// <summary>
+    /// Together with AboutToExecutePacket and PacketWasExecuted, tracks which packet version last
+    /// ran.
+    /// </summary>
+    long PacketVersion { get; }
+    bool ShouldExecuteAllActions { get; }
+    double PdfCopyTimeSeconds { get; set; }
+
+    #endregion
+
+    #region Methods
+
+    void AddAction(ICommandHandler action, Measurement info);
+    void RemoveAction(ICommandHandler action);
+    bool ContainsAction(ICommandHandler action);
+    IEnumerable<ICommandHandler> GetActionsToExecute();
+    Measurement GetActionInfo(ICommandHandler action);
+    void AboutToExecutePacket(long packetVersion);
+    bool PacketWasExecuted();
+    /// <summary>
+    /// ExportState and ImportState round-trip the queue through a PublishState.
+    /// </summary>
+    PublishState ExportState();
+    void ImportState(PublishState state);
+
+    #endregion
+  }
+}

@@ -1,0 +1,23 @@
+using System.Windows.Input;
+using App.Commands.Base;
+
+namespace App.Commands.Recycle
+{
+    internal partial class RecycleCommandProvider : CommandProviderBase
+    {
+        /// <summary>
+        /// Refresh, delete and restore are the only actions offered for recycle bin items.
+        /// </summary>
+        public ICommand RefreshCommand { get; set; }
+        public ICommand DeleteCommand  { get; set; }
+        public ICommand RestoreCommand { get; set; }
+
+        public override System.Collections.Generic.IEnumerable<ICommand> Commands
+        {
+            get
+            {
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace App.Devices
+{
+	/// <summary>
+	/// iPhone is zero and is the default device.
+	/// </summary>
+	internal enum DeviceKind
+	{
+	iPhone = 0,
+	iPad = 1,
+	iPadMini = 2,
+	AndroidPhone = 3,
+	AndroidTablet = 4
+	}
+}

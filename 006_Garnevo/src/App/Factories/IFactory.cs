@@ -1,0 +1,13 @@
+using UriResolving;
+
+namespace App.Factories
+{
+	/// <summary>
+	/// Check CanCreate before calling Create.
+	/// </summary>
+	public interface IFactory
+	{
+	bool CanCreate { get; }
+	IUriResolver Create();
+	}
+}

@@ -1,0 +1,12 @@
+namespace App.NodeRoles
+{
+	/// <summary>
+	/// Value 1 is unused; keep the numbers as they are.
+	/// </summary>
+	internal enum NodeRole
+	{
+	Root = 0,
+	LastNode = 2,
+	Default = 3
+	}
+}

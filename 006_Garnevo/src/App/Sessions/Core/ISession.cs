@@ -1,0 +1,20 @@
+using System;
+using App.Sessions.Messages;
+
+namespace App.Sessions.Core;
+
+/// <summary>
+/// SessionEnded is raised when the session ends, carrying NodeEventArgs.
+/// </summary>
+internal interface ISession
+{
+	void Begin();
+
+	void Pause();
+
+	event EventHandler<NodeEventArgs> SessionEnded;
+
+	void Resume();
+
+	void Cancel();
+}

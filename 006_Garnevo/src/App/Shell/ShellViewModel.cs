@@ -1,0 +1,565 @@
+using System;
+using System.Collections.Generic;
+
+namespace App.Shell
+{
+    using System.Reactive;
+    using System.Reactive.Linq;
+    using System.Windows;
+    using System.Windows.Input;
+    using System.Windows.Threading;
+
+    using App.Expressions;
+    using App.Presentation;
+    using App.Windowing2;
+
+    using AccountItemsViews;
+    using Display;
+    using Icons;
+    using ItemSelection;
+    using Lifecycle;
+    using PageViews;
+    using SelectionStates2;
+    using SettingsStorage;
+    using Ui.CollectionToolbar;
+
+    using Publisher2.Properties;
+    using Publisher2.ViewModels.GuiUtilities;
+    using Publisher2.ViewModels.MainBrowserVMs;
+
+    using Translations;
+
+    using ScopeState = Publisher2.ViewModels.MainBrowserVMs.State;
+
+    internal partial class ShellViewModel : MainWindow2, IPageView, IRefreshable
+    {
+        //
+        // -- Fields
+        //
+        private bool windowLoaded;
+
+        private readonly ITypedItem noScopeState;
+
+        private readonly List<CommandBinding> commandBindings;
+
+        private IDisposable subscription;
+
+        private ISelectionState navigationVM;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs NavigationVMChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.NavigationVM);
+
+        private CollectionToolbarViewModel commandsVM;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs CommandsVMChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.CommandsVM);
+
+        private ISelectableList publicationsVM;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs PublicationsVMChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.PublicationsVM);
+
+        private AccountItemsViewModel statusBarVM;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs StatusBarVMChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.StatusBarVM);
+
+        private bool showNavigation;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs ShowNavigationChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.ShowNavigation);
+
+        private readonly DispatcherTimer floatPanelTimer;
+
+        private bool displayFloatPanel;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs DisplayFloatPanelChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.DisplayFloatPanel);
+
+        private string floatPanelText;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs FloatPanelTextChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.FloatPanelText);
+
+        private LogLevel floatPanelIcon;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs FloatPanelIconChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.FloatPanelIcon);
+
+        private ITypedItem state;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs StateChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.State);
+
+        private bool showPublIntro;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs ShowPublIntroChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.ShowPublIntro);
+
+        private bool doNotShowPublIntroNextTime;
+        public static readonly System.ComponentModel.PropertyChangedEventArgs DoNotShowPublIntroNextTimeChangedArgs =
+            NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.DoNotShowPublIntroNextTime);
+
+        private ISettingsStore settings;
+
+        private bool isBusy;
+
+        private ICommand m_openUpgradeCenterCommand;
+
+        private ICommand m_startCommand;
+
+        private ICommand m_closeIntroCommand;
+
+        /// <summary>
+        /// Initializes a new instance of the ShellViewModel class.
+        /// </summary>
+        public ShellViewModel()
+        {
+        }
+
+        //
+        // -- Properties
+        //
+
+        public ISelectionState NavigationVM
+        {
+            get { return this.navigationVM; }
+            set
+            {
+                // Every setter skips the notification when the value is unchanged. The relays in
+                // BindVMRelays depend on this to stop.
+                if (this.navigationVM == value)
+                {
+                    return;
+                }
+
+                this.navigationVM = value;
+                this.OnPropertyChanged(NavigationVMChangedArgs);
+            }
+        }
+
+        public CollectionToolbarViewModel CommandsVM
+        {
+            get { return this.commandsVM; }
+            set
+            {
+                if (this.commandsVM == value)
+                {
+                    return;
+                }
+
+                this.commandsVM = value;
+                this.OnPropertyChanged(CommandsVMChangedArgs);
+            }
+        }
+
+        public ISelectableList PublicationsVM
+        {
+            get { return this.publicationsVM; }
+            set
+            {
+                if (this.publicationsVM == value)
+                {
+                    return;
+                }
+
+                this.publicationsVM = value;
+                this.OnPropertyChanged(PublicationsVMChangedArgs);
+            }
+        }
+
+        public AccountItemsViewModel StatusBarVM
+        {
+            get { return this.statusBarVM; }
+            set
+            {
+                if (this.statusBarVM == value)
+                {
+                    return;
+                }
+
+                this.statusBarVM = value;
+                this.OnPropertyChanged(StatusBarVMChangedArgs);
+            }
+        }
+
+        public bool ShowNavigation
+        {
+            get { return this.showNavigation; }
+            set
+            {
+                if (this.showNavigation == value)
+                {
+                    return;
+                }
+
+                this.showNavigation = value;
+                this.OnPropertyChanged(ShowNavigationChangedArgs);
+            }
+        }
+
+        /// <summary>
+        /// A plain flag that raises no change notification, so bindings are not told when it
+        /// changes.
+        /// </summary>
+        public bool IsBusy()
+        {
+            return this.isBusy;
+        }
+
+        public void SetBusy(bool value)
+        {
+            this.isBusy = value;
+        }
+
+        public bool DisplayFloatPanel
+        {
+            get { return this.displayFloatPanel; }
+            set
+            {
+                if (this.displayFloatPanel == value)
+                {
+                    return;
+                }
+
+                this.displayFloatPanel = value;
+                this.OnPropertyChanged(DisplayFloatPanelChangedArgs);
+            }
+        }
+
+        public string FloatPanelText
+        {
+            get { return this.floatPanelText; }
+            set
+            {
+                if (this.floatPanelText == value)
+                {
+                    return;
+                }
+
+                this.floatPanelText = value;
+                this.OnPropertyChanged(FloatPanelTextChangedArgs);
+            }
+        }
+
+        public LogLevel FloatPanelIcon
+        {
+            get { return this.floatPanelIcon; }
+            set
+            {
+                if (this.floatPanelIcon == value)
+                {
+                    return;
+                }
+
+                this.floatPanelIcon = value;
+                this.OnPropertyChanged(FloatPanelIconChangedArgs);
+            }
+        }
+
+        public ITypedItem State
+        {
+            get { return this.state; }
+            set
+            {
+                // Compares by reference, so assigning an equal but separate state object still
+                // raises a notification.
+                if (this.state == value)
+                {
+                    return;
+                }
+
+                this.state = value;
+                this.OnPropertyChanged(StateChangedArgs);
+            }
+        }
+
+        public bool ShowPublIntro
+        {
+            get { return this.showPublIntro; }
+            set
+            {
+                if (this.showPublIntro == value)
+                {
+                    return;
+                }
+
+                this.showPublIntro = value;
+                this.OnPropertyChanged(ShowPublIntroChangedArgs);
+            }
+        }
+
+        public bool DoNotShowPublIntroNextTime
+        {
+            get { return this.doNotShowPublIntroNextTime; }
+            set
+            {
+                if (this.doNotShowPublIntroNextTime == value)
+                {
+                    return;
+                }
+
+                this.doNotShowPublIntroNextTime = value;
+                this.OnPropertyChanged(DoNotShowPublIntroNextTimeChangedArgs);
+            }
+        }
+
+        /// <summary>
+        /// Despite its name, this returns the settings store that the intro relays read and write.
+        /// </summary>
+        protected ISettingsStore GetCurrentPage()
+        {
+            return this.settings;
+        }
+
+        //
+        // -- Commands
+        //
+
+        public ICommand OpenUpgradeCenterCommand
+        {
+            get { return this.m_openUpgradeCenterCommand; }
+            set { this.m_openUpgradeCenterCommand = value; }
+        }
+
+        public ICommand StartCommand
+        {
+            get { return this.m_startCommand; }
+            set { this.m_startCommand = value; }
+        }
+
+        public ICommand CloseIntroCommand
+        {
+            get { return this.m_closeIntroCommand; }
+            set { this.m_closeIntroCommand = value; }
+        }
+
+        //
+        // -- Methods
+        //
+
+
+        /// <summary>
+        /// Registers Command Bindings
+        /// </summary>
+        /// <param name="commandBindings">Existing collection of commandBindings</param>
+        public override void AddCommandBindings(CommandBindingCollection commandBindings)
+        {
+        }
+
+
+        /// <summary>
+        /// Binds Reactive extensions, relays, etc.
+        /// </summary>
+        public override void BindVMRelays()
+        {
+#pragma warning disable 219
+            // These subscriptions fire at once and are never disposed. They only trace the start
+            // and end of binding to the debug output.
+            var debug_spy_bind_start = Observable.Return(Unit.Default).Subscribe(_ => System.Diagnostics.Debug.Write($"{nameof(ShellViewModel)}::{nameof(this.BindVMRelays)}:: STARTED{Environment.NewLine}"));
+            var debug_spy_bind_end = Observable.Return(Unit.Default).Subscribe(_ => System.Diagnostics.Debug.Write($"{nameof(ShellViewModel)}::{nameof(this.BindVMRelays)}:: FINISHED{Environment.NewLine}"));
+#pragma warning restore 219
+
+            // The child view models must exist before the relays below, because those handlers
+            // read StatusBarVM without a null check.
+            this.NavigationVM = new NavigationVM();
+
+            this.CommandsVM = new CollectionToolbarViewModel(this);
+
+            this.PublicationsVM = new PublicationsVM(this);
+
+            this.StatusBarVM = new AccountItemsViewModel();
+
+            this.OpenUpgradeCenterCommand = new RelayCommand(this.openUpgradeCenterExecute);
+
+            this.StartCommand = new RelayCommand(this.startExecute);
+
+            this.CloseIntroCommand = new RelayCommand(this.closeIntroExecute);
+
+            // Assigns the field directly so the DoNotShowPublIntro handler does not fire before it
+            // is attached. Only ShowPublIntro goes through its setter, and no relay is attached
+            // yet at that point.
+            this.doNotShowPublIntroNextTime = Settings.Default.DoNotShowPublIntro;
+            this.ShowPublIntro = Settings.Default.FirstTime;
+
+            #region PropertyChanged relays
+
+            {
+                // Any property change at all turns the navigation pane on. Nothing shown ever sets
+                // it back to false, so after the first change it stays visible.
+                this.PropertyChanged +=
+                    delegate
+                        {
+                            this.ShowNavigation = true;
+                        };
+            }
+
+            #region DisplayFloatPanel
+
+            {
+                // Handlers on this.PropertyChanged run for every property change, including the
+                // ones they cause themselves. They stop only because each setter returns early
+                // when the value is unchanged, so the equality checks in the setters must stay.
+                this.PropertyChanged +=
+                    delegate
+                        {
+                            // The panel is shown while the status bar wants it or while the intro
+                            // is open. For example, with the status bar panel hidden and
+                            // ShowPublIntro true, DisplayFloatPanel is still true.
+                            this.DisplayFloatPanel =
+                                this.StatusBarVM.DisplayFloatPanel || this.ShowPublIntro;
+                        };
+            }
+
+            {
+                // The same rule is hooked to the status bar's own changes, so the panel follows
+                // the status bar even when no property of this class changes.
+                this.StatusBarVM.PropertyChanged +=
+                    delegate
+                        {
+                            this.DisplayFloatPanel =
+                                this.StatusBarVM.DisplayFloatPanel || this.ShowPublIntro;
+                        };
+            }
+
+            #endregion
+
+            {
+                // ShowIntro
+                this.PropertyChanged +=
+                    delegate
+                    {
+                        // Copies the intro flag into the settings store on every property change.
+                        // GetCurrentPage returns the settings field, and nothing shown assigns
+                        // that field, so this handler relies on it being set before any property
+                        // changes.
+                        this.GetCurrentPage().FirstTime = this.ShowPublIntro;
+                    };
+            }
+
+            {
+                this.PropertyChanged +=
+                    delegate
+                    {
+                        // Text and icon are mirrored from the status bar in both directions of
+                        // change. The status bar stays the single source and these properties are
+                        // read-only copies for binding.
+                        this.FloatPanelText = this.StatusBarVM.FloatPanelText;
+                    };
+            }
+
+            {
+                this.StatusBarVM.PropertyChanged +=
+                    delegate
+                        {
+                            this.FloatPanelText = this.StatusBarVM.FloatPanelText;
+                        };
+            }
+
+            {
+                this.PropertyChanged +=
+                    delegate
+                        {
+                            this.FloatPanelIcon = this.StatusBarVM.FloatPanelIcon;
+                        };
+            }
+
+            {
+                this.StatusBarVM.PropertyChanged +=
+                    delegate
+                        {
+                            this.FloatPanelIcon = this.StatusBarVM.FloatPanelIcon;
+                        };
+            }
+
+            {
+                this.PropertyChanged +=
+                    delegate
+                        {
+                            // Writes to the store only when the value differs, which avoids
+                            // needless writes because this handler fires on every property change.
+                            if (this.DoNotShowPublIntroNextTime != this.GetCurrentPage().DoNotShowPublIntro)
+                            {
+                                this.GetCurrentPage().DoNotShowPublIntro = this.DoNotShowPublIntroNextTime;
+                            }
+                        };
+            }
+            #endregion
+
+            // Runs after all the handlers are attached, so assigning State already raises them. It
+            // also runs before the scope handler is hooked, so it gives a starting state until the
+            // first scope is picked.
+            this.State = ScopeState.CreateNoScopeState(this);
+            // Hooked last, so a scope event that arrives during setup cannot reach PublicationsVM
+            // before it has been created.
+            this.NavigationVM.SelectedScopeChanged += this.Model_SelectedScopeChanged;
+        }
+
+
+        public void SetState(ITypedItem state)
+        {
+            this.State = state;
+        }
+
+
+        /// <summary>
+        /// When the VM is loaded
+        /// </summary>
+        protected override void onWindowLoaded()
+        {
+            // Runs when the window loads, after BindVMRelays, so NavigationVM and StatusBarVM are
+            // expected to exist by then.
+            this.NavigationVM.ApplicationLastUsed();
+
+            this.ShowMessage(Translations.MainBrowserUC_View_Loading);
+        }
+
+        protected override void prepareForClosing(DialogWindowBase.ClosingDecision a)
+        {
+        }
+
+
+
+        /// <summary>
+        /// Triggers that the Float Panel should be visible 
+        /// </summary>
+        /// <param name="message"></param>
+        /// <param name="icon"></param>
+        public void ShowMessage(string message, LogLevel icon = LogLevel.none)
+        {
+            // The message goes through the status bar, and the relays then copy its text, icon and
+            // visibility into this view model.
+            this.StatusBarVM.TriggerDisplayFloatPanel(message, icon);
+        }
+
+        public void Reload()
+        {
+            // Re-applies the current scope, rebuilding the publication list's state without
+            // waiting for a navigation event.
+            this.Model_SelectedScopeChanged(this, EventArgs.Empty);
+        }
+
+        public void Refresh(object parameter = null)
+        {
+            this.Reload();
+        }
+
+        private void closeIntroExecute(object obj = null)
+        {
+            // Closing the intro also clears the FirstTime flag in the settings store through the
+            // ShowIntro relay, and it can hide the float panel.
+            this.ShowPublIntro = false;
+        }
+
+        /// <summary>
+        /// Handles a scope change by building a fresh scope state and handing it to the publication
+        /// list. Reload and Refresh also call it directly with this and EventArgs.Empty, so it must
+        /// not depend on the sender or the event arguments.
+        /// </summary>
+        private void Model_SelectedScopeChanged(object sender, EventArgs e)
+        {
+            var selectedScopeName = this.NavigationVM.SelectedScope;
+
+            // Assigns the backing field rather than the State property, so no StateChangedArgs
+            // notification is raised here. The list is updated by the next line instead, and
+            // bindings on State keep showing the previous value.
+            this.state = ScopeState.CreateNoMessagesState(
+                selectedScopeName,
+                this);
+
+            // The publication list and this view model end up holding the same state instance,
+            // which is how the list gets filtered to the selected scope.
+            this.PublicationsVM.State = this.state;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace App.StartPages
+{
+/// <summary>
+/// MainPage is zero, the default for an unset field.
+/// </summary>
+internal enum StartPageKind
+{
+MainPage = 0
+}
+}

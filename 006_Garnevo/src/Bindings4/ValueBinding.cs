@@ -1,0 +1,23 @@
+using App.Sessions.Certificates;
+using SwfBinding;
+
+namespace Bindings4
+{
+    internal class ValueBinding : PropertyBinding
+    {
+        /// <summary>
+        /// Stays null until SetStore is called, and only this class can call it.
+        /// </summary>
+        private GroupNode store;
+
+        public GroupNode GetStore()
+        {
+            return store;
+        }
+
+        private void SetStore(GroupNode value)
+        {
+            store = value;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+internal class CancellableOperation2 : OperationBase
+{
+    public CancellableOperation2()
+    {
+        base.changeCancelability(true);
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using AttributeModels;
+
+namespace Capabilities
+{
+    /// <summary>
+    /// Capability checks split into supported, available and enabled.
+    /// </summary>
+    internal interface ICapabilityProvider
+    {
+        bool IsSupported();
+
+        bool IsAvailable();
+
+        bool IsEnabledCapability();
+
+        IEnumerable<AttributeNode> GetItems();
+    }
+}

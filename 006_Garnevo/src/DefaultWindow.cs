@@ -1,0 +1,8 @@
+using ButtonDialogs;
+
+/// <summary>
+///     Plain button dialog window.
+/// </summary>
+public class DefaultWindow : ButtonDialogWindow
+{
+}

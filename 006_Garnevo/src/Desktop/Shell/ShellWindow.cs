@@ -1,0 +1,138 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Input;
+using App.Expressions;
+using App.Presentation;
+using PublisherShell;
+using TaskbarProgress.Bindings;
+
+namespace Desktop.Shell
+{
+    /// <summary>
+    /// Window view model for the shell; it owns the taskbar progress model for its whole lifetime
+    /// and logs out as part of closing.
+    /// </summary>
+    internal class ShellWindow : DialogWindowBase
+    {
+        private TaskbarProgressViewModel _TaskbarVm;
+
+        /// <summary>
+        /// Cached once so change notifications for CurrentPage reuse one args instance instead of
+        /// allocating per change.
+        /// </summary>
+        public static readonly PropertyChangedEventArgs CurrentPageChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ShellWindow>(o => o.CurrentPage);
+
+        private MainWindowViewModel _CurrentPage;
+        private ShellAction _PendingAction;
+        private ICommand _LogoutCommand;
+
+        public TaskbarProgressViewModel Windows7TaskBarVm
+        {
+            get { return _TaskbarVm; }
+        }
+
+        public MainWindowViewModel CurrentPage
+        {
+            get { return _CurrentPage; }
+            set
+            {
+                // Reference comparison: assigning the same page again raises no PropertyChanged.
+                if (_CurrentPage != value)
+                {
+                    _CurrentPage = value;
+                    RaisePropertyChanged();
+                }
+            }
+        }
+
+        public ShellAction ReadPendingAction()
+        {
+            return _PendingAction;
+        }
+
+        private void WritePendingAction(ShellAction value)
+        {
+            // Unlike the other setters, this raises no change notification, so bindings never
+            // observe the pending action.
+            if (_PendingAction != value)
+            {
+                _PendingAction = value;
+            }
+        }
+
+        public ICommand LogoutCommand
+        {
+            get { return _LogoutCommand; }
+            private set
+            {
+                if (_LogoutCommand != value)
+                {
+                    _LogoutCommand = value;
+                    RaisePropertyChanged();
+                }
+            }
+        }
+
+        public ShellWindow()
+        {
+            DisplaySingleAppWindow = false;
+            _TaskbarVm = new TaskbarProgressViewModel();
+        }
+
+        public override void AddCommandBindings(CommandBindingCollection cbc)
+        {
+            cbc.Add(new CommandBinding(AppCommands.CloseProperty, CloseCommandHandler));
+        }
+
+        public void InitializeCommands()
+        {
+        }
+
+        public void Logout()
+        {
+        }
+
+        public void NavigateToDefaultPage()
+        {
+        }
+
+        protected override void onWindowContentRendered()
+        {
+            base.onWindowContentRendered();
+        }
+
+        /// <summary>
+        /// Logout runs before the closing decision is returned, so it happens even if closing is
+        /// later canceled.
+        /// </summary>
+        protected override ClosingDecision confirmClosing()
+        {
+            Logout();
+            return new ClosingDecision();
+        }
+
+        protected override void onClosingCanceled(ClosingDecision ccr)
+        {
+        }
+
+        private void CloseCommandHandler(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        [Flags]
+        internal enum ShellAction : int
+        {
+            /// <summary>
+            /// None is a set bit rather than zero, so every combination made with Add still
+            /// contains None.
+            /// </summary>
+            None = 1,
+            Logout = 4
+        }
+
+        internal enum DisplayState : int
+        {
+            Undefined = 0
+        }
+    }
+}

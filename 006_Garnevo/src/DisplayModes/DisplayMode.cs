@@ -1,0 +1,10 @@
+namespace DisplayModes
+{
+    /// <summary>
+    /// Normal is zero, the default value.
+    /// </summary>
+    public enum DisplayMode
+    {
+        Normal = 0
+    }
+}

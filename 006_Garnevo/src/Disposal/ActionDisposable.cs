@@ -1,0 +1,17 @@
+using System;
+namespace Disposal
+{
+    /// <summary>
+    /// Wraps an action so that it can be handed out as an IDisposable.
+    /// </summary>
+    internal class ActionDisposable: IDisposable
+    {
+        private readonly Action _action;
+        public ActionDisposable(Action action)
+        {
+        }
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using Diagnostics.Contracts;
+
+namespace ErrorModel
+{
+	internal class ServiceFaultException : Exception, ITypedItem
+	{
+		public string Type
+		{
+			get
+			{
+				// Uses the runtime type, so a subclass reports its own name.
+				return base.GetType().AssemblyQualifiedName;
+			}
+		}
+
+		public ServiceFaultException(string message)
+			: base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.ObjectModel;
+using Garnevo.SocialMedia.Sdk;
+
+namespace Events2
+{
+    class EventHub<E>
+    {
+        private ObservableCollection<Action<E>> _callbacks = new ObservableCollection<Action<E>>();
+
+        protected ObservableCollection<Action<E>> GetHandlers()
+        {
+            return _callbacks;
+        }
+
+        public IDisposable Subscribe(Action<E> callback)
+        {
+            // Wrapping gives each subscription its own delegate, so subscribing the same callback
+            // twice gives two entries that are removed independently.
+            Action<E> managedCallback = (args) =>
+            {
+                callback(args);
+            };
+
+            GetHandlers().Add(managedCallback);
+            return new EventDisposable(() =>
+            {
+                GetHandlers().Remove(managedCallback);
+            });
+        }
+
+        public void Publish(E args)
+        {
+            // The live collection is enumerated, so a callback that subscribes or disposes during
+            // Publish makes the enumeration throw.
+            foreach (var callback in GetHandlers())
+            {
+                callback.Invoke(args);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+internal class ExportStep : OperationBase
+{
+    public ExportStep()
+    {
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.CompilerServices;
+using Diagnostics.Contracts;
+
+namespace Faults
+{
+	/// <summary>
+	/// Fault that also reports a type through ITypedItem, so handlers can branch on the type rather
+	/// than on the message.
+	/// </summary>
+	internal class TypedFault : ApplicationException, ITypedItem
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TypedFault(string msg)
+		{
+		}
+
+		public string Type
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+	}
+}

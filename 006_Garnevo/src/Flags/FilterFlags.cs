@@ -1,0 +1,7 @@
+namespace Flags;
+
+[System.Flags]
+public enum FilterFlags
+{
+	None = 0
+}

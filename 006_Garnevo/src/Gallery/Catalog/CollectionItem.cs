@@ -1,0 +1,20 @@
+namespace Gallery.Catalog
+{
+    using Gallery.Ui;
+    using Services3;
+    using App.Books2;
+    using Holders2;
+    using System.Diagnostics.CodeAnalysis;
+
+    /// <summary>
+    /// Media item whose Matches accepts every publication, so as a scope it covers the whole
+    /// repository.
+    /// </summary>
+    internal class CollectionItem : Media3.MediaItem
+    {
+        public SeriesRecord Collection { get; private set; }
+
+        public override bool Matches(App.Books2.BookDetails publication) => true;
+
+    }
+}

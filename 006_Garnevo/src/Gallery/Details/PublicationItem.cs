@@ -1,0 +1,14 @@
+namespace Gallery.Details
+{
+    using global::Results;
+    using Media3;
+    using App.Books2;
+
+    /// <summary>
+    /// Operation result that carries a publication.
+    /// </summary>
+    internal class PublicationItem : OperationResult
+    {
+        public BookDetails Publication { get; private set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Gallery.Links
+{
+    using global::Results;
+    using UserAccounts;
+
+    /// <summary>
+    /// Operation result carrying a user account.
+    /// </summary>
+    internal class LinkItem : OperationResult
+    {
+        public UserAccount Publication { get; private set; }
+    }
+}

@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Garnevo.Publisher2.Properties;
+using Garnevo.Publisher2.UI;
+using Garnevo.Publisher2.UI.Pages.Components.FileExplorer;
+using Garnevo.Publisher2.ViewModels.Main.StartPage;
+using Garnevo.Utilities.XmlSerialization;
+using ___codefort;
+
+namespace Garnevo.Publisher2.AppSettings
+{
+	[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "UserPreferences")]
+	internal partial class UserPreferences: VersionedSettingsBase
+	{
+#region ( public property : Current )
+		
+		public static UserPreferences Current
+		{
+			get
+			{
+				if (m_Current != null) return m_Current;
+                TryFetch(Globals.UserPreferencesPath, out m_Current);
+				return m_Current;
+			}
+		}
+		
+#endregion
+#region ( Method : Save, Drop )
+		
+        public void Save()
+        {
+            this.TryStore<UserPreferences>();
+        }
+
+        public void Drop()
+        {
+            m_Current = null;
+        }
+		
+#endregion 
+#region ( public property : System, Paths, PageBrowser, View, History, Publ, Notifications )
+		
+		[ReflectionSerializationBase.SerializeChildTreeNode]
+		public SystemPreferences System
+		{
+			get { return m_System ?? (m_System = new SystemPreferences()); }
+			private set { m_System = value; }
+		}
+
+		[ReflectionSerializationBase.SerializeChildTreeNode]
+		public PathPreferences Paths
+		{
+			get { return m_Paths ?? (m_Paths = new PathPreferences()); }
+			private set { m_Paths = value; }
+		}
+
+		[ReflectionSerializationBase.SerializeChildTreeNode]
+		public PageBrowserPreferences PageBrowser
+		{
+			get { return m_PageBrowser ?? (m_PageBrowser = new PageBrowserPreferences()); }
+			private set { m_PageBrowser = value; }
+		}
+
+		[ReflectionSerializationBase.SerializeChildTreeNode]
+		public ViewPreferences View
+		{
+            get { return m_ViewPreferences ?? (m_ViewPreferences = new ViewPreferences()); }
+			private set { m_ViewPreferences = value; }
+		}
+
+		[ReflectionSerializationBase.SerializeChildTreeNode]
+		public HistoryPreferences History
+		{
+			get { return m_History ?? (m_History = new HistoryPreferences()); }
+			private set { m_History = value; }
+		}
+
+		[ReflectionSerializationBase.SerializeChildTreeNode]
+		public PublishingPreferences Publ
+		{
+			get { return m_Publ ?? (m_Publ = new PublishingPreferences()); }
+			private set { m_Publ = value; }
+		}
+
+        [ReflectionSerializationBase.SerializeChildTreeNode]
+		public NotificationPreferences Notifications
+		{
+			get { return m_Notifications ?? (m_Notifications = new NotificationPreferences()); }
+			private set { m_Notifications = value; }
+		}
+		
+#endregion
+
+        public void ResetSystem() => m_System = null;
+
+
+		private static UserPreferences m_Current;
+		
+		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "System")]
+		public partial class SystemPreferences
+		{
+			public SystemPreferences()
+			{ CollectStatisticsOverride = Settings.Default.EnableStatsService;}
+
+            public override bool Equals(object obj)
+            {
+                if (ReferenceEquals(null, obj)) return false;
+                if (ReferenceEquals(this, obj)) return true;
+                if (obj.GetType() != typeof (SystemPreferences)) return false;
+                return Equals((SystemPreferences) obj);
+            }
+        }
+
+		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Paths")]
+		public class PathPreferences
+		{}
+
+		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "PageBrowser")]
+		public partial class PageBrowserPreferences
+		{
+            public PageBrowserPreferences()
+            {
+                ThumbScale = 0.85;
+            }
+        }
+
+		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "View")]
+        public partial class ViewPreferences: ObservableSettingsBase
+        {
+            #region public property : IsToolbarVisible, IsTextCaptionsTabVisible, IsSkinEditorTabVisible, IsFileVisible, IsInformationVisible, IsUpdatesAndUpgradesVisible, LastOpenedTab
+           
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "IsToolbarVisible")]
+            public bool IsToolbarVisible
+            {
+                get { return _isToolbarVisible; }
+                set
+                {
+                    _isToolbarVisible = value;
+                    SetFlagAccording(Flags.IsToolbarVisible);
+                }
+            }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "IsTextCaptionsTabVisible")]
+            public bool IsTextCaptionsTabVisible
+            {
+                get { return _isTextCaptionsTabVisibleOverride; }
+                set
+                {
+                    _isTextCaptionsTabVisibleOverride = value;
+                    SetFlagAccording(Flags.IsTextCaptionsTabVisible);
+                }
+            }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "IsSkinEditorTabVisible")]
+            public bool IsSkinEditorTabVisible
+            {
+                get
+                {
+                    return EditionVisibilities.IsSkinEditorAvailable &&
+                           _isSkinEditorTabVisibleOverride;
+                }
+                set
+                {
+                    if (!EditionVisibilities.IsSkinEditorAvailable) return;
+                    _isSkinEditorTabVisibleOverride = value;
+                    SetFlagAccording(Flags.IsSkinEditorTabVisible);
+                }
+            }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "IsFileVisible")]
+            public bool IsFileVisible
+            {
+                get { return _isFileVisible; }
+                set
+                {
+                    _isFileVisible = value;
+                    SetFlagAccording(Flags.IsFileVisible);
+                }
+            }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "IsInformationVisible")]
+            public bool IsInformationVisible
+            {
+                get { return _isInformationVisible; }
+                set
+                {
+                    _isInformationVisible = value;
+                    SetFlagAccording(Flags.IsInformationPanelVisible);
+                }
+            }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "IsUpdatesAndUpgradesVisible")]
+            public bool IsUpdatesAndUpgradesVisible
+            {
+                get { return _isUpdatesAndUpgradesVisible; }
+                set
+                {
+                    _isUpdatesAndUpgradesVisible = value;
+                    SetFlagAccording(Flags.IsUpdatesAndUpgradesVisible);
+                }
+            }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "LastOpenedTab")]
+            public StartPageTab LastOpenedTab
+            {
+                get { return _lastOpenedTab; }
+                set { _lastOpenedTab = value; }
+            }
+            #endregion
+
+			public ViewPreferences()
+			{
+				LastOpenedTab                 = StartPageTab.QuickStart;
+				IsToolbarVisible              = true;
+				IsFileVisible                 = true;
+				IsUpdatesAndUpgradesVisible   = true;
+				IsInformationVisible          = true;
+			}
+		}
+
+		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "History")]
+		public partial class HistoryPreferences
+		{
+            [ReflectionSerializationBase.SerializeChildTreeNodeList
+				(ListNodeName = "RecentFonts", ActualListType = typeof(List<FontInfo>))]
+            public IEnumerable<FontInfo> RecentFonts { get; }
+
+            public HistoryPreferences()
+            {
+                Collections = new ObservableCollection<string>();
+                ColorHistory = new ObservableCollection<string>();
+                RecentFonts = new List<FontInfo>();
+            }
+		}
+		
+		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Publ")]
+		public partial class PublishingPreferences
+		{
+			public PublishingPreferences()
+			{
+				Projects	= new List<ProjectItemEntry>();
+                Counters = new List<KeyValueEntry>();
+            }
+		}
+
+        [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Notifications")]
+        public partial class NotificationPreferences
+        {
+            public NotificationPreferences()
+            {
+                ExecutedTextNotifications = new List<KeyValueEntry>();
+            }
+        }
+
+		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "ProjectItem")]
+		public class ProjectItemEntry
+		{
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Path", AsTreeNode = true)]
+            public string Path { get; set; }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Id", AsTreeNode = true)]
+            public Guid Id { get; set; }
+
+            public ProjectItemEntry()
+			{}
+
+            public ProjectItemEntry(string path, Guid id)
+            {
+                Path = path;
+                Id   = id;
+            }
+		}
+
+        [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "KeyValuePair")]
+        public class KeyValueEntry
+        {
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Key")]
+            public string Key { get; set; }
+
+            [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Value")]
+            public string Value { get; set; }
+
+            public KeyValueEntry()
+			{}
+
+            public KeyValueEntry(string key, string value)
+            {
+                Key   = key;
+                Value = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Garnevo.Publisher2
+{
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+	static partial class Globals
+	{
+		/// <summary>
+		/// Same pattern as StartupGuardOne: a first access runs Initialize once.
+		/// </summary>
+		public static class StartupGuardTwo
+		{
+			static StartupGuardTwo()
+			{
+				Runtime2.Bootstrapper.Initialize();
+			}
+		}
+	}
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+}

@@ -1,0 +1,51 @@
+using System.Runtime.CompilerServices;
+using App.Media2;
+using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+
+namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
+{
+	/// <summary>
+	/// One media entry of an item, stored as a "Media" node with its kind and location as
+	/// attributes.
+	/// </summary>
+	[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Media")]
+	internal class Media
+	{
+		private MediaKind _type;
+
+		private string _url;
+
+		[ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Type")]
+		public MediaKind Type
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return default(MediaKind);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Url")]
+		public string Url
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Media()
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Garnevo.Publisher2.Publ.Client.Exceptions
+{
+    public partial class InvalidApiLoginException : PublServerException
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Garnevo.Publisher2.Publ.Client.Lang;
+using Garnevo.Utilities.WebRefs.Publ;
+
+namespace Garnevo.Publisher2.Publ.Client.Exceptions
+{
+    public partial class PublHandledException : PublServerException
+    {
+    }
+}

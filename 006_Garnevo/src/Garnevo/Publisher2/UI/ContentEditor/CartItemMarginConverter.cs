@@ -1,0 +1,44 @@
+using System;
+
+
+using System.Windows.Data;
+using Garnevo.Publisher2.Core;
+using Garnevo.Publisher2.Core.HardEngine.Medias;
+using Garnevo.Publisher2.Core.HardEngine.Text;
+using Garnevo.Publisher2.Core.HardEngine.ArticleItems;
+using System.Windows;
+using Garnevo.Publisher2.UI.ContentEditor.TextAvailableSpaceComputing;
+using Garnevo.Publisher2.Core.SoftEngine;
+using Garnevo.Publisher2.UI.ContentEditor.Caption;
+using System.Windows.Controls;
+using Garnevo.Publisher2.Core.SoftEngine.StyleParameters;
+using Garnevo.Publisher2.UI.ContentEditor.ArticleItems;
+
+using Garnevo.Utilities.WebRefs.PackageWS;
+
+using Atp.FileSystem;
+using Atp.FileSystem.Windows;
+
+
+namespace Garnevo.Publisher2.UI.ContentEditor
+{
+    /// <summary>
+    /// Multi-value converter for a cart item's margin. It takes several bound values together and
+    /// returns null for any input.
+    /// </summary>
+    internal class CartItemMarginConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {            
+            return null;
+        }
+
+        /// <summary>
+        /// Returns null instead of an array, so no source value is written back.
+        /// </summary>
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        {            
+            return null;
+        }      
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+using System.Windows;
+using System.Windows.Data;
+using System.Resources;
+using System.Globalization;
+
+namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker.Converters
+{
+    /// <summary>
+    /// Convert and ConvertBack both return null whatever value, target type or parameter arrives.
+    /// </summary>
+    public class UnitConvereter : IValueConverter
+    {
+        public object Convert(object a, Type b, object c, CultureInfo d)
+        {
+            return (object) null;
+        }
+
+        public object ConvertBack(object a, Type b, object c, CultureInfo d)
+        {
+            return (object) null;
+        }
+    }
+}

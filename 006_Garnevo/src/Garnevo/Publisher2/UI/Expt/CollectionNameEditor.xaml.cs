@@ -1,0 +1,23 @@
+namespace Garnevo.Publisher2.UI.Expt
+{
+    using Features.PublicationExporting.DAL.Razor;
+    using Route.River;
+    using Shared;
+    using System.Windows;
+    using ButtonDialogs;
+
+    /// <summary>
+    ///     Interaction logic for CollectionNameEditor.xaml
+    /// </summary>
+    public partial class CollectionNameEditor : ButtonDialogWindow
+    {
+        /// <summary>
+        ///     Constructor.
+        /// </summary>
+        public CollectionNameEditor()
+        {
+            // Loads the XAML layout; this dialog sets no initial focus or selection.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,217 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows.Input;
+using App.Expressions;
+using ContentServices;
+using Garnevo.Publisher2.BookLayout;
+using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using Garnevo.Publisher2.Framework;
+using Garnevo.Publisher2.ViewModels.ContentEditor.PropertiesPopup;
+using Runtime2;
+using SchemaElements;
+using Transactions2;
+using UndoSupport;
+using WindowZOrder;
+
+namespace Garnevo.Publisher2.ViewModels.ContentEditor
+{
+	internal sealed class ContentEditorVM : CommandBindingHostBase
+	{
+		/// <summary>
+		/// Holds exactly three entries, filled only by the static constructor and never changed
+		/// afterwards.
+		/// </summary>
+		private static readonly string[] resourceKeys;
+		public ContentEditorItemPropertiesPopupWindowVM ContentEditorItemPropertiesPopupWindowVM { get; set; }
+		
+		public static readonly PropertyChangedEventArgs PagesChangedEventArgs;
+		
+		public IEnumerable<BookPageLayoutViewModel> Pages { get; set; }
+		internal BookPage currentPage;
+
+		private List<BookPageLayoutViewModel> pageList;
+		private CommandHistory history;
+		private ICommand cutCommand;
+		private ICommand copyCommand;
+		private ICommand pasteCommand;
+		
+		public ObservableCollection<ContentEditorItemVM> SelectedItems { get; private set; }
+
+		public ICommand CutCommand { get; private set; }
+		public ICommand CopyCommand { get; private set; }
+		public ICommand PasteCommand { get; private set; }
+		public ICommand UndoCommand { get; private set; }
+		public ICommand RedoCommand { get; private set; }
+		public ICommand DeleteCommand { get; private set; }
+		public ICommand ChangeZIndexCommand { get; private set; }
+		public ICommand ConvertToProductLink { get; private set; }
+		
+		public string DisplayNumber { get { return _DisplayNumber; } }
+
+		private string _DisplayNumber;
+
+		public bool CanUndo { get; private set; }
+		
+		/// <summary>
+		/// Computed on each read with no change notification of its own, so a bound view sees a new
+		/// value only when something else makes it read the property again.
+		/// </summary>
+		public bool IsConvertLinkToProductVisible => CanConvertLinkToProduct();
+
+		/// <summary>
+		/// Built once per type; the three resource strings come from Bootstrapper.GetResource and
+		/// are stored in a fixed order, so the index used to read resourceKeys must match the order
+		/// set here.
+		/// </summary>
+		static ContentEditorVM()
+		{
+			var keys = new string[3];
+			keys[0] = Bootstrapper.GetResource(56452);
+			keys[1] = Bootstrapper.GetResource(102738);
+			keys[2] = Bootstrapper.GetResource(69204);
+			resourceKeys = keys;
+			// Shared args for Pages change notifications; because they are static and created
+			// once, raising the event does not allocate on each call.
+			PagesChangedEventArgs = NotifyPropertyBase.CreateChangedArgsFor<ContentEditorVM>(q => q.Pages);
+		}
+
+		public ContentEditorVM(ProductEditorWindow a)
+		{
+		}
+
+		public List<BookPageLayoutViewModel> GetPageList()
+		{
+			return pageList;
+		}
+
+		/// <summary>
+		/// Stores the caller's list itself, not a copy, so later edits to that list are seen
+		/// through GetPageList.
+		/// </summary>
+		public void SetPageList(List<BookPageLayoutViewModel> value)
+		{
+			pageList = value;
+		}
+
+		/// <summary>
+		/// Returns null, so callers must handle a missing page.
+		/// </summary>
+		public BookPageLayoutViewModel PageOf(ContentEditorItemVM a)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Returns null, so callers must handle a missing page.
+		/// </summary>
+		public BookPageLayoutViewModel PageOfKey(SchemaElement a)
+		{
+			return null;
+		}
+
+		public CommandHistory GetHistory()
+		{
+			return history;
+		}
+
+		private void SetHistory(CommandHistory a)
+		{
+			history = a;
+		}
+
+		public ICommand GetCutCommand()
+		{
+			return cutCommand;
+		}
+
+		private void SetCutCommand(ICommand a)
+		{
+			cutCommand = a;
+		}
+
+		public ICommand GetCopyCommand()
+		{
+			return copyCommand;
+		}
+
+		private void SetCopyCommand(ICommand a)
+		{
+			copyCommand = a;
+		}
+
+		public ICommand GetPasteCommand()
+		{
+			return pasteCommand;
+		}
+
+		private void SetPasteCommand(ICommand a)
+		{
+			pasteCommand = a;
+		}
+
+		protected override void onDispose(bool a)
+		{
+		}
+
+		public void Refresh()
+		{
+		}
+		
+		public override void AddCommandBindings(CommandBindingCollection a)
+		{
+		}
+
+		public void AddItems(IEnumerable<SchemaElement> newItems)
+		{
+		}
+
+		internal void AttachView(Garnevo.Publisher2.UI.ContentEditor.ContentEditor a)
+		{
+		}
+
+		internal void SelectItem(ContentEditorItemVM a)
+		{
+		}
+
+		public void SetItems(IEnumerable<ContentEditorItemVM> vms)
+		{
+		}
+
+		public void HandleFileDrop(IEnumerable<string> droppedFiles)
+		{
+		}
+
+		/// <summary>
+		/// Always returns true as written, so the link-to-product option is always shown.
+		/// </summary>
+		private bool CanConvertLinkToProduct()
+		{
+			return true;
+		}
+
+		public void OnDeleteCanExecute(object a, CanExecuteRoutedEventArgs b)
+		{
+		}
+
+		public void OnConvertCanExecute(object a, CanExecuteRoutedEventArgs b)
+		{
+		}
+
+		public void OnDeleteExecuted(object a, ExecutedRoutedEventArgs b)
+		{
+		}
+
+		public void OnChangeZIndexExecuted(object a, ExecutedRoutedEventArgs b)
+		{
+		}
+
+		/// <summary>
+		/// Returns null, so callers must check the result before running or recording it.
+		/// </summary>
+		public ITransaction CreateSelectionChange(List<SchemaElement> items, ZOrderAction a)
+		{
+			return null;
+		}
+	}
+}

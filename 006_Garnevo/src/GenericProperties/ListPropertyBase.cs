@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+
+using Garnevo.Utilities.XmlSerialization;
+
+using Filters;
+
+namespace GenericProperties
+{
+  /// <summary>
+  /// Value handling is sealed here, so list properties can only differ in element type and Clone.
+  /// </summary>
+  internal abstract class ListPropertyBase<TELEMENT> : PropertyBase
+  {
+    private List<TELEMENT> values;
+
+    public sealed override Type ValueType
+    {
+      get
+      {
+        return null;
+      }
+    }
+
+    public sealed override object GetValue()
+    {
+      return null;
+    }
+
+    public sealed override bool SetValue(object val)
+    {
+      return true;
+    }
+
+    public sealed override bool IsEqualTo(PropertyBase data)
+    {
+      return true;
+    }
+
+    protected ListPropertyBase(string name)
+    {
+      return;
+    }
+
+    /// <summary>
+    /// The template constructor supports Clone in derived list types.
+    /// </summary>
+    protected ListPropertyBase(ListPropertyBase<TELEMENT> template)
+    {
+      return;
+    }
+  }
+}

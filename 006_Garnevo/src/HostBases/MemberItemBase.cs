@@ -1,0 +1,71 @@
+using System;
+using Garnevo.Publisher2.Framework;
+
+namespace HostBases
+{
+    #region Support Classes
+
+    /// <summary>
+    /// Base for list entries. Only derived types set the ownership, group and invite flags.
+    /// </summary>
+    internal abstract class MemberItemBase : CommandBindingHostBase
+    {
+        private bool isSelected;
+
+        #region Construction
+        public MemberItemBase()
+        {
+        }
+        #endregion
+
+        #region Public Properties
+        public string DisplayName
+        {
+            get; set;
+        }
+
+        public bool IsOwner
+        {
+            get; protected set;
+        }
+
+        public bool IsSelf
+        {
+            get; protected set;
+        }
+
+        public bool CanUninvite
+        {
+            get; protected set;
+        }
+
+        public bool IsGroup
+        {
+            get; protected set;
+        }
+
+        public event EventHandler StateChanged;
+        #endregion
+
+        public bool IsSelected
+        {
+            get
+            {
+                return isSelected;
+            }
+
+            set
+            {
+                // The event is raised only on a real change, and before the field is stored, so
+                // handlers still read the previous IsSelected value.
+                if (isSelected != value)
+                {
+                    StateChanged?.Invoke(this, EventArgs.Empty);
+                }
+
+                isSelected = value;
+            }
+        }
+    }
+    #endregion
+}

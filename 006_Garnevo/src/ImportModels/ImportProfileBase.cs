@@ -1,0 +1,216 @@
+using System;
+using Garnevo.Utilities.XmlSerialization;
+using App.Common;
+using DocumentVersions;
+using EAnndj960Vn0ydlGRBE;
+using HtmlSettings;
+using PageImageSettings;
+using SettingsNodeSerializers;
+
+namespace ImportModels
+{
+    /// <summary>
+    /// Stored as an "ImportProfile" tree node whose "Type" field picks the concrete subclass
+    /// through SettingsTypeNameMapper, so renaming a subclass or changing the mapper breaks reading
+    /// saved profiles.
+    /// </summary>
+    [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "ImportProfile", TypeFieldName = "Type",
+        NodeDescriptorType = typeof(SettingsTypeNameMapper))]
+    abstract class ImportProfileBase : VersionedDocument
+    {
+        /// <summary>
+        /// Backing field for IsPrebuild; not marked for serialization, so it is not read back from
+        /// saved data and keeps whatever the constructor or a subclass sets.
+        /// </summary>
+        bool m_IsPrebuild;
+
+        #region Serialized fields
+
+        /// <summary>
+        /// Import profile unique Id
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Id")]
+        public string Id
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Mobile & SEO redability
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "CreateMobileAndSEO")]
+        public bool CreateMobileAndSEO { get; set; }
+
+        /// <summary>
+        /// Wide pages
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "DetectWidePages")]
+        public bool DetectWidePages { get; set; }
+
+        /// <summary>
+        /// Optimize PNGs
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "OptimizePNG")]
+        public bool OptimizePng { get; set; }
+
+        /// <summary>
+        /// Import profile description for display purposes
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Description")]
+        public string Description
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Import profile name.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Name")]
+        public string Name
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Serialized mpx value for the normal resolution.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "NormalMPx")]
+        public int NormalMPx
+        {
+            get;
+            protected set;
+        }
+
+        /// <summary>
+        /// Serialized mpx value for the zoom resolution.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ZoomMPx")]
+        public int ZoomMpx
+        {
+            get;
+            protected set;
+        }
+
+        /// <summary>
+        /// Serialized mpx value for the substrate resolution.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "SubstrateMPx")]
+        public int SubstrateMpx
+        {
+            get;
+            protected set;
+        }
+
+        /// <summary>
+        /// Serialized mpx value for the mobile normal resolution.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "MobileNormalMPx")]
+        public int MobileNormalMpx
+        {
+            get;
+            protected set;
+        }
+
+        /// <summary>
+        /// Serialized mpx value for the mobile zoom resolution.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "MobileZoomMPx")]
+        public int MobileZoomMpx
+        {
+            get;
+            protected set;
+        }
+
+        /// <summary>
+        /// Serialize the bit of the read only state for factory profiles.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "IsReadOnly")]
+        public bool IsReadOnly
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Serialized date which shows when this profile has been used.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "LastUsed")]
+        public DateTime LastUsed
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Stored as a nested child node rather than a field; null when the saved profile has no
+        /// such node.
+        /// </summary>
+        [ReflectionSerializationBase.SerializeChildTreeNode]
+        public MobileSeoImageSettings ChildProfile
+        {
+            get;
+            set;
+        }
+
+
+        #endregion
+
+        /// <summary>
+        /// Every profile starts as prebuilt; subclasses clear the flag for profiles created by the
+        /// user.
+        /// </summary>
+        public bool IsPrebuild
+        {
+            get
+            {
+                return m_IsPrebuild;
+            }
+            protected set
+            {
+                m_IsPrebuild = value;
+            }
+        }
+
+        public abstract HtmlSettingsNode GetChildren();
+        public abstract PageImageSettingsBase GetSettings();
+
+        /// <summary>
+        /// Base profiles report the default status and priority zero; subclasses override to rank
+        /// or classify themselves.
+        /// </summary>
+        public virtual StatusKind GetParent()
+        {
+            return default(StatusKind);
+        }
+
+        public virtual int GetPriority()
+        {
+            return 0;
+        }
+
+        #region Constructor
+        protected ImportProfileBase()
+        {
+            IsPrebuild = true;
+        }
+        #endregion
+
+        /// <summary>
+        /// Every stored version is accepted, so saved profiles of any version load without
+        /// conversion here.
+        /// </summary>
+        protected override bool IsVersionCompatible()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Subclasses return their own copy so the concrete type and its resolution values are
+        /// kept.
+        /// </summary>
+        public abstract ImportProfileBase Clone();
+    }
+}

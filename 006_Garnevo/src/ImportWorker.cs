@@ -1,0 +1,8 @@
+internal partial class ImportWorker : BookImportOperation
+{
+    public ImportWorker(AppState hostProject, ImportInfo importInfo)
+        : base(hostProject, importInfo)
+    {
+        importStep = new ProgressStep(400d);
+    }
+}

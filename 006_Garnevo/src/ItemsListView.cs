@@ -1,0 +1,8 @@
+using ButtonDialogs;
+
+/// <summary>
+///     Dialog that shows a list of items.
+/// </summary>
+public class ItemsListView : ButtonDialogWindow
+{
+}

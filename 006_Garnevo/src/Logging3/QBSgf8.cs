@@ -1,0 +1,299 @@
+namespace Logging3
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using Microsoft.Practices.EnterpriseLibrary.Logging;
+    using Microsoft.Practices.EnterpriseLibrary.Logging.Filters;
+    using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
+    using BuildConfigurations;
+    using eUEVr2cwVHQMY6ydoG5s;
+    using Logging2;
+
+    /// <summary>
+    /// Base class for the logging system.
+    /// </summary>
+    public abstract class BufferedLogSink : ILogSink, IDisposable
+    {
+        /// <summary>
+        /// The log entries waiting to be written.
+        /// </summary>
+        private readonly Queue<LogEntry> pendingEntries = new Queue<LogEntry>();
+
+        /// <summary>
+        /// The lock object used for synchronization.
+        /// </summary>
+        private static readonly object syncRoot = new object();
+
+        /// <summary>
+        /// Gets the maximum size of the queue.
+        /// </summary>
+        protected abstract uint GetMaxQueueSize();
+
+        /// <summary>
+        /// The settings used for logging.
+        /// </summary>
+        private BuildConfiguration settings;
+
+
+        /// <summary>
+        /// Gets the settings used for logging.
+        /// </summary>
+        public BuildConfiguration GetSettings()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Sets the settings used for logging.
+        /// </summary>
+        /// <param name="settings">The settings.</param>
+        private void SetSettings(BuildConfiguration settings)
+        {
+        }
+
+        /// <summary>
+        /// Gets the log entries.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<LogEntry> GetEntries()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Exception object pending to be handled in next Flush call.
+        /// </summary>
+        private System.Exception lastException;
+
+        /// <summary>
+        /// Gets the pending to be handled Exception last time.
+        /// </summary>
+        public System.Exception GetLastException()
+        {
+            return null;
+        }
+
+
+        /// <summary>
+        /// Sets an pending exception pending to be handled in next Flush call.
+        /// </summary>
+        private void SetLastException(System.Exception exception)
+        {
+        }
+
+        /// <summary>
+        /// Value to identify whether this singleton try to write log entries,
+        /// but something got wrong there, so it could not work afterwards.
+        /// </summary>
+        private bool isBroken;
+
+        /// <summary>
+        /// Gets a value indicating whether this singleton try to write log entries,
+        /// but something got wrong there, so it could not work afterwards.
+        /// </summary>
+        public bool IsBroken
+        {
+            get { return false; }
+            // The field is assigned only when the value actually changes, so setting the same flag
+            // twice is a no-op.
+            private set { if (this.isBroken == value) return; this.isBroken = value; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the BufferedLogSink class.
+        /// </summary>
+        protected BufferedLogSink(BuildConfiguration configuration = BuildConfiguration.Default)
+        {
+        }
+
+        /// <summary>
+        /// Flushes the messages on the queue.
+        /// </summary>
+        public void Flush()
+        {
+        }
+
+        /// <summary>
+        /// Queues a session to be logged.
+        /// </summary>
+        /// <param name="configuration">The configuration.</param>
+        public void Write<T>(BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfoBase
+        {
+        }
+
+        /// <summary>
+        /// Queues a session to be logged.
+        /// </summary>
+        /// <param name="sessionInfo">The object containing session info.</param>
+        public void Write<T>(T sessionInfo, BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfoBase
+        {
+        }
+
+        /// <summary>
+        /// Queues an exception to be logged.
+        /// </summary>
+        /// <param name="exception">The exception.</param>
+        public void WriteException(System.Exception exception, BuildConfiguration configuration = BuildConfiguration.Default)
+        {
+        }
+
+        /// <summary>
+        /// Queues an exception to be logged.
+        /// </summary>
+        /// <param name="exception">The exception.</param>
+        public void WriteFailure(System.Exception exception, BuildConfiguration configuration = BuildConfiguration.Default)
+        {
+        }
+
+        /// <summary>
+        /// Queues a debug message to be logged.
+        /// </summary>
+        /// <param name="message">The debug message.</param>
+        public void WriteMessage(string message, BuildConfiguration configuration = BuildConfiguration.Default)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+
+        /// <summary>
+        /// Fills the properties.
+        /// </summary>
+        /// <param name="exception">The exception.</param>
+        /// <param name="propsContainer">The props container.</param>
+        protected virtual void AddExceptionProperties(System.Exception exception, IDictionary<string, object> propsContainer)
+        {
+        }
+
+        /// <summary>
+        /// Logs the exception.
+        /// </summary>
+        /// <param name="exception">The exception.</param>
+        protected virtual void OnException(System.Exception exception)
+        {
+        }
+
+        /// <summary>
+        /// Logs the entry.
+        /// </summary>
+        /// <param name="entry">The entry.</param>
+        protected virtual void ProcessEntry(LogEntry entry)
+        {
+        }
+
+        /// <summary>
+        /// A wrapper around writing log entry, to add common actions.
+        /// </summary>
+        /// <param name="entryFiller">The action that fills the entry.</param>
+        private void WriteEntry(BuildConfiguration configuration, string category, Action<LogEntry> entryFiller)
+        {
+        }
+
+        /// <summary>
+        /// Logs the session.
+        /// </summary>
+        /// <param name="entry">The entry.</param>
+        private void ApplySessionInfo<T>(LogEntry entry) where T : SessionInfoBase
+        {
+        }
+
+        /// <summary>
+        /// Holds the state for writing a session entry.
+        /// </summary>
+        /// <typeparam name="T">Type of the given sessionInfo instance.</typeparam>
+        private sealed class SessionLogState<T> where T : SessionInfoBase
+        {
+            /// <summary>
+            /// The owning sink and the session are kept as fields because the filler delegate takes
+            /// only the LogEntry, so anything else it needs has to travel with the state object.
+            /// </summary>
+            public BufferedLogSink owner;
+            public T sessionInfo;
+
+            /// <summary>
+            /// Its signature matches Action&lt;LogEntry&gt;, so a bound ApplySession can be handed
+            /// to WriteEntry as the entryFiller that fills in the entry.
+            /// </summary>
+            public void ApplySession(LogEntry entry) {
+            }
+        }
+        /// <summary>
+        /// Holds the state for writing an exception entry, in the same way SessionLogState does for
+        /// sessions.
+        /// </summary>
+        private sealed class ExceptionLogState
+        {
+            /// <summary>
+            /// The owner is kept so the filler can reach instance members of the sink that created
+            /// the entry, such as the overridable exception hooks.
+            /// </summary>
+            public BufferedLogSink owner;
+            public System.Exception exception;
+
+            /// <summary>
+            /// Its signature matches Action&lt;LogEntry&gt;, so it can be passed to WriteEntry as
+            /// the entryFiller.
+            /// </summary>
+            public void ApplyException(LogEntry entry) {
+            }
+        }
+
+        /// <summary>
+        /// Holds the state for writing a message entry.
+        /// </summary>
+        private sealed class MessageLogState
+        {
+            /// <summary>
+            /// Unlike the session and exception state, no owner is kept here, because filling a
+            /// message entry needs only the text itself.
+            /// </summary>
+            public string message;
+
+            /// <summary>
+            /// Its signature matches Action&lt;LogEntry&gt;, so it can be passed to WriteEntry as
+            /// the entryFiller.
+            /// </summary>
+            public void ApplyMessage(LogEntry entry) {
+            }
+        }
+    }
+}
+
+namespace eUEVr2cwVHQMY6ydoG5s
+{
+    using Microsoft.Practices.EnterpriseLibrary.Logging;
+    using BuildConfigurations;
+    using Logging2;
+
+    /// <summary>
+    /// Base class for session information to be logged.
+    /// </summary>
+    public abstract class SessionInfoBase
+    {
+        /// <summary>
+        /// Tracks the session.
+        /// </summary>
+        /// <param name="configuration">The configuration.</param>
+        public void Track(BuildConfiguration configuration = BuildConfiguration.Default)
+        {
+        }
+
+        /// <summary>
+        /// Called when the session starts.
+        /// </summary>
+        protected virtual void OnSessionStart()
+        {
+        }
+
+        /// <summary>
+        /// Each concrete session type decides how its own data goes into the entry, and it is given
+        /// the build configuration the write was made under.
+        /// </summary>
+        public abstract void FormatEntry(LogEntry entry, BuildConfiguration configuration);
+        /// <summary>
+        /// Derived classes choose which ILogSink their sessions are written to.
+        /// </summary>
+        protected abstract ILogSink CreateSource();
+    }
+}

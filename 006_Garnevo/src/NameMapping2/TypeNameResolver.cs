@@ -1,0 +1,64 @@
+#region Using Directives
+
+using System;
+
+using DefaultFormats;
+
+using FormatVariants;
+
+using Garnevo.Publisher2.Data.PdfImport.ImageFormat;
+
+using Naming;
+
+using PngFormats;
+
+#endregion
+
+namespace NameMapping2
+{
+	/// <summary>
+	/// Maps each format class to the name of its PageImageFormat value and back, for example
+	/// PngImageFormatInfo to "PNG". Both directions must stay in step, or data that was saved will
+	/// not load again.
+	/// </summary>
+	internal class TypeNameResolver : TypeNameRegistry
+	{
+		#region Constructors - Destructors
+
+		public TypeNameResolver() { }
+
+		#endregion
+
+		//******************************************************************
+
+		#region Name Mapping
+
+		protected override string GetNameForType(Type type)
+		{
+			if (type == typeof(PngImageFormatInfo))
+				return PageImageFormat.PNG.ToString();
+			if (type == typeof(FallbackFormatInfo))
+				return PageImageFormat.JPG.ToString();
+			if (type == typeof(DefaultImageFormatInfo))
+				return PageImageFormat.SVG.ToString();
+
+			// Returns null for any type that is not mapped, and GetTypeForName does the same for
+			// an unknown name.
+			return null;
+		}
+
+		protected override string GetTypeForName(string name)
+		{
+			if (name == PageImageFormat.PNG.ToString())
+				return typeof(PngImageFormatInfo).FullName;
+			if (name == PageImageFormat.JPG.ToString())
+				return typeof(FallbackFormatInfo).FullName;
+			if (name == PageImageFormat.SVG.ToString())
+				return typeof(DefaultImageFormatInfo).FullName;
+
+			return null;
+		}
+
+		#endregion
+	}
+}

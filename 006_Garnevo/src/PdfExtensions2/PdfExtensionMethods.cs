@@ -1,0 +1,21 @@
+namespace PdfExtensions2
+{
+    using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.ObjectDescriptors;
+
+    using J623SdZM1ZslkscLe81;
+
+    internal static class PdfExtensionMethods
+    {
+        #region Public Methods and Operators
+
+        /// <summary>
+        /// Returns zero for any geometry.
+        /// </summary>
+        public static double ComputeExtent(this PageGeometry2 geometry)
+        {
+            return 0;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+internal partial class PdfImportHost : BookImportOperation
+{
+    public PdfImportHost(AppState hostProject, PdfConverter converter, ImportInfo pdfImportInfo)
+        : base(hostProject, pdfImportInfo)
+    {
+        conversionStep = new ProgressStep(1d);
+        this.converter = converter;
+    }
+
+    protected class PdfImportOptions : PageImportOperation.ImportHelperOne
+    {
+        public PdfImportOptions()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Garnevo.Utilities.XmlSerialization;
+
+[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "DataSchema")]
+internal partial class ProfileNameList : DataSchemaBase
+{
+    public ProfileNameList()
+    {
+        names = new List<string>();
+    }
+}

@@ -1,0 +1,7 @@
+internal class ProjectImportStep : BookImportOperation
+{
+    public ProjectImportStep(AppState hostProject, ImportInfo importInfo)
+        : base(hostProject, importInfo)
+    {
+    }
+}

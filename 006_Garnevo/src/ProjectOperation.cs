@@ -1,0 +1,6 @@
+internal class ProjectOperation : ProjectOperationBase2
+{
+    public ProjectOperation()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+internal class ProjectOperationBase2 : BaseHostComponent
+{
+    public ProjectOperationBase2()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+internal class ProjectSettings : OperationBase
+{
+    public ProjectSettings()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+internal class ProjectTemplate : BaseHostComponent
+{
+    public ProjectTemplate()
+    {
+    }
+}

@@ -1,0 +1,296 @@
+using Garnevo.Publisher2.Projects.ProjectBase;
+using Garnevo.Publisher2.Shared;
+using Garnevo.Publisher2.UITools.MessageBoxes;
+using Garnevo.Publisher2.UITools.Utils;
+using Garnevo.Utilities;
+using ObserveNotifyWithOnDemandValidationAndSaveState.Wpf.ViewModel;
+using ObserveNotifyWithOnDemandValidationAndSaveState.Wpf.Validation;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq.Expressions;
+using System.Windows.Input;
+using Garnevo.Publisher2.Commands;
+using Garnevo.Publisher2.Business.Projects;
+using Translations;
+using App.Windowing2;
+using App.Expressions;
+using Expressions.HtmlOptions;
+using ProjectSelectors;
+
+namespace ProjectWizard
+{
+    class ProjectWizardViewModel : MainWindow2
+    {
+
+        /// <summary>
+        /// Cached once so each set of ProjectFolderPath reuses the same event args instance.
+        /// </summary>
+        public static readonly PropertyChangedEventArgs ProjectFolderPathChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ProjectWizardViewModel>(x => x.ProjectFolderPath);
+
+
+        private string _projectFolderPath;
+        public string ProjectFolderPath
+        {
+            get => _projectFolderPath;
+            set => SetProperty(ProjectFolderPathChangedArgs, ref _projectFolderPath, value);
+        }
+
+
+
+
+        public static readonly PropertyChangedEventArgs ProjectNameChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ProjectWizardViewModel>(x => x.ProjectName);
+
+
+        private string _projectName;
+        public string ProjectName
+        {
+            get => _projectName;
+            set => SetProperty(ProjectNameChangedArgs, ref _projectName, value);
+        }
+
+
+
+        private bool _isHtmlProjectType;
+
+
+
+        HtmlOptionsProbe _htmlOrFlashSelectorVm;
+        public HtmlOptionsProbe HtmlOrFlashSelectorVm
+        {
+            get => _htmlOrFlashSelectorVm;
+            private set => _htmlOrFlashSelectorVm = value;
+        }
+
+        ProjectTypePicker _projectTypeSelectorVm;
+
+        public ProjectTypePicker ProjectTypeSelectorVm { get => _projectTypeSelectorVm; protected set => _projectTypeSelectorVm = value; }
+
+
+
+        public static readonly PropertyChangedEventArgs SelectedProjectTypeViewSampleChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ProjectWizardViewModel>(x => x.SelectedProjectTypeViewSampleString);
+        public string SelectedProjectTypeViewSampleString
+        {
+            get
+            {
+                // With no type selected the binding gets an empty string instead of null.
+                if (SelectedProjectType == null)
+                    return string.Empty;
+
+                return SelectedProjectType.ViewSampleString;
+            }
+        }
+
+
+
+        public static readonly PropertyChangedEventArgs SelectedProjectTypeImageUriChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ProjectWizardViewModel>(x => x.SelectedProjectTypeSampleImageUri);
+        public string SelectedProjectTypeSampleImageUri
+        {
+            get
+            {
+                // Same empty-string fallback as the view sample string when no type is selected.
+                if (SelectedProjectType == null)
+                    return string.Empty;
+
+                return SelectedProjectType.SampleImage;
+            }
+        }
+
+
+        /// <summary>
+        /// Any project property change reruns the full validation, not just the changed property.
+        /// </summary>
+        void OnProjectPropertyChanged(object source, PropertyChangedEventArgs args)
+        {
+            ReValidate();
+        }
+
+
+        /// <summary>
+        /// Both sample properties are computed from SelectedProjectType and have no setters, so a
+        /// change of type must raise their change events here or the bound preview text and image
+        /// stay stale.
+        /// </summary>
+        private void OnProjectTypeChanged(ProjectType obj)
+        {
+            OnPropertyChanged(SelectedProjectTypeViewSampleChangedArgs);
+            OnPropertyChanged(SelectedProjectTypeImageUriChangedArgs);
+        }
+
+
+
+        public ICommand PreviewProjectTypeCommand { get; set; }
+
+        /// <summary>
+        /// Preview runs only when a project type is selected; with none chosen the command silently
+        /// does nothing.
+        /// </summary>
+        private void PreviewProjectType()
+        {
+            try
+            {
+                if (SelectedProjectType != null)
+                {
+                    PreviewEpArticleCommand.Execute(new
+                    {
+                        ApplicationOptions =
+                            new
+                            {
+                                EpApplicationPath = DI.Get<Configuration>().EpApplicationPath,
+                                StandAlonePlayerPath = DI.Get<Configuration>().StandAlonePlayerPath
+                            },
+                        UiOptions =
+                            new
+                            {
+                                WindowOwner = DI.Get<IWin32Wrapper>().GetWindow("window_MainWindow"),
+                                WindowTitle = "Sample image"
+                            }
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+                // Logging is wrapped a second time so that a failing logger cannot let a preview
+                // error escape the command.
+                try
+                {
+                    EpErrorLogger.Log("Could not preview project type sample image/view.", e);
+                }
+                catch (Exception ex)
+                {
+                }
+            }
+        }
+
+
+        public ICommand BrowseCommand { get; set; }
+        public ICommand OKCommand { get; set; }
+
+        Message GetBadLocationSpecifiedMessage()
+        {
+            var msg = new Message(System.Windows.MessageBoxImage.Error)
+                          {
+                              Buttons = new MessageButtons.OK(),
+                              MessageText = Localization.ErrorMessageProjectsLocationNotAllowed
+                          };
+
+            return msg;
+        }
+
+        public ProjectWizardViewModel()
+        {
+
+
+            HtmlOrFlashSelectorVm = new HtmlOptionsProbe(new UISettings());
+            // Switching between HTML and the other project type changes what is valid, so any
+            // change on the selector reruns validation and refreshes OKCommand's can-execute
+            // state.
+            HtmlOrFlashSelectorVm.PropertyChanged += (a, b) => ReValidate();
+
+            var badLocationMessage = GetBadLocationSpecifiedMessage();
+            // The folder rule checks the combined folder and name path, not the folder alone, so a
+            // name edit must also trigger revalidation. The message is built once here and reused
+            // for every failing check.
+            Validator.AsyncAddRule(x => ProjectFolderPath, a => true && DI.Get<ISimpleHandler>().Handle<object, bool>(new
+                                                                                                                          {   
+                                                                                                                              ValidatePath = new
+                                                                                                                                                 {
+                                                                                                                                                     Path = System.IO.Path.Combine(ProjectFolderPath, ProjectName)
+                                                                                                                                                 }
+                                                                                                                          }), x => badLocationMessage);
+
+
+
+            PreviewProjectTypeCommand = this.CreateCommand(a => PreviewProjectType());
+
+            // Browse writes the chosen folder back into ProjectFolderPath and starts from its
+            // current value.
+            BrowseCommand = MP2Cc.Browse(this, a => this.ProjectFolderPath = a, null, () => ProjectFolderPath);
+            // OK does nothing itself; it only enables while IsValid holds, and the dialog result
+            // is read by whoever owns this view model.
+            OKCommand = this.CreateCommand(a => { }, a => IsValid);
+        }
+
+
+
+        public override void AddCommandBindings(CommandBindingCollection commandBindings)
+        {
+            CommandBinding selectProjectCommandBinding = new CommandBinding(Garnevo.Publisher2.Commands.ApplicationCommands.SelectProject);
+            selectProjectCommandBinding.Executed += SelectProjectCommandBinding_Executed;
+            commandBindings.Add(selectProjectCommandBinding);
+
+            CommandBinding unselectProjectCommandBinding = new CommandBinding(Garnevo.Publisher2.Commands.ApplicationCommands.UnselectProject);
+            unselectProjectCommandBinding.Executed += UnselectProjectCommandBinding_Executed;
+            commandBindings.Add(unselectProjectCommandBinding);
+
+            CommandBinding useProjectTypeCommandBinding = new CommandBinding(Garnevo.Publisher2.Commands.ApplicationCommands.UseProjectType);
+            useProjectTypeCommandBinding.Executed += UseProjectTypeCommandBinding_Executed;
+            commandBindings.Add(useProjectTypeCommandBinding);
+        }
+
+
+
+
+        void SelectProjectCommandBinding_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // Selecting a project only turns HTML on; it does not set SelectedProjectType.
+            this.HtmlOrFlashSelectorVm.IsHtmlSelected = true;
+        }
+
+
+
+
+        void UnselectProjectCommandBinding_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // Unselecting clears the type before turning HTML off, leaving no type selected and
+            // HTML deselected.
+            this.SelectedProjectType = null;
+            this.HtmlOrFlashSelectorVm.IsHtmlSelected = false;
+        }
+
+
+
+
+        void UseProjectTypeCommandBinding_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // A parameter that is not a ProjectType yields null, which clears the selection just
+            // as UnselectProject does.
+            this.SelectedProjectType = e.Parameter as ProjectType;
+            // The selector is told about the same value so its own state matches
+            // SelectedProjectType.
+            this.ProjectTypeSelectorVm.UseProjectType(e.Parameter as ProjectType);
+        }
+        
+        
+
+        /// <summary>
+        /// Per-property on-demand checks always pass; real checks come from the rules added in the
+        /// constructor.
+        /// </summary>
+        protected override bool validatePropertyOnDemand(PropertyChangedEventArgs args, IList<string> errorMessages)
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// Immediate validation always passes with no message.
+        /// </summary>
+        protected override bool validatePropertyNow(string propertyName, out string validationMessage)
+        {
+            validationMessage = null;
+            return true;
+        }
+
+
+        bool IsProcessing()
+        {
+            return false;
+        }
+
+
+        protected override void onDispose(bool disposing)
+        {
+        }
+    }
+}

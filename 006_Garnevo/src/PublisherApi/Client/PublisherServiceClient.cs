@@ -1,0 +1,437 @@
+namespace PublisherApi.Client
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Text;
+    using System.Linq;
+    using App.Books;
+    using App.Thumbnails;
+    using Garnevo.Utilities.WebRefs.Publ;
+    using RequestLogEvents;
+
+    public class PublisherServiceClient : PublisherWebService.IPublisherService
+    {
+        Uri uri;
+        string login = "";
+        string pwd = "";
+        string authToken;
+        Version clientVersion;
+        readonly byte[] key = Encoding.UTF8.GetBytes("KEY_PLACEHOLDER");
+        byte[] signature;
+        readonly API2 apiw;
+        /// <summary>
+        /// One entry per image format, in enum order; the position of each entry is what selects
+        /// it, so entries must not be reordered or removed.
+        /// </summary>
+        readonly Size?[] BooktoCoverAspectRatio = {
+            new Size(320, 468),
+            new Size(640, 936),
+            new Size(2000, 1122),
+            new Size(2016, 1512),
+            new Size(1280, 720),
+            new Size(720, 576),
+            new Size(1704, 2272),
+            new Size(1000, 2500),
+            new Size(352, 528),
+            new Size(768, 512),
+            null,
+            new Size(300, 300),
+            new Size(0, 0),
+        };
+        private bool retrySession;
+
+        public PublisherServiceClient(Uri u, string l, string p, Version clientVersion)
+        {
+            uri = u;
+            login = l;
+            pwd = p;
+            this.clientVersion = clientVersion;
+            apiw = new API2();
+            apiw.Url = uri.ToString();
+            // Signing in happens inside the constructor, so this can throw and no instance is
+            // returned when the server reports an error.
+            LoginResponse lr = apiw.Login(uri, login, pwd, IsInteractive);
+            
+            if (lr.Error != null)
+            {
+                throw new Exception("Error communicating with server: " + uri + ". " +
+                    "The error was: " + lr.Error.Number + ".\r\n Message: " +
+                    lr.Error.Message);
+            }
+            else
+            {
+                authToken = lr.AuthToken;
+            }
+        }
+        /// <summary>
+        /// This overload creates no API2 instance and never signs in, so every call that uses apiw
+        /// fails with a NullReferenceException until that is set up elsewhere.
+        /// </summary>
+        public PublisherServiceClient(Version clientVersion)
+        {
+            this.clientVersion = clientVersion;
+        }
+
+        /// <summary>
+        /// Only the stored fields change; no new sign-in is made and the current authToken stays in
+        /// use.
+        /// </summary>
+        public void SetCredentials(string login, string pwd)
+        {
+            this.login = login;
+            this.pwd = pwd;
+        }
+
+        /// <summary>
+        /// Tells the server whether a user session is present, based on
+        /// Environment.UserInteractive.
+        /// </summary>
+        private bool IsInteractive
+        {
+            get { return Environment.UserInteractive; }
+        }
+
+        private bool RetrySession
+        {
+            get { return retrySession; }
+            set { retrySession = value; }
+        }
+
+        public AccountInfoResponse GetAccountInfo()
+        {
+            return 
+                API2WithRetry(
+                    () => apiw.GetAccountInfo(authToken));
+        }
+        public BookSetResponse GetBookSetByPublication(int publicationId, DataParts parts)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetBooks(publicationId, parts, authToken));
+        }
+        public BookSetResponse GetBookSets()
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetBooks(authToken));
+        }
+        public BookSetResponse GetBookSets(ObjectScope scopeType,
+                                DataParts partsToReturn, int? explicitId)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetBooks(scopeType, partsToReturn, authToken, explicitId));
+        }
+        /// <summary>
+        /// The default parts value 22 is cast straight to DataParts and is shared with
+        /// GetBookSetsByPublications.
+        /// </summary>
+        public BookSetResponse GetBookSetDetails(int publicationId, DataParts parts = (DataParts)22)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetBooks(publicationId, parts, authToken));
+        }
+        public BookSetResponse GetBookSetsByPublications(IEnumerable<int> publicationIds, DataParts parts = (DataParts)22)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetBooks(publicationIds.ToArray(), parts, authToken));
+        }
+        public BookSetResponse GetBookSetSummaries()
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetCollections(authToken));
+        }
+        public BookSetResponse GetBookSetList()
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetCollections(authToken));
+        }
+        public SeriesSetResponse GetSeriesSets(int[] ids, DataParts dataParts)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetSeries(ids, dataParts, authToken));
+        }
+
+        public SeriesSetResponse GetSeriesSets()
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetSeries(authToken));
+        }
+        public BookSetResponse GetBookSetByIdentity(int parentId)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.GetChildBooks(parentId, authToken));
+        }
+
+        public UpdateResponse UpdateObject(Book2 metadata, string fileName = null)
+        {
+            return Update(metadata, fileName, true);
+        }
+
+        public UpdateResponse UpdateObjectStatus(Book2 metadata, string fileName = null)
+        {
+            return Update(metadata, fileName, false);
+        }        
+
+        private UpdateResponse Update(Book2 metadata, string fileName, bool create)
+        {
+            return
+                API2WithRetry(
+                        () =>
+                        {
+                            // create true calls CreateBook and false calls Book, so UpdateObject
+                            // creates and UpdateObjectStatus updates.
+                            switch (create)
+                            {
+                                case false:
+                                    return apiw.Book(metadata, fileName, authToken);
+                                default:
+                                    return apiw.CreateBook(metadata, fileName, authToken);
+                            }
+                        });
+        }
+
+        public MultiUpdateResponse SetPublishedState(int[] pubIds, bool state)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.PublishBooks(pubIds, state, authToken));
+        }
+
+        public MultiUpdateResponse SetBookOwners(int[] pubIds, int newOwner)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.SetBookOwners(pubIds, newOwner, authToken));
+        }
+        public UpdateResponse UpdateSettings(SeriesCatalog.SeriesItem metadata)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.UpdateBook(metadata, authToken));
+        }
+
+        public MultiUpdateResponse DeleteObjects(int[] pubIds)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.RemoveEditors(pubIds, authToken));
+        }
+        public MultiUpdateResponse SetBookEditors(int publicationId, int[] editors)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.SetBookEditors(publicationId, editors, authToken));
+        }
+        public MultiUpdateResponse SetPermissions(Dictionary<int, int[]> data)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.SetBooksPermissions((from x in data
+                                                    select new PermissionChange(x.Key, x.Value)).ToArray(), authToken));
+        }
+        public MultiUpdateResponse UpdateFiles(int publicationId, string[] newEmails, string[] removeEmails)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.SubscribeBookEmails(
+                            publicationId,
+                            newEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            removeEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            authToken));
+        }
+
+        public MultiUpdateResponse ReplaceFiles(int collectionId, string[] newEmails, string[] removeEmails)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.SubscribeCollectionEmails(
+                            collectionId,
+                            newEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            removeEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            authToken));
+        }
+        public MultiUpdateResponse SetVisibility(int[] ids, bool permanentDelete)
+        {
+            return
+                API2WithRetry(
+                        () => apiw.DeleteBooks(ids, permanentDelete ? DeleteAction.Erase : DeleteAction.Trash, new ActionSpecificData(), authToken));
+        }
+        public MultiUpdateResponse RemoveObjects(int[] ids)
+        {
+            return
+                API2WithRetry(
+                        () => apiw.DeleteBooks(ids, DeleteAction.Restore, new ActionSpecificData(), authToken));
+        }
+        public MultiUpdateResponse SetOrder(int[] ids, int collectionId)
+        {
+            return
+                API2WithRetry(
+                        () => apiw.DeleteCollections(ids, DeleteAction.Trash, new ActionSpecificData(), collectionId, authToken));
+        }
+        public MultiUpdateResponse SetPriority(int[] ids, int collectionId)
+        {
+            return
+                API2WithRetry(
+                        () => apiw.DeleteCollections(ids, DeleteAction.Restore, new ActionSpecificData(), collectionId, authToken));
+        }
+
+        public GetThumbnailsResponse GetThumbnails(int[] ids, BooktoCoverImageFormatT BooktoCoverImageFormat)
+        {
+            // The enum value is used directly as an index, so it must lie between 0 and 12 or this
+            // throws IndexOutOfRangeException. Index 10 passes a null size and index 12 passes 0
+            // by 0.
+            Size? thumbSize = BooktoCoverAspectRatio[(int)BooktoCoverImageFormat];
+            return
+                API2WithRetry(
+                    () => apiw.GetThumbnails(ids, thumbSize, authToken));
+        }
+        public UpdateResponse UpdateName(string name)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.ServiceAdd(name, authToken));
+        }
+        public DownloadLinkResponse GetFiles(int book, string[] includePrefixes, string[] excludePrefixes)
+        {
+            return
+                API2WithRetry(
+                        () => apiw.GetDownloadLink(book, includePrefixes, excludePrefixes, authToken));
+        }
+
+        public ServiceResponse SendEmail(int[] bookIds, int[] collectionsIds, string[] emails, string mailText, 
+                                            string mailSubject, string senderName, EmailType emailType, string locale)
+        {
+            return
+                API2WithRetry(
+                    () => apiw.SendLinks(
+                            bookIds,
+                            collectionsIds,
+                            emails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            mailText,
+                            mailSubject,
+                            senderName,
+                            emailType,
+                            locale,
+                            authToken));
+        }
+        /// <summary>
+        /// This call goes through no retry and no token; it needs a server address and the client
+        /// version, and throws if either is null.
+        /// </summary>
+        public CreateTrialUserResponse CreateTrialUser(Uri server)
+        {
+            return apiw.CreateTrialUser(new CreateTrialUserRequest()
+                        {
+                            server = server.ToString(),
+                            clientVersion = clientVersion.ToString()
+                        });
+        }
+
+        public string GetBookTitle(int s)
+        {
+            // The request is built from the fields set by the first constructor, so with the
+            // version-only constructor uri is null and this throws. The argument s is not used.
+            return apiw.CreateTrialUser(new CreateTrialUserRequest()
+                        {
+                            server = this.uri.ToString(),
+                            clientVersion = this.clientVersion.ToString()
+                        })
+                    .Email;
+        }
+
+        public string GetServerVersion()
+        {
+            // The value returned here is the session token, not a version string.
+            return authToken;
+        }
+
+        /// <summary>
+        /// The given value is kept as is; a null value sends the next wrapped call down the catch
+        /// path.
+        /// </summary>
+        public void SetAuthToken(string p)
+        {
+            authToken = p;
+        }
+
+        private T1 API2WithRetry<T1>(Func<T1> method)
+            where T1 : ServiceResponse
+        {
+            try
+            {
+                // A null token means no sign-in happened, so the call is skipped and the catch
+                // path below runs instead.
+                if(null != authToken)
+                    return method();
+                throw new InvalidOperationException();
+            }
+            catch
+            {
+                // On any exception, including a missing token, the call is made a second time just
+                // to read its Error; a call that throws here again escapes this handler. A session
+                // error then triggers a third call.
+                ErrorInfo[] errorStack = { method().Error };
+                // Only KnownError.SessionIsNotAuthorized leads to a retry; any other error, or
+                // none, rethrows the first exception.
+                if (errorStack.Any(error => error != null && error.Number == KnownError.SessionIsNotAuthorized))
+                {
+                    // The retry reuses the same authToken captured by the lambda, since nothing
+                    // here signs in again or replaces the token before calling.
+                    return method();
+                }
+                else
+                {
+                    throw;
+                }
+            }
+        }
+
+        private void onRetry()
+        {
+            
+        }
+        private void onRetryFesse()
+        {
+            
+        }
+        private void onRetryFessend()
+        {
+
+        }
+        #region UAPI Login
+        public LoginResponse Login(Uri uri, string login, string pwd)
+        {
+            var loginResp = apiw.Login(uri, login, pwd, IsInteractive);
+            if (loginResp.Error != null)
+            {
+                // BadLogin is returned to the caller rather than thrown, so the caller can prompt
+                // for other credentials; every other error throws.
+                if (loginResp.Error.Number != KnownError.BadLogin) //if bad login let's try again with a new one
+                    throw new Exception("Error communicating with server: " + uri + ". " + this.uri +
+                        "The error was: " + loginResp.Error.Number + ".\r\n Message: " +
+                        loginResp.Error.Message);
+            }
+            return loginResp;
+        }
+        private void onLoginRetry()
+        {
+
+        }
+        public event EventHandler<RequestLogEventArgs> ApiMethodInvoked;
+        private IDisposable InvokeApiMethodTimed(string name, params object[] args)
+        {
+            // Always returns null, so callers must check for null before disposing the result.
+            return null;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,857 @@
+using Garnevo.Publisher2.Projects.ProjectBase;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Input;
+using Translations = Garnevo.Publisher2.Translations.Main;
+using Debug = System.Diagnostics.Debug;
+using Garnevo.Publisher2.UITools.MessageBoxes;
+using Garnevo.Publisher2.AppSettings.UserPreferences;
+using App.Presentation;
+using App.Notifications;
+using App.Progress;
+using App.ProjectCommands;
+using App.Toolbars;
+using App.DataSessions;
+using App.Expressions;
+using VideoFormats;
+using PublisherShell;
+using ServiceLifetimes;
+using DocumentVersions;
+using BookPublisher.Schemas;
+using BookEditor.Pages;
+using ProjectStartup;
+using DialogOptions;
+using NodeEvents;
+using DialogMessaging;
+using SourceEventModels;
+using Hosting3;
+using ProjectPathEvents;
+using ViewerFactories;
+using uFFSXYWP6f8Dhlgutsf;
+
+namespace PublisherProjectUi
+{
+    internal class ProjectWindowViewModel : MainWindowViewModel
+    {
+        #region Fields
+
+        private ProgressViewModel _OperationObserverVm;
+
+        private PagePropertiesViewModel _FlashTunerVm;
+
+        private PageListViewModel _PageBrowserVm;
+
+        /// <summary>
+        /// Cached event args for the property, built once and reused, so no new args object is
+        /// allocated on each notification.
+        /// </summary>
+        private static readonly PropertyChangedEventArgs isClassicTabsPlacementSelectedChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.IsClassicTabsPlacementSelected);
+
+        private bool _IsClassicTabsPlacementSelected;
+
+        /// <summary>
+        /// Public so that other code can raise or compare this notification with the same args
+        /// instance.
+        /// </summary>
+        public static readonly PropertyChangedEventArgs isLeftTabPanelsSupportDropChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.IsLeftTabPanelsSupportDrop);
+
+        private bool _IsLeftTabPanelsSupportDrop;
+
+        public static readonly PropertyChangedEventArgs isRightTabPanelsSupportDropChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.IsRightTabPanelsSupportDrop);
+
+        private bool _IsRightTabPanelsSupportDrop;
+
+        public static readonly PropertyChangedEventArgs hasProjectPublBookIdChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.HasProjectPublBookId);
+
+        public static readonly PropertyChangedEventArgs hasProjectMobileSolutionsIdChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.HasProjectMobileSolutionsId);
+
+        public static readonly PropertyChangedEventArgs publishToMobileSolutionsShortHeaderChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.PublishToMobileSolutionsShortHeader);
+
+        public static readonly PropertyChangedEventArgs updateToPublMenuHeaderChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.UpdateToPublMenuHeader);
+
+        public static readonly PropertyChangedEventArgs openPublicationOnPublComHeaderChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.OpenPublicationOnPublComHeader);
+
+        public static readonly PropertyChangedEventArgs saveMenuCaptionChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.SaveMenuCaption);
+
+        public static readonly PropertyChangedEventArgs saveAsMenuCaptionChanged =
+            NotifyPropertyBase.CreateChangedArgsFor<ProjectWindowViewModel>(x => x.SaveAsMenuCaption);
+
+        /// <summary>
+        /// Holds ProjectCloseOptions, a private enum whose values are single bits, so it can carry
+        /// more than one option at once.
+        /// </summary>
+        private ProjectCloseOptions _CloseOptions;
+
+        private string _PendingProjectPath;
+
+        private IDataSession _DataSession;
+
+        private IProjectCommands _ProjectCommands;
+
+        private PublicationSchema _PublicationSchema;
+
+        private IDisposable _SessionSubscription;
+
+        /// <summary>
+        /// Readonly, so the session lifetime can only be assigned during construction.
+        /// </summary>
+        private readonly ServiceLifetime<IDataSession> _DataSessionLifetime;
+
+        private IViewerFactory _ViewerFactory;
+
+        private IToolbar _Toolbar;
+
+        #endregion
+
+        #region Properties
+
+        #region OperationObserverVm
+
+        public ProgressViewModel OperationObserverVm
+        {
+            get { return _OperationObserverVm; }
+        }
+
+        #endregion
+
+        #region FlashTunerVm
+
+        public PagePropertiesViewModel FlashTunerVm
+        {
+            get { return _FlashTunerVm; }
+        }
+
+        #endregion
+
+        #region XPageBrowserVm
+
+        /// <summary>
+        /// Gets the page browser VM.
+        /// </summary>
+        /// <value>
+        /// The page browser VM.
+        /// </value>
+        public PageListViewModel PageBrowserVm
+        {
+            get { return this._PageBrowserVm; }
+        }
+
+        #endregion
+
+        #region ViewPreferences
+
+        public ViewPreferences ViewPreferences
+        {
+            // Each access asks HostApp for the preferences. The tab placement and drop properties
+            // read and write through this object, so their values are shared with whatever else
+            // holds the same preferences.
+            get { return HostApp.GetViewPreferences(); }
+        }
+
+        #endregion
+
+        #region IsClassicTabsPlacementSelected
+
+        public bool IsClassicTabsPlacementSelected
+        {
+            set
+            {
+                // Returns early when the value already matches, so an unchanged binding update
+                // leaves ViewPreferences untouched.
+                if (value == this.IsClassicTabsPlacementSelected) return;
+
+                // Only selecting Classic writes anything. Setting false never switches TabsVisual
+                // to another option, so the property can be turned on from here but never turned
+                // off.
+                if (value == true)
+                    this.ViewPreferences.TabsVisual = ViewPreferences.TabsVisualOption.Classic;
+            }
+            // Derived from the shared ViewPreferences on every read, not from the
+            // _IsClassicTabsPlacementSelected field, which no shown code reads or writes.
+            get { return this.ViewPreferences.TabsVisual == ViewPreferences.TabsVisualOption.Classic; }
+        }
+
+        #endregion
+
+        #region IsLeftTabPanelsSupportDrop
+
+        public bool IsLeftTabPanelsSupportDrop
+        {
+            set
+            {
+                // Returns early when the Left flag already matches the requested value, so the
+                // flags word is only rewritten on a real change.
+                if (value == this.IsLeftTabPanelsSupportDrop) return;
+
+                // Sets or clears only the Left bit and leaves every other TabPanelsSupportDrop
+                // flag as it was. For example, with Left|Right set, false clears Left and leaves
+                // Right.
+                if (value)
+                    this.ViewPreferences.TabPanelsSupportDrop |= ViewPreferences.TabPanelsSupportDropOption.Left;
+                else
+                    this.ViewPreferences.TabPanelsSupportDrop &= ~ViewPreferences.TabPanelsSupportDropOption.Left;
+            }
+            // True whenever the Left bit is set, whatever other bits are present.
+            get { return (this.ViewPreferences.TabPanelsSupportDrop & ViewPreferences.TabPanelsSupportDropOption.Left) != 0; }
+        }
+
+        #endregion
+
+        #region IsRightTabPanelsSupportDrop
+
+        public bool IsRightTabPanelsSupportDrop
+        {
+            set
+            {
+                // Returns early when the Right flag already matches, mirroring the Left property.
+                if (value == this.IsRightTabPanelsSupportDrop) return;
+
+                // Sets or clears only the Right bit, so the Left setting survives any change made
+                // here.
+                if (value)
+                    this.ViewPreferences.TabPanelsSupportDrop |= ViewPreferences.TabPanelsSupportDropOption.Right;
+                else
+                    this.ViewPreferences.TabPanelsSupportDrop &= ~ViewPreferences.TabPanelsSupportDropOption.Right;
+            }
+            get { return (this.ViewPreferences.TabPanelsSupportDrop & ViewPreferences.TabPanelsSupportDropOption.Right) != 0; }
+        }
+
+        #endregion
+
+        public override string Title
+        {
+            get
+            {
+                // A fixed string, so the window title does not reflect the open project.
+                return "Publisher Universe 2";
+            }
+        }
+
+        /// <summary>
+        /// Always true, so anything bound to this sees a PUBL book id whether or not the project
+        /// has one.
+        /// </summary>
+        public bool HasProjectPublBookId { get { return true; } }
+
+        /// <summary>
+        /// Always true, in the same way as HasProjectPublBookId.
+        /// </summary>
+        public bool HasProjectMobileSolutionsId { get { return true; } }
+
+        public string PublishToMobileSolutionsShortHeader
+        {
+            get { return Translations.UI.Common_PublishToMobileSolutions_Acronym; }
+        }
+
+        public string UpdateToPublMenuHeader
+        {
+            // Update text followed by a single space and the acronym, for example "Update" + " " +
+            // acronym.
+            get { return Translations.UI.Toolbar_Publish_Update_ToPubl + " " + Translations.UI.Toolbar_Publish_ToPubl_Acronym; }
+        }
+
+        public string OpenPublicationOnPublComHeader
+        {
+            // The translated OpenOnPublCom text is a format string whose {0} placeholder takes the
+            // acronym.
+            get { return string.Format(Translations.UI.Toolbar_Publish_OpenOnPublCom, Translations.UI.Toolbar_Publish_ToPubl_Acronym); }
+        }
+
+        public string SaveMenuCaption
+        {
+            get { return Translations.UI.MenuBar_File_Save; }
+        }
+
+        public string SaveAsMenuCaption
+        {
+            // The translated SaveAs text is a format string whose {0} placeholder takes the
+            // undocked view's project file name.
+            get { return string.Format(Translations.UI.MenuBar_File_SaveAs, base.UndockedViewProjectFilename); }
+        }
+
+        public bool CanPublishProject()
+        {
+            return true;
+        }
+
+        public bool IsHtml5Mode
+        {
+            get {
+                return true;
+            }
+        }
+
+        public VideoFormat GetCurrentProject()
+        {
+            return default(VideoFormat);
+        }
+
+        private Message SaveChangesMessage
+        {
+            get { return null; }
+        }
+
+        private Message ReloadProjectMessage
+        {
+            get { return null; }
+        }
+
+        private Message CloseProjectMessage
+        {
+            get { return null; }
+        }
+
+        #endregion
+
+        #region Commands
+
+        public ICommand FlashProjectNotificationCommand { get; private set; }
+        public ICommand PublishDropDownCommand { get; private set; }
+
+        #region SaveProjectCommand
+
+        /// <summary>
+        /// Gests the save project command.
+        /// </summary>
+        /// <value>
+        /// The save project command.
+        /// </value>
+        public ICommand SaveProjectCommand { get; private set; }
+
+        #endregion
+
+        #region SaveProjectAsCommand
+        /// <summary>
+        /// Gets the save project as command.
+        /// </summary>
+        /// <value>
+        /// The save project as command.
+        /// </value>
+        public ICommand SaveProjectAsCommand { get; private set; }
+        #endregion
+
+        #region CloseProjectCommand
+        /// <summary>
+        /// Gets the close project command.
+        /// </summary>
+        /// <value>
+        /// The close project command.
+        /// </value>
+        public ICommand CloseProjectCommand { get; private set; }
+        #endregion
+
+        #region PublishToHtmlCommand
+        /// <summary>
+        /// Gets the publish to HTML command.
+        /// </summary>
+        /// <value>
+        /// The publish to HTML command.
+        /// </value>
+        public ICommand PublishToHtmlCommand { get; private set; }
+        #endregion
+
+        #region PublishToMobileSolutionsCommand
+
+        /// <summary>
+        /// Gets the publish to mobile solutions command.
+        /// </summary>
+        /// <value>
+        /// The publish to mobile solutions command.
+        /// </value>
+        public ICommand PublishToMobileSolutionsCommand { get; private set; }
+
+        #endregion
+
+        #region PublishToOfflineCommand
+
+        /// <summary>
+        /// Gets the publish to offline command.
+        /// </summary>
+        /// <value>
+        /// The publish to offline command.
+        /// </value>
+        public ICommand PublishToOfflineCommand { get; private set; }
+
+        #endregion
+
+        #region PublishToPublCommand
+        /// <summary>
+        /// Gets the publish to PUBL command.
+        /// </summary>
+        /// <value>
+        /// The publish to PUBL command.
+        /// </value>
+        public ICommand PublishToPublCommand { get; private set; }
+        #endregion
+
+        #region PublishToWordPressCommand
+
+        /// <summary>
+        /// Gets the publish to wordpress command.
+        /// </summary>
+        /// <value>
+        /// The publish to wordpress command.
+        /// </value>
+        public ICommand PublishToWordPressCommand { get; private set; }
+
+        #endregion
+
+        #region PreviewPdfCommand
+        /// <summary>
+        /// Gets the preview PDF command.
+        /// </summary>
+        /// <value>
+        /// The preview PDF command.
+        /// </value>
+        public ICommand PreviewPdfCommand { get; private set; }
+        #endregion
+
+        #region PreviewPublicationCommand
+
+        /// <summary>
+        /// Gets the preview publication command.
+        /// </summary>
+        /// <value>
+        /// The preview publication command.
+        /// </value>
+        public ICommand PreviewPublicationCommand { get; private set; }
+
+        #endregion
+
+        #region FtpSyncCommand
+
+        /// <summary>
+        /// Gets the FTP SYNC command.
+        /// </summary>
+        /// <value>
+        /// The FTP SYNC command.
+        /// </value>
+        public ICommand FtpSyncCommand { get; private set; }
+        #endregion
+
+        #region OpenPublicationOnPublComCommand
+        /// <summary>
+        /// Gets the open publication on PUBL com command.
+        /// </summary>
+        /// <value>
+        /// The open publication on PUBL com command.
+        /// </value>
+        public ICommand OpenPublicationOnPublComCommand { get; private set; }
+        #endregion
+
+        #region ShowPublTrialAccountCommand
+        /// <summary>
+        /// Gets the show PUBL trial account command.
+        /// </summary>
+        /// <value>
+        /// The show PUBL trial account command.
+        /// </value>
+        public ICommand ShowPublTrialAccountCommand { get; private set; }
+        #endregion
+
+        #region ShowPublManagerCommand
+
+        /// <summary>
+        /// Gets the show PubL manager command.
+        /// </summary>
+        /// <value>
+        /// The show PubL manager command.
+        /// </value>
+        public ICommand ShowPublManagerCommand { get; private set; }
+
+        #endregion
+
+        #region SwitchToolbarVisibilityCommand
+
+        /// <summary>
+        /// Gets the switch toolbar visibility command.
+        /// </summary>
+        /// <value>
+        /// The switch toolbar visibility command.
+        /// </value>
+        public ICommand SwitchToolbarVisibilityCommand { get; private set; }
+
+        #endregion
+
+        #region ShowECommerceItemsEditorCommand
+
+        /// <summary>
+        /// Gets the show e comm items editor command.
+        /// </summary>
+        /// <value>
+        /// The show e comm items editor command.
+        /// </value>
+        public ICommand ShowECommerceItemsEditorCommand { get; private set; }
+
+        #endregion
+
+        #region ShowECommerceShopEditorCommand
+
+        /// <summary>
+        /// Gets the show e comm shop editor command.
+        /// </summary>
+        /// <value>
+        /// The show e comm shop editor command.
+        /// </value>
+        public ICommand ShowECommerceShopEditorCommand { get; private set; }
+        #endregion
+
+        #region HideHtml5SlowPublicationNoticeCommand
+
+        /// <summary>
+        /// Gets the hide html5 slow publication notice command.
+        /// </summary>
+        /// <value>
+        /// The hide html5 slow publication notice command.
+        /// </value>
+        public ICommand HideHtml5SlowPublicationNoticeCommand { get; private set; }
+
+        #endregion
+
+        #endregion
+
+        #region Constructors
+
+        public ProjectWindowViewModel()
+        {
+            // Any exception thrown while building the child view models, the handler or the
+            // command bindings is only written to debug output. Construction still completes, so
+            // fields assigned after the failing step can be left null.
+            try
+            {
+                // Both child view models are created here and exposed through read-only
+                // properties, so they exist for the whole lifetime of this view model.
+                this._FlashTunerVm = new PagePropertiesViewModel();
+                this._OperationObserverVm = new ProgressViewModel();
+
+                // Keeps SaveAsMenuCaption current by reacting to this object's own change
+                // notifications. The handler is attached before self_BindingCommand runs, so
+                // changes raised during command binding are already seen.
+                this.PropertyChanged += (sender, e) =>
+                {
+                    // SaveAsMenuCaption formats UndockedViewProjectFilename into its text, so a
+                    // new file name must refresh the caption.
+                    if (e.PropertyName == BaseVm.Extensions.GetPropertyFromExpression(() => this.UndockedViewProjectFilename))
+                    {
+                        RaisePropertyChanged(() => this.SaveAsMenuCaption);
+                    }
+                    // A change of toolbar mode also raises the Save As caption change, so bindings
+                    // re-read it even though the file name is unchanged.
+                    if (e.PropertyName == BaseVm.Extensions.GetPropertyFromExpression(() => this.UndockedViewToolbarMode))
+                    {
+                        RaisePropertyChanged(() => this.SaveAsMenuCaption);
+                    }
+                };
+
+                self_BindingCommand();
+            }
+            catch (Exception e)
+            {
+                // The exception is written only to the debug listener, so it leaves no trace in
+                // builds where Debug calls are compiled out.
+                Debug.WriteLine(e.ToString());
+            }
+        }
+
+        #endregion
+
+        #region Methods
+
+        private void self_BindingCommand()
+        {
+        }
+
+        public override void AddCommandBindings(CommandBindingCollection commandBindings)
+        {
+        }
+
+        public override void InitializeUI()
+        {
+        }
+
+        public override DialogWindowBase.ClosingDecision CreateProjectContext()
+        {
+            return null;
+        }
+
+        protected override void onDispose(bool disposing)
+        {
+        }
+
+        private void AttachDataSession(IDataSession session)
+        {
+        }
+
+        private void DetachDataSession(IDataSession session)
+        {
+        }
+
+        private bool HasUnsavedChanges()
+        {
+            return true;
+        }
+
+        protected override bool CanCloseWindow()
+        {
+            return true;
+        }
+
+        protected override void CreateProject(ProjectType projectType, string path, bool runThroughConfigDialog)
+        {
+        }
+
+        protected override void LoadProjectFile(string path)
+        {
+        }
+
+        private void OnOpenProjectExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        protected override void OnCommandExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        protected override void OpenProjectFromPath(string path)
+        {
+        }
+
+        private void SaveProjectCommand_Execute(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void SaveProjectAsCommand_Execute(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void CloseProjectCommand_Execute(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// directive defaults to None, so a caller that passes only confirm gets no close flags.
+        /// </summary>
+        private bool CloseProject(bool confirm, ProjectCloseOptions directive = ProjectCloseOptions.None)
+        {
+            return true;
+        }
+
+        private bool? RunAfterSaveCheck(Action action)
+        {
+            return null;
+        }
+
+        private void ShowStartupDialog(StartupOptions options = null)
+        {
+        }
+
+        protected override bool HasOpenProject()
+        {
+            return true;
+        }
+
+        protected override void HandleExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        protected override void OnFilesDropped(List<string> files, VideoFormat format)
+        {
+        }
+
+        private void CanExecuteWhenProjectOpen(object sender, CanExecuteRoutedEventArgs e)
+        {
+        }
+
+        private static void OnShowHelpExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private static void OnShowAboutExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void CanExecuteWhenNotBusy(object sender, CanExecuteRoutedEventArgs e)
+        {
+        }
+
+        private void OnPublishExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnPreviewExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnExportExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnSyncExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnOperationCompleted(object sender, OperationEventArgs e)
+        {
+        }
+
+        private void OnTaskStarted(IExecutableTask task)
+        {
+        }
+
+        private void OnTaskFinished(IExecutableTask task)
+        {
+        }
+
+        private void UpdateCommandStates()
+        {
+        }
+
+        private void OnProjectChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void OnNodeChanged(object sender, NodeChangedEventArgs e)
+        {
+        }
+
+        private void OnProjectSaved(object sender, EventArgs e)
+        {
+        }
+
+        private void OnCloseRequested(object sender, CancelRequestedArgs e)
+        {
+        }
+
+        private void OnDataReceived(object sender, DataEventArgs e)
+        {
+        }
+
+        private void OnShowToolbarExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void CanShowToolbar(object sender, CanExecuteRoutedEventArgs e)
+        {
+        }
+
+        protected void OnOpenBookExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnShowShopItemsExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnShowShopExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnHideNoticeExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void CanShowShop(object sender, CanExecuteRoutedEventArgs e)
+        {
+        }
+
+        private void OnTrialAccountExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnManagerExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OnFtpSyncExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void OpenRecentProject(string path)
+        {
+        }
+
+        private void OpenProjectPage(string path, Guid id)
+        {
+        }
+
+        private void RefreshTitle()
+        {
+        }
+
+        private void OnPageSelectionChanged(object sender, PageListViewModel.PageSelectionEventArgs e)
+        {
+        }
+
+        private void OnViewPreferencesChanged(object sender, EventArgs e)
+        {
+        }
+
+        public override void Refresh(object parameter)
+        {
+        }
+
+        public override void Reload()
+        {
+        }
+
+        private void OnProjectPathChanged(ProjectPathEventArgs e)
+        {
+        }
+
+        private static void OnShowOptionsExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+        }
+
+        private void SubscribeToSession()
+        {
+        }
+
+        private void UnsubscribeFromSession()
+        {
+        }
+
+        private void OnDataLoaded(object sender, DataEventArgs e)
+        {
+        }
+
+        private void OnDataError(object sender, ErrorArgs e)
+        {
+        }
+
+        private void OnDataSaved(object sender, DataEventArgs e)
+        {
+        }
+
+        private void OnCancelRequested(object sender, CancelRequestedArgs e)
+        {
+        }
+
+        private void OnDataChanged(object sender, DataEventArgs e)
+        {
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Values are powers of two, one bit each apart from None, so they can be combined as
+        /// flags. For example, Close|CloseProject is 5.
+        /// </summary>
+        private enum ProjectCloseOptions : int
+        {
+            None = 0,
+            Close = 1,
+            NewProject = 2,
+            CloseProject = 4,
+        }
+    }
+}

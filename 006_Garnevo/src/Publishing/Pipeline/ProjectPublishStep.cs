@@ -1,0 +1,118 @@
+using System.Runtime.CompilerServices;
+using BookPages;
+using Labels;
+using Garnevo.Utilities.Reporting.ErrorProcessing;
+
+namespace Publishing.Pipeline
+{
+    internal abstract class ProjectPublishStep : BookPageHandlerBase
+    {
+        public static readonly ExpectedErrorToken ExpectedError;
+
+        /// <summary>
+        /// Readonly and assigned nowhere in the shown code, so each location is fixed once the
+        /// object is built.
+        /// </summary>
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection InputPath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection OutputPath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection TemplatePath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection BackupPath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection LogPath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection CachePath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection ArchivePath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection ExportPath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection ThemePath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection AssetPath;
+
+        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection TempPath;
+
+        private readonly Handlers.CommandHandler commandHandler;
+
+        private readonly Logging4.LoggingScope loggingScope;
+
+        private ModificationTracking.IModificationTracker modificationTracker;
+
+        static ProjectPublishStep()
+        {
+            // Built once per process in the static constructor, so every step subclass shares this
+            // single token created for ProjectPublishStep.
+            ExpectedError = ExpectedErrorToken.CreateToken<ProjectPublishStep>();
+        }
+
+        [SpecialName]
+        protected abstract bool ShouldSkipStage();
+
+        protected abstract LabelText CreateStageResult();
+
+        protected abstract void BeginStage();
+
+        protected abstract bool HasPendingWork();
+
+        protected abstract void FinishStage();
+
+        /// <summary>
+        /// Overridden with an empty body, so a refresh from the base handler does nothing for a
+        /// publish step.
+        /// </summary>
+        protected override void Refresh()
+        {
+        }
+
+        /// <summary>
+        /// Empty by default; subclasses override it only when they need to react.
+        /// </summary>
+        protected virtual void OnStageCompleted()
+        {
+        }
+
+        protected virtual void OnStageFailed()
+        {
+        }
+
+        /// <summary>
+        /// Always returns true, so this check never stops a stage from proceeding.
+        /// </summary>
+        private bool CanProceed()
+        {
+            return true;
+        }
+
+        protected void AddSection(iQcAJT9fhNv4KCtBrtN.PlatformSections platform, QyyWlDc6HUa7cuZm8bXC.BookSection section)
+        {
+        }
+
+        private void ResetState()
+        {
+        }
+
+        private void UpdateStatus()
+        {
+        }
+
+        /// <summary>
+        /// Returns true by default, so a stage that does not override this is always treated as
+        /// retryable.
+        /// </summary>
+        protected virtual bool ShouldRetry()
+        {
+            return true;
+        }
+
+        protected void LogMessage(string message)
+        {
+        }
+
+        private void RunStage()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using ItemCollections;
+using Results;
+
+namespace ResultItems
+{
+    internal partial class CollectionResult : OperationResult
+    {
+        /// <summary>
+        /// Settable only inside CollectionResult.
+        /// </summary>
+        public SeriesRecord Collection { get; private set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Garnevo.Utilities.XmlSerialization;
+
+[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "SchemaStore")]
+internal class SchemaStoreDocument : SchemaStoreBase
+{
+    public SchemaStoreDocument()
+    {
+    }
+}

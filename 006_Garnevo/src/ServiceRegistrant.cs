@@ -1,0 +1,6 @@
+internal class ServiceRegistrant : CatalogBase
+{
+    public ServiceRegistrant()
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Shutdown
+{
+  /// <summary>
+  /// Performs application shutdown.
+  /// </summary>
+  internal interface IShutdownHandler
+  {
+    #region Methods
+
+    void Shutdown();
+
+    #endregion
+  }
+}

@@ -1,0 +1,10 @@
+namespace Statuses
+{
+    /// <summary>
+    /// Unknown is zero, the default.
+    /// </summary>
+    public enum StatusKind
+    {
+        Unknown = 0
+    }
+}

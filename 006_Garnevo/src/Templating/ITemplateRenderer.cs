@@ -1,0 +1,10 @@
+namespace Templating
+{
+    /// <summary>
+    /// Renders a named template with a model of any type.
+    /// </summary>
+    public interface ITemplateRenderer
+    {
+        string Render<T>(string templateName, T model);
+    }
+}

@@ -1,0 +1,13 @@
+using Garnevo.Utilities.XmlSerialization;
+using Binding;
+using System;
+
+namespace TextItems
+{
+    /// <summary>
+    /// Subclasses are told apart only by the "Type" field, which DefaultTypeBinder maps to a class.
+    /// </summary>
+    [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "TextItem", TypeFieldName = "Type", NodeDescriptorType = typeof(DefaultTypeBinder))]
+    abstract class TextItemBase2 {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ___codefort
+{
+    internal abstract class ActionBase : ConnectorBase
+    {
+        protected ActionBase()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ___codefort
+{
+    internal class ActionHandler : ActionBase
+    {
+        public ActionHandler()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ___codefort
+{
+    [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeTreeNodeAttribute(TreeNodeName = "DataSchema")]
+    internal class DataSchemaList : DataSchemaBase
+    {
+        public DataSchemaList()
+        {
+            eBFV = new System.Collections.Generic.List<string>();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ___codefort
+{
+    internal class DerivedActionBase : ActionBase
+    {
+        public DerivedActionBase()
+        {
+        }
+    }
+
+}

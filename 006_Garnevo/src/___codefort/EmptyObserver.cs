@@ -1,0 +1,10 @@
+namespace ___codefort
+{
+    internal class EmptyObserver : GlobalSettingsBase
+    {
+        public EmptyObserver()
+        {
+        }
+    }
+
+}

@@ -1,0 +1,10 @@
+namespace ___codefort
+{
+	internal class EmptyOperation : ConnectorBase
+	{
+		public EmptyOperation(): base()
+		{
+		}
+	}
+
+}

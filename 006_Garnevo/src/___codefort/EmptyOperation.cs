@@ -1,0 +1,7 @@
+namespace ___codefort
+{
+    internal class EmptyOperation : OperationBase
+    {
+        public EmptyOperation() { ; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ___codefort
+{
+    internal abstract class OperationBase : ServiceBase
+    {
+        protected OperationBase()
+        {
+            ;
+        }
+    }
+}

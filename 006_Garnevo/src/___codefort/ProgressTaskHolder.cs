@@ -1,0 +1,10 @@
+namespace ___codefort
+{
+    internal class ProgressTaskHolder : ProgressTaskBaseHolder
+    {
+        public ProgressTaskHolder()
+        {
+            dzA = new ProgressManager();
+        }
+    }
+}

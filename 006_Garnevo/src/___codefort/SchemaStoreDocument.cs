@@ -1,0 +1,11 @@
+namespace ___codefort
+{
+    [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeTreeNodeAttribute(TreeNodeName = "SchemaStore")]
+    internal class SchemaStoreDocument : SchemaStoreBase
+    {
+        public SchemaStoreDocument()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ___codefort
+{
+    internal class SimpleActionBase : ActionBase
+    {
+        public SimpleActionBase()
+        {
+        }
+	}
+}

@@ -1,0 +1,11 @@
+namespace ___codefort
+{
+    internal class SimpleOperation : ConnectorBase
+    {
+
+		public SimpleOperation(): base()
+		{
+		}
+	}
+
+}

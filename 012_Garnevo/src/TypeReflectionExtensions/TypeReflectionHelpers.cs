@@ -1,0 +1,9 @@
+namespace TypeReflectionExtensions
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	public static class TypeReflectionHelpers
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace XmlConverters
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	public class XmlDocumentConverter
+	{
+	}
+}
