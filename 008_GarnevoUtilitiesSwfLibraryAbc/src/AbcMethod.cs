@@ -138,11 +138,11 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             return new AbcMethodBody(methodId, maxStack, localCount, initScopeDepth, maxScopeDepth, code, exceptions, traits);
         }
 
-        private static IEnumerable<AbcFileInstruction> ReadInstructions(MemoryStream codeStream, BinaryReader codeReader, ConstantPool constantPool, AbcMethod[] methods, AbcClass[] classes)
+        private static IEnumerable<AbcFileInstruction> ReadInstructions(MemoryStream codeStream, BinaryReader codeReader, ConstantPool constantPool, AbcMethod[] methods, AbcClass[] classes, AbcException[] exceptions)
         {
             while (codeStream.Position < codeStream.Length)
             {
-                yield return (AbcFileInstruction)AbcFileInstruction.ReadFrom(constantPool, codeReader, methods, classes);
+                yield return (AbcFileInstruction)AbcFileInstruction.ReadFrom(codeReader, constantPool).SetReferences(methods, classes, exceptions);
             }
         }
 
@@ -155,7 +155,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             Method = methods[methodId];
             MemoryStream codeStream = new System.IO.MemoryStream(this.code);
             BinaryReader codeReader = new System.IO.BinaryReader(codeStream);
-            Instructions = SeqModule.ToArray<AbcFileInstruction>(ReadInstructions(codeStream, codeReader, constantPool, methods, classes));
+            Instructions = SeqModule.ToArray<AbcFileInstruction>(ReadInstructions(codeStream, codeReader, constantPool, methods, classes, exceptions));
             AbcTrait[] array = this.Traits;
             if (array == null)
             {
@@ -198,7 +198,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             int i_1 = default(int);
             for (i_1 = 0; i_1 <= totalLength - 1; i_1 = i_1 + 1)
             {
-                array_1[i_1].WriteTo(output, methods, constantPool, classes, this);
+                AbcWriter.WriteInstruction(this, output, methods, constantPool, classes, array_1[i_1]);
             }
             TypeEncoding.WriteU30Value((uint)(exceptions).Length, output);
             AbcException[] array_2 = exceptions;

@@ -119,9 +119,9 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             var _namespaces = new AbcNamespace[count];
             for (int i = 0; i < _namespaces.Length; i++)
             {
-                int mIdx = (int)TypeEncoding.ReadU30Value(input);
-                // Unlike namespace names, set entries are zero-based and must be below the table
-                // length.
+                int mIdx = (int)TypeEncoding.ReadU30Value(input) - 1;
+                // Set entries are one-based pool indices like namespace names, but 0 is not allowed;
+                // mIdx is the zero-based slot and must be below the table length.
                 if (mIdx < 0 || mIdx >= abcNamespaces.Length)
                 {
                     throw new InvalidDataException(string.Format("Namespace index out of range {0}", mIdx));
@@ -155,7 +155,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             }
             foreach (int nsIdx in indices)
             {
-                TypeEncoding.WriteU30Value((uint)nsIdx, output);
+                TypeEncoding.WriteU30Value((uint)nsIdx + 1, output);
             }
         }
 

@@ -236,11 +236,11 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             int stringCount = (Int32)TypeEncoding.ReadU30Value(input);
             var strings = ReadItems(stringCount, () => TypeEncoding.ReadStringInfo(input));
             int namespaceCount = (Int32)TypeEncoding.ReadU30Value(input);
-            var namespaces = ReadItems(namespaceCount, () => AbcNamespace.ReadFrom(strings, input));
+            var namespaces = ReadItems(namespaceCount, () => AbcNamespace.ReadFrom(input, strings));
             int namespaceSetCount = (Int32)TypeEncoding.ReadU30Value(input);
-            var namespaceSets = ReadItems(namespaceSetCount, () => AbcNamespaceSet.ReadFrom(namespaces, input));
+            var namespaceSets = ReadItems(namespaceSetCount, () => AbcNamespaceSet.ReadFrom(input, namespaces));
             int multinameCount = (Int32)TypeEncoding.ReadU30Value(input);
-            var multinames = ReadItems(multinameCount, () => AbcMultiname.ReadFrom(strings, namespaces, namespaceSets, input));
+            var multinames = ReadItems(multinameCount, () => AbcMultiname.ReadFrom(input, namespaces, namespaceSets, strings));
             return new ConstantPool(integers, uintegers, doubles, strings, namespaces, namespaceSets, multinames);
         }
         public void WriteTo(BinaryWriter output)
@@ -284,7 +284,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             {
                 // Multinames are given the pool itself so they can resolve their references while
                 // writing.
-                item.WriteTo(this, output);
+                Internal.AbcHelpers.WriteMultiname(this, output, item);
             }
         }
     }

@@ -5,7 +5,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
   using Microsoft.FSharp.Core;
 
   [Serializable()]
-  public class AbcException
+  public partial class AbcException
   {
     internal int eVarName;
     internal int eTo;

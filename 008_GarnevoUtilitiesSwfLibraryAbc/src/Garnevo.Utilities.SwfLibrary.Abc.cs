@@ -13,7 +13,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
     using IntrinsicFunctions = Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions;
     using OperatorIntrinsics = Microsoft.FSharp.Core.Operators.OperatorIntrinsics;
 
-    internal static partial class AbcFileHelpers
+    internal static partial class AbcWriter
     {
         /// <summary>
         /// Mixes one more value into a running hash. The running value is shifted both ways and
@@ -860,22 +860,22 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
         /// </summary>
         internal static void WriteInstance(AbcFile @this, BinaryWriter output, AbcInstance m)
         {
-            m.WriteTo(output, @this.je, @this.ja, @this.jb, @this.constantPool);
+            m.WriteTo(output, @this.metadata, @this.methods, @this.classes, @this.constantPool);
         }
 
         internal static void WriteClass(AbcFile @this, BinaryWriter output, AbcClass m)
         {
-            m.WriteTo(output, @this.je, @this.ja, @this.jb, @this.constantPool);
+            m.WriteTo(output, @this.metadata, @this.methods, @this.classes, @this.constantPool);
         }
 
         internal static void WriteScript(AbcFile @this, BinaryWriter output, AbcScript m)
         {
-            m.WriteTo(output, @this.je, @this.ja, @this.jb, @this.constantPool);
+            m.WriteTo(output, @this.metadata, @this.methods, @this.classes, @this.constantPool);
         }
 
         internal static void WriteMethodBody(AbcFile @this, BinaryWriter output, AbcMethodBody m)
         {
-            m.WriteTo(output, @this.je, @this.ja, @this.jb, @this.constantPool);
+            m.WriteTo(output, @this.metadata, @this.methods, @this.classes, @this.constantPool);
         }
 
         /// <summary>

@@ -344,7 +344,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc.Internal
     /// </summary>
     internal static void WriteMultiname(Garnevo.Utilities.SwfLibrary.Abc.ConstantPool @this, System.IO.BinaryWriter output, Garnevo.Utilities.SwfLibrary.Abc.AbcMultiname aValue)
     {
-      aValue.WriteTo(output, @this.namespaces, @this.namespaceSets, @this.strings);
+      aValue.WriteTo(output, @this.m_Namespaces, @this.m_NamespaceSets, @this.m_Strings);
     }
 
     /// <summary>
