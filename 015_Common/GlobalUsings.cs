@@ -1,0 +1,1 @@
+global using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
