@@ -19,8 +19,8 @@ namespace Publisher2.Tests
             Assert.Equal("res/a.dll", loaded.Infos.Single().VersionLibraryRelativePath);
             // Same main parts: the stored version one revision lower, so the updater rebuilds it.
             Assert.Equal("1.2.3.6", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/a.dll", "1.2.3.9")));
-            // A new library or other main parts: the new version with the highest revision.
-            Assert.Equal("1.2.4.65535", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/a.dll", "1.2.4.0")));
+            // A new library or another major version: the new version with the highest revision.
+            Assert.Equal("2.2.3.65535", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/a.dll", "2.2.3.0")));
             Assert.Equal("2.0.0.65535", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/b.dll", "2.0.0.0")));
         }
 
