@@ -1,4 +1,3 @@
-using Garnevo.Utilities.Logging;
 using System.Management;
 using System.Security.Cryptography;
 using Garnevo.Utilities;

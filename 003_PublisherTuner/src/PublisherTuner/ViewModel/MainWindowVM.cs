@@ -110,14 +110,16 @@ namespace PublisherTuner.ViewModel
         public void CheckPublisherLaunched(Object state)
         {
             var timerStopped = checkPublisherMutex();
+            // The reload check below sees the previous state; the new one is set before the
+            // reload, so a save made on its notifications (the command-line patch) is not skipped.
+            var wasPublisherLaunched = IsPublisherLaunched;
+            IsPublisherLaunched = timerStopped;
             // Reloads when nothing is loaded yet or the publisher has just exited, so edits pick
             // up whatever the publisher wrote to the file.
             if (!timerStopped)
-                if (m_PublisherConfig == null || IsPublisherLaunched)
+                if (m_PublisherConfig == null || wasPublisherLaunched)
                     if (!loadPublisherConfig((string)state))
                         Environment.Exit(1);
-            // Set after the reload so the reload check above still sees the previous state.
-            IsPublisherLaunched = timerStopped;
 
             // On a load failure the timer is already disposed; Change on a disposed timer throws,
             // which is why Environment.Exit above must come first.

@@ -1,0 +1,7 @@
+namespace SetupCustomActions
+{
+    public enum InstallationPhase
+    {
+        INSTALL
+    }
+}
