@@ -1,1 +1,12 @@
 global using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+global using ServiceLocator = ___codefort.ServiceLocator;
+global using RelayCommand = Garnevo.Publisher2.ViewModels.Commands.DelegateCommand;
+global using AppState = ___codefort.AppState;
+global using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+global using XmlStore = Garnevo.Utilities.XmlSerialization.SerializationHelper;
+global using XmlFileSerializer = Garnevo.Utilities.XmlSerialization.SerializationHelper;
+global using XmlSerializationHelper = Garnevo.Utilities.XmlSerialization.SerializationHelper;
+global using DataSchemaBase = ___codefort.DataSchemaBase;
+global using SchemaStoreBase = ___codefort.SchemaStoreBase;
+global using IDataProperty = ___codefort.IDataProperty;
+global using IFileProperty = ___codefort.IFileProperty;

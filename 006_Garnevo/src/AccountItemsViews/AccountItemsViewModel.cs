@@ -4,7 +4,6 @@ using System.Windows.Input;
 using ItemSelection;
 using Garnevo.Publisher2.Framework;
 using SelectionStatusBar;
-using Sharing.Permissions;
 
 namespace AccountItemsViews
 {

@@ -5,7 +5,6 @@ namespace AccountManagement
   using Collections.AddedItems;
   using Collections.RemovedItems;
   using Notifications;
-  using SessionState;
 
   /// <summary>
   /// Reports refresh and failure changes as boolean flags, and suppression notice changes as add

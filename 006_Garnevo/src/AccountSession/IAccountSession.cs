@@ -1,5 +1,4 @@
 using System;
-using App.Licensing2;
 
 namespace AccountSession
 {

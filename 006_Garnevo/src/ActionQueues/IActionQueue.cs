@@ -1,9 +1,9 @@
+using Reports2;
+using Measures;
+using CommandHandling;
 namespace ActionQueues
 {
   using System.Collections.Generic;
-  using CommandHandling;
-  using Measures;
-  using Reports2;
 
   /// <summary>
   /// Enumerating the queue yields its command handlers.

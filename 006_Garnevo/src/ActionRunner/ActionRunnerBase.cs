@@ -1,11 +1,12 @@
+using ItemEvents;
+using Registry3;
+using Messaging3;
 using System;
 using System.Collections.Generic;
 using System.Windows.Threading;
 using App.Plugins;
 using Configuration2;
 using Events;
-using Messaging3;
-using Registry3;
 
 namespace ActionRunner
 {
@@ -53,14 +54,14 @@ namespace ActionRunner
 			}
 		}
 
-		public IEnumerable<string> Features()
+		public IEnumerable<string> Features
 		{
-			return null;
+			get { return features; }
 		}
 
-		public bool IsEnabled()
+		public bool IsEnabled
 		{
-			return true;
+			get { return true; }
 		}
 
 		public IEnumerable<string> CompletedActionNames()

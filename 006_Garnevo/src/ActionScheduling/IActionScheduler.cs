@@ -1,8 +1,8 @@
+using CommandHandling;
 namespace ActionScheduling
 {
   using System;
   using System.Collections.Generic;
-  using CommandHandling;
 
   /// <summary>
   /// Disposable; disposing it should end scheduling for the actions it holds.

@@ -1,3 +1,5 @@
+using Reports2;
+using CommandHandling;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -6,8 +8,6 @@ using System.Runtime.CompilerServices;
 using log4net;
 using log4net.Core;
 using ActionQueues;
-using CommandHandling;
-using Reports2;
 
 namespace ActionScheduling2
 {

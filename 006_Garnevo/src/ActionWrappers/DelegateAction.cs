@@ -1,6 +1,6 @@
-using System;
-using CommandHandling;
 using Timers2;
+using CommandHandling;
+using System;
 
 namespace ActionWrappers
 {
@@ -27,6 +27,12 @@ namespace ActionWrappers
 		public DelegateAction(Action<DelayedCancellation> action)
 		{
 			 callback = action;
+		}
+
+		// A delegate runs in this process, on the client side.
+		public ExecutionSide GetExecutionSide()
+		{
+			return ExecutionSide.Client;
 		}
 
 		public void Execute(DelayedCancellation a)

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Garnevo.Publisher2.Shared.WebKit.UI;
 using Animation;
 using SecureControls;
-using Controls.Validation;
 
 namespace AdornedControls
 {

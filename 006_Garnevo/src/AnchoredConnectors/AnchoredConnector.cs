@@ -1,5 +1,4 @@
 using DataSchemaFilters;
-using TemplateControls;
 using Templates2;
 
 namespace AnchoredConnectors

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Media;
-using Overlays;
 
 namespace ArrowGeometry
 {

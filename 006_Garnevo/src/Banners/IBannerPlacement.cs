@@ -1,4 +1,3 @@
-using FormatVariants;
 
 namespace Banners
 {

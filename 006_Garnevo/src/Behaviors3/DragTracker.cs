@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Runtime.CompilerServices;
-using BorderAdorners;
 
 namespace Behaviors3
 {

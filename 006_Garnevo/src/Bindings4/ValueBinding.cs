@@ -1,4 +1,3 @@
-using App.Sessions.Certificates;
 using SwfBinding;
 
 namespace Bindings4

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Configuration3;
-using Garnevo.Publisher2.DialogUtils;
 
 namespace ButtonDialogs
 {

@@ -1,8 +1,6 @@
 namespace CallbackTracking
 {
   using System;
-  using App.Sessions.Events;
-  using App.Sessions.Validation;
 
   /// <summary>
   /// Extends IScriptBridge and raises CanExecuteCallsChanged when calls become allowed or blocked.

@@ -4,7 +4,6 @@ namespace Catalog4 {
     using System.ComponentModel;
     using System.Linq;
     using App.Expressions;
-    using EntryCollections;
     using NodeEvents2;
 
     internal class CategoryNode : SearchableItemBase {

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using PageFlow;
 
 namespace ChangeNoticeViews
 {

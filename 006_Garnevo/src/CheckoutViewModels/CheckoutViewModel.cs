@@ -4,12 +4,9 @@ namespace CheckoutViewModels
     using System.Collections.Generic;
     using System.ComponentModel;
 
-    using CheckoutSchemas;
 
     using global::Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce;
     using global::Garnevo.Publisher2.Framework;
-    using global::Garnevo.Publisher2.Framework.ViewModel.ECommerce;
-    using global::Garnevo.Utilities.Extensions;
 
     using ValidatedModels;
 

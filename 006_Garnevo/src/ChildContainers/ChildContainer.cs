@@ -5,7 +5,6 @@ using Garnevo.Publisher2.Logic.Localization.ReflectiveLocalization;
 using App.Expressions;
 using Model.Tracking;
 using NodeEvents2;
-using PropertyTree;
 using VisibilityRules;
 
 namespace ChildContainers

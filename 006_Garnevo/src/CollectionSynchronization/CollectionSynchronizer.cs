@@ -1,9 +1,9 @@
+using ValueConversion2;
 using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
-using ValueConversion2;
 
 namespace CollectionSynchronization
 {

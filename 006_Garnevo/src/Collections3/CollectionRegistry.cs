@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using ItemCollections;
-using Sharing.Keys;
 
 namespace Collections3
 {

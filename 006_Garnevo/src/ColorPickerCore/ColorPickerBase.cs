@@ -1,6 +1,5 @@
 using Garnevo.Publisher2.UI.CustomControls.ColorPicker;
 using ColorPickerEvents;
-using rWM4VnY8qXvFg31wxDf;
 using System;
 using System.Collections.Generic;
 using System.Windows;

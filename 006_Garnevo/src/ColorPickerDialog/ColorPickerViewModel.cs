@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Input;
 using App.Expressions;
 using App.Presentation;
-using ColorModels2;
 using ColorPicking2;
 
 namespace ColorPickerDialog

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Drawing;
-using ColorModels2;
-using ColorSelections;
 using Garnevo.Publisher2.UI.CustomControls.PropertyBrowser.Themes.TypeEditors;
 
 namespace ColorPicking2

@@ -1,4 +1,3 @@
-using Core4;
 using ItemCollections;
 
 namespace Commands4 {

@@ -1,6 +1,4 @@
 using System;
-using Messaging7;
-using ResultHandling;
 
 namespace Configuration
 {

@@ -7,7 +7,6 @@ using App.Presentation;
 using DialogOptions;
 using FlowDocumentHolders;
 using Garnevo.Publisher2.ViewModels.Tools;
-using Validation2;
 
 namespace ConnectionSettings
 {

@@ -1,4 +1,3 @@
-using Microsoft.Office.Interop.Outlook;
 
 namespace ContactGroups
 {

@@ -8,12 +8,7 @@ using System.Windows.Input;
 using AccessGrants;
 using App.Expressions;
 using App.Windowing2;
-using Elements2;
 using Filtering2;
-using Icons;
-using ItemModels;
-using PropertyModels;
-using RecordSets;
 using Records;
 using Themes;
 

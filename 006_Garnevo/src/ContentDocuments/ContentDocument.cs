@@ -4,10 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Garnevo;
-using Garnevo.CommandLineHelpers;
-using Garnevo.Publisher2.Business.Monikers;
-using Garnevo.Publisher2.FileOps;
-using Garnevo.Utilities.FileSystem;
 using Garnevo.Utilities.XmlSerialization;
 
 namespace ContentDocuments

@@ -4,7 +4,6 @@ using App.Expressions;
 using ContentSearch;
 using Garnevo.Publisher2.ViewModels.ContentEditor;
 using SchemaElements;
-using Searching;
 
 namespace ContentSearch
 {

@@ -8,16 +8,12 @@ using System.Windows.Input;
 using App.Expressions;
 using App.Presentation;
 using App.Windowing2;
-using BookPublisher.Schemas;
 using ContentCatalog;
 using DialogOptions;
-using EntryCollections;
 using Garnevo.Publisher2.BookLayout;
 using Garnevo.Publisher2.Projects.ProjectData.ECommerce;
 using Garnevo.Publisher2.ViewModels.ContentEditor;
 using Garnevo.Publisher2.ViewModels.Properties;
-using PageThumbnails;
-using Publisher.Links;
 using ShowEvents;
 
 namespace ContentServices

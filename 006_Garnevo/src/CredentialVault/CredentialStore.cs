@@ -28,7 +28,7 @@ namespace CredentialVault
             // index below always picks the same name. Reordering or renaming those methods changes
             // the file signature and the entropy, and files saved earlier would no longer read
             // back.
-            MethodInfo[] methods = GetTypeFromHandle(GetTypeHandle(16777368)).GetMethods();
+            MethodInfo[] methods = typeof(ProtectedData).GetMethods();
             IEnumerable<string> items = methods.Select(t => t.Name).Distinct();
             sortedMethodNames = items.OrderByDescending(s => s).ToArray();
             // The store path sits under the user's local application data folder, so each Windows

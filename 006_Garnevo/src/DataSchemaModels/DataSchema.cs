@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Garnevo.Utilities.XmlSerialization;
 using ConfigModel;
-using Configuration.ListProperties;
 using Serialization.Configuration;
 using SchemaStoreModel;
 using Visitors;

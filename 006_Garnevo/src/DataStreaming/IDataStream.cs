@@ -5,7 +5,6 @@ namespace DataStreaming
   using ItemCollections;
   using Garnevo.Utilities.WebRefs.Publ;
   using ResultItems;
-  using SeriesCatalog;
 
   internal interface IDataStream
   {

@@ -1,7 +1,5 @@
 using System;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
-using Publisher2.Model.Book;
-using Garnevo.Statistics.ServerProxy;
 using System.Threading.Tasks;
 
 namespace DeferredTasks

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Utilities.XmlSerialization.CollectionSerialization;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using Dependencies2;
 using DependencyStorage;

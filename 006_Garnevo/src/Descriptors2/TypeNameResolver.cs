@@ -1,5 +1,4 @@
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
-using Garnevo.Statistics.AttribToStringConverter;
 using Naming;
 
 namespace Descriptors2

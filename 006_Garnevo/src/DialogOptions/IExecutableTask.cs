@@ -1,7 +1,4 @@
 using System;
-using DialogMessaging;
-using ErrorMessaging;
-using SourceEventModels;
 
 namespace DialogOptions
 {

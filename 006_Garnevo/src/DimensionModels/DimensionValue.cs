@@ -1,6 +1,5 @@
 #region Using Directives
 
-using ItemValues;
 
 using Garnevo.Utilities.XmlSerialization;
 

@@ -8,14 +8,9 @@ using App.Books2;
 using App.Expressions;
 using App.Presentation;
 using App.Windowing2;
-using Atp.Localizable;
-using BookDownloader;
 using Dialogs3;
 using Downloading;
 using Downloads4;
-using Execution2;
-using Library.Items;
-using SourceEventModels;
 using Transactions;
 
 namespace DownloadUi

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using App.Sessions.Certificates;
 using ConfigModel;
 using ContainerModels;
-using Garnevo.ServiceDiscovery;
 using Garnevo.Utilities.XmlSerialization;
 
 namespace ElementSettings

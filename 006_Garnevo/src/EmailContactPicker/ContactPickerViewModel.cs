@@ -8,7 +8,6 @@ namespace EmailContactPicker
 	using App.Expressions;
 	using App.Records;
 	using Garnevo.Publisher2.Framework;
-	using RecordCollections;
 	using Records;
 
 	/// <summary>

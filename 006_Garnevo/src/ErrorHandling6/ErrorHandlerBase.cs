@@ -3,12 +3,9 @@ namespace ErrorHandling6
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
-    using CrashReporting;
-    using Descriptors3;
     using ErrorHandling4;
     using ErrorReporting2;
     using ErrorReporting4;
-    using ExceptionHandling2;
     using Logging2;
 
     /// <summary>

@@ -1,5 +1,5 @@
-using System;
 using Diagnostics.Contracts;
+using System;
 
 namespace ErrorModel
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using Garnevo.SocialMedia.Sdk;
 
 namespace Events2
 {

@@ -1,7 +1,7 @@
+using Diagnostics.Contracts;
 using System;
 using System.Windows;
 using System.Runtime.Serialization;
-using Diagnostics.Contracts;
 namespace ExceptionTypes
 {
 class PublisherException : ApplicationException, ITypedItem

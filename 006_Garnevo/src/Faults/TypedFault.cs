@@ -1,6 +1,6 @@
+using Diagnostics.Contracts;
 using System;
 using System.Runtime.CompilerServices;
-using Diagnostics.Contracts;
 
 namespace Faults
 {

@@ -1,8 +1,4 @@
 using BookPages;
-using Execution2;
-using PublicationPortal;
-using QyyWlDc6HUa7cuZm8bXC;
-using RO9YhXuPuOPhPwDsqpA;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Atp.IO;
 using OperationResults;
 
 namespace FileEnumeration

@@ -3,7 +3,6 @@ namespace FileMetadata {
 	using System.IO;
 	using System.Text;
 	using Garnevo.Publisher2.Framework;
-    using Garnevo.Utilities.Conversion; //for Slugify
 
 	class FileDescriptor : CommandBindingHostBase {
 

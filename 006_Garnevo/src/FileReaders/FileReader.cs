@@ -1,7 +1,5 @@
-using FileContents;
 using FileHandles;
 using FileSources;
-using FileSystemAbstractions;
 using JetBrains.Annotations;
 using System;
 using System.Diagnostics.CodeAnalysis;

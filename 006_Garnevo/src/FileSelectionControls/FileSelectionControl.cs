@@ -1,6 +1,3 @@
-using Dialogs.FileFilters;
-using FileSelectionDefaults;
-using Garnevo.Publisher2.UI.Projects;
 using Microsoft.Win32;
 using Runtime2;
 using System;

@@ -2,7 +2,6 @@ namespace FileSystem
 {
   using System;
   using System.Collections.Generic;
-  using App.Logging;
   using FileEnumeration;
   using FtpPublishing;
   using Permissions;

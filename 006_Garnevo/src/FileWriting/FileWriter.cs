@@ -1,7 +1,5 @@
 using System.Text;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
-using Publisher2.Model.Book;
-using Garnevo.Statistics.ServerProxy;
 
 namespace FileWriting
 {

@@ -1,13 +1,10 @@
 using ContactsUi;
-using Elements2;
 using AddressBook;
 using Themes;
 using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Controls;
-using Garnevo.Publisher2.ViewModels.Comments;
-using PropertyModels;
 
 namespace Filtering2
 {

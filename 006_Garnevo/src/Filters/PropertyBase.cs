@@ -5,9 +5,6 @@ namespace Filters
 
   using Garnevo.Utilities.XmlSerialization;
 
-  using MetaTags;
-  using NamedItems;
-  using TypeMappings;
 
     /// <summary>
     /// The "Type" field of each Property node is resolved through TypeRegistry, so one node name

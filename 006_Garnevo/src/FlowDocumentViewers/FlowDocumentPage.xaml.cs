@@ -1,7 +1,5 @@
-using Garnevo.Publisher2.ViewModels.SingleMagazine.TextLibrary;
 using System.Windows.Controls;
 using System.Windows;
-using FlowDocuments;
 
 namespace FlowDocumentViewers
 {

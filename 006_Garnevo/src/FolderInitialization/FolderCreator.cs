@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using BuMUx4cjSkIl0Uh0GUU7;
 using ContentMetadata;
 using ErrorHandling4;
-using Garnevo.Publisher2.Localization.Resources;
-using Garnevo.Publisher2.Models.Exceptions;
-using Shell;
 
 namespace FolderInitialization
 {

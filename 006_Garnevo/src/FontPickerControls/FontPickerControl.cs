@@ -1,5 +1,3 @@
-using FontBindings;
-using Fonts.Metadata;
 
 namespace FontPickerControls
 {

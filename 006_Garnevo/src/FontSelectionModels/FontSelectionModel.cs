@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using Fonts.Metadata;
 
 namespace FontSelectionModels
 {

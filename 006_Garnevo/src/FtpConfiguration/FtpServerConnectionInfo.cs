@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Garnevo.Utilities.XmlSerialization;
-using StringConverters;
 
 namespace FtpConfiguration
 {

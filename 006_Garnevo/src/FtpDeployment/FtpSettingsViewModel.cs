@@ -1,9 +1,8 @@
 namespace FtpDeployment
 {
     using DialogOptions;
-    using Garnevo.Utilities.Extensions;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using PublishWizard;
 
@@ -14,17 +13,13 @@ namespace FtpDeployment
     using System.Linq;
     using System.Windows.Input;
 
-    using DialogMessaging;
 
-    using ErrorMessaging;
 
     using FileEnumeration;
 
     using FileSystem;
 
-    using Hosting3;
 
-    using PublicationExporting.DataAccess;
 
     using ShowEvents;
 
@@ -32,9 +27,7 @@ namespace FtpDeployment
 
     using FtpConfiguration;
 
-    using PublisherClient;
 
-    using Collections5;
 
     /// <summary>
     /// View model for the FTP server settings page.

@@ -1,10 +1,6 @@
 namespace FtpPublishing
 {
     using BuildConfigurations;
-    using FileArchive;
-    using ProjectInfoModels;
-    using ProjectModels;
-    using TextTools;
 
     /// <summary>
     /// Two attributes map the same class under one node name, once for the default configuration

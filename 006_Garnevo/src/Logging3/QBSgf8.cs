@@ -4,8 +4,6 @@ namespace Logging3
     using System.Collections;
     using System.Collections.Generic;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
-    using Microsoft.Practices.EnterpriseLibrary.Logging.Filters;
-    using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
     using BuildConfigurations;
     using eUEVr2cwVHQMY6ydoG5s;
     using Logging2;

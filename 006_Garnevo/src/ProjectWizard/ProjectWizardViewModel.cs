@@ -33,7 +33,7 @@ namespace ProjectWizard
         public string ProjectFolderPath
         {
             get => _projectFolderPath;
-            set => SetProperty(ProjectFolderPathChangedArgs, ref _projectFolderPath, value);
+            set => SetProperty(ref _projectFolderPath, value, ProjectFolderPathChangedArgs);
         }
 
 
@@ -46,7 +46,7 @@ namespace ProjectWizard
         public string ProjectName
         {
             get => _projectName;
-            set => SetProperty(ProjectNameChangedArgs, ref _projectName, value);
+            set => SetProperty(ref _projectName, value, ProjectNameChangedArgs);
         }
 
 

@@ -1,4 +1,3 @@
-using Garnevo.Publisher2.Core.Common;
 
 namespace ScrollSync
 {

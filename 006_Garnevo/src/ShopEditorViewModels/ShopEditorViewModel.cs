@@ -6,7 +6,6 @@ namespace ShopEditorViewModels
     using App.Expressions;
     using App.Presentation;
 
-    using CheckoutSchemas;
 
     using CheckoutViewModels;
 

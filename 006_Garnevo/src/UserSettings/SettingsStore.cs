@@ -1,7 +1,6 @@
 #region
 
 using System.Linq;
-using Garnevo.Publisher2.AppSettings.UserPreferences;
 using SettingsStorage;
 
 #endregion

@@ -31,10 +31,7 @@ namespace ValidatedModels
             {
                 this.error = value;
                 // Raised on every set, even when the message has not changed.
-                base.OnPropertyChanged("Error", new object[]
-                {
-                    1
-                });
+                base.OnPropertyChanged("Error");
             }
         }
 

@@ -8,7 +8,6 @@ namespace ValueConverters3
     using System.Windows.Data;
 
     using Garnevo.Utilities;
-    using Garnevo.Utilities.Exceptions;
 
     #endregion
 

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Garnevo.Publisher2.Shared.WebKit.Core;
-using Garnevo.Publisher2.Shared.WebKit.Interfaces.Controls.Components;
-using Garnevo.Publisher2.Shared.WebKit.Interfaces.Core;
 using Garnevo.Publisher2.Shared.WebKit.UI;
 using AdornedControls;
 using SecureControls;

@@ -4,8 +4,6 @@ namespace VisibilityEvaluators
     using System.Linq;
 
     using Garnevo.Publisher2.Data.Model.Schemas;
-    using Garnevo.Publisher2.Data.Model.Schemas.Types.ScreenSchema;
-    using Garnevo.Publisher2.Data.Model.Schemas.Types.ScreenSchema.VisibilityEvaluator3;
     using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
     using Model.Tracking;

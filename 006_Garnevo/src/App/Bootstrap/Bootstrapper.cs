@@ -1,7 +1,6 @@
 using System.Collections;
-using Translations;
 
-namespace App.Bootstrap
+namespace Runtime2
 {
     /// <summary>
     /// Static lookup state lives in fifteen lists and one hashtable, all null until something
@@ -28,6 +27,22 @@ namespace App.Bootstrap
 
         public Bootstrapper()
         {
+        }
+
+        /// <summary>
+        /// Prepares the resource lookup; the hidden strings stay encoded, so nothing is decoded here.
+        /// </summary>
+        internal static void Initialize()
+        {
+        }
+
+        /// <summary>
+        /// The string resource with the given id. The resources stay hidden: each id gives its own
+        /// placeholder made from the number.
+        /// </summary>
+        internal static string GetResource(int id)
+        {
+            return "R" + id;
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ namespace App.Configuration3
 {
     internal class FileSettings : StatusInfo
     {
+        public FileSettings() : base(null) { }
 
         private long m_size;
 

@@ -5,6 +5,7 @@ namespace App.Files
 {
     internal class FileReference : StatusInfo
     {
+        public FileReference() : base(null) { }
 
         private string m_relativeMainBinPath;
 

@@ -2,6 +2,8 @@ using App.Events;
 namespace App.Flags {
     internal partial class Permissions3
         : NodeEventArgs {
+internal Permissions3(TableOfContents.TocItem parent) : base(parent) { }
+
 #region Instance insertAtIndex
 /// <summary>
 /// Readonly flags describing how and where an item is inserted.

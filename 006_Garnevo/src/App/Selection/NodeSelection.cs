@@ -4,6 +4,8 @@ using TableOfContents;
 namespace App.Selection {
     internal partial class NodeSelection
         : NodeEventArgs {
+internal NodeSelection(TableOfContents.TocItem parent) : base(parent) { }
+
 #region Instance current
 /// <summary>
 /// Readonly selection data: the selected entries, their parents and their indexes.

@@ -7,7 +7,6 @@ namespace Automation.Sessions
     using System.Windows;
     using System.Windows.Controls;
     
-    using App.Reporting;
     
     using App.Toolbars;
     
@@ -15,11 +14,8 @@ namespace Automation.Sessions
     
     using App.Sessions.Contracts;
     
-    using App.Sessions.Events;
     
-    using App.Sessions.Validation;
     
-    using C9f055cZCOGIoIFFvdtE;
     
     /// <summary>
     /// The bridge 6.

@@ -11,27 +11,10 @@ using System.Windows.Input;
 using System.Windows.Interactivity;
 using System.Windows.Threading;
 
-using Atp;
-using AutoMapper;
 
 using App.Expressions;
 using Garnevo.Publisher2.Data.Model;
-using Garnevo.Publisher2.Data.Model.Projects;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
-using Garnevo.Publisher2.UI.Core;
-using Garnevo.Publisher2.UI.Core.Commands;
-using Garnevo.Publisher2.UI.Core.Controls;
-using Garnevo.Publisher2.UI.Core.Converters;
-using Garnevo.Publisher2.UI.Core.Interactivity;
-using Garnevo.Publisher2.UI.ViewModel;
-using Garnevo.Publisher2.UI.ViewModel.Command;
-using Garnevo.Publisher2.UI.ViewModel.Mappings;
-using Garnevo.Publisher2.UI.ViewModel.Navigation;
-using Garnevo.Publisher2.UI.ViewModel.Pages;
-using Garnevo.Publisher2.UI.ViewModel.Projects;
-using Garnevo.Publisher2.UI.ViewModel.Utils;
-using Garnevo.Utilities.Helpers;
-using PageThumbnails;
 using vej8G57ooyBtqM9LJOc;
 
 namespace BookEditor.Pages

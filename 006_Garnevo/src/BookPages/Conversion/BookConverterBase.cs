@@ -1,9 +1,7 @@
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
-using Versioning2;
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using Accounts2;
 using Garnevo.Publisher2.Data.Model.Schemas;
 using ExportContexts;
 using Ionic.Zip;

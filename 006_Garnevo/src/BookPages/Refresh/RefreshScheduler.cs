@@ -1,9 +1,7 @@
 using ExportContexts;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
-using XmlPageFramework;
 using System;
 using System.Xml.Linq;
-using Accounts2;
 
 using Garnevo.Publisher2.Data.Model.Schemas;
 

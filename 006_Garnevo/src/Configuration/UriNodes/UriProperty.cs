@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Configuration.Nodes;
 using Filters;
-using Garnevo.Publication.DAL.Data;
 using Runtime2;
 
 namespace Configuration.UriNodes

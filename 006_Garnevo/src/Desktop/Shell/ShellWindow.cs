@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Input;
 using App.Expressions;
 using App.Presentation;
-using PublisherShell;
 using TaskbarProgress.Bindings;
 
 namespace Desktop.Shell

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using App.TableOfContents;
-using Collections5;
 using ConfigModel;
 using Garnevo.Utilities.XmlSerialization;
 using Visitors;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Collections5;
 using ConfigModel;
 using Discovery.Base;
 using Garnevo.Utilities.XmlSerialization;

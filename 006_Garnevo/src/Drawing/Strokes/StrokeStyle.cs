@@ -1,7 +1,5 @@
 namespace Drawing.Strokes;
 
-using Measurements;
-using gMWlMLcgj73pSnLIxpZ2;
 using SwfWriting;
 using SwfTags2;
 

@@ -1,6 +1,4 @@
 using App.Values;
-using Configuration.Ranges;
-using DimensionTypes;
 using Editors.Descriptors;
 using System;
 

@@ -1,5 +1,4 @@
 using Properties.Typed;
-using Publisher2.ControlLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;

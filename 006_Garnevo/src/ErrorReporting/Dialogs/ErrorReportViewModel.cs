@@ -12,12 +12,10 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Security.Cryptography;
 using Publisher2.Resources.Properties;
-using Publisher2.SharedModule.UI.Controls;
 using App.Presentation;
 using App.DocumentViews;
 using ErrorReporting4;
 using ViewToggles;
-using ReportingModels;
 
 namespace ErrorReporting.Dialogs
 {

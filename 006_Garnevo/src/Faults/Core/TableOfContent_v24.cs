@@ -1,11 +1,8 @@
+using Diagnostics.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Timers;
-using App.Elements;
-using AttributeModels;
-using AttributeWriting;
-using Diagnostics.Contracts;
 using FileEnumeration;
 using Faults.Core;
 

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Media.Imaging;
 using App.Devices;
-using Atp.Common;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 #endregion

@@ -4,7 +4,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using LoadStates;
-using Translations;
 
 namespace Ui.AsyncContent
 {

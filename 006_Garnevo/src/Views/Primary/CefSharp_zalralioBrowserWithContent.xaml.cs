@@ -1,4 +1,3 @@
-using GarneVo.Publisher2.UI.Localize;
 using Garnevo.Publisher2.Shared.WebKit.UI;
 using System.Windows;
 using System.Windows.Controls;

@@ -17,6 +17,7 @@ namespace App.Commands.Base
 
         protected CommandProviderBase(MediaItem context)
         {
+            this.context = context;
         }
     }
 }

@@ -6,6 +6,8 @@ namespace App.Commands.Browse
 {
     internal partial class BrowseCommandProvider : CommandProviderBase
     {
+        public BrowseCommandProvider(Media3.MediaItem context) : base(context) { }
+
         /// <summary>
         /// Only this class can replace the view; callers can read it and bind to it but cannot swap
         /// it.

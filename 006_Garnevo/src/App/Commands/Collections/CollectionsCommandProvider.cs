@@ -6,6 +6,8 @@ namespace App.Commands.Collections
 {
     internal partial class CollectionsCommandProvider : CommandProviderBase
     {
+        public CollectionsCommandProvider(Media3.MediaItem context) : base(context) { }
+
         /// <summary>
         /// Only this class can replace the view; callers can only read it.
         /// </summary>

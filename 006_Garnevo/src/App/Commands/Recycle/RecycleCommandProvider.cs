@@ -5,6 +5,8 @@ namespace App.Commands.Recycle
 {
     internal partial class RecycleCommandProvider : CommandProviderBase
     {
+        public RecycleCommandProvider(Media3.MediaItem context) : base(context) { }
+
         /// <summary>
         /// Refresh, delete and restore are the only actions offered for recycle bin items.
         /// </summary>

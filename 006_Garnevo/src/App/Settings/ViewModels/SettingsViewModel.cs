@@ -187,8 +187,8 @@ namespace App.Settings.ViewModels
             // OK can run only while HasNoErrors holds. DialogResult is set before CloseDialog so
             // that whoever opened the dialog reads the outcome after it closes.
             OKCommand = new RelayCommand(
-                (canExecute) => HasNoErrors,
-                (execute) => { DialogResult = true; CloseDialog(); });
+                (execute) => { DialogResult = true; CloseDialog(); },
+                (canExecute) => HasNoErrors);
 
             // Cancel has no can-execute check, so it stays available even when the view has
             // errors, letting the user always leave the dialog.

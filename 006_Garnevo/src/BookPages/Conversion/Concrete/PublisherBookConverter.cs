@@ -1,7 +1,6 @@
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using BookPages.Conversion;
 using System.Xml.Linq;
-using Accounts2;
 using Garnevo.Publisher2.Data.Model.Schemas;
 using System;
 using ExportContexts;

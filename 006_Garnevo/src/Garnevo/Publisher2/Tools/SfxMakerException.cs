@@ -1,4 +1,5 @@
 using System;
+using ___codefort;
 
 namespace Garnevo.Publisher2.Tools
 {

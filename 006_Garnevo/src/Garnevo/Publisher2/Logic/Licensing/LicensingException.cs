@@ -1,6 +1,5 @@
 using System;
 using System.Security.Permissions;
-using Garnevo.Publisher2.Logic.RightsController;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;

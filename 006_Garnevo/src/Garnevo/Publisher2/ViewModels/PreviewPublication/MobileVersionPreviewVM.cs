@@ -18,7 +18,7 @@ using Garnevo.Publisher2.Shared.WebKit.UI;
 using Garnevo.Publisher2.ViewModels.XamWebBrowser;
 using Garnevo.Statistics;
 using Garnevo.Statistics.Entities;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using ShareKinds;
 using Thumbnails.Gallery;
 using Translations;
