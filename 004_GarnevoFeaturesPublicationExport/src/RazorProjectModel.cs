@@ -53,5 +53,33 @@ namespace Garnevo.Features.PublicationExporting.DAL.Razor
         public RazorECommerceSettings ECommerce { get; set; }
 
         public Boolean IsShareEnabled { get; set; }
+
+        // Called by the page exporter before it renders (PageExporterBase.RenderPublication).
+
+        /// <summary>
+        /// A model given no pages gets an empty page list, so the templates can always walk Pages.
+        /// </summary>
+        public void setAutoConfiguredProperties()
+        {
+            if (Pages == null) Pages = new RazorPageModel[0];
+        }
+
+        /// <summary>
+        /// Creates every settings part left null, with its members at their defaults.
+        /// </summary>
+        public void initvars()
+        {
+            Settings = Settings ?? new RazorSettings();
+            CopyrightSettings = CopyrightSettings ?? new RazorCopyrightSettings();
+            Styles = Styles ?? new RazorStyles();
+            Analytics = Analytics ?? new RazorAnalytics();
+            Downloads = Downloads ?? new RazorDownloadsModel();
+            ECommerce = ECommerce ?? new RazorECommerceSettings();
+        }
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using ___codefort;
 internal abstract class BaseHostComponent : OperationBase
 {
     protected BaseHostComponent()

@@ -1,3 +1,4 @@
+using ___codefort;
 internal class CancellableOperation2 : OperationBase
 {
     public CancellableOperation2()

@@ -1,3 +1,4 @@
+using ___codefort;
 using Garnevo.Utilities.XmlSerialization;
 
 [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "DataSchema")]

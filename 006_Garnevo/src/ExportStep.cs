@@ -1,3 +1,4 @@
+using ___codefort;
 internal class ExportStep : OperationBase
 {
     public ExportStep()

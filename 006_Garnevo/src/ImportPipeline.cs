@@ -1,3 +1,4 @@
+using ___codefort;
 using System;
 
 internal class ImportPipeline : CriteriaCollection

@@ -1,3 +1,4 @@
+using ___codefort;
 internal partial class ImportWorker : BookImportOperation
 {
     public ImportWorker(AppState hostProject, ImportInfo importInfo)

@@ -1,3 +1,4 @@
+using ___codefort;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
 
 internal partial class PageChangeProgress : CancellableOperation

@@ -1,3 +1,4 @@
+using ___codefort;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;

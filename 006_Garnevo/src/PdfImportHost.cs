@@ -1,3 +1,4 @@
+using ___codefort;
 internal partial class PdfImportHost : BookImportOperation
 {
     public PdfImportHost(AppState hostProject, PdfConverter converter, ImportInfo pdfImportInfo)

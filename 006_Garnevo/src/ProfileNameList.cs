@@ -1,3 +1,4 @@
+using ___codefort;
 using System.Collections.Generic;
 using Garnevo.Utilities.XmlSerialization;
 

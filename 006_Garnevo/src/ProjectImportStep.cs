@@ -1,3 +1,4 @@
+using ___codefort;
 internal class ProjectImportStep : BookImportOperation
 {
     public ProjectImportStep(AppState hostProject, ImportInfo importInfo)

@@ -1,3 +1,4 @@
+using ___codefort;
 internal partial class ProjectServiceRegistrar : ReportContext, CatalogBase
 {
     public ProjectServiceRegistrar()

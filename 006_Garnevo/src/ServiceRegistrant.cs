@@ -1,3 +1,4 @@
+using ___codefort;
 internal class ServiceRegistrant : CatalogBase
 {
     public ServiceRegistrant()

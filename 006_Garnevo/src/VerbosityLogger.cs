@@ -1,3 +1,4 @@
+using ___codefort;
 using System.IO;
 
 internal partial class VerbosityLogger : LoggerBase

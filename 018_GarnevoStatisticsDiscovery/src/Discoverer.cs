@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -10,7 +11,13 @@ namespace Garnevo.Statistics.Discovery
 {
     public static class Discoverer
     {
-        private const string DiscoveryUrl = "http://static.example/Discovery/StatisticsServers.xml";
+        // The download address; the setting StatisticsDiscoveryUrl (appSettings) points it elsewhere.
+        private static readonly string DiscoveryUrl = ConfigurationManager.AppSettings["StatisticsDiscoveryUrl"] ?? "http://static.example/Discovery/StatisticsServers.xml";
+
+        public delegate void NonFatalPostponedExceptionHandler(Exception exception);
+
+        // Raised when the download fails and the cached configuration is used instead.
+        public static event NonFatalPostponedExceptionHandler NonCachedConfigurationLoadFailed;
 
         private static readonly string CachedConfigPath = Path.Combine(Path.GetTempPath(), "CachedStatisticsServers.xml");
 
@@ -82,6 +89,11 @@ namespace Garnevo.Statistics.Discovery
             {
                 if (error.Response != null && ((HttpWebResponse)error.Response).StatusCode == HttpStatusCode.NotModified)
                 {
+                    return File.OpenRead(CachedConfigPath);
+                }
+                if (File.Exists(CachedConfigPath))
+                {
+                    NonCachedConfigurationLoadFailed?.Invoke(error);
                     return File.OpenRead(CachedConfigPath);
                 }
 

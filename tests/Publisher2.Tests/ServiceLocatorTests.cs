@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Publisher2.Tests
 {
+    [Collection("ServiceRegistry")]
     public class ServiceLocatorTests
     {
         private class Service : IDisposable

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Publisher2.Tests
 {
+    [Collection("Discoverer")]
     public class StatisticsDiscoveryTests
     {
         [Fact]

@@ -1,3 +1,4 @@
+using Sharing.Permissions;
 using System;
 using System.Linq;
 using System.Windows.Input;

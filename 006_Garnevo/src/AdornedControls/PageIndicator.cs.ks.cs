@@ -1,3 +1,4 @@
+using Controls.Validation;
 using System.Windows;
 using System.Windows.Controls;
 using Garnevo.Publisher2.Shared.WebKit.UI;

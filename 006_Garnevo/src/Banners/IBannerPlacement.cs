@@ -1,3 +1,4 @@
+using FormatVariants;
 
 namespace Banners
 {

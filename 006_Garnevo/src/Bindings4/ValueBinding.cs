@@ -1,3 +1,4 @@
+using App.Sessions.Certificates;
 using SwfBinding;
 
 namespace Bindings4

@@ -1,3 +1,4 @@
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using System.Collections.Generic;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using Garnevo.Utilities.XmlSerialization;

@@ -1,3 +1,4 @@
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -5,6 +5,7 @@ using System.Windows.Data;
 
 namespace BoolVisibilityConverters
 {
+    using Visibility = System.Windows.Visibility;
 	/// <summary>
 	/// Combines several bound flags into one Visibility; only a boolean true counts as true, so
 	/// null or non-bool values count as false.

@@ -1,3 +1,4 @@
+using Garnevo.Publisher2.DialogUtils;
 using System;
 using System.Collections.Generic;
 using System.Windows;

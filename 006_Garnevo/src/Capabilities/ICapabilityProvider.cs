@@ -1,3 +1,4 @@
+using AttributeModels;
 using System.Collections.Generic;
 
 namespace Capabilities

@@ -1,3 +1,4 @@
+using PageFlow;
 using System.Windows.Controls;
 
 namespace ChangeNoticeViews

@@ -1,3 +1,4 @@
+using Sharing.Keys;
 using System.Collections.Generic;
 using System.Linq;
 using ItemCollections;

@@ -13,9 +13,9 @@ namespace ColorPickerResources
 	{
 		public override string AutomationID { get { return null; } }
 
-        ColorPickerDialog _colorPickerWindow;
+        ColorPickerWindows.ColorPickerDialog _colorPickerWindow;
 
-        public ColorPickerDialog ColorPickerWindow
+        public ColorPickerWindows.ColorPickerDialog ColorPickerWindow
         {
             get { return _colorPickerWindow; }
             set { _colorPickerWindow = value; }
@@ -72,7 +72,7 @@ namespace ColorPickerResources
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public ColorPickerView(ColorPickerDialog cp)
+		public ColorPickerView(ColorPickerWindows.ColorPickerDialog cp)
 		{
 			InitializeComponent();
 

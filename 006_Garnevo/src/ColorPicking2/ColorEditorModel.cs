@@ -1,3 +1,4 @@
+using ColorModels2;
 using System.ComponentModel;
 using System.Drawing;
 using Garnevo.Publisher2.UI.CustomControls.PropertyBrowser.Themes.TypeEditors;

@@ -1,3 +1,4 @@
+using Core4;
 using ItemCollections;
 
 namespace Commands4 {

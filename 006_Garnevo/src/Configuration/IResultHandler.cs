@@ -1,3 +1,5 @@
+using ResultHandling;
+using Messaging7;
 using System;
 
 namespace Configuration

@@ -9,7 +9,7 @@ namespace Converters
     /// Binding converter that turns a rectangle into one whose values fit in single precision, with
     /// the size unchanged; it works one way only.
     /// </summary>
-    internal class ValueConverter :IValueConverter
+    internal class ValueConverter :System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {

@@ -1,3 +1,4 @@
+using Configuration.ListProperties;
 using System;
 using System.Collections.Generic;
 using Garnevo.Utilities.XmlSerialization;

@@ -1,3 +1,6 @@
+using SourceEventModels;
+using ErrorMessaging;
+using DialogMessaging;
 using System;
 
 namespace DialogOptions

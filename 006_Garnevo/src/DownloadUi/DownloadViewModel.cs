@@ -1,3 +1,6 @@
+using SourceEventModels;
+using Library.Items;
+using Execution2;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,3 +1,4 @@
+using App.Sessions.Certificates;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using ConfigModel;

@@ -1,9 +1,11 @@
+using Descriptors3;
 namespace ErrorHandling6
 {
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using ErrorHandling4;
+    using ExceptionHandling2;
     using ErrorReporting2;
     using ErrorReporting4;
     using Logging2;

@@ -1,3 +1,5 @@
+using PublicationPortal;
+using Execution2;
 using BookPages;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,3 +1,4 @@
+using Atp.IO;
 using System.Collections.Generic;
 using OperationResults;
 

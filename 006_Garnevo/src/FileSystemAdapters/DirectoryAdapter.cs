@@ -13,7 +13,7 @@ namespace FileSystemAdapters
 	[ExcludeFromCodeCoverage]
 	public abstract class DirectoryAdapter<T> : DirectoryBase where T : DirectoryInfoBase
 	{
-		public override DirectoryInfoBase CreateDirectory(string path)
+		public override IDirectoryInfo CreateDirectory(string path)
 		{
 			// The created object is returned so callers can keep working with the new directory
 			// without a second lookup.
@@ -22,7 +22,7 @@ namespace FileSystemAdapters
 			return directory;
 		}
 
-		public override DirectoryInfoBase CreateDirectory(string path, DirectorySecurity directorySecurity)
+		public override IDirectoryInfo CreateDirectory(string path, DirectorySecurity directorySecurity)
 		{
 			var directory = this.createDirectoryInfo(path);
 			directory.Create(directorySecurity);
@@ -156,7 +156,7 @@ namespace FileSystemAdapters
 			return Environment.GetLogicalDrives();
 		}
 
-		public override DirectoryInfoBase GetParent(string path)
+		public override IDirectoryInfo GetParent(string path)
 		{
 			return this.createDirectoryInfo(path).Parent;
 		}

@@ -1,3 +1,4 @@
+using Fonts.Metadata;
 
 namespace FontPickerControls
 {

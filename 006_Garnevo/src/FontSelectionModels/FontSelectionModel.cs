@@ -1,3 +1,4 @@
+using Fonts.Metadata;
 using System.Diagnostics;
 
 namespace FontSelectionModels

@@ -1,3 +1,4 @@
+using TypeConverters2;
 using System;
 using System.Text;
 using Garnevo.Utilities.XmlSerialization;

@@ -1,3 +1,7 @@
+using Collections5;
+using Hosting3;
+using ErrorMessaging;
+using DialogMessaging;
 namespace FtpDeployment
 {
     using DialogOptions;

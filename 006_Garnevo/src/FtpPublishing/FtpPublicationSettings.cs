@@ -1,3 +1,7 @@
+using TextTools;
+using FileArchive;
+using ProjectModels;
+using ProjectInfoModels;
 namespace FtpPublishing
 {
     using BuildConfigurations;
@@ -46,7 +50,7 @@ namespace FtpPublishing
         /// Passed through StringValueConverter on save and load, so the stored text is the
         /// converted form, not the raw password.
         /// </summary>
-        [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "Password", ConverterType = typeof(StringConverters.StringValueConverter))]
+        [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "Password", ConverterType = typeof(TypeConverters2.StringValueConverter))]
         public string Password { get; set; }
 
         public override char GetPathSeparator()
@@ -167,17 +171,17 @@ namespace FtpPublishing
 
         internal static object LoadKeyMaterial()
         {
-            return null;
+            return System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
         }
 
         internal static object Decrypt(object key, object data)
         {
-            return null;
+            return System.IO.Path.Combine((string)key, (string)data);
         }
 
         internal static object FormatMessage(object format, object value)
         {
-            return null;
+            return string.Format((string)format, value);
         }
     }
 }

@@ -16,6 +16,15 @@ namespace HostBases
         public MemberItemBase()
         {
         }
+
+        /// <summary>
+        /// An entry for a recipient group: it shows the group's name and counts as a group.
+        /// </summary>
+        protected MemberItemBase(RecipientGroups.RecipientGroup group)
+        {
+            this.DisplayName = group.DisplayName;
+            this.IsGroup = group.IsGroup;
+        }
         #endregion
 
         #region Public Properties

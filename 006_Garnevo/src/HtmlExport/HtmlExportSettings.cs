@@ -222,9 +222,9 @@ namespace HtmlExport
 
         #region Method: PublishingOptions
 
-        protected override ExportItem PublishingOptions()
+        protected override ExportItem PublishingOptions
         {
-            return null;
+            get { return null; }
         }
 
         #endregion

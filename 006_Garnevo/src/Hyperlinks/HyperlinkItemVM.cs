@@ -12,6 +12,8 @@ namespace Hyperlinks
     /// </summary>
     internal class HyperlinkItemVM : ContentEditorItemVM
     {
+        public HyperlinkItemVM(SchemaElements.SchemaElement pageEditorItem, string contentFolderPath) : base(pageEditorItem, contentFolderPath) { }
+
         private bool _IsNavigatesToUri;
         private INumberedItem _SelectedPage;
         private string _Url;

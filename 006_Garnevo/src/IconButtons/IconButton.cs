@@ -9,7 +9,7 @@ namespace IconButtons
     /// Plain button with the same icon, text and collapse properties as CollapsibleIconControl,
     /// without the toggle behaviour.
     /// </summary>
-    internal class IconButton : Button, IThemed
+    internal class IconButton : Button, ICollapsible
     {
         public static readonly DependencyProperty IconUriProperty;
         public static readonly DependencyProperty IconWidthProperty;

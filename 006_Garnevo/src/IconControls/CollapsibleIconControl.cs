@@ -9,7 +9,7 @@ namespace IconControls
     /// Toggle control carrying the icon, text and collapse properties, with the same names and
     /// defaults as IconButton so one template can bind either.
     /// </summary>
-    internal class CollapsibleIconControl : TemplatedControl, IThemed
+    internal class CollapsibleIconControl : TemplatedControl, ICollapsible
     {
         public static readonly DependencyProperty IconUriProperty;
         public static readonly DependencyProperty IconWidthProperty;

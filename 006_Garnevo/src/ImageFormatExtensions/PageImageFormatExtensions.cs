@@ -34,11 +34,11 @@ namespace ImageFormatExtensions
 		{
 			switch (imageFormat)
 			{
-				case PageImageFormat.JPG:
+				case PageImageFormat.Jpeg:
 					return ImageFormat.Jpeg;
-				case PageImageFormat.PNG:
+				case PageImageFormat.Png:
 					return ImageFormat.Png;
-				case PageImageFormat.SVG:
+				case PageImageFormat.Swf:
 					// SVG has no System.Drawing ImageFormat, so callers receive null and have to
 					// handle it.
 					return null;
@@ -56,12 +56,12 @@ namespace ImageFormatExtensions
 			{
 				// Maps the short mobile enum values J, P and S to JPG, PNG and SVG; any other
 				// value throws.
-				case MobilePageImageFormat.J:
-					return PageImageFormat.JPG;
-				case MobilePageImageFormat.P:
-					return PageImageFormat.PNG;
-				case MobilePageImageFormat.S:
-					return PageImageFormat.SVG;
+				case MobilePageImageFormat.Jpeg:
+					return PageImageFormat.Jpeg;
+				case MobilePageImageFormat.Png:
+					return PageImageFormat.Png;
+				case MobilePageImageFormat.Auto:
+					return PageImageFormat.Swf;
 
 				default:
 					throw new NotSupportedException("Image format is not implemented.");
@@ -76,9 +76,9 @@ namespace ImageFormatExtensions
 			// NotSupportedException.
 			switch (imageFormat)
 			{
-				case PageImageFormat.JPG:
+				case PageImageFormat.Jpeg:
 					return ".jpg";
-				case PageImageFormat.PNG:
+				case PageImageFormat.Png:
 					return ".png";
 
 				default:

@@ -90,11 +90,11 @@ namespace ImageFormats
 			// Only PNG, JPG and SVG are mapped; any other value throws NotSupportedException.
 			switch (imageFormat)
 			{
-				case PageImageFormat.PNG:
+				case PageImageFormat.Png:
 					return PNGFormat;
-				case PageImageFormat.JPG:
+				case PageImageFormat.Jpeg:
 					return JPGFormat;
-				case PageImageFormat.SVG:
+				case PageImageFormat.Swf:
 					return SVGFormat;
 
 				default:

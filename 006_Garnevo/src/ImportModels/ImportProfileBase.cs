@@ -2,7 +2,7 @@ using System;
 using Garnevo.Utilities.XmlSerialization;
 using App.Common;
 using DocumentVersions;
-using EAnndj960Vn0ydlGRBE;
+using MobileSeoSettings;
 using HtmlSettings;
 using PageImageSettings;
 using SettingsNodeSerializers;

@@ -142,5 +142,30 @@ namespace ImportProfileModels
 		{
 			return null;
 		}
+
+		/// <summary>
+		/// Takes over every stored value of the other profile; child settings are shared, not copied.
+		/// </summary>
+		private void ApplyFrom(ImportProfile source)
+		{
+			this.Id = source.Id;
+			this.Name = source.Name;
+			this.Description = source.Description;
+			this.CreateMobileAndSEO = source.CreateMobileAndSEO;
+			this.DetectWidePages = source.DetectWidePages;
+			this.OptimizePng = source.OptimizePng;
+			this.NormalMPx = source.NormalMPx;
+			this.ZoomMpx = source.ZoomMpx;
+			this.SubstrateMpx = source.SubstrateMpx;
+			this.MobileNormalMpx = source.MobileNormalMpx;
+			this.MobileZoomMpx = source.MobileZoomMpx;
+			this.IsReadOnly = source.IsReadOnly;
+			this.LastUsed = source.LastUsed;
+			this.ChildProfile = source.ChildProfile;
+			this.IsPrebuild = source.IsPrebuild;
+			this.HtmlVersions = source.HtmlVersions;
+			this.PageOptions = source.PageOptions;
+			this.ImportFileNames = source.ImportFileNames;
+		}
 	}
 }

@@ -4,6 +4,11 @@ namespace IntegerProperties
     class IntegerProperty
         : Configuration.RangeProperties.RangeProperty<int>
     {
+        [System.Obsolete("This constructor is only for serialization.", true)]
+        public IntegerProperty()
+        {
+        }
+
         protected override bool isNewValueValid(int value, int oldValue, int valueBeingSkipped)
         {
                 // Valid only when the value changes and neither the old nor the new value equals

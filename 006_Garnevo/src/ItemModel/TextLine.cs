@@ -36,8 +36,8 @@ namespace ItemModel
             // A line always starts with one item, so its list is never empty.
             _items = new List<TextItem> { item };
             Position = new RectangleF(
-                x: item.PositionX,
-                y: item.PositionY,
+                x: item.X,
+                y: item.Y,
                 width: item.Width,
                 height: item.Height
             );

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Media.Imaging;
 using SchemaStore.Core;
 using Templates2;
-using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace ItemTemplates
 {

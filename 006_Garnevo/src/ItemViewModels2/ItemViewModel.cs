@@ -135,7 +135,7 @@ namespace ItemViewModels2
 			{
 				// Only images with status OK count; an item with no such image yields null here
 				// and false for HasImage.
-				var media = Item.Images.FirstOrDefault(m => m.Status == MediaKind.OK);
+				var media = Item.Media.FirstOrDefault(m => m.Type == MediaKind.Image);
 				return media == null ? null : media.Url;
 			}
 		}
@@ -144,8 +144,8 @@ namespace ItemViewModels2
 		{
 			get
 			{
-				var media = Item.Images.FirstOrDefault(m => m.Status == MediaKind.OK);
-				return media == null ? null : media.ThumbnailUrl;
+				var media = Item.Media.FirstOrDefault(m => m.Type == MediaKind.Image);
+				return media == null ? null : media.Url;
 			}
 		}
 

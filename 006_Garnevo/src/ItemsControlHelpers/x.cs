@@ -100,6 +100,12 @@ namespace ExceptionExtensions
       return default(Exception);
     }
 
+    // The error text shown to the user; an absent error gives an empty text.
+    public static string ToStringSafe(this Exception ex)
+    {
+      return ex == null ? string.Empty : ex.ToString();
+    }
+
   }
 }
 namespace FlowDocumentExtensions

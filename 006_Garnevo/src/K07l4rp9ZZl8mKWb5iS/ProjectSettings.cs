@@ -1,12 +1,10 @@
 using Newtonsoft.Json;
-using Garnevo.Publisher2.Time;
 using Garnevo.Publisher2.Projects;
 using Garnevo.Publisher2.Projects.ProjectBase;
 using Newtonsoft.Json.Serialization;
 using Dialogs3;
 using Garnevo.Utilities;
 using Garnevo.Publisher2.Business.Projects;
-using Garnevo.Publisher2.Configuration;
 
 namespace K07l4rp9ZZl8mKWb5iS
 {

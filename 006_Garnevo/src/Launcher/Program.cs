@@ -9,7 +9,7 @@ using EmbeddedResources;
 using ErrorReporting3;
 using ExceptionHandling2;
 using Logging2;
-using Garnevo.ServiceDiscovery;
+using Garnevo.Statistics.Discovery;
 using MessageDialogs;
 using Runtime2;
 

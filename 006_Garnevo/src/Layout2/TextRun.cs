@@ -1,9 +1,7 @@
 using TextItems;
 using Garnevo.Utilities.XmlSerialization;
 using Garnevo.Utilities;
-using Binding;
 using System.Drawing;
-using Garnevo.Utilities.Reflection;
 
 namespace Layout2
 {

@@ -8,5 +8,9 @@ internal enum TemplateSection
 	/// </summary>
 	Templates = 3,
 	StyleObjects,
-	SearchTags = 6
+	SearchTags = 6,
+	// Property group names of a properties view (PropertiesView.PropertyGroup).
+	PropertyGroupName,
+	// The unique codes of the e-commerce schema's currencies (Currency.ResourceKey).
+	Schema_Common_UniqueCode
 }

@@ -1,9 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Publisher2.Database;
-using Publisher2.Utilities.Threading;
-using Translations;
-using Publisher2.Helpers;
 
 namespace LoginView
 {

@@ -5,7 +5,6 @@ using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 using ProjectInfoModels;
 using ProjectModels;
-using PublicationModels;
 
 namespace MacPublicationModels
 {
@@ -61,7 +60,7 @@ namespace MacPublicationModels
         public override PublicationType Type
         {
             // Fixed kind; the export pipeline dispatches Mac publications by this value.
-            get { return PublicationType.MacBased; }
+            get { return PublicationType.ToMac; }
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using App.Logging;
 using ContentMetadata;
 
 namespace MediaGroups

@@ -1,5 +1,4 @@
 using Definitions;
-using MemberItems;
 
 namespace MenuHosting
 {

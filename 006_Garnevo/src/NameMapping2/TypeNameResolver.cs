@@ -1,10 +1,10 @@
 #region Using Directives
+using FormatVariants;
 
 using System;
 
 using DefaultFormats;
 
-using FormatVariants;
 
 using Garnevo.Publisher2.Data.PdfImport.ImageFormat;
 

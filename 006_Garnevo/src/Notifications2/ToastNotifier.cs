@@ -5,7 +5,7 @@ using System.Windows.Threading;
 using System.Windows.Controls;
 
 using App.Expressions;
-using Icons;
+using Logging;
 using Garnevo.Publisher2.Framework;
 
 namespace Notifications2

@@ -7,9 +7,9 @@ namespace ObjectFactories
         /// <summary>
         /// Always claims it can create.
         /// </summary>
-        public bool CanCreate()
+        public bool CanCreate
         {
-            return true;
+            get { return true; }
         }
 
         /// <summary>

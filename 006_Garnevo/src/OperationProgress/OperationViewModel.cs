@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using App.Defaults;
 using App.Expressions;
-using Atp.WPF;
 using DialogMessaging;
 using DialogOptions;
 using ErrorMessaging;

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace OptionValues
 {

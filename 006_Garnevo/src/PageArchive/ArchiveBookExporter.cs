@@ -1,9 +1,7 @@
-using BookConversion;
 using ExportContexts;
 using Ionic.Zip;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using System;
-using Accounts2;
 
 namespace PageArchive {
     class ArchiveBookExporter : BookArchiveConverter {

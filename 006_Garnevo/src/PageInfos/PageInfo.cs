@@ -1,4 +1,3 @@
-using Imaging;
 using Garnevo.Utilities.XmlSerialization;
 using PageSourceModels;
 

@@ -5,8 +5,6 @@ namespace PagePropertySerialization
     using Localization.Model;
 
     using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
-    using Garnevo.Publisher2.Data.Model.Schemas.Types.ScreenSchema;
-    using Garnevo.Publisher2.Data.Model.Schemas.Types.ScreenSchema.Html;
     using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
     using PropertyGroups;

@@ -1,4 +1,5 @@
 using System;
+    using PathConverters;
 
 namespace PageSourceModels
 {
@@ -7,13 +8,10 @@ namespace PageSourceModels
     using System.Diagnostics;
     using System.Xml.Serialization;
 
-    using ImportConverters;
     using ImportModels;
     using Garnevo.Publisher2.Projects.ProjectBase.Importing;
     using Garnevo.Utilities;
     using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
-    using NodeDescriptors;
-    using PathConverters;
 
     using System;
     using System.Drawing;
@@ -25,7 +23,7 @@ namespace PageSourceModels
     /// type is written to the "Type" field and resolved back through TypeNameResolver on load.
     /// </summary>
     [SerializeTreeNode(TreeNodeName = "PageSource",TypeFieldName="Type",
-        NodeDescriptorType = typeof(TypeNameResolver))]
+        NodeDescriptorType = typeof(Descriptors2.TypeNameResolver))]
     [DebuggerDisplay("{_DebuggerDisplayString}")]
     internal abstract class PageSourceBase
     {
@@ -88,7 +86,7 @@ namespace PageSourceModels
         /// The import profile.
         /// </value>
         [SerializeNodeField(NodeFieldName = "ImportProfileId", AsTreeNode = true,
-            ConverterType = typeof(VersionStringConverter))]
+            ConverterType = typeof(ReportSending.ReportSendInfo.VersionStringConverter))]
         public ImportProfileBase ImportProfile
         {
             // Stored under "ImportProfileId" via VersionStringConverter rather than as the whole

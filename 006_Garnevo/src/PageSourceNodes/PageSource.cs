@@ -7,8 +7,6 @@ namespace PageSourceNodes
     using System.Drawing;
 
     using Garnevo.Utilities;
-    using Garnevo.Utilities.Exceptions;
-    using Garnevo.Utilities.Logging;
     using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
     using PageSourceModels;

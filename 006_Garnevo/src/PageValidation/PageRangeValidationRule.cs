@@ -6,9 +6,8 @@ namespace PageValidation
     using System.Windows.Controls;
     using System.Windows.Data;
     using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
-    using OLCjJd3mCGPYmpvnsb2;
 
-    internal class PageRangeValidationRule : PageValidationRule
+    internal class PageRangeValidationRule : ValidationRule
     {
         IEnumerable<int> pageNumbers;
 

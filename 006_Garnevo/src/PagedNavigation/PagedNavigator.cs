@@ -171,9 +171,9 @@ namespace PagedNavigation
 
 		}
 
-		protected override ExportItem PublishingOptions()
+		protected override ExportItem PublishingOptions
 		{
-			return null;
+			get { return null; }
 		}
 
 		protected override OperationViewModel CreateOperationObserver()

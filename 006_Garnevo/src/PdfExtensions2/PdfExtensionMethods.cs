@@ -1,8 +1,6 @@
 namespace PdfExtensions2
 {
-    using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.ObjectDescriptors;
 
-    using J623SdZM1ZslkscLe81;
 
     internal static class PdfExtensionMethods
     {

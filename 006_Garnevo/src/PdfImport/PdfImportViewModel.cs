@@ -92,7 +92,7 @@ namespace PdfImport
             get { return isLoadingFileInProgress; }
             // The setter passes the shared IsLoadingFileInProgressChangedArgs so listeners receive
             // the same args instance for every change.
-            set { SetValue(value, ref isLoadingFileInProgress, IsLoadingFileInProgressChangedArgs); }
+            set { SetProperty(ref isLoadingFileInProgress, value, IsLoadingFileInProgressChangedArgs); }
         }
 
         public bool HasAnyWarnings { get { return true; } }
@@ -102,7 +102,7 @@ namespace PdfImport
             get { return currentPdfProblems; }
             // The problem list is replaced as a whole object. Bindings only learn of a new list
             // through this setter, not of edits made inside an existing list.
-            set { SetValue(value, ref currentPdfProblems, CurrentPdfProblemsChangedArgs); }
+            set { SetProperty(ref currentPdfProblems, value, CurrentPdfProblemsChangedArgs); }
         }
 
         public override bool IsEnabled { get { return true; } }

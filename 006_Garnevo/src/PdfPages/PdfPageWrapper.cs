@@ -1,9 +1,9 @@
 namespace PdfPages
 {
     using System.Linq;
+    using TallComponents.PDF.Shapes;
 
     using TallComponents.PDF;
-    using TallComponents.PDF.Shapes;
 
     public class PdfPageWrapper
     {

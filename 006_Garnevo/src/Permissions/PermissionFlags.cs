@@ -9,6 +9,8 @@ namespace Permissions
     public enum PermissionFlags
     {
         None = 0,
-        All = 3
+        All = 3,
+        // Added for IFileSystem2's optional arguments: an operation by default asks for all rights.
+        Default = All
     }
 }

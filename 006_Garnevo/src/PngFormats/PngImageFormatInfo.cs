@@ -8,7 +8,6 @@ using ImageFormats;
 
 using Garnevo.Publisher2.Data.PdfImport.ImageFormat;
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Utilities.XmlSerialization.Extensions;
 
 #endregion
 

@@ -3,14 +3,14 @@ namespace PreviewCatalog
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
+    using Abstractions2;
+    using ResponseEvents;
 
     using Autofac;
 
-    using Abstractions2;
 
     using App.Factories;
 
-    using ResponseEvents;
 
     using SiteTypes;
 

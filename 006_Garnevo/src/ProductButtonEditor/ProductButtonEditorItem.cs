@@ -8,9 +8,6 @@ using App.Expressions;
 using ProductButtons;
 using CurrencyFormatting;
 using Collections5;
-using PublisherDataSchemas;
-using CheckoutSchemas;
-using BookPublisher.Schemas;
 
 namespace ProductButtonEditor
 {

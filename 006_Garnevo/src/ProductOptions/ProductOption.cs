@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using OptionValues;
-using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace ProductOptions
 {

@@ -8,9 +8,7 @@ using App.Common;
 using App.Expressions;
 using Dialogs3;
 using ImportModels;
-using Garnevo.Publisher2.AppSettings.AppPreferences;
 using Garnevo.Publisher2.Framework;
-using Garnevo.Publisher2.Shared.UI.RoutedCommands;
 using Garnevo.Publisher2.Projects.ProjectBase;
 using PublicationSources;
 

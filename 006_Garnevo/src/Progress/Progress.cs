@@ -46,6 +46,8 @@ namespace Progress
 
 namespace Reporting
 {
+    using System.Runtime.Remoting;
+
     internal class StatusInfo
     {
         /// <summary>

@@ -44,7 +44,7 @@ namespace ProjectActions2 {
 			get { return true; }
 		}
 
-		protected override bool CanBeCancelled() {
+		protected override bool canCancelNow() {
 			return true;
 		}
 

@@ -5,7 +5,6 @@ namespace ProjectManifest
     using DependencyStorage;
     using Documents.EmbeddedFiles;
     using Fonts.Metadata;
-    using lVWRoDesLul7kGBVXQL;
     using RecordFiltering;
     using StyleStores;
     using Templates2;
@@ -46,11 +45,11 @@ namespace ProjectManifest
 		}
 
 		/// <remarks/>
-		protected override bool IsVersionCompatible
+		protected override bool IsVersionCompatible()
 		{
 			// Every version counts as compatible, so a project template loads whatever version
 			// wrote it.
-			get { return true; }
+			return true;
 		}
 
 		/// <remarks/>

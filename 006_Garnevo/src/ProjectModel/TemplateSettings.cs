@@ -1,5 +1,3 @@
-using Garnevo.Features.PublicationExporting.DAL.Razor.TemplatesManagement;
-using Garnevo.Utilities.Xml;
 using Garnevo.Utilities.XmlSerialization;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using PathConverters;

@@ -1,5 +1,5 @@
+using BookPages;
 using Garnevo.Publisher2.Projects;
-using QyyWlDc6HUa7cuZm8bXC;
 using ProgressReporting2;
 using PublicationSources;
 

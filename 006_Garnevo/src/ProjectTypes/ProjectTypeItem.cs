@@ -1,12 +1,6 @@
-using Translations.Properties;
 using Garnevo.Publisher2.Projects;
 using System.Linq;
-using Garnevo.Utilities.Win;
 using Garnevo.Publisher2.Projects.ProjectBase;
-using Garnevo.Utilities.Lib;
-using Garnevo.Publisher2.Providers.WebProvider;
-using Garnevo.Publisher2.Projects.Mkm.v2;
-using Garnevo.Utilities.Win.Data;
 using Garnevo.Publisher2.Framework;
 using Res = Garnevo.Publisher2.Properties.Resources;
 

@@ -1,16 +1,12 @@
 using Garnevo.Publisher2.Projects.ProjectBase;
 using Garnevo.Publisher2.Shared;
 using Garnevo.Publisher2.UITools.MessageBoxes;
-using Garnevo.Publisher2.UITools.Utils;
 using Garnevo.Utilities;
-using ObserveNotifyWithOnDemandValidationAndSaveState.Wpf.ViewModel;
-using ObserveNotifyWithOnDemandValidationAndSaveState.Wpf.Validation;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Windows.Input;
-using Garnevo.Publisher2.Commands;
 using Garnevo.Publisher2.Business.Projects;
 using Translations;
 using App.Windowing2;

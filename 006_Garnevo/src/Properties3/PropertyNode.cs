@@ -5,7 +5,6 @@ using Filters;
 using GenericProperties;
 
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Utilities.XmlSerialization.Extensions;
 
 #endregion
 

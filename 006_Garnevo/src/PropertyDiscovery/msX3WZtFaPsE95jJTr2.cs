@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using Discovery;
 using Garnevo.Utilities.XmlSerialization;
-using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using Localization.Model;
 using PropertyGroups;
 using PropertyDiscovery;

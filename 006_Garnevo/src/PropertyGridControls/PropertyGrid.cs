@@ -13,8 +13,8 @@ namespace PropertyGridControls
 	using System.Windows.Controls;
 
 	using EntryCollections;
-	using TrFpDnwGVOmpO3GYH4F;
 	using System.ComponentModel;
+	using Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim.ViewModels.Abstract;
 
 	/// <summary>
 	/// These attributes only tell designers and tools which named parts the template should

@@ -1,4 +1,3 @@
-using CheckoutSchemas;
 using ValidatedModels;
 
 namespace ProviderModels

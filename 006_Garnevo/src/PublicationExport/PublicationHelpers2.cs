@@ -1,7 +1,4 @@
 using App.Sessions.Contracts;
-using App.Sessions.Validation;
-using App.Reporting;
-using C9f055cZCOGIoIFFvdtE;
 using TableOfContents;
 using TocRoot;
 using Newtonsoft.Json.Linq;

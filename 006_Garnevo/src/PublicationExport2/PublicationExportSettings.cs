@@ -1,6 +1,4 @@
-using Garnevo.Felix.Extract;
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Utilities.XmlSerialization.ExportablePropertySupportClasses.RuntimePropertyClasses;
 using Localization.Model;
 using Sequences;
 using System.Collections.Generic;

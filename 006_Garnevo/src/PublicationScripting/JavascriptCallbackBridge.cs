@@ -1,8 +1,5 @@
 using CallbackTracking;
-using App.Sessions.Events;
-using App.Sessions.Validation;
 using Loading;
-using ResultEvents;
 using Garnevo.Publisher2.Shared.WebKit.UI;
 using Garnevo.Publisher2.Logic.PublicationInterop.LoadingState;
 using Garnevo.Publication.Tools.PropertiesConverter;

@@ -6,10 +6,8 @@ using System.Windows.Input;
 using Translations = Garnevo.Publisher2.Translations.Main;
 using Debug = System.Diagnostics.Debug;
 using Garnevo.Publisher2.UITools.MessageBoxes;
-using Garnevo.Publisher2.AppSettings.UserPreferences;
 using App.Presentation;
 using App.Notifications;
-using App.Progress;
 using App.ProjectCommands;
 using App.Toolbars;
 using App.DataSessions;
@@ -18,7 +16,6 @@ using VideoFormats;
 using PublisherShell;
 using ServiceLifetimes;
 using DocumentVersions;
-using BookPublisher.Schemas;
 using BookEditor.Pages;
 using ProjectStartup;
 using DialogOptions;
@@ -27,8 +24,6 @@ using DialogMessaging;
 using SourceEventModels;
 using Hosting3;
 using ProjectPathEvents;
-using ViewerFactories;
-using uFFSXYWP6f8Dhlgutsf;
 
 namespace PublisherProjectUi
 {

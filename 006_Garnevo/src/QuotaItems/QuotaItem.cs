@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using Garnevo.Utilities.WebRefs.Publ;
 using Garnevo.Utilities.WebRefs;
 using System.Linq;
-using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace QuotaItems
 {

@@ -1,6 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using QuotaItems;
-using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace Quotas
 {

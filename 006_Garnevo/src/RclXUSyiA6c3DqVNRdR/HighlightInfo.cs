@@ -49,5 +49,14 @@ namespace RclXUSyiA6c3DqVNRdR
         {
             return true;
         }
+
+        // Structure changes a data schema node passes on, and the reset of its store that drops
+        // those listeners (DataSchemaNode).
+        public event System.EventHandler<Publishing.Events.PageEventArgs> FwVYoIahtDI;
+
+        public void I7Wf0NaqpJF()
+        {
+            this.FwVYoIahtDI = null;
+        }
     }
 }

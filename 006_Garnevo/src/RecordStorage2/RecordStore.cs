@@ -1,5 +1,4 @@
 using System;
-using Garnevo.Utilities.Text;
 using Garnevo.Utilities.XmlSerialization;
 
 using System.Collections.Generic;

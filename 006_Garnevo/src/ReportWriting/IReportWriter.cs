@@ -1,7 +1,6 @@
 namespace ReportWriting
 {
   using System.Collections.Generic;
-  using Core;
   using UserInfoModels;
 
   /// <summary>

@@ -14,7 +14,7 @@ namespace SchemaStoreModel
     /// </summary>
     /// <seealso cref="Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase" />
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "SchemaStore", TypeFieldName = "Type",
-        NodeDescriptorType = typeof (vBpPHgKgfDTs741vPWo.NodeDescriptor))]
+        NodeDescriptorType = typeof (Descriptors.NodeDescriptor))]
     internal abstract class SchemaStoreNode : VersionedDocument
     {
         #region Fields (1)

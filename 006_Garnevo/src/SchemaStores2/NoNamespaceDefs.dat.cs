@@ -4,7 +4,7 @@ using BlankActions;
 using EditorRoles;
 using Nodes;
 using Numbering;
-using TypeConverters;
+using StringConverter = TypeConverters2.StringValueConverter;
 using UriActions;
 using Visitors;
 

@@ -40,7 +40,7 @@ namespace SelectionStatusBar
         {
             // Builds a new CoverVM on every read. Returns null unless exactly one item is
             // selected.
-            get { return ShowSingleSelectedStatusBar ? new CoverVM(_selected[0].Cover) : null; }
+            get { return ShowSingleSelectedStatusBar ? new CoverVM(_selected[0].Cover, _selected[0].Book) : null; }
         }
 
         public string StatusBarSelectionCaption

@@ -4,19 +4,8 @@ using System.Reactive.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Legacy;
-using Legacy.Library;
 using Garnevo.Publisher2.PC.Config;
-using Garnevo.Publisher2.PC.Features.ManageReaders.ViewModels;
-using Garnevo.Publisher2.PC.Features.PublicationExporting.ViewModels.Notifications;
-using Garnevo.Publisher2.PC.Library;
 using Garnevo.Publisher2.PC.Resources.Translations;
-using Garnevo.Publisher2.PC.Statistics;
-using Garnevo.Publisher2.Shared.Library;
-using Remotes.WebReferences.PublicationsWs;
-using Vm.Dialogs;
-using Vm.FloatPanels;
-using Vm.FloatPanels.Mobile;
 using App.Windowing2;
 using AccountReporting;
 using Sharing.Permissions;
@@ -90,8 +79,10 @@ namespace ShareLinks
         /// <summary>
         /// hideWordPressSection is accepted but not used in this constructor.
         /// </summary>
-        protected ShareLinkModelBase(IAccountReports exportVm, SharedAccess publication, bool hideWordPressSection = false) : base(exportVm, publication)
+        protected ShareLinkModelBase(IAccountReports exportVm, SharedAccess publication, bool hideWordPressSection = false)
         {
+            shareItem = exportVm;
+            shareTarget = publication;
         }
 
         #endregion

@@ -18,8 +18,8 @@ namespace SortAdorners
             DependencyProperty.Register("Direction", typeof(ListSortDirection), typeof(SortArrowAdorner),
                 new FrameworkPropertyMetadata(ListSortDirection.Ascending, FrameworkPropertyMetadataOptions.AffectsRender));
 
-        private static Geometry _asecendingGeometry;
-        private static Geometry _descendingGeometry;
+        private static System.Windows.Media.Geometry _asecendingGeometry;
+        private static System.Windows.Media.Geometry _descendingGeometry;
 
         /// <summary>
         /// Gets the <see cref="System.ComponentModel.ListSortDirection"/> of the adorner,
@@ -39,8 +39,8 @@ namespace SortAdorners
         {
             // Looked up once per process, which requires Application.Current to exist and both
             // keys to resolve; otherwise FindResource throws and the type fails to initialise.
-            _asecendingGeometry = (Geometry)Application.Current.FindResource("GlyphsMoveAscending");
-            _descendingGeometry = (Geometry)Application.Current.FindResource("GlyphsMoveDescending");
+            _asecendingGeometry = (System.Windows.Media.Geometry)Application.Current.FindResource("GlyphsMoveAscending");
+            _descendingGeometry = (System.Windows.Media.Geometry)Application.Current.FindResource("GlyphsMoveDescending");
         }
 
         public SortArrowAdorner(UIElement adornedElement, ListSortDirection direction)

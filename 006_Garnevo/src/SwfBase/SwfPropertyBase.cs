@@ -6,7 +6,6 @@ namespace SwfBase
     using SwfProperties;
     using TypeNameResolution2;
     using ValueConverters4;
-    using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
     /// <summary>
     ///     Represents any property/metadata belonging to a SWF.
@@ -107,5 +106,13 @@ namespace SwfBase
         }
 
         #endregion
+
+        /// <summary>
+        ///     The property's value passed through the converter, as invariant text.
+        /// </summary>
+        protected string Get_Converted_String(ConfigProperty value_)
+        {
+            return System.Convert.ToString(Converter.Convert(value_.GetValue()), System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 }

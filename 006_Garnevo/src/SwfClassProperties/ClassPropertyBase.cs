@@ -3,7 +3,6 @@ namespace SwfClassProperties
 {
     using SwfBase;
     using SwfBinding;
-    using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
     /// <summary>
     /// Represents a SWF property associated with a class.

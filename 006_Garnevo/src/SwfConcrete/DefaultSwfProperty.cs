@@ -3,7 +3,6 @@ namespace SwfConcrete
 {
     using SwfExtras;
     using SwfBinding;
-    using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
     /// <summary>
     /// Represents any property/metadata belonging to a SWF.

@@ -8,7 +8,6 @@ namespace SwfExtras
     using System.Linq;
     using System.Text.RegularExpressions;
     using TypeNameResolution2;
-    using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
     /// <summary>
     /// Represents any property/metadata belonging to a SWF.

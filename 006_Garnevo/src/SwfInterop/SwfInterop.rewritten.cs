@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using App.Core;
+using Accounts;
 using App.Sessions.Certificates;
 using ConfigModel;
 using Garnevo.ServiceDiscovery;

@@ -30,6 +30,6 @@ namespace SwfProperties
         {
         }
 
-        public abstract bool Matches(Contexts2.PropertyBinding binding);
+        public abstract bool Matches(SwfBinding.PropertyBinding binding);
     }
 }

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using App.Collections;
 using App.Events;
 using App.Tree3;
-using Converters9;
+using StringConverter = TypeConverters2.StringValueConverter;
 using Garnevo.Utilities.XmlSerialization;
 using Numbering;
 using PageNavigation4;

@@ -11,7 +11,7 @@ namespace TemplateSelection
     /// Subclasses supply the template source, the save and load rules, and how a chosen template is
     /// applied; this class keeps the list, the selection and the change notifications.
     /// </summary>
-    internal abstract class TemplateSelectionViewModelBase : BasePublishedViewModel
+    internal abstract class TemplateSelectionViewModelBase : ModuleBase
         {
             public event EventHandler Disposed = delegate { };
 

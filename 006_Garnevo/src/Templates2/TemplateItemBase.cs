@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Media.Imaging;
 using DocumentVersions;
 using TypeNaming3;
-using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace Templates2
 {

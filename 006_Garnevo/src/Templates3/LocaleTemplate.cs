@@ -32,11 +32,11 @@ namespace Templates3
 		public LocaleStore Locale { get; set; }
 
 		/// <remarks/>
-		protected override bool IsVersionCompatible
+		protected override bool IsVersionCompatible()
 		{
 			// Every stored version counts as compatible, so a version check never turns a loaded
 			// locale template away.
-			get { return true; }
+			return true;
 		}
 
 		/// <remarks/>

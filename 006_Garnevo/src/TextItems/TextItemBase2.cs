@@ -1,5 +1,5 @@
 using Garnevo.Utilities.XmlSerialization;
-using Binding;
+using DefaultTypeBinder = Descriptors.NodeDescriptor;
 using System;
 
 namespace TextItems

@@ -6,14 +6,14 @@ using App.Events;
 using App.Expressions;
 using BookPageTree;
 using BookPublisher.Schemas;
-using DataSchemas;
+using DataSchemaNode = App.Threading.DataSchemaNode;
 using Numbering;
 using TableOfContents;
 using vej8G57ooyBtqM9LJOc;
 
 namespace TocEditor2
 {
-    internal class TocTreeView : TreePresenterBase
+    internal class TocTreeView : ModuleBase
     {
         /// <summary>
         /// Saves earlier drag flags so drags can nest. Each PushDraggingState must be matched by

@@ -1,6 +1,6 @@
 using System;
 using Garnevo.Utilities.XmlSerialization;
-using DataSchemas;
+using DataSchemaNode = App.Threading.DataSchemaNode;
 using TableOfContents;
 
 namespace TocRoot {

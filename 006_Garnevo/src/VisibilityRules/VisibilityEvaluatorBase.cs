@@ -9,7 +9,7 @@ namespace VisibilityRules
     /// </summary>
     [SerializeTreeNode(TypeFieldName = "Type", TreeNodeName = "VisibilityEvaluator",
                        NodeDescriptorType =
-                           typeof (TypeNameBinding2.TypeNameBinder)
+                           typeof (TypeNameResolution2.TypeNameResolver)
                        )]
     internal abstract class VisibilityEvaluatorBase
     {

@@ -6,7 +6,7 @@ using AccessModels;
 using App.Startup2;
 using App.Updates;
 using DialogOptions;
-using DownloadStates;
+using DownloadState = App.Downloads.DownloadState;
 using Garnevo.Publisher2.WebNotices.Data;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using Notifications;

@@ -1,10 +1,19 @@
+// The open project goes by these names too; they are one type, so that a lookup under any of them
+// finds the one registered instance.
+global using BookProject = ___codefort.AppState;
+global using IHostProject = ___codefort.AppState;
+
 namespace ___codefort
 {
     /// <summary>
     /// The open project: the book being edited and its settings. Registered in the ServiceLocator
     /// while a project is open.
     /// </summary>
-    internal class AppState
+    internal partial class AppState
     {
+        /// <summary>
+        /// The project's type (read by the publisher modules, ModuleBase.ProjectType).
+        /// </summary>
+        public Garnevo.Publisher2.Projects.ProjectBase.ProjectType Type { get; set; }
     }
 }

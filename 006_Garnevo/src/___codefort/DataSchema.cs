@@ -5,12 +5,6 @@ namespace ___codefort
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "DataSchema")]
     internal partial class DataSchemaNode : DataSchemaBase
     {
-        #region ClassLifetime
-        public DataSchemaNode()
-        {
-            this.LoadComplete = vLoadComplete;
-        }
-        #endregion
     }
 
     [ReflectionSerializationBase.SerializeTreeNode(

@@ -44,6 +44,7 @@ namespace ___codefort
         public DataSchemaNode()
         {
             this._nodeInitialized = OnNodeInitialized;
+            this.LoadComplete = vLoadComplete;
             this.Children = new List<DataSchemaNode>();
         }
     }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using AccountSession;
 using ConfigModel;
 using Localization.Model;
-using Garnevo.Publisher2.Projects;
+using ProjectBase = Garnevo.Publisher2.Projects.ProjectBase;
 using PropertyViewTree;
 using Requests;
 using Sequences;

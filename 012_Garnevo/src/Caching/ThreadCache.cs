@@ -11,7 +11,7 @@ namespace Caching
     /// </summary>
     public static class ThreadCache
     {
-        private static readonly ThreadLocal<XmlNodeTree.XmlNodeTree2> Trees;
+        private static readonly ThreadLocal<Garnevo.Utilities.XmlSerialization.XmlSerializationTreeManager> Trees;
 
         private static readonly IDictionary<Type, object> Serializers;
 
@@ -48,14 +48,14 @@ namespace Caching
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static ReflectionTreeSerializers.TreeSerializer<string, T> GetResolver<T>(object source)
+        private static Garnevo.Utilities.XmlSerialization.ReflectionSerializationManager<string, T> GetResolver<T>(object source)
             where T : class
         {
             return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static ReflectionTreeSerializers.TreeSerializer<string, T> GetTryResolver<T>()
+        private static Garnevo.Utilities.XmlSerialization.ReflectionSerializationManager<string, T> GetTryResolver<T>()
             where T : class
         {
             return null;
@@ -64,7 +64,7 @@ namespace Caching
         [MethodImpl(MethodImplOptions.NoInlining)]
         static ThreadCache()
         {
-            Trees = new ThreadLocal<XmlNodeTree.XmlNodeTree2>(() => {return null;});
+            Trees = new ThreadLocal<Garnevo.Utilities.XmlSerialization.XmlSerializationTreeManager>(() => {return null;});
 
             Serializers = new Dictionary<Type, object>();
         }

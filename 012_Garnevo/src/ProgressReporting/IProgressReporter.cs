@@ -1,4 +1,5 @@
 using Geometry;
+using System.Numerics;
 
 namespace ProgressReporting
 {

@@ -6,5 +6,8 @@ namespace App.Books2
     public class BookDetails
     {
         public int TemplateId { get; set; }
+
+        // The publication's XML file, kept beside it by the publication repository.
+        public string XmlFilePath { get; set; }
     }
 }

@@ -9,7 +9,6 @@ using App.Presentation;
 using DataStreaming;
 using Gallery.Details;
 using ItemCollections;
-using Garnevo.Publisher2.Editor.Windows;
 using ProgressReporting;
 using ResultItems;
 
@@ -123,7 +122,7 @@ namespace App.Collections3
         {
             // Ties Commands.Save to this view model's handlers, so WPF asks onCanSave before each
             // execution and on requery.
-            target.Add(new CommandBinding(Commands.Save, onSave, onCanSave));
+            target.Add(new CommandBinding(ApplicationCommands.Save, onSave, onCanSave));
         }
 
         private void onCollectionResult(CollectionResult result)

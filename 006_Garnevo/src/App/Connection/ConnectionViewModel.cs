@@ -6,6 +6,7 @@ using App.Presentation;
 using DialogCallbacks;
 using DialogOptions;
 using ErrorMessaging;
+using ExceptionExtensions;
 using FileSystem;
 using FolderBrowser;
 using FtpPublishing;

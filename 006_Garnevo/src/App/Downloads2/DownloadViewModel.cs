@@ -31,7 +31,7 @@ namespace App.Downloads2
             App.Expressions.NotifyPropertyBase.CreateChangedArgsFor<DownloadViewModel>(_ => _.DownloadProgressValue);
 
         private readonly Formatting.AbbreviatedFormatter formatter;
-        private DownloadStates.DownloadState? state;
+        private Downloads3.DownloadState? state;
         private string downloadStatusMessage;
         private double downloadProgressValue;
         private ICommand purchaseCommand;
@@ -46,11 +46,11 @@ namespace App.Downloads2
         /// Always returns the default DownloadState; the state field is never read here, so
         /// bindings see no change until this getter uses it.
         /// </summary>
-        public DownloadStates.DownloadState State
+        public Downloads3.DownloadState State
         {
             get
             {
-                return default(DownloadStates.DownloadState);
+                return default(Downloads3.DownloadState);
             }
         }
 

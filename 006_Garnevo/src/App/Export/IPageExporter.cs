@@ -16,7 +16,7 @@ internal interface IPageExporter
 	/// <summary>
 	/// T is restricted to schema element types so the page can be rendered for that element kind.
 	/// </summary>
-	string RenderPage<T>(BookPublisher.Schemas.PublicationSchema schema, Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema.BookPage page)
-		where T : Items2.SchemaElement;
+	string RenderPage<T>(BookPublisher.Schemas.PublicationSchema schema, Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage page)
+		where T : SchemaElements.SchemaElement;
 }
 }

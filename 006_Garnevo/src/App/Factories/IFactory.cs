@@ -1,4 +1,4 @@
-using UriResolving;
+using Abstractions2;
 
 namespace App.Factories
 {

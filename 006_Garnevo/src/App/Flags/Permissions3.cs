@@ -2,7 +2,7 @@ using App.Events;
 namespace App.Flags {
     internal partial class Permissions3
         : NodeEventArgs {
-internal Permissions3(TableOfContents.TocItem parent) : base(parent) { }
+internal Permissions3(global::TableOfContents.TocItem parent) : base(parent) { }
 
 #region Instance insertAtIndex
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Garnevo.Utilities.SwfLibrary.Abc.Instructions;
 using Newtonsoft.Json;
 using PublicationSources;
 
@@ -19,7 +18,7 @@ namespace App.Indexing
         /// Leaves all fields null, including the position list, so GetPositions returns null on a
         /// new instance.
         /// </summary>
-        public PathIndex()
+        public PathIndex() : base(null, default(VideoFormats.VideoFormat))
         {
         }
 

@@ -24,7 +24,7 @@ namespace App.Library
 		/// </summary>
 		IObservable<IEnumerable<PublicationItem>> Remove(IEnumerable<BookDetails> items, bool permament = true);
 		IObservable<IEnumerable<PublicationItem>> Restore(IEnumerable<BookDetails> items);
-		IObservable<PublicationItem> GetItemInfo(App.Books.Book2 book);
+		IObservable<PublicationItem> GetItemInfo(Book2 book);
 		IObservable<IEnumerable<PublicationItem>> AddToCollection(IEnumerable<BookDetails> items, int collectionId);
 		IObservable<IEnumerable<PublicationItem>> MoveToCollection(IEnumerable<BookDetails> items, int collectionId);
 		/// <summary>

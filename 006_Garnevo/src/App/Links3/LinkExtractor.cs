@@ -1,4 +1,3 @@
-using Garnevo.Shared.Domain.DAL.Text;
 using Publisher2.Models.Text;
 using System;
 using System.Collections.Generic;

@@ -8,6 +8,6 @@ namespace App.Named
 	public interface INamed
 	{
 		string Name { get; }
-		IEnumerable<string> GetTags { get; }
+		IEnumerable<string> GetTags();
 	}
 }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Accounts2;
+using UserAccounts;
 
 namespace App.Options
 {

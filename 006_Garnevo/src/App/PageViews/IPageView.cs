@@ -1,5 +1,5 @@
 using Display;
-using Icons;
+using Logging;
 
 namespace App.PageViews
 {

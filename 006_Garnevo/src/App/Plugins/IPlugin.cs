@@ -9,7 +9,7 @@ namespace App.Plugins
 	{
 		IEnumerable<string> Features { get; }
 		bool IsEnabled { get; }
-		void Initialize(Configuration2.ArgumentParser parser);
+		void Initialize(global::Configuration2.ArgumentParser parser);
 		bool CanUpgrade();
 		bool IsSupported(string feature);
 		void Unload();

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
 
 namespace App.ProjectCommands
 {

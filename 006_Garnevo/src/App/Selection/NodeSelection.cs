@@ -4,7 +4,7 @@ using TableOfContents;
 namespace App.Selection {
     internal partial class NodeSelection
         : NodeEventArgs {
-internal NodeSelection(TableOfContents.TocItem parent) : base(parent) { }
+internal NodeSelection(global::TableOfContents.TocItem parent) : base(parent) { }
 
 #region Instance current
 /// <summary>

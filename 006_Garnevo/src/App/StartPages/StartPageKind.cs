@@ -5,6 +5,9 @@ namespace App.StartPages
 /// </summary>
 internal enum StartPageKind
 {
-MainPage = 0
+MainPage = 0,
+HelpCenter = 1,
+ArtisanZone = 2,
+BusinessServices = 3
 }
 }

@@ -19,6 +19,8 @@ namespace App.Tree3 {
 #region PageCollection(TocItem)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public PageCollection(TocItem owner) {
+this.Owner = owner;
+this.ChildList = new List<TocItem>();
 }
 #endregion
 
@@ -30,6 +32,7 @@ public PageCollection(TocItem owner) {
 [MethodImpl(MethodImplOptions.NoInlining)]
 [Obsolete("This constructor is only for serialization.", true)]
 public PageCollection() {
+this.ChildList = new List<TocItem>();
 }
 
 #endregion
@@ -51,56 +54,72 @@ return default(IPageNode);
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public int IndexOf(IPageNode spread) {
-return default(int);}
+return this.ChildList.IndexOf(spread as TocItem);}
 
 #endregion
 
 #region AddChild(TocItem)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void AddChild(TocItem child) {
+this.ChildList.Add(child);
+this.AttachChild(child);
 }
 #endregion
 
 #region GetItem(int)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public IPageNode GetItem(int index) {
-return default(IPageNode);}
+return this.ChildList[index];}
 
 #endregion
 
 #region AddChildren(IEnumerable<TocItem>)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void AddChildren(IEnumerable<TocItem> children) {
+foreach (TocItem child in children) {
+this.AddChild(child);
+}
 }
 #endregion
 
 #region Clear()
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void Clear() {
+foreach (TocItem child in this.ChildList) {
+this.ReleaseChild(child);
+}
+this.ChildList.Clear();
 }
 #endregion
 
 #region InsertChild(int, TocItem)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void InsertChild(int index, TocItem child) {
+this.ChildList.Insert(index, child);
+this.AttachChild(child);
 }
 #endregion
 
 #region RemoveChild(TocItem)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void RemoveChild(TocItem child) {
+if (this.ChildList.Remove(child)) {
+this.ReleaseChild(child);
+}
 }
 #endregion
 
 #region ReleaseChild(TocItem)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void ReleaseChild(TocItem child) {
+child.ContentChanged -= this.OnChildChanged;
 }
 #endregion
 
 #region AttachChild(TocItem)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void AttachChild(TocItem child) {
+child.ContentChanged += this.OnChildChanged;
 }
 #endregion
 
@@ -110,6 +129,7 @@ private void AttachChild(TocItem child) {
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void OnChildChanged(object sender, NodeEventArgs e) {
+this.Changed?.Invoke(this, e);
 }
 #endregion
 
@@ -159,14 +179,14 @@ public event EventHandler<NodeEventArgs> Changed;
 [MethodImpl(MethodImplOptions.NoInlining)]
 public IEnumerator<IPageNode> GetEnumerator() 
 {
-return default(IEnumerator<IPageNode>);}
+return this.ChildList.GetEnumerator();}
 
 #endregion
 
 #region System.Collections.IEnumerable.GetEnumerator()
 [MethodImpl(MethodImplOptions.NoInlining)]
 System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-return default(System.Collections.IEnumerator);}
+return this.GetEnumerator();}
 
 #endregion
 
@@ -176,7 +196,7 @@ public int Count
     [MethodImpl(MethodImplOptions.NoInlining)]
     get 
 	{
-return default(int);}
+return this.ChildList.Count;}
 }
 
 #endregion
@@ -185,7 +205,7 @@ return default(int);}
 public IEnumerable<TocItem> Items {
 [MethodImpl(MethodImplOptions.NoInlining)]
 get {
-return default(IEnumerable<TocItem>);}
+return this.ChildList;}
 }
 #endregion
 

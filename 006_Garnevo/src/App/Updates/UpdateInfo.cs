@@ -55,7 +55,7 @@ public string Version { get; set; }
 /// Stored as a child tree node, not as a field.
 /// </summary>
 [ReflectionSerializationBase.SerializeChildTreeNode]
-public ReleaseNotes ReleaseNotes { get; set; }
+public Garnevo.Publisher2.Logic.VersionInformation.ReleaseNotes ReleaseNotes { get; set; }
 
 #endregion
 

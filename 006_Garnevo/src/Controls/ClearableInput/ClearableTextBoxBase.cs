@@ -1,3 +1,4 @@
+using Controls.Validation;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -5,6 +6,7 @@ using System.Windows.Input;
 
 namespace Controls.ClearableInput
 {
+    using Visibility = System.Windows.Visibility;
     /// <summary>
     /// Base for text boxes that can be cleared. Clearing here only raises ClearRequested; this
     /// class never changes Text itself.

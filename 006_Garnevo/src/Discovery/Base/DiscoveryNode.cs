@@ -1,3 +1,4 @@
+using Collections5;
 using System.Collections.Generic;
 using System.Linq;
 using App.TableOfContents;

@@ -1,3 +1,5 @@
+using gMWlMLcgj73pSnLIxpZ2;
+using Measurements;
 namespace Drawing.Strokes;
 
 using SwfWriting;

@@ -1,3 +1,6 @@
+using App.Elements;
+using AttributeWriting;
+using AttributeModels;
 using Diagnostics.Contracts;
 using System;
 using System.Collections.Generic;
@@ -196,17 +199,17 @@ namespace Pages.Scheduling
 
 namespace Devices.Targets
 {
-    internal class DevicePlatform : aRYNVFOE8BxtamaPti.FolderNode
+    internal class DevicePlatform : Folders.FolderNode
     {
-        private qjnf0a9VVF1I38h1oXZ.DomainSettings flash;
+        private global::DomainSettings flash;
         private ElementWrapper mobile;
-        private CWLUhm9HjQ897fBuguV.CommonSection common;
+        private global::CommonSection common;
 
         /// <summary>
         /// Flash, Mobile and Common have private setters, so only DevicePlatform itself can change
         /// them.
         /// </summary>
-        public qjnf0a9VVF1I38h1oXZ.DomainSettings Flash
+        public global::DomainSettings Flash
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -234,7 +237,7 @@ namespace Devices.Targets
             }
         }
 
-        public CWLUhm9HjQ897fBuguV.CommonSection Common
+        public global::CommonSection Common
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get

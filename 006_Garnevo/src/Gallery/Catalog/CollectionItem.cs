@@ -1,7 +1,7 @@
 namespace Gallery.Catalog
 {
     using Gallery.Ui;
-    using Services3;
+    using ItemCollections;
     using App.Books2;
     using Holders2;
     using System.Diagnostics.CodeAnalysis;
@@ -12,6 +12,8 @@ namespace Gallery.Catalog
     /// </summary>
     internal class CollectionItem : Media3.MediaItem
     {
+        public CollectionItem(string name) : base(name) { }
+
         public SeriesRecord Collection { get; private set; }
 
         public override bool Matches(App.Books2.BookDetails publication) => true;

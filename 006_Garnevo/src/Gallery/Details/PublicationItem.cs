@@ -9,6 +9,8 @@ namespace Gallery.Details
     /// </summary>
     internal class PublicationItem : OperationResult
     {
+        public PublicationItem(string displayName) : base(displayName) { }
+
         public BookDetails Publication { get; private set; }
     }
 }

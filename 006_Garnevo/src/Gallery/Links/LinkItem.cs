@@ -8,6 +8,8 @@ namespace Gallery.Links
     /// </summary>
     internal class LinkItem : OperationResult
     {
+        public LinkItem(string displayName) : base(displayName) { }
+
         public UserAccount Publication { get; private set; }
     }
 }

@@ -1,6 +1,5 @@
 namespace Gallery.Settings2
 {
-    using Services3;
     using System.Diagnostics.CodeAnalysis;
 
     /// <summary>

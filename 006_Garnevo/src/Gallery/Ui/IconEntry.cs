@@ -8,6 +8,8 @@ namespace Gallery.Ui
     /// </summary>
     internal class IconEntry : Media3.MediaItem
     {
+        public IconEntry(string name) : base(name) { }
+
         private int[] ids;
 
         public int[] GetIds() => this.ids;

@@ -2,7 +2,6 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Drawing.Imaging;
 using Garnevo.Utilities;
-using Garnevo.Publisher2.Common;
 using System.Runtime.CompilerServices;
 
 namespace Garnevo.Publisher2

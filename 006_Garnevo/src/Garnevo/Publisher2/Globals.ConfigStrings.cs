@@ -2,7 +2,6 @@ using System.IO;
 #if !CS_WINRT
 using Garnevo.Utilities;
 #endif
-using Garnevo.Publisher2.Common;
 using System.Runtime.CompilerServices;
 
 namespace Garnevo.Publisher2

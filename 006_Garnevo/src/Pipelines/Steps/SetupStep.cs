@@ -1,5 +1,4 @@
-using QyyWlDc6HUa7cuZm8bXC;
-using RO9YhXuPuOPhPwDsqpA;
+using BookPages;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

@@ -5,7 +5,6 @@ namespace PublisherApi.Client
     using System.Drawing;
     using System.Text;
     using System.Linq;
-    using App.Books;
     using App.Thumbnails;
     using Garnevo.Utilities.WebRefs.Publ;
     using RequestLogEvents;

@@ -146,10 +146,9 @@ namespace Publishing.Html
         /// <summary>Gets the publication type.</summary>
         public override Garnevo.Publisher2.Projects.ProjectBase.Publishing.PublicationType Type
         {
-            // A new PublicationType is built on every read. Guid.Parse throws FormatException if
-            // the constant is not a valid GUID string.
+            // HTML publications are the HTML5 kind.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Garnevo.Publisher2.Projects.ProjectBase.Publishing.PublicationType.Preview(System.Guid.Parse(Garnevo.Publisher2.Publisher2Constants.IDofHTMLScoutPublication)); }
+            get { return Garnevo.Publisher2.Projects.ProjectBase.Publishing.PublicationType.ToHtml5; }
         }
 
         /// <summary>Initializes a new instance of the <see cref="HtmlPublicationInfo" /> class.</summary>
@@ -374,5 +373,8 @@ namespace Publishing.Html
             // The prefix is matched without regard to case and uses the current culture.
             return e.Name.StartsWith("secondary", true, CultureInfo.CurrentCulture);
         }
+
+        /// <summary>The index file name a publication starts with (compared with HtmlIndexFileName in Load).</summary>
+        public string DefaultIndexFileName => "index.html";
     }
 }

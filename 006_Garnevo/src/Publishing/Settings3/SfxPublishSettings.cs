@@ -7,7 +7,6 @@ using App.Presentation;
 using ExecutablePublishing;
 using MacPublicationModels;
 using ProjectModels;
-using PublicationModels;
 using Publishing.Panels;
 using ScreenModes;
 
@@ -204,9 +203,9 @@ namespace Publishing.Settings3
 		{
 		}
 
-		protected override ExportItem PublishingOptions()
+		protected override ExportItem PublishingOptions
 		{
-			return null;
+			get { return null; }
 		}
 
 		protected override void prepareForClosing(DialogWindowBase.ClosingDecision p)

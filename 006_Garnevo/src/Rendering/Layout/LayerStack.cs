@@ -1,6 +1,5 @@
 namespace Rendering.Layout
 {
-    using ag5sTlcqdeCD0Hmmj57b;
     using Measurements;
     using gMWlMLcgj73pSnLIxpZ2;
     using System.Collections.Generic;

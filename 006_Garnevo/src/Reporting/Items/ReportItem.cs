@@ -1,5 +1,4 @@
 using System;
-using LoggingSinks;
 
 namespace Reporting.Items
 {

@@ -1,5 +1,4 @@
 using System.Windows;
-using LoggingSinks;
 
 namespace Reporting.Tasks
 {

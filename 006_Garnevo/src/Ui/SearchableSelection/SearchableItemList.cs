@@ -319,9 +319,9 @@ namespace Ui.SearchableSelection
             SelectionChanged?.Invoke(this, new EventArgs());
         }
 
-        protected override void Initialize(Delegate onEvent, params object[] args)
+        protected override void InvokeHandler(Delegate onEvent, params object[] args)
         {
-            base.Initialize(onEvent, args);
+            base.InvokeHandler(onEvent, args);
         }
 
         /// <summary>
@@ -385,6 +385,21 @@ namespace Ui.SearchableSelection
 
         private void This_ColumnStatesReloadRequested(object sender, EventArgs e)
         {
+        }
+
+        bool ISelectableList.IsSearchActive()
+        {
+            return IsSearchActive;
+        }
+
+        /// <summary>
+        /// Clears the search text and shows all items again.
+        /// </summary>
+        public void ResetSearch()
+        {
+            SearchQuery = string.Empty;
+            IsSearchActive = false;
+            Refresh();
         }
     }
 }

@@ -11,7 +11,7 @@ using Templates2;
 
 namespace App.Presentation.Items
 {
-	[Localizable]
+	[Garnevo.Publisher2.Logic.Localization.ReflectiveLocalization.Localizable]
 	internal class LocalizedItem : CommandBindingHostBase
 	{
 		public static readonly PropertyChangedEventArgs DisplayNameFullChangedArgs;

@@ -1,6 +1,5 @@
 using System;
-using App.Reporting;
-using App.Sessions.Validation;
+using CallbackTracking;
 
 namespace App.Sessions.Contracts
 {

@@ -1,5 +1,5 @@
 using System;
-using App.Sessions.Messages;
+using App.Events;
 
 namespace App.Sessions.Core;
 

@@ -12,6 +12,8 @@ namespace App.Sharing.Book
     /// </summary>
     class BookShareOptions : ShareLinkModelBase
     {
+        public BookShareOptions(AccountReporting.IAccountReports exportVm, global::Sharing.Permissions.SharedAccess publication) : base(exportVm, publication) { }
+
         private readonly List<BookDetails> _books;
         private readonly BookDetails _book;
         private bool _useWordPressEmbed;

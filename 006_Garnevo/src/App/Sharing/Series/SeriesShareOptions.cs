@@ -10,6 +10,8 @@ namespace App.Sharing.Series
     /// </summary>
     class SeriesShareOptions : ShareLinkModelBase
     {
+        public SeriesShareOptions(AccountReporting.IAccountReports exportVm, global::Sharing.Permissions.SharedAccess publication) : base(exportVm, publication) { }
+
         private readonly SeriesRecord _series;
 
         public override bool IsSingleItemShared

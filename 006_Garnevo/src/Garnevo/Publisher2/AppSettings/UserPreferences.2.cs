@@ -3,15 +3,14 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Garnevo.Publisher2.Properties;
 using Garnevo.Publisher2.UI;
-using Garnevo.Publisher2.UI.Pages.Components.FileExplorer;
 using Garnevo.Publisher2.ViewModels.Main.StartPage;
 using Garnevo.Utilities.XmlSerialization;
 using ___codefort;
+using Fonts.Metadata;
 
 namespace Garnevo.Publisher2.AppSettings
 {
-	[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "UserPreferences")]
-	internal partial class UserPreferences: VersionedSettingsBase
+	internal partial class UserPreferences: VersionedRecord
 	{
 #region ( public property : Current )
 		
@@ -97,11 +96,10 @@ namespace Garnevo.Publisher2.AppSettings
 
 		private static UserPreferences m_Current;
 		
-		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "System")]
 		public partial class SystemPreferences
 		{
 			public SystemPreferences()
-			{ CollectStatisticsOverride = Settings.Default.EnableStatsService;}
+			{ EnableSoftwareImprovementProgramOverride = Settings.Default.EnableStatsService;}
 
             public override bool Equals(object obj)
             {
@@ -112,11 +110,9 @@ namespace Garnevo.Publisher2.AppSettings
             }
         }
 
-		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Paths")]
-		public class PathPreferences
+		public partial class PathPreferences
 		{}
 
-		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "PageBrowser")]
 		public partial class PageBrowserPreferences
 		{
             public PageBrowserPreferences()
@@ -125,7 +121,6 @@ namespace Garnevo.Publisher2.AppSettings
             }
         }
 
-		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "View")]
         public partial class ViewPreferences: ObservableSettingsBase
         {
             #region public property : IsToolbarVisible, IsTextCaptionsTabVisible, IsSkinEditorTabVisible, IsFileVisible, IsInformationVisible, IsUpdatesAndUpgradesVisible, LastOpenedTab
@@ -219,32 +214,27 @@ namespace Garnevo.Publisher2.AppSettings
 			}
 		}
 
-		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "History")]
 		public partial class HistoryPreferences
 		{
-            [ReflectionSerializationBase.SerializeChildTreeNodeList
-				(ListNodeName = "RecentFonts", ActualListType = typeof(List<FontInfo>))]
-            public IEnumerable<FontInfo> RecentFonts { get; }
-
             public HistoryPreferences()
             {
                 Collections = new ObservableCollection<string>();
                 ColorHistory = new ObservableCollection<string>();
-                RecentFonts = new List<FontInfo>();
+                RecentFonts = new List<SwfFontInfo>();
+                RecentProjectsPaths = new ObservableCollection<string>();
+                PinnedProjectsPaths = new ObservableCollection<string>();
             }
 		}
 		
-		[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Publ")]
 		public partial class PublishingPreferences
 		{
 			public PublishingPreferences()
 			{
-				Projects	= new List<ProjectItemEntry>();
+				ProjectItems	= new List<ProjectItem>();
                 Counters = new List<KeyValueEntry>();
             }
 		}
 
-        [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Notifications")]
         public partial class NotificationPreferences
         {
             public NotificationPreferences()

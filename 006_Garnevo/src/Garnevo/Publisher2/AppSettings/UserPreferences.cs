@@ -3,67 +3,37 @@ namespace Garnevo.Publisher2.AppSettings
 
 	using Garnevo.Publisher2.ViewModels.Main.StartPage;
 	using Garnevo.Utilities.XmlSerialization;
-	using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+	using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 	using global::App.Expressions;
 	using Fonts.Metadata;
-	using Models3;
 
 	using System;
 	using System.Collections.Generic;
 	using System.Collections.ObjectModel;
 	using System.ComponentModel;
+	using System.Globalization;
+	using System.Linq;
 
 	/// <summary>
 	/// Root node name of the stored tree. Renaming it would stop existing preference files from
 	/// being found on load.
 	/// </summary>
 	[SerializeTreeNode(TreeNodeName = "UserPreferences")]
-	class UserPreferences : VersionedRecord
+	partial class UserPreferences : VersionedRecord
 	{
 		
-		#region Static Methods and Properties
-
-		// ----------------------------------------------------------------- //
-		private static UserPreferences current;
-
-		// ----------------------------------------------------------------- //
-		public static UserPreferences Current 
-		{
-			get 
-			{ 
-				// Returns the shared instance held in the static field, which is null until
-				// something assigns it.
-				return UserPreferences.current;
-			}
-		}
-
-		#endregion // Static Methods and Properties
-
-
-		// ----------------------------------------------------------------- //
-		public void Save()
-		{
-
-		}
-
-		// ----------------------------------------------------------------- //
-		public void Drop()
-		{
-
-		}
-
 		#region Sections Properties
 
 		// ----------------------------------------------------------------- //
-		[SerializeChildTreeNode]
-		public UserPreferences.SystemPreferences System
-		{
-			// The setter is private, so a section object can only be replaced from inside this
-			// class or by the reflection-based serializer.
-			get;
-			private set;
-		}
+		// The sections' fields; UserPreferences.2.cs creates each section on first read.
+		private SystemPreferences m_System;
+		private PathPreferences m_Paths;
+		private PageBrowserPreferences m_PageBrowser;
+		private ViewPreferences m_ViewPreferences;
+		private HistoryPreferences m_History;
+		private PublishingPreferences m_Publ;
+		private NotificationPreferences m_Notifications;
 
 		#region Properties
 
@@ -73,73 +43,34 @@ namespace Garnevo.Publisher2.AppSettings
 		public static readonly PropertyChangedEventArgs SystemChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<UserPreferences>((UserPreferences s) => s.System);
 
 		#endregion
-		// ----------------------------------------------------------------- //
-		[SerializeChildTreeNode]
-		public UserPreferences.PathPreferences Paths
-		{
-			get;
-			private set;
-		}
 
 		// ----------------------------------------------------------------- //
-		[SerializeChildTreeNode]
-		public UserPreferences.PageBrowserPreferences PageBrowser
-		{
-			get;
-			private set;
-		}
+		private ProjectPreferences m_Project;
 
-		// ----------------------------------------------------------------- //
-		[SerializeChildTreeNode]
-		public UserPreferences.ViewPreferences View
-		{
-			get;
-			private set;
-		}
-
-		// ----------------------------------------------------------------- //
-		[SerializeChildTreeNode]
-		public UserPreferences.HistoryPreferences History
-		{
-			get;
-			private set;
-		}
-
-		// ----------------------------------------------------------------- //
 		[SerializeChildTreeNode]
 		public UserPreferences.ProjectPreferences Project
 		{
-			get;
-			private set;
+			get { return m_Project ?? (m_Project = new ProjectPreferences()); }
+			private set { m_Project = value; }
 		}
 
-		// ----------------------------------------------------------------- //
-		[SerializeChildTreeNode]
-		public UserPreferences.PublishPreferences Publ
-		{
-			get;
-			private set;
-		}
-
-		// ----------------------------------------------------------------- //
-		[SerializeChildTreeNode]
-		public UserPreferences.NotificationPreferences Notifications
-		{
-			get;
-			private set;
-		}
-
-		// ----------------------------------------------------------------- //
-		
 		// ----------------------------------------------------------------- //
 		public void ResetDefaults()
 		{
-
+			// Each section is made again, with its defaults, on its next read.
+			m_System = null;
+			m_Paths = null;
+			m_PageBrowser = null;
+			m_ViewPreferences = null;
+			m_History = null;
+			m_Project = null;
+			m_Publ = null;
+			m_Notifications = null;
 		}
 
 		// ----------------------------------------------------------------- //
 		[SerializeTreeNode(TreeNodeName = "System")]
-		public class SystemPreferences
+		public partial class SystemPreferences
 		{
 			private bool enableSoftwareImprovementProgramOverride;
 
@@ -152,30 +83,20 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return true;
+					return enableSoftwareImprovementProgramOverride;
 				}
 				set
 				{
-
+					enableSoftwareImprovementProgramOverride = value;
 				}
 			}
 
 			#region Methods
 
 			// ----------------------------------------------------------------- //
-			public bool IsEqualTo(UserPreferences.SystemPreferences other)
+			public bool Equals(UserPreferences.SystemPreferences other)
 			{
-				return true;
-			}
-
-			/// <summary>
-			/// Determines whether the specified <see cref="System.Object"/> is equal to this instance.
-			/// </summary>
-			/// <param name="obj">The <see cref="System.Object"/> to compare with this instance.</param>
-			/// <returns><c>true</c> if the specified <see cref="System.Object"/> is equal to this instance, otherwise <c>false</c></returns>
-			public override bool Equals(object obj)
-			{
-				return true;
+				return other != null && other.EnableSoftwareImprovementProgramOverride == EnableSoftwareImprovementProgramOverride;
 			}
 
 			/// <summary>
@@ -184,7 +105,7 @@ namespace Garnevo.Publisher2.AppSettings
 			/// <returns>A hash code for this instance.</returns>
 			public override int GetHashCode()
 			{
-				return 0;
+				return EnableSoftwareImprovementProgramOverride.GetHashCode();
 			}
 
 			#endregion
@@ -193,7 +114,7 @@ namespace Garnevo.Publisher2.AppSettings
 
 		// ----------------------------------------------------------------- //
 		[SerializeTreeNode(TreeNodeName = "Notifications")]
-		public class NotificationPreferences
+		public partial class NotificationPreferences
 		{
 			private IEnumerable<KeyValueEntry> dontReminds;
 
@@ -208,16 +129,27 @@ namespace Garnevo.Publisher2.AppSettings
 				private set;
 			}
 
+			/// <summary>
+			/// The text notifications already shown, one entry each.
+			/// </summary>
+			[SerializeChildTreeNodeList(AlternateTreeNodeName = "ExecutedTextNotifications", ActualListType = typeof(List<KeyValueEntry>))]
+			public IEnumerable<KeyValueEntry> ExecutedTextNotifications
+			{
+				get;
+				private set;
+			}
+
 			// ----------------------------------------------------------------- //
 			public void AddDontRemind(string message, string description)
 			{
+				DontReminds = new List<KeyValueEntry>(DontReminds ?? new KeyValueEntry[0]) { new KeyValueEntry(message, description) };
 			}
 
 		}
 
 		// ----------------------------------------------------------------- //
 		[SerializeTreeNode(TreeNodeName = "PageBrowser")]
-		public class PageBrowserPreferences
+		public partial class PageBrowserPreferences
 		{
 			private double thumbScale;
 
@@ -230,11 +162,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(double);
+					return thumbScale;
 				}
 				set
 				{
-
+					thumbScale = value;
 				}
 			}
 
@@ -249,7 +181,7 @@ namespace Garnevo.Publisher2.AppSettings
 
 		// ----------------------------------------------------------------- //
 		[SerializeTreeNode(TreeNodeName = "Paths")]
-		public class PathPreferences
+		public partial class PathPreferences
 		{
 			private string importPath;
 			private string openProjectPath;
@@ -276,11 +208,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return importPath;
 				}
 				set
 				{
-
+					importPath = value;
 				}
 			}
 
@@ -289,11 +221,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return openProjectPath;
 				}
 				set
 				{
-
+					openProjectPath = value;
 				}
 			}
 
@@ -302,11 +234,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return createProjectPath;
 				}
 				set
 				{
-
+					createProjectPath = value;
 				}
 			}
 
@@ -315,23 +247,24 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return profilePath;
 				}
 				set
 				{
-
+					profilePath = value;
 				}
 			}
 
 			// ----------------------------------------------------------------- //
 			public string GetPathSeparator()
 			{
-				return default(string);
+				return pathSeparator;
 			}
 
 			// ----------------------------------------------------------------- //
 			public void SetPathSeparator(string n)
 			{
+				pathSeparator = n;
 			}
 
 			[SerializeNodeField(NodeFieldName = "OpenToc", AsTreeNode = true)]
@@ -339,11 +272,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return openTocPath;
 				}
 				set
 				{
-
+					openTocPath = value;
 				}
 			}
 
@@ -352,11 +285,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return openSkinPath;
 				}
 				set
 				{
-
+					openSkinPath = value;
 				}
 			}
 
@@ -365,11 +298,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return openLanguagePath;
 				}
 				set
 				{
-
+					openLanguagePath = value;
 				}
 			}
 
@@ -378,11 +311,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return selectIconPath;
 				}
 				set
 				{
-
+					selectIconPath = value;
 				}
 			}
 
@@ -395,11 +328,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return openEcommercePath;
 				}
 				set
 				{
-
+					openEcommercePath = value;
 				}
 			}
 
@@ -408,25 +341,27 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return selectImagePath;
 				}
 				set
 				{
-
+					selectImagePath = value;
 				}
 			}
 
 			// ----------------------------------------------------------------- //
 			public void ResetPaths()
 			{
-
+				ImportPath = OpenProjectPath = CreateProjectPath = ProfilePath = null;
+				OpenTocPath = OpenSkinPath = OpenLanguagePath = SelectIconPath = null;
+				OpenEcommercePath = SelectImagePath = null;
 			}
 
 		}
 
 		// ----------------------------------------------------------------- //
 		[SerializeTreeNode(TreeNodeName = "View")]
-		public class ViewPreferences : NotifyPropertyBase
+		public partial class ViewPreferences
 		{			
 			#region Static Properties
 
@@ -439,25 +374,25 @@ namespace Garnevo.Publisher2.AppSettings
 			/// Each backing field sits next to the cached change args of its property. The static
 			/// args are created once for the whole type.
 			/// </summary>
-			private bool isToolbarVisible;
+			private bool _isToolbarVisible;
 			/// <summary>
 			/// Notifies when the IsFileVisible property changes.
 			/// </summary>
 			public static readonly PropertyChangedEventArgs FileChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ViewPreferences>((ViewPreferences s) => s.IsFileVisible);
 
-			private bool isFileVisible;
+			private bool _isFileVisible;
 			/// <summary>
 			/// Notifies when the IsInformationVisible property changes.
 			/// </summary>
 			public static readonly PropertyChangedEventArgs InformationChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ViewPreferences>((ViewPreferences s) => s.IsInformationVisible);
 
-			private bool isInformationVisible;
+			private bool _isInformationVisible;
 			/// <summary>
 			/// Notifies when the IsUpdatesAndUpgradesVisible property changes.
 			/// </summary>
 			public static readonly PropertyChangedEventArgs UpdatesChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ViewPreferences>((ViewPreferences s) => s.IsUpdatesAndUpgradesVisible);
 
-			private bool isUpdatesAndUpgradesVisible;
+			private bool _isUpdatesAndUpgradesVisible;
 			/// <summary>
 			/// Notifies when the IsProjectsPanelVisible property changes.
 			/// </summary>
@@ -466,79 +401,23 @@ namespace Garnevo.Publisher2.AppSettings
 			#endregion
 
 			private bool showAdvancedProperties;
-			private bool isProjectsPanelVisible;
-			private StartPageTab lastOpenedTab;
-			private bool isHtml5SlowPublicationNoticeVisible;
-
-			[SerializeNodeField(NodeFieldName = "IsToolbarVisible")]
-			public bool IsToolbarVisible
-			{
-				get
-				{
-					return true;
-				}
-				set
-				{
-				}
-			}
-
-			[SerializeNodeField(NodeFieldName = "IsFileVisible")]
-			public bool IsFileVisible
-			{
-				get
-				{
-					return true;
-				}
-				set
-				{
-				}
-			}
-
-			[SerializeNodeField(NodeFieldName = "IsInformationVisible")]
-			public bool IsInformationVisible
-			{
-				get
-				{
-					return true;
-				}
-				set
-				{
-				}
-			}
-
-			[SerializeNodeField(NodeFieldName = "IsUpdatesAndUpgradesVisible")]
-			public bool IsUpdatesAndUpgradesVisible
-			{
-				get
-				{
-					return true;
-				}
-				set
-				{
-				}
-			}
-
-			[SerializeNodeField(NodeFieldName = "LastOpenedTab")]
-			public StartPageTab LastOpenedTab
-			{
-				get
-				{
-					return default(StartPageTab);
-				}
-				set
-				{
-				}
-			}
+			private bool isProjectsPanelVisible = true;
+			private StartPageTab _lastOpenedTab;
+			private bool _isTextCaptionsTabVisibleOverride;
+			private bool _isSkinEditorTabVisibleOverride;
+			private bool isHtml5SlowPublicationNoticeVisible = true;
 
 			[SerializeNodeField(NodeFieldName = "ShowAdvancedProperties")]
 			public bool ShowAdvancedProperties
 			{
 				get
 				{
-					return true;
+					return showAdvancedProperties;
 				}
 				set
 				{
+					showAdvancedProperties = value;
+					OnPropertyChanged();
 				}
 			}
 
@@ -547,10 +426,12 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return true;
+					return isProjectsPanelVisible;
 				}
 				set
 				{
+					isProjectsPanelVisible = value;
+					OnPropertyChanged(ProjectsChangedArgs);
 				}
 			}
 
@@ -569,10 +450,12 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(bool?);
+					return isImportPreferencesPanelVisible;
 				}
 				set
 				{
+					isImportPreferencesPanelVisible = value;
+					OnPropertyChanged();
 				}
 			}
 
@@ -581,10 +464,12 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return true;
+					return isHtml5SlowPublicationNoticeVisible;
 				}
 				set
 				{
+					isHtml5SlowPublicationNoticeVisible = value;
+					OnPropertyChanged();
 				}
 			}
 
@@ -594,11 +479,39 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 
 			}
+
+			/// <summary>
+			/// The panels and tabs the view shows, one bit each, as the setters in
+			/// UserPreferences.2.cs report them.
+			/// </summary>
+			[global::System.Flags]
+			public enum Flags
+			{
+				IsToolbarVisible = 1,
+				IsTextCaptionsTabVisible = 2,
+				IsSkinEditorTabVisible = 4,
+				IsFileVisible = 8,
+				IsInformationPanelVisible = 16,
+				IsUpdatesAndUpgradesVisible = 32
+			}
+
+			public Flags VisibleFlags { get; private set; }
+
+			/// <summary>
+			/// Sets or clears the flag according to its property's value, and announces that property.
+			/// </summary>
+			private void SetFlagAccording(Flags flag)
+			{
+				string property = flag == Flags.IsInformationPanelVisible ? "IsInformationVisible" : flag.ToString();
+				bool isSet = (bool)GetType().GetProperty(property).GetValue(this, null);
+				VisibleFlags = isSet ? VisibleFlags | flag : VisibleFlags & ~flag;
+				OnPropertyChanged(property);
+			}
 		}
 
 		// ----------------------------------------------------------------- //
 		[SerializeTreeNode(TreeNodeName = "History")]
-		public class HistoryPreferences
+		public partial class HistoryPreferences
 		{
 			private IEnumerable<string> recentProjectsPaths;
 			private IEnumerable<string> pinnedProjectsPaths;
@@ -637,40 +550,71 @@ namespace Garnevo.Publisher2.AppSettings
 				private set;
 			}
 
+			/// <summary>
+			/// The names of the publication collections used last, newest first.
+			/// </summary>
+			[SerializeNonTreeNodeList("Collections", ActualListType = typeof(ObservableCollection<string>))]
+			public ObservableCollection<string> Collections
+			{
+				get;
+				private set;
+			}
+
+			/// <summary>
+			/// The colours picked last.
+			/// </summary>
+			[SerializeNonTreeNodeList("ColorHistory", ActualListType = typeof(ObservableCollection<string>))]
+			public ObservableCollection<string> ColorHistory
+			{
+				get;
+				private set;
+			}
+
 			// ----------------------------------------------------------------- //
 			public void AddRecentProject(string path)
 			{
+				// The newest project comes first; a project opened again moves to the top.
+				var recent = (ObservableCollection<string>)RecentProjectsPaths;
+				recent.Remove(path);
+				recent.Insert(0, path);
 			}
 
 			// ----------------------------------------------------------------- //
 			public void RemoveRecentProject(string path)
 			{
+				((ObservableCollection<string>)RecentProjectsPaths).Remove(path);
 			}
 
 			// ----------------------------------------------------------------- //
 			public void PinProject(string path)
 			{
+				var pinned = (ObservableCollection<string>)PinnedProjectsPaths;
+				if (!pinned.Contains(path)) pinned.Add(path);
 			}
 
 			// ----------------------------------------------------------------- //
 			public void UnpinProject(string path)
 			{
+				((ObservableCollection<string>)PinnedProjectsPaths).Remove(path);
 			}
 
 			// ----------------------------------------------------------------- //
 			public void AddRecentFont(SwfFontInfo fontInfo)
 			{
+				RemoveExistingFont(fontInfo);
+				((List<SwfFontInfo>)RecentFonts).Insert(0, fontInfo);
 			}
 
 			// ----------------------------------------------------------------- //
 			public void RemoveRecentFont(SwfFontInfo fontInfo)
 			{
+				RemoveExistingFont(fontInfo);
 			}
 
 			// ----------------------------------------------------------------- //
 			private void RemoveExistingFont(SwfFontInfo fontInfo)
 			{
-
+				((List<SwfFontInfo>)RecentFonts).RemoveAll(font => Equals(font, fontInfo));
 			}
 		}
 
@@ -689,10 +633,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return true;
+					return isFlashModePreferred;
 				}
 				set
 				{
+					isFlashModePreferred = value;
 				}
 			}
 
@@ -700,7 +645,7 @@ namespace Garnevo.Publisher2.AppSettings
 
 		// ----------------------------------------------------------------- //
 		[SerializeTreeNode(TreeNodeName = "Publ")]
-		public class PublishPreferences
+		public partial class PublishingPreferences
 		{
 			private IEnumerable<ProjectItem> projectItems;
 			/// <summary>
@@ -739,11 +684,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(byte[]);
+					return fbAccessToken;
 				}
 				set
 				{
-
+					fbAccessToken = value;
 				}
 			}
 
@@ -756,11 +701,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(DateTime);
+					return fbAccessTokenExpirationDate;
 				}
 				set
 				{
-
+					fbAccessTokenExpirationDate = value;
 				}
 			}
 
@@ -769,11 +714,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(byte[]);
+					return twiAccessToken;
 				}
 				set
 				{
-
+					twiAccessToken = value;
 				}
 			}
 
@@ -782,11 +727,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(byte[]);
+					return twiSecretAccessToken;
 				}
 				set
 				{
-
+					twiSecretAccessToken = value;
 				}
 			}
 
@@ -795,11 +740,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return emailSenderName;
 				}
 				set
 				{
-
+					emailSenderName = value;
 				}
 			}
 
@@ -829,11 +774,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return sortedColumn;
 				}
 				set
 				{
-
+					sortedColumn = value;
 				}
 			}
 
@@ -842,11 +787,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return selectedScopeName;
 				}
 				set
 				{
-
+					selectedScopeName = value;
 				}
 			}
 
@@ -855,11 +800,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return true;
+					return sortedDirection;
 				}
 				set
 				{
-
+					sortedDirection = value;
 				}
 			}
 
@@ -872,37 +817,56 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return true;
+					return hasPublished;
 				}
 				set
 				{
+					hasPublished = value;
 				}
+			}
+
+			/// <summary>
+			/// Named counts kept between sessions, one entry each.
+			/// </summary>
+			[SerializeChildTreeNodeList(AlternateTreeNodeName = "Counters", ActualListType = typeof(List<KeyValueEntry>))]
+			public IEnumerable<KeyValueEntry> Counters
+			{
+				get;
+				private set;
 			}
 
 			// ----------------------------------------------------------------- //
 			public void AddProjectItem(string column, Guid id)
 			{
+				ProjectItems = new List<ProjectItem>(ProjectItems ?? new ProjectItem[0]) { new ProjectItem(column, id) };
 			}
 
 			// ----------------------------------------------------------------- //
 			public void RemoveProjectItem(ProjectItem projectItem)
 			{
+				ProjectItems = (ProjectItems ?? new ProjectItem[0]).Where(item => item != projectItem).ToList();
 			}
 
 			// ----------------------------------------------------------------- //
 			public void SetColumnSize(string column, int widthOnInitial)
 			{
+				var sizes = (ColumnSizes ?? new KeyValueEntry[0]).Where(entry => entry.Key != column).ToList();
+				sizes.Add(new KeyValueEntry(column, widthOnInitial.ToString(CultureInfo.InvariantCulture)));
+				ColumnSizes = sizes;
 			}
 
 			// ----------------------------------------------------------------- //
 			public void SetColumnHidden(string column, bool hide)
 			{
+				var hidden = (HiddenColumns ?? new string[0]).Where(name => name != column).ToList();
+				if (hide) hidden.Add(column);
+				HiddenColumns = hidden;
 			}
 
 			// ----------------------------------------------------------------- //
 			public bool IsColumnHidden(string column)
 			{
-				return true;
+				return HiddenColumns != null && HiddenColumns.Contains(column);
 			}
 
 		}
@@ -922,6 +886,8 @@ namespace Garnevo.Publisher2.AppSettings
 			// ----------------------------------------------------------------- //
 			public ProjectItem(string path, Guid id)
 			{
+				this.path = path;
+				this.id = id;
 			}
 
 			[SerializeNodeField(NodeFieldName = "Path", AsTreeNode = true)]
@@ -929,11 +895,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(string);
+					return path;
 				}
 				set
 				{
-
+					path = value;
 				}
 			}
 
@@ -945,55 +911,11 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				get
 				{
-					return default(Guid);
+					return id;
 				}
 				set
 				{
-
-				}
-			}
-		}
-
-		// ----------------------------------------------------------------- //
-		[SerializeTreeNode(TreeNodeName = "KeyValuePair")]
-		public class KeyValueEntry
-		{
-			private string key;
-			private string value;
-
-			// ----------------------------------------------------------------- //
-			public KeyValueEntry()
-			{
-			}
-
-			// ----------------------------------------------------------------- //
-			public KeyValueEntry(string key, string value)
-			{
-			}
-
-			[SerializeNodeField(NodeFieldName = "Key")]
-			public string Key
-			{
-				get
-				{
-					return default(string);
-				}
-				set
-				{
-
-				}
-			}
-
-			[SerializeNodeField(NodeFieldName = "Value")]
-			public string Value
-			{
-				get
-				{
-					return default(string);
-				}
-				set
-				{
-
+					id = value;
 				}
 			}
 		}

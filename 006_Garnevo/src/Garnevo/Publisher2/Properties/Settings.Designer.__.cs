@@ -34,5 +34,70 @@ namespace Garnevo.Publisher2.Properties {
                 return ((string)(this["SettingsKey"]));
             }
         }
+
+        // Members the program reads and writes: the statistics switch is application scoped (the
+        // patcher edits it in Publisher2.exe.config), the rest are per user.
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool EnableStatsService {
+            get {
+                return ((bool)(this["EnableStatsService"]));
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string WorkFolderPath {
+            get {
+                return ((string)(this["WorkFolderPath"]));
+            }
+            set {
+                this["WorkFolderPath"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MigrationWorkFolder {
+            get {
+                return ((string)(this["MigrationWorkFolder"]));
+            }
+            set {
+                this["MigrationWorkFolder"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int LogVerbosityLevel {
+            get {
+                return ((int)(this["LogVerbosityLevel"]));
+            }
+            set {
+                this["LogVerbosityLevel"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool FirstTime {
+            get {
+                return ((bool)(this["FirstTime"]));
+            }
+            set {
+                this["FirstTime"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool DoNotShowPublIntro {
+            get {
+                return ((bool)(this["DoNotShowPublIntro"]));
+            }
+            set {
+                this["DoNotShowPublIntro"] = value;
+            }
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using ICSharpCode.AvalonEdit.Document;
 
 namespace Garnevo.Publisher2.Data
 {

@@ -1,6 +1,4 @@
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Publisher2.Data.Converters.Styling;
-using Garnevo.Publisher2.Data.Converters.Locales;
 using System.Collections.Generic;
 
 namespace Garnevo.Publisher2.Data.Converters

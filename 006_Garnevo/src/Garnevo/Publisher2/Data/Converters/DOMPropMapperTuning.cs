@@ -1,5 +1,5 @@
 using Garnevo.Utilities.XmlSerialization;
-using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace Garnevo.Publisher2.Data.Converters
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Garnevo.Publisher2.Data.PdfImport.ImageFormat;
 using Garnevo.Utilities.XmlSerialization;
-using static Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using Newtonsoft.Json.Linq;
 
 namespace Garnevo.Publisher2.Data.Converters

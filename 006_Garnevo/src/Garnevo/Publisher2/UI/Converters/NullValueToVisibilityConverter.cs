@@ -5,6 +5,7 @@ using System.Windows.Data;
 
 namespace Garnevo.Publisher2.UI.Converters
 {
+	using Visibility = System.Windows.Visibility;
 	public class NullValueToVisibilityConverter : IValueConverter
 	{
 		private bool _isReversed;

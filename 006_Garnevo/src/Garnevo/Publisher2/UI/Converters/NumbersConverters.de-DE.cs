@@ -4,6 +4,7 @@ using System.Windows.Data;
 
 namespace Garnevo.Publisher2.UI.Converters
 {
+    using Visibility = System.Windows.Visibility;
     public class ItemsCountToVisibilityConverter : IValueConverter
     {
         public bool IsReversed { get; set; }

@@ -5,6 +5,7 @@ using System.Windows.Input;
 
 namespace Garnevo.Publisher2.UI.CustomControls
 {
+    using Visibility = System.Windows.Visibility;
     public class ClearableEnhancedTextBox : EnhancedTextBox
     {
         public static DependencyProperty ClearButtonVisibilityProperty = DependencyProperty.Register(

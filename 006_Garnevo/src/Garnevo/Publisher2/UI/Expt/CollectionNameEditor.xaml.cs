@@ -1,7 +1,6 @@
 namespace Garnevo.Publisher2.UI.Expt
 {
     using Features.PublicationExporting.DAL.Razor;
-    using Route.River;
     using Shared;
     using System.Windows;
     using ButtonDialogs;
@@ -11,6 +10,8 @@ namespace Garnevo.Publisher2.UI.Expt
     /// </summary>
     public partial class CollectionNameEditor : ButtonDialogWindow
     {
+        public override string AutomationID { get { return null; } }
+
         /// <summary>
         ///     Constructor.
         /// </summary>

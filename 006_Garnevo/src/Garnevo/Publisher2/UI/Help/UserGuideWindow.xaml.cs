@@ -4,8 +4,10 @@ using Garnevo.Publisher2.UITools;
 
 namespace Garnevo.Publisher2.UI.Help
 {
-    public partial class UserGuideWindow : BaseWindow
+    public partial class UserGuideWindow : ButtonDialogs.ButtonDialogWindow
     {
+        public override string AutomationID { get { return null; } }
+
         private WebKit.WebKitBrowser webBrowser;
         private HelpTopic helpTopic;
 

@@ -23,12 +23,13 @@ namespace Garnevo.Publisher2.UI.Helpers
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void SetWebBrowser(this Hyperlink element, Tools.Web.WebBrowser value)
 		{
+			element.SetValue(WebBrowserProperty, value);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static Tools.Web.WebBrowser GetWebBrowser(this Hyperlink element)
 		{
-			return null;
+			return (Tools.Web.WebBrowser)element.GetValue(WebBrowserProperty);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -46,6 +47,8 @@ namespace Garnevo.Publisher2.UI.Helpers
 		{
 			return false;
 		}
+
+		private static readonly Dictionary<int, WeakHandle<WebBrowserLinkHandlers>> EventManagers;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static HyperlinkHelper()

@@ -109,5 +109,11 @@ namespace Garnevo.Publisher2.UI.Helpers {
             }
         }
         #endregion  
+
+        // Icon frames come in assorted pixel formats; they are shown in the Bgra32 the other
+        // pictures use.
+        private static BitmapSource ConvertToSupportedPixelFormat(this BitmapSource frame) {
+            return frame.Format == PixelFormats.Bgra32 ? frame : new FormatConvertedBitmap(frame, PixelFormats.Bgra32, null, 0);
+        }
     }
 }

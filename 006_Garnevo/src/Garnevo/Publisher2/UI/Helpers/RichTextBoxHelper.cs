@@ -1,6 +1,6 @@
 namespace Garnevo.Publisher2.UI.Helpers {
     internal static class RichTextBoxHelper {
-        public static Garnevo.Publisher2.UITools.MessageBoxes.Message GetBindableDocument(System.Windows.DependencyObject obj) {
+        public static System.Windows.Documents.FlowDocument GetBindableDocument(System.Windows.DependencyObject obj) {
             return default;
         }
         /// <summary>

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Data;
-using Garnevo.Publisher2.Portal.Client.LowLevelApi.Xml;
-using Garnevo.Utilities.Operations;
+using Garnevo.Publisher2.Publ.Client.LowLevelApi.Xml;
 
 namespace Garnevo.Publisher2.UI.Portal
 {

@@ -4,11 +4,6 @@ namespace Garnevo.Publisher2.UI.Publ
     using System.Windows;
     using System.Windows.Controls;
     using Utilities;
-    using WebKit.Controls;
-    using WebKit;
-    using Shared.Concurrency;
-    using Shared.Controls;
-    using Utilities.Win32;
     using ButtonDialogs;
     using NameFormats;
 
@@ -17,6 +12,8 @@ namespace Garnevo.Publisher2.UI.Publ
     /// </summary>
     public partial class CollectionEditorWindow : ButtonDialogWindow
     {
+        public override string AutomationID { get { return null; } }
+
         /// <summary>
         /// Contructor.
         /// </summary>
@@ -34,7 +31,7 @@ namespace Garnevo.Publisher2.UI.Publ
                     collectionName.Focus();
                     collectionName.SelectAll();
                     break;
-                case NameFormat.Url:
+                case NameFormat.UrlName:
                     // Focus and selection go to the address field, so typing replaces the whole
                     // existing address.
                     collectionUrl.Focus();

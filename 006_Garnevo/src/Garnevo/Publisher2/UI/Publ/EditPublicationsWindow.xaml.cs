@@ -4,11 +4,6 @@ namespace Garnevo.Publisher2.UI.Publ
     using System.Windows;
     using System.Windows.Controls;
     using Utilities;
-    using WebKit.Controls;
-    using WebKit;
-    using Shared.Concurrency;
-    using Shared.Controls;
-    using Utilities.Win32;
     using ButtonDialogs;
     using ProjectInfo;
 
@@ -17,6 +12,8 @@ namespace Garnevo.Publisher2.UI.Publ
     /// </summary>
     public partial class EditPublicationsWindow : ButtonDialogWindow
     {
+        public override string AutomationID { get { return null; } }
+
         /// <summary>
         /// Contructor.
         /// </summary>
@@ -36,7 +33,7 @@ namespace Garnevo.Publisher2.UI.Publ
                     // name.
                     publicationName.SelectAll();
                     break;
-                case ProjectField.Url:
+                case ProjectField.UrlName:
                     publicationUrl.Focus();
                     publicationUrl.SelectAll();
                     break;

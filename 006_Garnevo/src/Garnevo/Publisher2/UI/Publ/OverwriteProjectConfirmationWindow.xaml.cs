@@ -2,7 +2,6 @@ namespace Garnevo.Publisher2.UI.Publ
 {
     using System.Windows;
     using Utilities;
-    using Utilities.Win32;
     using Shared;
     using ButtonDialogs;
 
@@ -11,5 +10,6 @@ namespace Garnevo.Publisher2.UI.Publ
     /// </summary>
     public partial class OverwriteProjectConfirmationWindow : ButtonDialogWindow
     {
+        public override string AutomationID { get { return null; } }
     }
 }

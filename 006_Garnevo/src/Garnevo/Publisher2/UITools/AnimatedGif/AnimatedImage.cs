@@ -58,5 +58,30 @@ namespace Garnevo.Publisher2.UITools.AnimatedGif
 	    }
 
 		private delegate void VoidDelegate();
+
+		// A new ImageSource is decoded into its frames; the first is shown at once and the
+		// animator's frame ticks show the others in turn.
+		private void OnImageSourcePropertyChanged(DependencyPropertyChangedEventArgs e)
+		{
+			var imageSource = e.NewValue as string;
+			if (string.IsNullOrEmpty(imageSource)) return;
+			_decoder = DecodeGif(imageSource);
+			var dimension = new FrameDimension(_decoder.FrameDimensionsList[0]);
+			int frameCount = _decoder.GetFrameCount(dimension);
+			_bitmapSources = new BitmapSource[frameCount];
+			for (int i = 0; i < frameCount; i++)
+			{
+				_decoder.SelectActiveFrame(dimension, i);
+				IntPtr hBitmap = _decoder.GetHbitmap();
+				_bitmapSources[i] = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+				DeleteObject(hBitmap);
+			}
+			_imgIndex = 0;
+			Source = _bitmapSources[0];
+			if (frameCount > 1) ImageAnimator.Animate(_decoder, OnTick);
+		}
+
+		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
 	}
 }

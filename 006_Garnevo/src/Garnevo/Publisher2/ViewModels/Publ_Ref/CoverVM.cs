@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using System;
 using System.ComponentModel;
-using Garnevo.Signaling.Publisher2;
-using Garnevo.Publisher2.BusinessLogicLayer;
 using Garnevo.Publisher2.Framework;
 using App.Covers;
 using App.Books2;

@@ -1,14 +1,13 @@
 using System;
 using System.Drawing;
 using System.Xml;
-using AutoMapper;
 using log4net;
 using App.Sharing;
 using Garnevo.Publisher2.DAL.Xml.Text;
-using Garnevo.Shared.Domain.DAL.Channels;
+using JetBrains.Annotations;
+using Resolution.TypeNames;
 using Garnevo.Shared.Domain.DAL.Text;
 using Garnevo.Utilities.XmlSerialization;
-using Kit = TallComponents.PDF.Kit;
 
 namespace Garnevo.Publisher2.DAL.Xml.Text
 {
@@ -16,7 +15,7 @@ namespace Garnevo.Publisher2.DAL.Xml.Text
     /// Each font entry is read from a FontInfo node, with one field per property.
     /// </summary>
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "FontInfo")]
-    [UsedImplicitly(ShareOptions.Members)]
+    [UsedImplicitly(ImplicitUseTargetFlags.Members)]
     internal class XmlFontInfo
     {
         [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Name")]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using App.Sharing;
+using JetBrains.Annotations;
 using Garnevo.Utilities.XmlSerialization;
 
 namespace Garnevo.Publisher2.DAL.Xml.Text
@@ -11,7 +12,7 @@ namespace Garnevo.Publisher2.DAL.Xml.Text
     /// tell the two item kinds apart in stored XML.
     /// </summary>
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "TextItem")]
-    [UsedImplicitly(ShareOptions.Members)]
+    [UsedImplicitly(ImplicitUseTargetFlags.Members)]
     class XmlTextItem : XmlTextItemBase
     {
         /// <summary>

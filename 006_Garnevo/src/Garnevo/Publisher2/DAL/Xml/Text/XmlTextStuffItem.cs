@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Threading;
 using App.Sharing;
+using JetBrains.Annotations;
 using Garnevo.Utilities.XmlSerialization;
 
 namespace Garnevo.Publisher2.DAL.Xml.Text
@@ -10,7 +11,7 @@ namespace Garnevo.Publisher2.DAL.Xml.Text
     /// Uses the same element name as XmlTextItem.
     /// </summary>
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "TextItem")]
-    [UsedImplicitly(ShareOptions.Members)]
+    [UsedImplicitly(ImplicitUseTargetFlags.Members)]
     class XmlTextStuffItem : XmlTextItemBase
     {
 

@@ -1,5 +1,4 @@
 using System;
-using Garnevo.Utilities.Operations;
 using ___codefort;
 
 namespace Garnevo.Publisher2.Data.PdfImport.Base

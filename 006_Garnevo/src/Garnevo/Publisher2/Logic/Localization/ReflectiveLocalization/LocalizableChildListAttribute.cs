@@ -1,6 +1,5 @@
 using System;
 using Garnevo.Publisher2.Logic.Localization;
-using Garnevo.Publisher2.Logic.Serialization;
 
 namespace Garnevo.Publisher2.Logic.Localization.ReflectiveLocalization
 {

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Collections.Generic;
 using System.Linq;
-using Garnevo.Utilities.Configuration;
 using System;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using ProductOptions;
-using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using App.Media2;
-using ReflectionSerializationBase = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 {

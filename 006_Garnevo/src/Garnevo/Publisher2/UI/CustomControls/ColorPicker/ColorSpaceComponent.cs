@@ -1,8 +1,10 @@
 using System;
+using Garnevo.Publisher2.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using ColorPickerCore;
+using ColorModels2;
 using ValueCodes;
 
 namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
@@ -134,5 +136,9 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
         /// </summary>
         public event EventHandler SelectionChanged;
         public event EventHandler ColorChanged;
+
+        // The keys the grey-level components report: the lightness of the colour and its opacity.
+        public static readonly ColorComponent MComponentKey = ColorComponent.Brightness;
+        public static readonly ColorComponent AlphaComponentKey = ColorComponent.Alpha;
         }
     }

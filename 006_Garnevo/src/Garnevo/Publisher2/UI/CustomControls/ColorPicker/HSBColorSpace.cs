@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using ColorPickerCore;
+using Garnevo.Publisher2.Data;
 
 namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker;
 

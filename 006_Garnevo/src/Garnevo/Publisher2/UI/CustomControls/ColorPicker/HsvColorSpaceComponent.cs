@@ -1,4 +1,5 @@
 using System;
+using Garnevo.Publisher2.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

@@ -1,5 +1,4 @@
 using log4net;
-using Garnevo.Publisher2.Shared.Log2;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Interactivity;
-using Garnevo.Publisher2.Shared.Resources;
 using System.Windows.Input;
 
 namespace Garnevo.Publisher2.UI.CustomControls.Publ

@@ -10,6 +10,7 @@ using DialogHost;
 
 namespace Garnevo.Publisher2.UI.FrontPresenting.ModalContent
 {
+    using Visibility = System.Windows.Visibility;
     class ModalContentPresenter
     {
         public static readonly ModalContentPresenter Current =
@@ -219,7 +220,7 @@ namespace Garnevo.Publisher2.UI.FrontPresenting.ModalContent
                 container.Visibility = Visibility.Visible;
             }
 
-            return modalContent.Result;
+            return modalContent.GetDialogResult();
         }
     }
 }

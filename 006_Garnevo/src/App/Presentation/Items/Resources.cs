@@ -1,0 +1,17 @@
+namespace Garnevo.Publisher2.Properties
+{
+	/// <summary>
+	/// The program's own texts, read from Resources.resx beside this file (the template items'
+	/// name, LocalizedItem.Name).
+	/// </summary>
+	internal static class Resources
+	{
+		private static readonly System.Resources.ResourceManager resourceManager =
+			new System.Resources.ResourceManager(typeof(Resources));
+
+		internal static string SidePaneContent_TemplateRepository
+		{
+			get { return resourceManager.GetString("SidePaneContent_TemplateRepository"); }
+		}
+	}
+}

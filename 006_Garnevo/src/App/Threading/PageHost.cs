@@ -1,0 +1,19 @@
+namespace Reader.Hosting
+{
+    using System;
+    using EventPayloads;
+
+    /// <summary>
+    /// Layout information of a data schema node; its property changes reach the node's own
+    /// listeners, and a reset drops them when the node's store is reset.
+    /// </summary>
+    class PageHost
+    {
+        public event EventHandler<PropertyEventArgs> ZDVYiuaJq9C;
+
+        public void I7Wf0NaqpJF()
+        {
+            this.ZDVYiuaJq9C = null;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Hosting3;
+
+namespace BookPages
+{
+    /// <summary>
+    /// A step of a publishing pipeline: it runs, names the sections it puts out, and hears of
+    /// changes and failures.
+    /// </summary>
+    internal abstract class TSPqnEuHt8DtNEF5WV9
+    {
+        protected abstract IEnumerable<BookSection> GetOutputs();
+
+        protected abstract void Execute();
+
+        protected virtual void OnChanged(BookPageHandlerBase handler, object state)
+        {
+        }
+
+        protected virtual void OnFailed(ErrorArgs error)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ProjectModels
+{
+    /// <summary>
+    /// The options of a project (ProjectSettings2).
+    /// </summary>
+    internal interface IProjectOptions
+    {
+    }
+}
