@@ -5,4 +5,8 @@ using ButtonDialogs;
 /// </summary>
 public class DefaultWindow : ButtonDialogWindow
 {
+    public override string AutomationID
+    {
+        get { return "DefaultWindow"; }
+    }
 }

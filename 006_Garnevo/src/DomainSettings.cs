@@ -1,10 +1,11 @@
+using Folders;
 /// <summary>
 /// Holds one domain's hosts, cache key, version tag and asset groups. Every field can be assigned
 /// only inside this class, so outside code can read the values but never change them.
 /// </summary>
 internal class DomainSettings : FolderNode
 {
-    private App.Resources2.ResourceBase imageAssets;
+    private App.Models2.ResourceBase imageAssets;
     private ExtraResources styleAssets;
     private Logging5.TokenHolder linkAssets;
     private MetaCollection metaAssets;
@@ -29,9 +30,9 @@ internal class DomainSettings : FolderNode
     {
     }
 
-    public App.Resources2.ResourceBase ImageAssets() => this.imageAssets;
+    public App.Models2.ResourceBase ImageAssets() => this.imageAssets;
 
-    private void SetImageAssets(App.Resources2.ResourceBase a)
+    private void SetImageAssets(App.Models2.ResourceBase a)
     {
         this.imageAssets = a;
     }

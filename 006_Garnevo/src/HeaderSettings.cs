@@ -1,3 +1,4 @@
+using Folders;
 /// <summary>
 /// Header content: two section nodes plus title, body and footer text. Each value is null until its
 /// private setter runs.

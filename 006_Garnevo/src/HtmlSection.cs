@@ -1,3 +1,4 @@
+using Folders;
 /// <summary>
 /// HTML markup together with the images embedded in it. Both are null until set.
 /// </summary>

@@ -1,3 +1,4 @@
+using Folders;
 /// <summary>
 /// A caption and an image resource group, each assigned only from inside this class.
 /// </summary>
@@ -7,5 +8,5 @@ internal class ImageSection : FolderNode
 
     public string Caption() { return caption; }
     private void SetCaption(string a) { caption = a; }
-    public App.Resources2.ResourceBase Images { get; private set; }
+    public App.Models2.ResourceBase Images { get; private set; }
 }

@@ -6,4 +6,5 @@ internal partial class ImportWorker : BookImportOperation
     {
         importStep = new ProgressStep(400d);
     }
+    private ProgressStep importStep;
 }

@@ -5,4 +5,8 @@ using ButtonDialogs;
 /// </summary>
 public class ItemsListView : ButtonDialogWindow
 {
+    public override string AutomationID
+    {
+        get { return "ItemsListView"; }
+    }
 }

@@ -4,9 +4,9 @@ using System.Windows.Input;
 /// Keeps its own action, separate from the MouseAction inherited from MouseGesture.
 /// </summary>
 public class MouseChordGesture : MouseGesture {
-    private MouseAction2 action;
+    private MouseAction action;
 
-    public MouseAction2 GetAction() => action;
+    public MouseAction GetAction() => action;
 
-    public void SetAction(MouseAction2 value) => action = value;
+    public void SetAction(MouseAction value) => action = value;
 }

@@ -14,4 +14,6 @@ internal partial class PdfImportHost : BookImportOperation
         {
         }
     }
+    private ProgressStep conversionStep;
+    private PdfConverter converter;
 }

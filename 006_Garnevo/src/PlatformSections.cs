@@ -1,3 +1,4 @@
+using Folders;
 /// <summary>
 /// Groups the output sections for each platform. Flash is of type DomainSettings, and Mobile is an
 /// element wrapper.

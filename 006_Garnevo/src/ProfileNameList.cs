@@ -9,4 +9,5 @@ internal partial class ProfileNameList : DataSchemaBase
     {
         names = new List<string>();
     }
+    private List<string> names;
 }

@@ -1,3 +1,4 @@
+using Folders;
 /// <summary>
 /// Declares no members of its own. Everything it has comes from FolderNode.
 /// </summary>

@@ -13,4 +13,6 @@ internal partial class VerbosityLogger : LoggerBase
         : base(logVerbosity)
     {
     }
+    private static readonly string logDirectory;
+    private static readonly string reportDirectory;
 }

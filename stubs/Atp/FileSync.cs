@@ -73,6 +73,13 @@ namespace Atp.IO
     }
 
     /// <summary>
+    /// The local side of a transfer: the files a synchronisation sends.
+    /// </summary>
+    public class TransferSession
+    {
+    }
+
+    /// <summary>
     /// Progress of a copy.
     /// </summary>
     public class FileSystemProgressEventArgs : EventArgs

@@ -10,5 +10,10 @@ namespace Abstractions2
     public interface IUriResolver
     {
         event EventHandler<ResponseEventArgs> CustomHandler;
+
+        // Added for the web media player (WebMediaPlayer.ComputeNavigatedUrl).
+        PublicationStartLocationMode ReadCurrentLocationMode();
+
+        Uri UrlByPath(Type requester, string path);
     }
 }

@@ -105,8 +105,23 @@ namespace AccountItemsViews
                 PublAccountViewVM.AddCommandBindings(commandBindings);
         }
 
-        public override void aNcApmps9qp()
+        public void aNcApmps9qp()
         {
+        }
+
+        // The float panel the publication manager shows its messages in (ShellViewModel.StatusBarVM).
+        public bool DisplayFloatPanel { get; private set; }
+
+        public string FloatPanelText { get; private set; }
+
+        public Logging.LogLevel FloatPanelIcon { get; private set; }
+
+        public void TriggerDisplayFloatPanel(string message, Logging.LogLevel icon)
+        {
+            FloatPanelText = message;
+            FloatPanelIcon = icon;
+            DisplayFloatPanel = true;
+            RaisePropertyChanged(() => DisplayFloatPanel);
         }
     }
 }

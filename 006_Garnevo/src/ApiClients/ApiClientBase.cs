@@ -1,3 +1,4 @@
+using FileSystemAbstractions;
 using System;
 using System.Linq;
 using Newtonsoft.Json;

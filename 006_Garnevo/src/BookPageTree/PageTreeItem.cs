@@ -1,3 +1,4 @@
+using ExportFlags;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using EntryCollections;
 namespace Catalog4 {
     using System;
     using System.Collections.Generic;

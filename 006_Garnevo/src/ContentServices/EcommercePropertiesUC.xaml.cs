@@ -1,3 +1,5 @@
+using EntryCollections;
+using BookPublisher.Schemas;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using SeriesCatalog;
 namespace DataStreaming
 {
   using System;

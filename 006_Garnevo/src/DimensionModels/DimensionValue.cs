@@ -1,3 +1,4 @@
+using DimensionTypes;
 #region Using Directives
 
 

@@ -1,3 +1,4 @@
+using FileSystemAbstractions;
 using FileHandles;
 using FileSources;
 using JetBrains.Annotations;

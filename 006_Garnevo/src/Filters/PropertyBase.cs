@@ -1,3 +1,4 @@
+using MetaTags;
 namespace Filters
 {
   using System;

@@ -1,3 +1,4 @@
+using Rules;
 
 namespace Flags2
 {

@@ -6,5 +6,10 @@ namespace Folders
     /// </summary>
     internal class FolderNode
     {
+        // Added for DomainSettings (issue 12), which overrides it: clears what a node derives from its
+        // settings.
+        protected virtual void OnReset()
+        {
+        }
     }
 }

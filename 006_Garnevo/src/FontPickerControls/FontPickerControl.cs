@@ -1,3 +1,4 @@
+using FontBindings;
 using Fonts.Metadata;
 
 namespace FontPickerControls

@@ -7,7 +7,7 @@ namespace HelpBuild
     /// <summary>
     /// Options for creating an offline package.
     /// </summary>
-    internal class HelpOptions
+    internal class HelpOptions : Collections5.IEditorSession
     {
         /// <summary>
         /// The user files.
@@ -81,6 +81,15 @@ namespace HelpBuild
         /// </summary>
         /// <value><c>true</c> if [use offline publications]; otherwise, <c>false</c>.</value>
         public bool UseOfflinePublications { get; set; }
+
+        // The transfers of the package being made, followed by its offline publication settings
+        // (OfflinePublication2.Attach).
+        public event EventHandler<Domain.Events.ValueChangedEventArgs> DownloadProgress;
+        public event EventHandler<Domain.Events.ValueChangedEventArgs> DownloadCompleted;
+        public event EventHandler<Domain.Events.ValueChangedEventArgs> DownloadFileCompleted;
+        public event EventHandler<Domain.Events.ValueChangedEventArgs> UploadProgress;
+        public event EventHandler<Domain.Events.ValueChangedEventArgs> UploadFileCompleted;
+        public event EventHandler<PageFlags.PageFlagsEventArgs> UploadCompleted;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="HelpOptions" /> class.

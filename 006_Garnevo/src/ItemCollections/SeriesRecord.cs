@@ -20,7 +20,7 @@ namespace ItemCollections
         private DateTime _publishDate;
         private DateTime _creationDate;
         private DateTime _modifiedDate;
-        private SeriesSharing _shareOption;
+        private Garnevo.Utilities.WebRefs.Publ.SeriesSharing _shareOption;
 
         #endregion Fields
 
@@ -43,7 +43,7 @@ namespace ItemCollections
         public DateTime ModificationDate { get; private set; }
         public DateTime DeletionDate { get; private set; }
 
-        public SeriesSharing ShareOption { get; private set; }
+        public Garnevo.Utilities.WebRefs.Publ.SeriesSharing ShareOption { get; private set; }
 
         /// <summary>
         /// Returns a copy, so callers cannot change the held list through it.

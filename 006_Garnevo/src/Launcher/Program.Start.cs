@@ -10,12 +10,15 @@ using BuildConfigurations;
 using Composition;
 using DependencyInjection.Modules;
 using DependencyInjectionModules;
+using Desktop.Shell;
 using ExceptionHandling2;
 using Garnevo.Publisher2.Logic.VersionInformation;
+using Garnevo.Publisher2.UI.Main;
 using Logging2;
 using MessageDialogs;
 using ObjectFactories;
 using Shutdown;
+using ___codefort;
 
 namespace Launcher
 {
@@ -54,7 +57,7 @@ namespace Launcher
             lastException = exception;
             ILogSink sink = ServiceLocator.Resolve<ILogSink>();
             if (sink != null)
-                sink.WriteException(exception, GetBuildConfiguration());
+                sink.WriteException(exception);
             IExceptionHandler handler = ServiceLocator.Resolve<IExceptionHandler>();
             if (handler != null)
                 handler.ReportException(exception);
@@ -71,7 +74,7 @@ namespace Launcher
             ILogSink sink = ServiceLocator.Resolve<ILogSink>();
             if (sink != null)
             {
-                sink.WriteFailure(exception, GetBuildConfiguration());
+                sink.WriteFailure(exception);
                 sink.Flush();
             }
             IExceptionHandler handler = ServiceLocator.Resolve<IExceptionHandler>();
@@ -153,14 +156,25 @@ namespace Launcher
         {
             instanceMutex = new Mutex(false, InstanceMutexName);
 
+            ILogSink sink = ServiceLocator.Resolve<ILogSink>();
+            foreach (ReportProperty line in new StartupLogger(args).Properties)
+                sink.WriteMessage(line.Name + ": " + line.Value);
+
             Application application = new Application();
             application.Resources = (ResourceDictionary)Application.LoadComponent(new Uri("/Publisher2;component/src/Launcher/AppResources.xaml", UriKind.Relative));
 
             foreach (IStartup startup in container.Resolve<IEnumerable<IStartup>>())
                 startup.Start();
 
+            // The first window shows the shell, whose default page is the start page.
             host = new Host2(application);
-            host.Run(new Window());
+            ShellWindow shell = new ShellWindow();
+            MainWindow window = new MainWindow { DataContext = shell };
+            shell.BindWindow(window);
+            shell.AddCommandBindings(window.CommandBindings);
+            shell.InitializeCommands();
+            shell.NavigateToDefaultPage();
+            host.Run(window);
         }
 
         private static Host2 GetHost()

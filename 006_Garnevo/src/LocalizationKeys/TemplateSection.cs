@@ -12,5 +12,7 @@ internal enum TemplateSection
 	// Property group names of a properties view (PropertiesView.PropertyGroup).
 	PropertyGroupName,
 	// The unique codes of the e-commerce schema's currencies (Currency.ResourceKey).
-	Schema_Common_UniqueCode
+	Schema_Common_UniqueCode,
+	// The names of template members (LocalizableEntry.Name).
+	Members
 }

@@ -64,6 +64,7 @@ namespace LocalizedProperties
             get { return this.HasLocaleValues(this._ElementName) ? this._ElementName : null; }
         }
 
+        [System.Obsolete("This constructor is only for serialization.", true)]
         public LocalizedProperty()
         {
         }

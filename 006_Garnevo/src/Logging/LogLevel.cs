@@ -13,5 +13,7 @@ internal enum LogLevel
 	/// Information is 2 and Fatal is 8; the values are spaced apart rather than sequential.
 	/// </summary>
 	Information = 2,
-	Fatal = 8
+	Fatal = 8,
+	// No level: a message shown without an icon (ShellViewModel.ShowMessage).
+	none = 0
 }

@@ -28,12 +28,12 @@ namespace Logging2
         /// Each write overload defaults to BuildConfiguration.Default when no configuration is
         /// passed.
         /// </summary>
-        void Write<T>(BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfo;
+        void Write<T>(BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfoBase;
 
         /// <summary>
         /// The generic constraint limits session info to SessionInfo or a type derived from it.
         /// </summary>
-        void Write<T>(T sessionInfo, BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfo;
+        void Write<T>(T sessionInfo, BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfoBase;
 
         void WriteException(Exception exception, BuildConfiguration configuration = BuildConfiguration.Default);
 

@@ -39,7 +39,7 @@ namespace Logging3
         /// </summary>
         public BuildConfiguration GetSettings()
         {
-            return null;
+            return this.settings;
         }
 
         /// <summary>
@@ -48,6 +48,7 @@ namespace Logging3
         /// <param name="settings">The settings.</param>
         private void SetSettings(BuildConfiguration settings)
         {
+            this.settings = settings;
         }
 
         /// <summary>
@@ -55,7 +56,10 @@ namespace Logging3
         /// </summary>
         public System.Collections.Generic.IEnumerable<LogEntry> GetEntries()
         {
-            return null;
+            lock (syncRoot)
+            {
+                return this.pendingEntries.ToArray();
+            }
         }
 
         /// <summary>
@@ -68,7 +72,7 @@ namespace Logging3
         /// </summary>
         public System.Exception GetLastException()
         {
-            return null;
+            return this.lastException;
         }
 
 
@@ -77,6 +81,7 @@ namespace Logging3
         /// </summary>
         private void SetLastException(System.Exception exception)
         {
+            this.lastException = exception;
         }
 
         /// <summary>
@@ -91,7 +96,7 @@ namespace Logging3
         /// </summary>
         public bool IsBroken
         {
-            get { return false; }
+            get { return this.isBroken; }
             // The field is assigned only when the value actually changes, so setting the same flag
             // twice is a no-op.
             private set { if (this.isBroken == value) return; this.isBroken = value; }
@@ -102,6 +107,7 @@ namespace Logging3
         /// </summary>
         protected BufferedLogSink(BuildConfiguration configuration = BuildConfiguration.Default)
         {
+            this.SetSettings(configuration);
         }
 
         /// <summary>
@@ -109,6 +115,31 @@ namespace Logging3
         /// </summary>
         public void Flush()
         {
+            lock (syncRoot)
+            {
+                // Entries go out in the order they were queued; the first that cannot be written
+                // breaks the sink and is kept, with the rest, for later.
+                while (!this.IsBroken && this.pendingEntries.Count > 0)
+                {
+                    try
+                    {
+                        this.ProcessEntry(this.pendingEntries.Peek());
+                        this.pendingEntries.Dequeue();
+                    }
+                    catch (System.Exception exception)
+                    {
+                        this.IsBroken = true;
+                        this.SetLastException(exception);
+                    }
+                }
+                // A failure queued since the last flush is handed on once its entry is written.
+                System.Exception pending = this.GetLastException();
+                if (!this.IsBroken && pending != null)
+                {
+                    this.SetLastException(null);
+                    this.OnException(pending);
+                }
+            }
         }
 
         /// <summary>
@@ -117,6 +148,7 @@ namespace Logging3
         /// <param name="configuration">The configuration.</param>
         public void Write<T>(BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfoBase
         {
+            this.Write((T)Activator.CreateInstance(typeof(T), true), configuration);
         }
 
         /// <summary>
@@ -125,6 +157,7 @@ namespace Logging3
         /// <param name="sessionInfo">The object containing session info.</param>
         public void Write<T>(T sessionInfo, BuildConfiguration configuration = BuildConfiguration.Default) where T : SessionInfoBase
         {
+            this.WriteEntry(configuration, "Session", new SessionLogState<T> { owner = this, sessionInfo = sessionInfo }.ApplySession);
         }
 
         /// <summary>
@@ -133,6 +166,7 @@ namespace Logging3
         /// <param name="exception">The exception.</param>
         public void WriteException(System.Exception exception, BuildConfiguration configuration = BuildConfiguration.Default)
         {
+            this.WriteEntry(configuration, "Exception", new ExceptionLogState { owner = this, exception = exception }.ApplyException);
         }
 
         /// <summary>
@@ -141,6 +175,8 @@ namespace Logging3
         /// <param name="exception">The exception.</param>
         public void WriteFailure(System.Exception exception, BuildConfiguration configuration = BuildConfiguration.Default)
         {
+            this.WriteEntry(configuration, "Failure", new ExceptionLogState { owner = this, exception = exception }.ApplyException);
+            this.SetLastException(exception);
         }
 
         /// <summary>
@@ -149,10 +185,12 @@ namespace Logging3
         /// <param name="message">The debug message.</param>
         public void WriteMessage(string message, BuildConfiguration configuration = BuildConfiguration.Default)
         {
+            this.WriteEntry(configuration, "Message", new MessageLogState { message = message }.ApplyMessage);
         }
 
         public void Dispose()
         {
+            this.Flush();
         }
 
         /// <summary>
@@ -186,6 +224,24 @@ namespace Logging3
         /// <param name="entryFiller">The action that fills the entry.</param>
         private void WriteEntry(BuildConfiguration configuration, string category, Action<LogEntry> entryFiller)
         {
+            // Entries written for the debug build are kept only when the sink runs as that build.
+            if (this.IsBroken || (configuration == BuildConfiguration.Debug && this.GetSettings() != BuildConfiguration.Debug))
+            {
+                return;
+            }
+            LogEntry entry = new LogEntry();
+            entry.ExtendedProperties["Category"] = category;
+            entryFiller(entry);
+            bool full;
+            lock (syncRoot)
+            {
+                this.pendingEntries.Enqueue(entry);
+                full = this.pendingEntries.Count >= this.GetMaxQueueSize();
+            }
+            if (full)
+            {
+                this.Flush();
+            }
         }
 
         /// <summary>
@@ -214,6 +270,7 @@ namespace Logging3
             /// to WriteEntry as the entryFiller that fills in the entry.
             /// </summary>
             public void ApplySession(LogEntry entry) {
+                this.sessionInfo.FormatEntry(entry, this.owner.GetSettings());
             }
         }
         /// <summary>
@@ -234,6 +291,8 @@ namespace Logging3
             /// the entryFiller.
             /// </summary>
             public void ApplyException(LogEntry entry) {
+                entry.Message = this.exception.ToString();
+                this.owner.AddExceptionProperties(this.exception, entry.ExtendedProperties);
             }
         }
 
@@ -253,6 +312,7 @@ namespace Logging3
             /// the entryFiller.
             /// </summary>
             public void ApplyMessage(LogEntry entry) {
+                entry.Message = this.message;
             }
         }
     }

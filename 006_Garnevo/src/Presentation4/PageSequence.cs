@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using BookPublisher.Schemas;
+using PageFlags;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using ConfigModel;
 using Notifications7;

@@ -8,6 +8,8 @@ using App.Expressions;
 using ProductButtons;
 using CurrencyFormatting;
 using Collections5;
+using PublisherDataSchemas;
+using BookPublisher.Schemas;
 
 namespace ProductButtonEditor
 {

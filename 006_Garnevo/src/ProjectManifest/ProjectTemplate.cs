@@ -5,6 +5,7 @@ namespace ProjectManifest
     using DependencyStorage;
     using Documents.EmbeddedFiles;
     using Fonts.Metadata;
+    using lVWRoDesLul7kGBVXQL;
     using RecordFiltering;
     using StyleStores;
     using Templates2;

@@ -1,3 +1,4 @@
+using Garnevo.Features.PublicationExporting.DAL.Razor.TemplatesManagement;
 using Garnevo.Utilities.XmlSerialization;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using PathConverters;

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using Translations = Garnevo.Publisher2.Translations.Main;
 using Debug = System.Diagnostics.Debug;
 using Garnevo.Publisher2.UITools.MessageBoxes;
+using static Garnevo.Publisher2.AppSettings.UserPreferences;
 using App.Presentation;
 using App.Notifications;
 using App.ProjectCommands;
@@ -16,6 +17,7 @@ using VideoFormats;
 using PublisherShell;
 using ServiceLifetimes;
 using DocumentVersions;
+using BookPublisher.Schemas;
 using BookEditor.Pages;
 using ProjectStartup;
 using DialogOptions;
@@ -24,6 +26,9 @@ using DialogMessaging;
 using SourceEventModels;
 using Hosting3;
 using ProjectPathEvents;
+using ViewerFactories;
+using PageProperties;
+using ProgressViewModels;
 
 namespace PublisherProjectUi
 {

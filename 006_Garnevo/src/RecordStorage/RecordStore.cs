@@ -41,7 +41,7 @@ namespace RecordStorage {
         /// differs from its key is still found by Id.
         /// </summary>
         public LocalProjectInfo Get(Guid id) {
-            return GetAll().FirstOrDefault(record => record.Id == id);
+            return GetAll().FirstOrDefault(record => record.ProjectId == id);
         }
 
         public void Add(string filePath, int? dataVersion = null, bool replace = false) {

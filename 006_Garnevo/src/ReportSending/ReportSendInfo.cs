@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using App.Converters3;
 using App.Serialization;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using UserInfoModels;

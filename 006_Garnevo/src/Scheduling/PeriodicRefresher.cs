@@ -2,6 +2,8 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using ColorPickerCore;
+using ColorModels2;
+using Garnevo.Publisher2.Data;
 using Garnevo.Publisher2.UI.CustomControls.ColorPicker;
 
 namespace Scheduling

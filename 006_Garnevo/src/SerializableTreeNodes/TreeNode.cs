@@ -104,5 +104,21 @@ namespace SerializableTreeNodes
 				return RuntimeHelpers.GetHashCode(node);
 			}
 		}
+
+		/// <summary>
+		/// The child folders, as the remote tree is walked (Sync.Comparison.FileComparer2).
+		/// </summary>
+		public IEnumerable<TreeNode> Children
+		{
+			get { return (ChildNodeList ?? Enumerable.Empty<TreeEntry>()).OfType<TreeNode>(); }
+		}
+
+		/// <summary>
+		/// The file entry that stands for this node.
+		/// </summary>
+		public FileEntry Info
+		{
+			get { return FileEntry.FromTreeNode(this); }
+		}
 	}
 }

@@ -18,17 +18,17 @@ namespace Garnevo.Publisher2.PC.Config
         }
 
         /// <summary>
-        /// The text stored under the key in the program's string resources; the key itself when
-        /// none is.
+        /// The text in the program's language; the program ships its texts in one language, so
+        /// the text comes back as given.
         /// </summary>
-        public static string Translate(string key)
+        public static string Translate(string text)
         {
-            return global::Publisher2.Resources.Properties.Resources.ResourceManager.GetString(key) ?? key;
+            return text;
         }
 
-        public static string TranslateMessage(string key)
+        public static string TranslateMessage(string text)
         {
-            return Translate(key);
+            return Translate(text);
         }
 
         public static string GetInvalidEmailMessage()
@@ -56,13 +56,13 @@ namespace Garnevo.Publisher2.PC.Config
 namespace Garnevo.Publisher2.PC.Resources.Translations
 {
     /// <summary>
-    /// Keys of the translated messages.
+    /// The messages that are translated before they are shown.
     /// </summary>
     internal static class TranslateValues
     {
-        public const string MSG_EnterEmailSubject = "MSG_EnterEmailSubject";
-        public const string MSG_EnterEmailBody = "MSG_EnterEmailBody";
-        public const string MSG_VerifyEmailAddress = "MSG_VerifyEmailAddress";
+        public const string MSG_EnterEmailSubject = "Please enter the e-mail's subject.";
+        public const string MSG_EnterEmailBody = "Please enter the e-mail's message.";
+        public const string MSG_VerifyEmailAddress = "Please check the e-mail address.";
     }
 }
 

@@ -14,7 +14,7 @@ using OperationProgress;
 using PublisherShell;
 using QuickStart.ViewModels;
 using Garnevo.Shared.UI.Helpers;
-using Garnevo.Publisher2.AppSettings.UserPreferences;
+using static Garnevo.Publisher2.AppSettings.UserPreferences;
 using Garnevo.Publisher2.Auth.Base;
 using Garnevo.Publisher2.Commands;
 using Garnevo.Publisher2.Exporting.BusinessLogic;

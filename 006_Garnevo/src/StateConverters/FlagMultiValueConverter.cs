@@ -27,7 +27,7 @@ namespace StateConverters {
             if (this.ToVisibility) {
                 // With the default fields, true shows the element and false collapses it rather
                 // than hiding it.
-                return ((value) ? this.visibleWhenTrue : this.visibleWhenFalse) ? Visibility.Visible : Visibility.Collapsed;
+                return ((value) ? this.visibleWhenTrue : this.visibleWhenFalse) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             }
             return value;
         }

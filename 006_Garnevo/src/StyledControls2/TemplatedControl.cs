@@ -31,5 +31,10 @@ namespace StyledControls2
             // Fires on the left button's release, not its press.
             this.IsChecked = !this.IsChecked;
         }
+
+        /// <summary>
+        /// True when a click on the checked button may uncheck it again.
+        /// </summary>
+        public bool CanUncheck { get; set; }
     }
 }

@@ -4,8 +4,6 @@ using System.Windows.Input;
 using App.Expressions;
 using FontBindings;
 using TemplateSelection;
-using Publisher2.Features.TemplateEdit.Translation.UI.Settings;
-using Publisher2.Properties;
 using Publisher2.UX.WPF.Controls.Editor.Models;
 
 
@@ -150,5 +148,64 @@ namespace TemplateManagement {
 		/// </summary>
 		public FontViewModel FontSettings { get; set; }
 		#endregion // Properties
+
+		#region Template languages
+		/// <summary>
+		/// The locale data of the selected template; null when none is selected or it has none.
+		/// </summary>
+		private ODIBdwKwb1PDxt2Ks7B.LocaleStore SelectedTemplateLocaleStore {
+			get {
+				var template = SelectedTemplate == null ? null : SelectedTemplate.Data as Templates3.LocaleTemplate;
+				return template == null ? null : template.Locale;
+			}
+		}
+
+		/// <summary>
+		/// True when the selected template's language is the one shown first; setting true makes
+		/// it so.
+		/// </summary>
+		public bool IsDefaultTemplateLocale {
+			get {
+				return SelectedTemplateLocaleStore != null &&
+					SelectedTemplateLocaleStore.LocaleCode == TemplateSettings.Instance.Default.Locale;
+			}
+			set {
+				if (value && SelectedTemplateLocaleStore != null) {
+					TemplateSettings.Instance.Default.Locale = SelectedTemplateLocaleStore.LocaleCode;
+				}
+			}
+		}
+		#endregion
+
+		#region Template selection
+		protected override string GetSaveTemplateCommandText() {
+			return SaveTemplateCommandText;
+		}
+
+		protected override string GetLoadTemplateCommandText() {
+			return LoadTemplateCommandText;
+		}
+
+		protected override Templates2.TemplateItemBase GetTemplateContext() {
+			return SelectedTemplate == null ? null : SelectedTemplate.Data;
+		}
+
+		protected override void UpdateCommandStates() {
+			CommandManager.InvalidateRequerySuggested();
+		}
+
+		protected override void ReloadTemplates() {
+		}
+
+		/// <summary>
+		/// The language templates; none until a template project supplies them.
+		/// </summary>
+		protected override System.Collections.Generic.IEnumerable<App.Presentation.Items.LocalizedItem> EnumerateTemplates() {
+			return new App.Presentation.Items.LocalizedItem[0];
+		}
+
+		protected override void ApplyTemplate(Templates2.TemplateItemBase template) {
+		}
+		#endregion
 	}
 }

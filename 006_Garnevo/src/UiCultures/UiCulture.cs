@@ -70,7 +70,7 @@ namespace UiCultures
 		/// <summary>
 		/// Private, so the set of cultures is fixed to the instances this class builds itself.
 		/// </summary>
-		private UiCulture(string name, string cultureName, string uiCultureName, ItemTree.TreeNodeBase parent = null, Flags.FilterFlags flags = Flags.FilterFlags.None) { }
+		private UiCulture(string name, string cultureName, string uiCultureName, ItemTree.TreeNodeBase parent = null, Flags.FilterFlags flags = Flags.FilterFlags.None) : base(cultureName, name, uiCultureName, parent) { }
 
 		/// <summary>
 		/// The error flag on Obsolete makes any direct call a compile-time error; only reflection,

@@ -1,6 +1,7 @@
 #region
 
 using System.Linq;
+using Garnevo.Publisher2.AppSettings;
 using SettingsStorage;
 
 #endregion
@@ -13,7 +14,7 @@ namespace UserSettings
 		{
 			// Returns the DefaultValue of the first setting whose Identifier matches name, or null
 			// when none matches.
-			return UserPreferences.Instance().LocalSetting.Where(i => i.Identifier == name).Select(i => i.DefaultValue).FirstOrDefault();
+			return UserPreferences.Current.LocalSetting.Where(i => i.Identifier == name).Select(i => i.DefaultValue).FirstOrDefault();
 		}
 
 		/// <summary>

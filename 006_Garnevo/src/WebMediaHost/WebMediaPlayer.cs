@@ -55,7 +55,7 @@ namespace WebMediaHost {
             this.browser = browser;
             // The handler stays attached to the injected browser, so the browser keeps this player
             // reachable until the handler is removed.
-            this.browser.Navigated += this.OnBrowserNavigated;
+            this.browser.OnNavigated += this.OnBrowserNavigated;
             this.supportManager = supportManager;
             this.supportFile = supportFile;
         }
@@ -131,7 +131,7 @@ namespace WebMediaHost {
             // The helper script is sent in the same call, just before the freeze call, so the
             // helper object can be defined when the call runs. The bool is lowered to "true" or
             // "false" to match JavaScript literal syntax.
-            this.browser.ExecuteJavascript(string.Join("\r\n",
+            this.browser.ExecuteScript(string.Join("\r\n",
                 ApplicationContext.FreezableHelperJS,
                 "if (MpJsHelpers != undefined) MpJsHelpers.changeMediaFreezedState(" + freezedState.ToString().ToLower() + ");"));
         }

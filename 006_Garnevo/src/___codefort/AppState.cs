@@ -15,5 +15,10 @@ namespace ___codefort
         /// The project's type (read by the publisher modules, ModuleBase.ProjectType).
         /// </summary>
         public Garnevo.Publisher2.Projects.ProjectBase.ProjectType Type { get; set; }
+
+        /// <summary>
+        /// The project's settings, written into error reports (ProjectInfo2).
+        /// </summary>
+        public object Settings { get; set; }
     }
 }

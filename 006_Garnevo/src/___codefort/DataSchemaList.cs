@@ -7,5 +7,6 @@ namespace ___codefort
         {
             eBFV = new System.Collections.Generic.List<string>();
         }
+        private System.Collections.Generic.List<string> eBFV;
     }
 }

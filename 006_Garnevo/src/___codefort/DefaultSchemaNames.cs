@@ -18,5 +18,6 @@ namespace ___codefort
         {
             ;
         }
+        private static readonly List<string> schemaNames;
     }
 }

@@ -27,5 +27,7 @@ namespace ___codefort
             createdEdition = Garnevo.Publisher2.Globals.EditionName;
         }
         #endregion
+        private string edition;
+        private string createdEdition;
     }
 }

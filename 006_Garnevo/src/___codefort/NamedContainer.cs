@@ -1,3 +1,5 @@
+using Templates2;
+
 namespace ___codefort
 {
     internal class NamedContainer : ContainerBase
@@ -8,6 +10,11 @@ namespace ___codefort
             public NamedItem(string name)
             {
                 Name = name;
+            }
+
+            public override bool IsMatch(TemplateItemBase other)
+            {
+                return other is NamedItem && other.Name == Name;
             }
         }
     }

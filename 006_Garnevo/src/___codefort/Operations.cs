@@ -212,17 +212,6 @@ namespace ___codefort
         }
     }
 
-    internal abstract class ProjectOperation : CancellableOperation
-    {
-        protected ProjectOperation(AppState hostProject, PublicationKind kind)
-            : base(hostProject, TaskKind.Publication)
-        {
-            PublicationKind = kind;
-        }
-
-        public PublicationKind PublicationKind { get; private set; }
-    }
-
     /// <summary>
     /// An operation on a file that keeps a backup of it in a folder first.
     /// </summary>

@@ -1,5 +1,4 @@
 using System;
-using Garnevo.Utilities.Operations;
 namespace ___codefort
 {
     internal partial class ProgressReporter : ProgressWorkerBase
@@ -33,5 +32,8 @@ namespace ___codefort
         public void ReportOperationProgress(double progressPercentage, object userState)
         {
         }
+        private ProgressInfo currentProgressInfo;
+        private bool cancellationPending;
+        private string folderPath;
     }
 }

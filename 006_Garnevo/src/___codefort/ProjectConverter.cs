@@ -1,24 +1,12 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Garnevo.Utilities.Reporting.Reporter;
-using Garnevo.Utilities.XmlSerialization.Base;
-using Garnevo.Publisher2.Data.Serialization;
-using Garnevo.Publisher2.Configuration;
-using Garnevo.Publisher2.Data.Model.Configuration;
-using Garnevo.Publisher2.Conversion.Handling;
 using Garnevo.Publisher2.Conversion.Operations;
-using Garnevo.Publisher2.Data.Model.Correlation;
-using Garnevo.Publisher2.Data.Model.Correlation.Criteria;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.StyleObjects;
 using Garnevo.Publisher2.Data.Model.DataPropertyTypes;
 using Garnevo.Publisher2.Data.Model;
-using Garnevo.Publisher2.Data.Model.Configuration.QuickAcesses;
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Publisher2.Licensing;
-using Garnevo.Publisher2.Restrictions;
-using Garnevo.Publisher2.SocialNetworks;
 
 namespace ___codefort
 {
@@ -34,7 +22,7 @@ namespace ___codefort
 
             _projectFilePath = projectFilePath;
             var serializationFormat = ServiceLocator.GetCurrentInstance<ISerializationFormat>();
-            _requiresConversion = serializationFormat.Requires(SerializationHelper.ReadHeader<ProjectInfo>(_projectFilePath));
+            _requiresConversion = serializationFormat.Requires(SerializationHelper.Load<ProjectFileHeader>(_projectFilePath));
         }
 
         protected override void InitializeProgressManager()
@@ -57,6 +45,9 @@ namespace ___codefort
                 this.CurrentProgressManager.AddOperationProgress(this._storesCorrelation);
             }
         }
+        private ProgressStep _conversionProgress, _originsCorrelation, _projectSource, _menuSource, _illustrationsSource, _imagesSource, _flashsSource, _videosSource, _normalization, _storesSource, _storesCorrelation;
+        private string _projectFilePath;
+        private bool _requiresConversion, _storeSource;
     }
     partial class CriteriaCollection : IEnumerable
     {
@@ -137,5 +128,6 @@ namespace ___codefort
             this._subRegistry = new List<Garnevo.Publisher2.Data.XmlSerialization.BookRegistry>();
         }
 
+        private List<Garnevo.Publisher2.Data.XmlSerialization.BookRegistry> _subRegistry;
     }
 }

@@ -22,5 +22,6 @@ namespace ___codefort
             }
             CurrentProgressManager.AddStep(_completionStep);
         }
+        private ProgressStep _preparationStep, _sfxBuildStep, _sfxCompressionStep, _completionStep;
     }
 }

@@ -4,7 +4,7 @@ namespace ___codefort
 {
     internal partial class ProjectPublishingTask : ProgressOperation
     {
-        public ProjectPublishingTask(BookProject hostProject, ProjectBase.ProjectType type)
+        public ProjectPublishingTask(BookProject hostProject, Garnevo.Publisher2.Projects.ProjectBase.ProjectType type)
             : base(hostProject, TaskKind.Publishing)
         {
             _completionStep = new ProgressStep(2d);
@@ -27,5 +27,8 @@ namespace ___codefort
             }
             CurrentProgressManager.AddStep(_completionStep);
         }
+        private ProgressStep _loadingStep, _validationStep, _conversionStep, _fontsStep, _exportStep, _packagingStep, _uploadStep, _registrationStep, _completionStep;
+        private Garnevo.Publisher2.Projects.ProjectBase.ProjectType _projectType;
+        private bool _isUploadEnabled;
     }
 }

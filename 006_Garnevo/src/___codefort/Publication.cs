@@ -120,3 +120,27 @@ namespace ___codefort
         }
     }
 }
+
+namespace ___codefort
+{
+    /// <summary>
+    /// The publication settings a project keeps for its publishing task.
+    /// </summary>
+    internal class PublicationInfoData : PublicationInfo
+    {
+    }
+
+    /// <summary>
+    /// A template of a book.
+    /// </summary>
+    internal abstract class TemplateItem2
+    {
+    }
+
+    /// <summary>
+    /// Converts PDF pages into book pages.
+    /// </summary>
+    internal abstract class PdfConverter
+    {
+    }
+}

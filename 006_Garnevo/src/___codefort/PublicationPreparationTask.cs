@@ -52,5 +52,8 @@ namespace ___codefort
 			CurrentProgressManager.AddStep(TransferStep);
 			CurrentProgressManager.AddStep(CleanupStep);
 		}
+	    private ProgressStep StartStep, ReadStep, MergeStep, ConvertStep, CheckStep, SignStep, TransferStep, CleanupStep;
+	    private PublicationInfo publicationInfo;
+	    private PublicationState2 publicationState;
 	}
 }

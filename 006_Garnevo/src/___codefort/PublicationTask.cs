@@ -45,5 +45,12 @@ namespace ___codefort
             if (cancelTarget != null)
                 cancelTarget.__n241071d88857a4c40c7386a2();
         }
+        private ExecutableOperation runningTask;
+        private PublicationTask cancelTarget;
+
+        private void __n241071d88857a4c40c7386a2()
+        {
+            Cancel();
+        }
     }
 }

@@ -34,7 +34,12 @@ namespace ___codefort
             {
                 return ComparisonHelper.AreEqual(store.StoreName, targetStore.StoreName, ComparisonHelper.EqualityTarget);
             }
+            public SchemaStore4 targetStore;
         }
         #endregion
+        private IEnumerable<SchemaStore4> children;
+
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Name")]
+        public string StoreName { get; set; }
     }
 }

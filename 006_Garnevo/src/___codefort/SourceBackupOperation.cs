@@ -43,5 +43,8 @@ namespace ___codefort
             base.CurrentProgressManager.AddStep(backupStep);
         }
         #endregion
+        private ProgressStep preparationStep, backupStep;
+        private string sourcePath;
+        private BackupCreator creator;
     }
 }

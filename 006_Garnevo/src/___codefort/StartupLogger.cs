@@ -23,7 +23,7 @@ namespace ___codefort
             AddProperty(StringDecoder.Decode("~OO\u001Fz[VKVPQ"), Garnevo.Publisher2.Globals.ApplicationName, ErrorSeverityLevel.High);
             AddProperty("", Garnevo.Publisher2.Globals.Version.ToString(), ErrorSeverityLevel.High);
             AddProperty(StringDecoder.Decode("|PROJKZM\u001Fq^RZ"), Environment.MachineName, ErrorSeverityLevel.High);
-            AddProperty("", SystemInfo.RuntimeVersion, ErrorSeverityLevel.High);
+            AddProperty("", Environment.Version.ToString(), ErrorSeverityLevel.High);
             AddProperty
             (
                 "",
@@ -35,8 +35,8 @@ namespace ___codefort
                 ),
                 ErrorSeverityLevel.High
             );
-            AddProperty("", PropertyBag.FormatSize(Convert.ToInt64(SystemInfo.TotalMemory)), ErrorSeverityLevel.High);
-            AddProperty(StringDecoder.Decode("~I^VS^]SZ\u001FOWFLV\\^S\u001FRZRPMF"), PropertyBag.FormatSize(Convert.ToInt64(SystemInfo.AvailableMemory)), ErrorSeverityLevel.High);
+            AddProperty("", PropertyBag.FormatSize(Convert.ToInt64(SystemInfo.EnvironmentInfo.TotalPhysicalMemory())), ErrorSeverityLevel.High);
+            AddProperty(StringDecoder.Decode("~I^VS^]SZ\u001FOWFLV\\^S\u001FRZRPMF"), PropertyBag.FormatSize(Convert.ToInt64(SystemInfo.EnvironmentInfo.AvailableMemory())), ErrorSeverityLevel.High);
 
             StringBuilder arguments = new StringBuilder();
             foreach (string argument in startupArgs)

@@ -73,7 +73,7 @@ namespace hbxLTxcc9F5RQCakER0D {
       base.onCanExecuteCallsChanged();
       // The hosted Windows Forms content is enabled only while custom calls are allowed, after the
       // base class has updated its state.
-      host.IsEnabled = CustomExecuteCallsAllowed;
+      host.IsEnabled = CanExecuteCalls;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

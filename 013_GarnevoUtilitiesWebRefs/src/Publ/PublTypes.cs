@@ -46,6 +46,8 @@ namespace Garnevo.Utilities.WebRefs.Publ {
         public int? Owner { get; set; }
         public ReaderBaseInfo[] Readers { get; set; }
         public int[] Editors { get; set; }
+        // Who may open the series (SeriesRecord.ApplySeriesInfo).
+        public SeriesSharing ShareOption { get; set; }
     }
 
     /// <summary>A reader a publication or series is shared with.</summary>

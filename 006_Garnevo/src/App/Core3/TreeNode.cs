@@ -3,8 +3,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Garnevo.Publisher2.Logic.Localization.ReflectiveLocalization;
-using Garnevo.Publisher2.PublicationExporting.Dal.Razor.Integration;
-using Garnevo.Publisher2.Publisher2.ViewModels.StyleObjects;
+using Localization.Model;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Garnevo.Publisher2.Framework;
@@ -65,7 +64,7 @@ namespace App.Core3
       Parent = parent;
       _styleObjectViewModelFactory = styleObjectViewModelFactory;
       // StyleItem must be set before this call, since children are built from StyleItem.Items.
-      AddChildren(StyleItem.Items);
+      AddChildren(StyleItem.Children);
       // Properties is filled only after the children exist, so during child creation this node's
       // Properties is still null.
       _properties = PropertiesViewModelHelper.CreatePropertiesViewModelFrom(StyleItem);
@@ -141,7 +140,7 @@ namespace App.Core3
         var allChildren = Children.ToList();
         RemoveChildrenInChildren(allChildren);
         Children.Clear();
-        Children.AddRange(allChildren);
+        foreach (var child in allChildren) Children.Add(child);
       }
 
       // Hidden children get the same unhooking and disposal but stay in Children; IsVisible on
@@ -154,7 +153,7 @@ namespace App.Core3
         case NodeRole.Property:
           // A property node opens only when the query hits one of its property names.
           IsExpanded = string.IsNullOrWhiteSpace(queryToCheck) == false
-                       && Properties.Any(a => a.Name.ToUpper().Contains(queryToCheck));
+                       && Properties.Items.OfType<LocalizableItem>().Any(a => a.Name.ToUpper().Contains(queryToCheck));
         break;
         case NodeRole.Content:
         {
@@ -163,7 +162,7 @@ namespace App.Core3
           IsExpanded = Parent != null;
           var query1 = queryToCheck;
           IsSelected = !string.IsNullOrWhiteSpace(queryToCheck)
-                       && SearchTags.Any(a => a.TagText.ToUpper().Contains(query1));
+                       && SearchTags.Any(a => a.DisplayName.ToUpper().Contains(query1));
         }
         break;
         default:
@@ -185,7 +184,7 @@ namespace App.Core3
         return true;
 
       var queryToCheck = query.ToUpper();
-      return DisplayName.ToUpper().Contains(queryToCheck) || Properties.Where(a => a.Name.ToUpper().Contains(queryToCheck)).Any() || SearchTags.Any(a => a.TagText.ToUpper().Contains(queryToCheck)) || Children.Any(a => a.KeepVisible(query));
+      return DisplayName.ToUpper().Contains(queryToCheck) || Properties.Items.OfType<LocalizableItem>().Where(a => a.Name.ToUpper().Contains(queryToCheck)).Any() || SearchTags.Any(a => a.DisplayName.ToUpper().Contains(queryToCheck)) || Children.Any(a => a.KeepVisible(query));
     }
 
     protected override void onDispose(bool disposing)
@@ -205,10 +204,10 @@ namespace App.Core3
     {
       // Only a change to the properties member counts; it raises StateChanged only when there is
       // at least one property.
-      if (e.PropertyName == GetPropertiesPropertyName())
+      if (e.PropertyName == nameof(Properties))
       {
         OnPropertyChanged(a => HasVisibleProps);
-        if (Properties != null && Properties.Any())
+        if (Properties != null && Properties.Items.Any())
         {
           OnDirtyEvent();
         }
@@ -233,6 +232,20 @@ namespace App.Core3
     }
 
     #region INotifyPropertyChanged Members
+    #region NodeType
+
+    // What the node stands for in the tree: a style, a property or a content item.
+    public NodeRole NodeType { get; protected set; }
+
+    internal IconCatalog IconCatalog => _iconCatalog;
+
+    // The colours of a node's text: normal, disabled, and for a node without visible children or
+    // properties.
+    private static readonly Brush NormalBrush = Brushes.Black;
+    private static readonly Brush DisabledBrush = Brushes.Gray;
+    private static readonly Brush EmptyChildrenBrush = Brushes.LightGray;
+    #endregion
+
     #region StyleItem
 
     public DataSchemaNode StyleItem { get; private set; }
@@ -268,9 +281,7 @@ namespace App.Core3
     {
       get
       {
-        return from tag in StyleItem.ContentTags
-               where tag.TagType == TagType.Search
-               select tag;
+        return (StyleItem.SearchTags ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(tag => new LocalizedItem(tag.Trim()));
       }
     }
 
@@ -278,7 +289,7 @@ namespace App.Core3
     {
       get
       {
-        return string.Join(", ", SearchTags.Select(a => a.TagText));
+        return string.Join(", ", SearchTags.Select(a => a.DisplayName));
       }
     }
     #endregion
@@ -393,7 +404,7 @@ namespace App.Core3
         {
           // For property nodes, any fillable property or having no properties shows the disabled
           // brush.
-          return Properties.Where(a => a.CanBeFilled == true).Any() || !HasVisibleProps ? DisabledBrush : EmptyChildrenBrush;
+          return Properties.Items.OfType<LocalizableItem>().Where(a => a.CanBeFilled == true).Any() || !HasVisibleProps ? DisabledBrush : EmptyChildrenBrush;
         }
 
         // A node with neither visible children nor properties is drawn with the empty brush.
@@ -419,7 +430,7 @@ namespace App.Core3
     {
       get
       {
-        return Properties != null && Properties.Any() == true;
+        return Properties != null && Properties.Items.Any() == true;
       }
     }
     #endregion
@@ -432,7 +443,7 @@ namespace App.Core3
       {
         // Also requires at least one child style item in StyleItem.Items to own properties; the
         // two checks run over different collections.
-        return Children != null && Children.Any(a => a.IsVisible) && StyleItem.Items.Any(a => a.Properties.Any());
+        return Children != null && Children.Any(a => a.IsVisible) && StyleItem.Children.Any(a => a.GetProperties().Any());
       }
     }
     #endregion

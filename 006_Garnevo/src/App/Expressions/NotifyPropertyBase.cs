@@ -138,6 +138,16 @@ namespace App.Expressions
         {
             OnPropertyChanged(propertyName);
         }
+
+        // Stores a new value in a property's field and raises the change, only when it differs
+        // (OfflinePublication2's settings).
+        protected void RaiseAndSetIfChanged<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return;
+            field = value;
+            OnPropertyChanged(propertyName);
+        }
     }
 
     internal static class NotifyPropertyExtensions

@@ -98,5 +98,13 @@ namespace App.Files2
                 return 0;
             }
         }
+
+        /// <summary>
+        /// The entry that stands for a node of a synchronised folder tree (SerializableTreeNodes.TreeNode.Files).
+        /// </summary>
+        public static FileEntry FromTreeNode(SerializableTreeNodes.TreeNode node)
+        {
+            return new FileEntry(node.Name, 0, 0);
+        }
     }
 }

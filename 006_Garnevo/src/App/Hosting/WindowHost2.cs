@@ -16,6 +16,11 @@ namespace App.Hosting
 		private readonly PagePreloader preloader;
 		private DataSchemaNode schemaNode;
 
+		public WindowHost2(IconStyles.IconCatalog iconCatalog, DataSchemaNode styleItem, TreeNode parent, StyleTreeEditor.StyleTreeViewModel factory)
+			: base(iconCatalog, styleItem, parent, factory)
+		{
+		}
+
 		private void OnPreloaderChanged(object sender, EventArgs e)
 		{
 		}

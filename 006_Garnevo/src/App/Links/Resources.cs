@@ -1,13 +1,13 @@
 namespace Translations
 {
     /// <summary>
-    /// The translated texts the link table reads (LinkProvider), looked up by name in the
-    /// Translations.Resources resources of the culture in use.
+    /// The translated texts of the program (the link table, the publication manager), read from
+    /// Resources.resx beside this file for the culture in use; a text it lacks reads as null.
     /// </summary>
     internal static class Resources
     {
         private static readonly System.Resources.ResourceManager resourceManager =
-            new System.Resources.ResourceManager("Translations.Resources", typeof(Resources).Assembly);
+            new System.Resources.ResourceManager(typeof(Resources));
 
         internal static string q8klwzConstantLinks_HelpCenter
         {
@@ -22,6 +22,11 @@ namespace Translations
         internal static string kRiwuSConstantLinks_BussinessServices
         {
             get { return resourceManager.GetString("kRiwuSConstantLinks_BussinessServices"); }
+        }
+
+        internal static string MainBrowserUC_View_Loading
+        {
+            get { return resourceManager.GetString("MainBrowserUC_View_Loading"); }
         }
     }
 }

@@ -7,6 +7,10 @@ namespace App.NodeRoles
 	{
 	Root = 0,
 	LastNode = 2,
-	Default = 3
+	Default = 3,
+	// What a style tree node stands for (TreeNode.NodeType).
+	Style = 4,
+	Property = 5,
+	Content = 6
 	}
 }

@@ -8,7 +8,8 @@ namespace App.PageViews
     /// </summary>
     internal interface IPageView : global::Lifecycle.IRefreshable
     {
-        bool IsBusy { get; set; }
+        bool IsBusy();
+        void SetBusy(bool value);
         ITypedItem State { get; set; }
         bool ShowNavigation { get; set; }
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BookPages;
 using Conversion2;
 using DialogOptions;
 using Platform.Abstractions;

@@ -15,16 +15,15 @@ namespace App.Shell
 
     using AccountItemsViews;
     using Display;
-    using Icons;
+    using Logging;
     using ItemSelection;
-    using Lifecycle;
+    using global::Lifecycle;
     using PageViews;
     using SelectionStates2;
     using SettingsStorage;
     using Ui.CollectionToolbar;
 
-    using Publisher2.Properties;
-    using Publisher2.ViewModels.GuiUtilities;
+    using Ui.SearchableSelection;
     using Publisher2.ViewModels.MainBrowserVMs;
 
     using Translations;
@@ -90,7 +89,7 @@ namespace App.Shell
         public static readonly System.ComponentModel.PropertyChangedEventArgs DoNotShowPublIntroNextTimeChangedArgs =
             NotifyPropertyBase.CreateChangedArgsFor<ShellViewModel>(c => c.DoNotShowPublIntroNextTime);
 
-        private ISettingsStore settings;
+        private Garnevo.Publisher2.Properties.Settings settings;
 
         private bool isBusy;
 
@@ -297,7 +296,7 @@ namespace App.Shell
         /// <summary>
         /// Despite its name, this returns the settings store that the intro relays read and write.
         /// </summary>
-        protected ISettingsStore GetCurrentPage()
+        protected Garnevo.Publisher2.Properties.Settings GetCurrentPage()
         {
             return this.settings;
         }
@@ -341,7 +340,7 @@ namespace App.Shell
         /// <summary>
         /// Binds Reactive extensions, relays, etc.
         /// </summary>
-        public override void BindVMRelays()
+        public void BindVMRelays()
         {
 #pragma warning disable 219
             // These subscriptions fire at once and are never disposed. They only trace the start
@@ -356,9 +355,9 @@ namespace App.Shell
 
             this.CommandsVM = new CollectionToolbarViewModel(this);
 
-            this.PublicationsVM = new PublicationsVM(this);
+            this.PublicationsVM = new SearchableItemList();
 
-            this.StatusBarVM = new AccountItemsViewModel();
+            this.StatusBarVM = new AccountItemsViewModel(this.PublicationsVM, null);
 
             this.OpenUpgradeCenterCommand = new RelayCommand(this.openUpgradeCenterExecute);
 
@@ -369,8 +368,8 @@ namespace App.Shell
             // Assigns the field directly so the DoNotShowPublIntro handler does not fire before it
             // is attached. Only ShowPublIntro goes through its setter, and no relay is attached
             // yet at that point.
-            this.doNotShowPublIntroNextTime = Settings.Default.DoNotShowPublIntro;
-            this.ShowPublIntro = Settings.Default.FirstTime;
+            this.doNotShowPublIntroNextTime = Garnevo.Publisher2.Properties.Settings.Default.DoNotShowPublIntro;
+            this.ShowPublIntro = Garnevo.Publisher2.Properties.Settings.Default.FirstTime;
 
             #region PropertyChanged relays
 
@@ -501,7 +500,7 @@ namespace App.Shell
             // expected to exist by then.
             this.NavigationVM.ApplicationLastUsed();
 
-            this.ShowMessage(Translations.MainBrowserUC_View_Loading);
+            this.ShowMessage(Translations.Resources.MainBrowserUC_View_Loading);
         }
 
         protected override void prepareForClosing(DialogWindowBase.ClosingDecision a)
@@ -532,6 +531,17 @@ namespace App.Shell
         public void Refresh(object parameter = null)
         {
             this.Reload();
+        }
+
+        private void openUpgradeCenterExecute(object obj = null)
+        {
+            // Both buttons of the intro panel leave it, as closing it does.
+            this.closeIntroExecute(obj);
+        }
+
+        private void startExecute(object obj = null)
+        {
+            this.closeIntroExecute(obj);
         }
 
         private void closeIntroExecute(object obj = null)

@@ -54,6 +54,10 @@ namespace App.Threading
         [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "SortChildren")]
         public bool SortChildren { get; protected set; }
 
+        // The address of the icon the style tree shows the node with (TreeNode.Icon).
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Icon")]
+        public string Icon { get; protected set; }
+
         public CornerRadiusSetting CornerRadius { get { return null; } }
 
         public bool CanExpand()

@@ -45,5 +45,16 @@ namespace App.Tree
         {
             return default(string);
         }
+
+        // Added for SerializableTreeNodes.TreeNode, which is named when it is made; the
+        // parameterless constructor stays for the serializer.
+        public TreeEntry()
+        {
+        }
+
+        public TreeEntry(string name)
+        {
+            Name = name;
+        }
     }
 }

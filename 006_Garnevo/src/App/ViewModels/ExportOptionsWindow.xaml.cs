@@ -31,6 +31,9 @@ namespace App.ViewModels
 
 		PageVisibility2 viewmodel;
 
+		// What the window binds to: the PageVisibility2 model given to the constructor.
+		public object DataContext { get; private set; }
+
 		public PageVisibility2 GetVisibility()
 		{
 			return viewmodel;

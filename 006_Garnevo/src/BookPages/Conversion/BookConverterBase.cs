@@ -1,3 +1,4 @@
+using Versioning2;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using System;
 using System.Linq;

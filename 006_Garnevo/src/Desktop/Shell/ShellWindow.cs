@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using App.Expressions;
 using App.Presentation;
+using StartPageViewModels;
 using TaskbarProgress.Bindings;
 
 namespace Desktop.Shell
@@ -93,6 +94,8 @@ namespace Desktop.Shell
 
         public void NavigateToDefaultPage()
         {
+            // The start page is the default page.
+            CurrentPage = new StartPageViewModel();
         }
 
         protected override void onWindowContentRendered()

@@ -1,3 +1,5 @@
+using Configuration.Ranges;
+using DimensionTypes;
 using App.Values;
 using Editors.Descriptors;
 using System;

@@ -43,7 +43,7 @@ namespace Editors.Descriptors
         /// Matching is by reference equality against Properties, and more than one match makes
         /// SingleOrDefault throw.
         /// </summary>
-        public override string GetDirectChildName(DocumentNode child)
+        public override string GetDirectChildName(Node child)
         {
             var propertyAdded =
                 Properties.SingleOrDefault(prop => prop == child);
@@ -55,7 +55,7 @@ namespace Editors.Descriptors
         #endregion
 
         #region Properties
-        internal System.Collections.Generic.IEnumerable<DocumentNode> Properties { get; set; }
+        internal System.Collections.Generic.IEnumerable<Node> Properties { get; set; }
         #endregion
 
         #region Methods

@@ -19,6 +19,7 @@ using ViewToggles;
 
 namespace ErrorReporting.Dialogs
 {
+    using ReportSubmission = System.Windows.Visibility;
     /// <summary>
     /// View model for the crash report dialog. It exposes the error document, the user's name,
     /// e-mail and comment, and the send, restart and diagnostic options, all backed by the

@@ -11,7 +11,7 @@ using ConfigModel;
 using LocalizationKeys;
 using LocalizedModels;
 using Garnevo.Publisher2.Logic.Localization.ReflectiveLocalization;
-using TrFpDnwGVOmpO3GYH4F;
+using Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim.ViewModels.Abstract;
 
 namespace Localization.Model
 {
@@ -111,6 +111,10 @@ namespace Localization.Model
 		}
 
 		public ConfigProperty GetSource() => mySource;
+
+		// An item without a source property is read-only; one with a source can be filled in
+		// (TreeNode.ItemColor).
+		public bool CanBeFilled => mySource != null;
 
 		protected LocalizableItem(IEnumerable<ConfigProperty> dataProperties)
 		{

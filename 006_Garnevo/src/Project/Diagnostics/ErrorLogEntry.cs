@@ -14,7 +14,7 @@ internal class ErrorLogEntry
     /// <summary>
     /// New entries default to the Ok kind unless Type is set.
     /// </summary>
-    MessageKind type = MessageKind.Ok;
+    MessageKind type = MessageKind.Success;
 
     public DateTime Date
     {

@@ -59,10 +59,10 @@ namespace Publishing.Html
         /// </value>
         [ReflectionSerializationBase.SerializeNodeField(
             AsTreeNode = true, NodeFieldName = "IndexFileEncoding",
-            ConverterType = typeof(Converters3.StringValueConverter))]
+            ConverterType = typeof(TypeConverters2.StringValueConverter))]
         [ReflectionSerializationBase.SerializeNodeField(
             AsTreeNode = true, NodeFieldName = "IndexFileEncoding",
-            ConverterType = typeof(Converters3.StringValueConverter),
+            ConverterType = typeof(TypeConverters2.StringValueConverter),
             ConfigurationName = "LocalSettingsConfig")]
         public System.Text.EncodingInfo IndexFileEncoding
         {

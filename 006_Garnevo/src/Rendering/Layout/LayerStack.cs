@@ -1,5 +1,6 @@
 namespace Rendering.Layout
 {
+    using ag5sTlcqdeCD0Hmmj57b;
     using Measurements;
     using gMWlMLcgj73pSnLIxpZ2;
     using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using System;
+using LoggingSinks;
 
 namespace Reporting.Items
 {

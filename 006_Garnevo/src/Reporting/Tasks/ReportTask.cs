@@ -1,4 +1,5 @@
 using System.Windows;
+using LoggingSinks;
 
 namespace Reporting.Tasks
 {

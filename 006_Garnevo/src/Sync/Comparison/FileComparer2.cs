@@ -99,7 +99,7 @@ namespace Sync.Comparison
           private FileEntry GetFtpInfo(string path)
         {
             var pathPieces = path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
-            var result = _remoteInfoSource.RootInfo;
+            var result = _remoteInfoSource.RootFolder;
             
             // The root is locked for the whole walk so the child lists are not read while they are
             // changed.

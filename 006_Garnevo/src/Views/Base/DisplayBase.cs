@@ -9,6 +9,10 @@ namespace Views.Base
 	{
 		protected readonly string caption;
 
+		protected DisplayBase(System.Exception exception) : base(exception)
+		{
+		}
+
 		public abstract Dialogs3.ButtonResult Show();
 	}
 }

@@ -9,6 +9,10 @@ namespace Views.Dialogs
 	{
 		private readonly bool option;
 
+		public DefaultDisplay(System.Exception exception) : base(exception)
+		{
+		}
+
 		public override Dialogs3.ButtonResult Show()
 		{
 			return default(Dialogs3.ButtonResult);

@@ -10,7 +10,7 @@ using Localization.Model;
 using LocalizationKeys;
 using Garnevo.Publisher2.Logic.Localization.ReflectiveLocalization;
 using PageFlags;
-using PageLoading;
+using SchemaStore.Core;
 using Serialization.Configuration;
 using UriProperties;
 using WindowSizing;
@@ -31,6 +31,10 @@ namespace App.Offline.Publications
 		private readonly BooleanProperty useOfflinePublicationsProperty;
 		private readonly PageLoader pageLoader;
 		private bool initialized;
+
+		public OfflinePublication2(IEnumerable<ConfigProperty> dataProperties) : base(dataProperties)
+		{
+		}
 
 		/// <summary>
 		/// These instances are shared on purpose. onPropertyChanged compares args by reference, so
@@ -80,7 +84,7 @@ namespace App.Offline.Publications
 		[LocalizableKey(TemplateSection.Properties)]
 		public override string Name
 		{
-			get;
+			get { return base.Name; }
 		}
 
 		/// <summary>

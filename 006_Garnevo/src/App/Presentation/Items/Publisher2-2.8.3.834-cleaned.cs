@@ -30,7 +30,7 @@ namespace App.Presentation.Items
 		{
 			get
 			{
-				return Resources.SidePaneContent_TemplateRepository;
+				return Garnevo.Publisher2.Properties.Resources.SidePaneContent_TemplateRepository;
 			}
 		}
 		[LocalizableProperty("Name")]
@@ -109,5 +109,11 @@ namespace App.Presentation.Items
 			DisplayNameFullChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<LocalizedItem>(x => x.DisplayNameFull);
 			IsModifiedChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<LocalizedItem>(x => x.IsModified);
 		}
+
+		/// <summary>
+		/// True for a template the user saved rather than one that ships with the program (read by
+		/// TemplateSelection.TemplateSelectionViewModelBase).
+		/// </summary>
+		public bool IsUserTemplate { get; set; }
 	}
 }

@@ -6,8 +6,6 @@ using System.Text;
 using System.Windows.Input;
 using App.Expressions;
 using App.Presentation;
-using Atp.Common;
-using Atp.WPF.ViewModelFramework;
 using Catalog.Providers;
 using Catalog.Sources;
 using ContentSources;
@@ -153,7 +151,7 @@ namespace App.Settings.ViewModels
         /// change in letter case or a trailing separator alone counts as changed. AppPreferences
         /// must be non-null before this is read.
         /// </summary>
-        public Boolean IsWorkFolderChanged => WorkFolderPath != AppPreferences.GetValue(AppDefaultKeys.MarticleWorkFolder);
+        public Boolean IsWorkFolderChanged => WorkFolderPath != Garnevo.Publisher2.Properties.Settings.Default.WorkFolderPath;
 
         public Boolean IsDebugVerbosityOn { get; set; }
 
@@ -187,13 +185,13 @@ namespace App.Settings.ViewModels
             // OK can run only while HasNoErrors holds. DialogResult is set before CloseDialog so
             // that whoever opened the dialog reads the outcome after it closes.
             OKCommand = new RelayCommand(
-                (execute) => { DialogResult = true; CloseDialog(); },
-                (canExecute) => HasNoErrors);
+                (execute) => { m_dialogResult = Dialogs3.ButtonResult.OK; Close(); },
+                (canExecute) => IsValid);
 
             // Cancel has no can-execute check, so it stays available even when the view has
             // errors, letting the user always leave the dialog.
             CancelCommand = new RelayCommand(
-                (execute) => { DialogResult = false; CloseDialog(); });
+                (execute) => { m_dialogResult = Dialogs3.ButtonResult.Cancel; Close(); });
         }
 
         private T GetService<T>()

@@ -11,8 +11,6 @@ using System.Windows.Input;
 using JetBrains.Annotations;
 
 using EditEvents;
-using Garnevo.Publisher2.UI.Extensions;
-using Garnevo.Publisher2.UI.Helpers.Target;
 
 namespace Garnevo.Publisher2.UI.CustomControls
 {

@@ -1,9 +1,4 @@
 using System.Collections.Generic;
-using Garnevo.Publisher2.Logic.AccountManagement.Encryptation.DES;
-using Garnevo.Publisher2.Logic.AccountManagement.Encryptation.DSA;
-using Garnevo.Publisher2.Logic.AccountManagement.Encryptation.MD5;
-using Garnevo.Publisher2.Logic.AccountManagement.Encryptation.RSA;
-using Garnevo.Publisher2.Resources;
 using TaskKinds;
 using DialogOptions;
 using Configuration;

@@ -1,5 +1,4 @@
 using System;
-using ResultEvents;
 
 namespace Garnevo.Publisher2.Logic.PublicationInterop.LoadingState
 {

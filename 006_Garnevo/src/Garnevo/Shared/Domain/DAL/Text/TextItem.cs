@@ -177,5 +177,10 @@ namespace Garnevo.Shared.Domain.DAL.Text
         {
             Empty = new TextItem(string.Empty, PointF.Empty, 0, false, 0, 0, new ushort[] { });
         }
+
+        /// <summary>
+        /// The font size, taken as the item's height in whole points (TextBlockModel.TextBlock2).
+        /// </summary>
+        public int FontSize => (int)Height;
     }
 }

@@ -1,0 +1,9 @@
+namespace Catalog.Providers
+{
+    /// <summary>
+    /// The image import profile choice of the settings dialog (SettingsViewModel.ImagesProfilesSelectionBoxVm).
+    /// </summary>
+    internal class CatalogProvider
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace EditEvents
+{
+	/// <summary>
+	/// Raised when a control leaves its edit mode.
+	/// </summary>
+	public class EditEndedEventArgs : EventArgs
+	{
+	}
+}

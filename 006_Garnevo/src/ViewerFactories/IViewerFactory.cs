@@ -1,0 +1,9 @@
+namespace ViewerFactories
+{
+    /// <summary>
+    /// Makes the viewers a project window shows its publication in.
+    /// </summary>
+    internal interface IViewerFactory
+    {
+    }
+}

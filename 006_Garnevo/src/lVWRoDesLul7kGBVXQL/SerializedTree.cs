@@ -1,0 +1,9 @@
+namespace lVWRoDesLul7kGBVXQL
+{
+	/// <summary>
+	/// The serialized tree of a project template, built from an editor session.
+	/// </summary>
+	internal class SerializedTree
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace mSJTFtADb82gYoaMY6m
+{
+	/// <summary>
+	/// Where an import's publication source writes its book (PublicationSourceBase.OutputFolder).
+	/// </summary>
+	internal class BookModel
+	{
+	}
+}

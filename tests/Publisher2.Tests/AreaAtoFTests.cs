@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Accounts;
+using ActionScheduling2;
+using ActionWrappers;
+using CipherHelpers;
+using CollectionSynchronization;
+using CommandHandling;
+using Configuration2;
+using CredentialVault;
+using Measures;
+using Timers2;
+using ValueConversion2;
+using Xunit;
+
+namespace Publisher2.Tests
+{
+    public class AreaAtoFTests
+    {
+        private class SideAction : ICommandHandler
+        {
+            private readonly ExecutionSide side;
+            public SideAction(ExecutionSide side) { this.side = side; }
+            public bool IsEnabled() { return true; }
+            public void SetEnabled(bool a) { }
+            public void Execute(DelayedCancellation a) { }
+            public ExecutionSide GetExecutionSide() { return side; }
+        }
+
+        [Fact]
+        public void ActionScheduler_RunsEveryActionOnTheFirstPacketThenOnlyClientActionsThatAskAgain()
+        {
+            var scheduler = new ActionScheduler();
+            var again = new SideAction(ExecutionSide.Client);
+            var once = new SideAction(ExecutionSide.Client);
+            var both = new SideAction(ExecutionSide.Both);
+            var server = new SideAction(ExecutionSide.Server);
+            scheduler.AddAction(again, new Measurement(true));
+            scheduler.AddAction(once, new Measurement(false));
+            scheduler.AddAction(both, new Measurement(true));
+            scheduler.AddAction(server, new Measurement(true));
+
+            scheduler.AboutToExecutePacket(1);
+            Assert.Equal(new ICommandHandler[] { again, once, both }, scheduler.GetActionsToExecute().ToArray());
+            Assert.True(scheduler.PacketWasExecuted());
+
+            scheduler.AboutToExecutePacket(2);
+            Assert.Equal(new ICommandHandler[] { again }, scheduler.GetActionsToExecute().ToArray());
+            Assert.False(scheduler.PacketWasExecuted());
+            Assert.Equal(2, scheduler.PacketVersion);
+        }
+
+        [Fact]
+        public void ActionScheduler_ResetsRunningMeasurementsAndRestoresExportedState()
+        {
+            var scheduler = new ActionScheduler();
+            var action = new SideAction(ExecutionSide.Client);
+            var measurement = new Measurement();
+            scheduler.AddAction(action, measurement);
+            measurement.Start();
+            scheduler.AboutToExecutePacket(1);
+            Assert.False(measurement.IsRunning());
+            scheduler.PacketWasExecuted();
+
+            var restored = new ActionScheduler();
+            restored.ImportState(scheduler.ExportState());
+            Assert.Equal(1, restored.PacketVersion);
+            Assert.False(restored.ShouldExecuteAllActions);
+            Assert.Null(restored.GetActionInfo(action));
+            scheduler.AddAction(action, new Measurement(false));
+            Assert.False(scheduler.GetActionInfo(action).ShouldReExecute());
+        }
+
+        [Fact]
+        public void DelegateAction_HandsTheCancellationToItsDelegate()
+        {
+            DelayedCancellation seen = null;
+            var action = new DelegateAction(c => seen = c);
+            var cancellation = new DelayedCancellation();
+            cancellation.Cancel();
+            action.Execute(cancellation);
+            Assert.Same(cancellation, seen);
+            Assert.True(seen.IsCancellationRequested());
+            Assert.Equal(ExecutionSide.Client, action.GetExecutionSide());
+        }
+
+        [Fact]
+        public void CredentialStore_SavesAndReadsBackTheCredentialAndRefusesAForeignFile()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "p2-cred-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+            try
+            {
+                var store = new CredentialStore();
+                store.SyncItem("anna", "s3cret");
+                Credential read = new CredentialStore().GetSyncResult();
+                Assert.Equal("anna", read.Login);
+                Assert.Equal("s3cret", read.Password);
+                Assert.Equal("anna", store.GetSyncState().Login);
+
+                File.Delete(CredentialStore.StorePath);
+                using (var w = new BinaryWriter(File.Create(CredentialStore.StorePath)))
+                    w.Write("not-our-file");
+                Assert.Same(Credential.Empty, store.GetSyncResult());
+                File.Delete(CredentialStore.StorePath);
+                Assert.Same(Credential.Empty, store.GetSyncResult());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+            }
+        }
+
+        [Fact]
+        public void CipherHelper_DecryptsWhatItEncryptedAndRefusesAPartialBlock()
+        {
+            byte[] key = Encoding.ASCII.GetBytes("k3y-8byt");
+            byte[] text = Encoding.ASCII.GetBytes("publish me");
+            byte[] encrypted = CipherHelper.XorBytes(key, text);
+            Assert.Equal(16, encrypted.Length);
+            Assert.NotEqual(text, encrypted.Take(text.Length).ToArray());
+            byte[] decrypted = CipherHelper.AddBytes(key, encrypted);
+            Assert.Equal(text, decrypted.Take(text.Length).ToArray());
+            Assert.All(decrypted.Skip(text.Length), b => Assert.Equal(0, b));
+            Assert.Null(CipherHelper.AddBytes(key, new byte[5]));
+        }
+
+        [Fact]
+        public void ArgumentParser_TakesValuesOfKnownSwitchesOnly()
+        {
+            var parser = new ArgumentParser(new[] { "--project", "a.p2", "-x", "--silent", "-e", "test" }, new[] { "--project", "--silent" }, false);
+            Assert.Equal("a.p2", parser["--project"]);
+            Assert.Equal("test", parser["-e"]);
+            Assert.Null(parser["--silent"]);
+            Assert.True(parser.HasArgument("--silent"));
+            Assert.False(parser.HasArgument("-x"));
+            Assert.Null(parser["-x"]);
+            Assert.Equal(new[] { "--project", "--silent", "-e" }, parser.GetPositionalArguments().ToArray());
+        }
+
+        private class Doubler : IValueConverter2
+        {
+            public object Convert(object value) { return (int)value * 2; }
+            public object ConvertBack(object value) { return (int)value / 2; }
+        }
+
+        // Plain lists: WPF's weak event manager is not in Mono, so the change events are handed in
+        // the way the manager hands them.
+        [Fact]
+        public void CollectionSynchronizer_MirrorsBothListsThroughTheConverter()
+        {
+            var source = new List<object> { 1, 2 };
+            var target = new List<object> { 4, 6 };
+            var sync = new CollectionSynchronizer(source, target, new Doubler());
+            sync.Subscribe();
+            Assert.Equal(new object[] { 1, 2, 3 }, source.ToArray());
+            Assert.Equal(new object[] { 4, 6, 2 }, target.ToArray());
+
+            source.Add(5);
+            sync.ReceiveWeakEvent(null, source, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, 5));
+            Assert.Equal(new object[] { 4, 6, 2, 10 }, target.ToArray());
+            target.Remove(4);
+            sync.ReceiveWeakEvent(null, target, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, 4, 0));
+            Assert.Equal(new object[] { 1, 3, 5 }, source.ToArray());
+            source.Clear();
+            source.Add(7);
+            sync.ReceiveWeakEvent(null, source, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            Assert.Equal(new object[] { 14 }, target.ToArray());
+        }
+
+        [Fact]
+        public void CollectionSynchronizer_LeavesAListSynchronizedWithItselfAlone()
+        {
+            var list = new List<object> { 1 };
+            var sync = new CollectionSynchronizer(list, list);
+            sync.Subscribe();
+            list.Add(2);
+            sync.ReceiveWeakEvent(null, list, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, 2));
+            Assert.Equal(new object[] { 1, 2 }, list.ToArray());
+        }
+    }
+}
