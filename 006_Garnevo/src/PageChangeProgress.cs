@@ -31,4 +31,8 @@ internal partial class PageChangeProgress : CancellableOperation
         CurrentProgressManager.AddStep(linkStep);
         CurrentProgressManager.AddStep(completionStep);
     }
+
+    private ProgressStep preparationStep, pageUpdateStep, thumbnailStep, textStep, optionalStep, linkStep, completionStep;
+    private BookPage changedPage;
+    private bool runsOptionalStep;
 }

@@ -1,3 +1,4 @@
+using Sessions6;
 namespace AccountManagement
 {
   using System;

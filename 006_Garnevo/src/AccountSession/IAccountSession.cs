@@ -1,3 +1,4 @@
+using App.Licensing2;
 using System;
 
 namespace AccountSession

@@ -1,3 +1,4 @@
+using BorderAdorners;
 using System;
 using System.Windows;
 using System.Runtime.CompilerServices;

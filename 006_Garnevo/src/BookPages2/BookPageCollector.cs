@@ -36,6 +36,6 @@ namespace BookPages2
 		/// <summary>
 		/// Readonly array reference; the elements themselves can still be replaced.
 		/// </summary>
-		private readonly BookSchema.BookPage[] pages;
+		private readonly BookPage[] pages;
 	}
 }

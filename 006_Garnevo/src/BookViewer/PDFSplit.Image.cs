@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Graphics;
+using Geometry3 = BookPublisher.Schemas;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 
 namespace BookViewer

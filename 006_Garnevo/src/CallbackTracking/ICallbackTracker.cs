@@ -1,3 +1,4 @@
+using App.Sessions.Events;
 namespace CallbackTracking
 {
   using System;

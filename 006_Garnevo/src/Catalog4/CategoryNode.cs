@@ -1,3 +1,4 @@
+using Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim.ViewModels.Abstract;
 using EntryCollections;
 namespace Catalog4 {
     using System;

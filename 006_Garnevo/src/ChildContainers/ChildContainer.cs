@@ -1,3 +1,4 @@
+using PropertyTree;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -52,6 +52,14 @@ namespace ColorBindingViews
         private IEnumerable<LocalizableItem> childProperties;
 
         /// <summary>
+        /// The model has no source property of its own.
+        /// </summary>
+        public ColorGroupProperty()
+            : base(null)
+        {
+        }
+
+        /// <summary>
         /// Gets the target color property.
         /// </summary>
         /// <value>The target color property.</value>

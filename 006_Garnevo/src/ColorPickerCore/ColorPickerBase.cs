@@ -1,3 +1,4 @@
+using Garnevo.Publisher2.Data;
 using Garnevo.Publisher2.UI.CustomControls.ColorPicker;
 using ColorPickerEvents;
 using System;

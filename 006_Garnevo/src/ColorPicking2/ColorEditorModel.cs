@@ -1,3 +1,4 @@
+using ColorSelections;
 using ColorModels2;
 using System.ComponentModel;
 using System.Drawing;
@@ -44,7 +45,7 @@ namespace ColorPicking2
         /// useful if you're trying to match a color in an image, or trying to mix a new color from colors
         /// of UI elements such as buttons, controls, etc. evenly.
         /// </remarks>
-        public bool EyedropOn
+        public bool UseEyeDropTool
         {
             // Seeded from the saved setting at construction; assigning it later does not write
             // back to the settings.
@@ -58,9 +59,9 @@ namespace ColorPicking2
         /// <remarks>
         /// If enabled, the Editor will show a preview of the selected color in the property grid BEFORE the color selection is committed (i.e. Apply clicked).
         /// </remarks>
-        public bool LivePreviewOn
+        public bool IsLivePreviewEnabled
         {
-            // Seeded from the saved setting at construction like EyedropOn; changing it here never
+            // Seeded from the saved setting at construction like UseEyeDropTool; changing it here never
             // updates the stored value.
             get;
             set;
@@ -135,8 +136,8 @@ namespace ColorPicking2
             this.LastSelectedColorComponent      = lastSelectedComponent;
             // The two toggles come from user settings rather than parameters, so every editor
             // opened in the session starts with the same saved choices.
-            this.EyedropOn                       = Settings.EyedropOn;
-            this.LivePreviewOn                   = Settings.LivePreviewOn;
+            this.UseEyeDropTool                  = Settings.EyedropOn;
+            this.IsLivePreviewEnabled            = Settings.LivePreviewOn;
         }
     }
 }

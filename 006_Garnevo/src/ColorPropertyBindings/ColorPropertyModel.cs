@@ -39,6 +39,14 @@ namespace ColorPropertyBindings
         private readonly IntegerProperty alphaProperty;
         private readonly bool isDynamic;
 
+        /// <summary>
+        /// The model has no source property of its own.
+        /// </summary>
+        public ColorPropertyModel()
+            : base(null)
+        {
+        }
+
 
         /// <summary>
         /// Gets or sets the value of this <see cref="ColorPropertyModel"/>.
@@ -93,6 +101,9 @@ namespace ColorPropertyBindings
         public void Apply()
         {
         }
+
+        // IStyleValue reads the source as a property; LocalizableItem gives it by GetSource().
+        ConfigModel.ConfigProperty IStyleValue.GetSource => GetSource();
 
         /// <summary>
         /// The sender/ValueChangedEventArgs signature lets this method be attached as a handler for

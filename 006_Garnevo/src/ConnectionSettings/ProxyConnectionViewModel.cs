@@ -1,3 +1,4 @@
+using Validation2;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net;

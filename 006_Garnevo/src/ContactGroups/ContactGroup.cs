@@ -1,3 +1,4 @@
+using Microsoft.Office.Interop.Outlook;
 
 namespace ContactGroups
 {

@@ -1,3 +1,4 @@
+using Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim.ViewModels.Abstract;
 using System.Collections.Generic;
 using System.ComponentModel;
 using App.Expressions;

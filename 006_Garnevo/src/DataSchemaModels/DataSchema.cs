@@ -1,3 +1,4 @@
+using ODIBdwKwb1PDxt2Ks7B;
 using Configuration.ListProperties;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using BookDownloader;
 using SourceEventModels;
 using Library.Items;
 using Execution2;

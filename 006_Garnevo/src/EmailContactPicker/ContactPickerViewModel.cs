@@ -1,3 +1,4 @@
+using RecordCollections;
 namespace EmailContactPicker
 {
 	using System;

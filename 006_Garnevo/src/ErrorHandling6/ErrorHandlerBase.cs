@@ -14,7 +14,7 @@ namespace ErrorHandling6
     /// Base for exception handlers. Subclasses supply the error record, the log sink, and how a
     /// report maps to crash-report options.
     /// </summary>
-    public abstract class ErrorHandlerBase : IExceptionHandler
+    internal abstract class ErrorHandlerBase : IExceptionHandler
     {
         protected abstract IErrorHandler GetRecord();
 

@@ -55,7 +55,7 @@ internal class PublishToPortalStep : TSPqnEuHt8DtNEF5WV9
   /// Overridden so failures reported through ErrorArgs reach this step.
   /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining)]
-  protected override void OnFailed(ErrorArgs error)
+  protected override void OnFailed(Hosting3.ErrorArgs error)
   {
   }
 }

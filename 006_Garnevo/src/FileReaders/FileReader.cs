@@ -1,3 +1,4 @@
+using FileContents;
 using FileSystemAbstractions;
 using FileHandles;
 using FileSources;

@@ -1,3 +1,5 @@
+using Dialogs.FileFilters;
+using FileSelectionDefaults;
 using Microsoft.Win32;
 using Runtime2;
 using System;

@@ -1,3 +1,4 @@
+using LogModels;
 namespace FileSystem
 {
   using System;
@@ -61,5 +62,8 @@ namespace FileSystem
     void Cancel();
 
     #endregion
+
+    // The publication the FTP settings work on (FtpDeployment.FtpSettingsViewModel.Refresh).
+    Collections5.IEditorSession SelectedPublication { get; }
   }
 }

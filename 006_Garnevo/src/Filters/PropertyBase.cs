@@ -1,3 +1,5 @@
+using NamedItems;
+using TypeMappings;
 using MetaTags;
 namespace Filters
 {
@@ -15,7 +17,7 @@ namespace Filters
         TypeFieldName = "Type",
         NodeDescriptorType = typeof(TypeRegistry),
         TreeNodeName = "Property")]
-  internal abstract class PropertyBase : NamedNode
+  internal class PropertyBase : NamedNode
   {
     private IEnumerable<MetaTag> metaTags;
 
@@ -48,11 +50,28 @@ namespace Filters
     /// GetValue, SetValue, Clone and ValueType are the contract every concrete property must
     /// supply.
     /// </summary>
-    public abstract object GetValue();
+    public virtual object GetValue() => Value;
 
-    public abstract bool SetValue(object val);
+    public virtual bool SetValue(object val)
+    {
+      Value = val;
+      return true;
+    }
 
-    public abstract PropertyBase Clone();
+    public virtual PropertyBase Clone() => new PropertyBase(null, Value, ValueType);
+
+    /// <summary>
+    /// The stored form of a config property's value (ConfigProperty.ExportValue, ImportValue).
+    /// </summary>
+    public PropertyBase(string name, object value, Type valueType)
+    {
+      Value = value;
+      storedType = valueType;
+    }
+
+    private readonly Type storedType;
+
+    public object Value { get; private set; }
 
     protected PropertyBase(string ColumnName)
     {
@@ -72,9 +91,9 @@ namespace Filters
       return;
     }
 
-    public abstract Type ValueType
+    public virtual Type ValueType
     {
-      get;
+      get { return storedType; }
     }
 
     public virtual bool IsEqualTo(PropertyBase data)

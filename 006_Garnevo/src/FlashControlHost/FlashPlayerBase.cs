@@ -1,3 +1,5 @@
+using f_in_box__lib;
+using App.Sessions.Events;
 using System;
 using System.Drawing;
 using System.Windows;

@@ -1,3 +1,4 @@
+using App.Sessions.Events;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;

@@ -1,3 +1,4 @@
+using FlowDocuments;
 using System.Windows.Controls;
 using System.Windows;
 

@@ -1,3 +1,5 @@
+using Garnevo.Publisher2.Models.Exceptions;
+using Garnevo.Publisher2;
 using System;
 using System.Collections.Generic;
 using ContentMetadata;

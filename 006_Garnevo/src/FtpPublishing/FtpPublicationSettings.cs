@@ -53,7 +53,7 @@ namespace FtpPublishing
         [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "Password", ConverterType = typeof(TypeConverters2.StringValueConverter))]
         public string Password { get; set; }
 
-        public override char GetPathSeparator()
+        public char GetPathSeparator()
         {
             return '\0';
         }

@@ -49,5 +49,13 @@ namespace GenericProperties
     {
       return;
     }
+
+    /// <summary>
+    /// For the serializer and for list properties that are named later (StringListProperty,
+    /// PropertyNode).
+    /// </summary>
+    protected ListPropertyBase()
+    {
+    }
   }
 }

@@ -7,6 +7,10 @@ namespace LoadStates
     {
         Normal = 0,
         Loading = 1,
-        Error = 2
+        Error = 2,
+        // The upload states of an operation (OperationStatusModel).
+        Uploading,
+        StartUploading,
+        PostProcessing
     }
 }

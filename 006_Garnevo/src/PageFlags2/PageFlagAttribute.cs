@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using Garnevo.Publisher2.Data.Model.Parsers.Verification;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using Garnevo.Statistics.ServerProxy;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using AttributeModels;
 

@@ -143,7 +143,7 @@ namespace ProgressReporting {
 				// The hyperlink style is copied from the application resources into the document's
 				// own resources so that links in the message are styled.
 				doc.Resources["hyperlinkStyle"] = Application.Current.Resources["hyperlinkStyle"];
-			}, useDefaultButtons: false);
+			});
 			return doc;
 		}
 	}

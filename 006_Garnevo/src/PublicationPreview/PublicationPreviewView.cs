@@ -6,6 +6,7 @@ using System.Windows.Input;
 using App.Windowing2;
 using Browsing.Web;
 using Collections5;
+using Garnevo.Publisher2.Debugging;
 using Garnevo.Publisher2.Projects.ProjectBase.Publishing;
 using Garnevo.Publisher2.ViewModels.PreviewPublication;
 using PreviewCatalog;
@@ -90,12 +91,12 @@ namespace PublicationPreview
             {
                 switch (GetPublicationType())
                 {
-                    case PublicationType.Flash: return SiteType.Flash;
+                    case PublicationType.ToFlash: return SiteType.Flash;
                     case PublicationType.FlashSeo: return SiteType.Flash;
                     case PublicationType.Mobile: return SiteType.Mobile;
                     case PublicationType.Seo: return SiteType.SEO;
-                    case PublicationType.Html5: return SiteType.Html5;
-                    default: return SiteType.Other;
+                    case PublicationType.ToHtml5: return SiteType.Html5;
+                    default: return SiteType.None;
                 }
             }
             set
@@ -113,7 +114,7 @@ namespace PublicationPreview
                         newSelectedPublicationType = PublicationType.Seo;
                         break;
                     case SiteType.Html5:
-                        newSelectedPublicationType = PublicationType.Html5;
+                        newSelectedPublicationType = PublicationType.ToHtml5;
                         break;
                 }
                 SetPublicationType(newSelectedPublicationType);
@@ -138,25 +139,25 @@ namespace PublicationPreview
             // A developer debug option forces this version to be available whatever the
             // publication type. Otherwise Flash, FlashSeo, Mobile and Seo publications all carry
             // an SEO version.
-            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugSEOVersion.HasValue || (GetPublicationType() == PublicationType.Flash || GetPublicationType() == PublicationType.FlashSeo || GetPublicationType() == PublicationType.Mobile || GetPublicationType() == PublicationType.Seo); }
+            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugSEOVersion.HasValue || (GetPublicationType() == PublicationType.ToFlash || GetPublicationType() == PublicationType.FlashSeo || GetPublicationType() == PublicationType.Mobile || GetPublicationType() == PublicationType.Seo); }
         }
 
         public bool IsMobileAvailable
         {
             // Mobile comes with Flash, FlashSeo and Mobile publications, but not with Seo or Html5
             // ones, unless the debug option is set.
-            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugMobileVersion.HasValue || (GetPublicationType() == PublicationType.Flash || GetPublicationType() == PublicationType.FlashSeo || GetPublicationType() == PublicationType.Mobile); }
+            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugMobileVersion.HasValue || (GetPublicationType() == PublicationType.ToFlash || GetPublicationType() == PublicationType.FlashSeo || GetPublicationType() == PublicationType.Mobile); }
         }
 
         public bool IsFlashAvailable
         {
-            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugFlashVersion.HasValue || (GetPublicationType() == PublicationType.Flash || GetPublicationType() == PublicationType.FlashSeo); }
+            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugFlashVersion.HasValue || (GetPublicationType() == PublicationType.ToFlash || GetPublicationType() == PublicationType.FlashSeo); }
         }
 
         public bool IsHtml5Available
         {
             // Html5 is the only type that offers the HTML5 version; no other type includes it.
-            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugHtml5Version.HasValue || GetPublicationType() == PublicationType.Html5; }
+            get { return ApplicationSessionContext.Instance.DeveloperOptions.DebugHtml5Version.HasValue || GetPublicationType() == PublicationType.ToHtml5; }
         }
 
         public bool IsTroubleshootHyperlinkVisible
@@ -328,7 +329,7 @@ namespace PublicationPreview
                     newly = PublicationType.FlashSeo;
                     break;
                 case SiteType.Html5:
-                    newly = PublicationType.Html5;
+                    newly = PublicationType.ToHtml5;
                     break;
                 case SiteType.Mobile:
                     newly = PublicationType.Mobile;

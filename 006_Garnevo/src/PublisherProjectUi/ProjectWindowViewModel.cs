@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Input;
-using Translations = Garnevo.Publisher2.Translations.Main;
 using Debug = System.Diagnostics.Debug;
 using Garnevo.Publisher2.UITools.MessageBoxes;
 using static Garnevo.Publisher2.AppSettings.UserPreferences;

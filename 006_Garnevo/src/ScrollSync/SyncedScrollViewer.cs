@@ -1,4 +1,4 @@
-
+using Garnevo.Publisher2.Core.Common;
 namespace ScrollSync
 {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using App.Files2;
 using App.Tree;
+using Garnevo.Publisher2.Models.Exceptions;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
 namespace SerializableTreeNodes

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using Accounts;
 using App.Sessions.Certificates;
 using ConfigModel;
-using Garnevo.ServiceDiscovery;
 using Garnevo.Utilities.XmlSerialization;
 using ResourcePooling;
 using SwfElements;

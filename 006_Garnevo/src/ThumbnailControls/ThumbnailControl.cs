@@ -2,7 +2,6 @@ using App.Imaging;
 using Dialogs.FileFilters;
 using FileSelectionDefaults;
 using log4net;
-using Garnevo.Publisher2.UI.Projects;
 using Runtime2;
 using System;
 using System.Drawing;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Garnevo.ServiceDiscovery;
 using Garnevo.Utilities.XmlSerialization;
 using SwfElements;
 

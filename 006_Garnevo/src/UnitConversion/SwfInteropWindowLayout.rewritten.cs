@@ -1,5 +1,4 @@
 using System;
-using Garnevo.ServiceDiscovery;
 using Garnevo.Utilities.XmlSerialization;
 using ValueConverters4;
 

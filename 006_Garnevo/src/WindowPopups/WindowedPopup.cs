@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Threading;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
+using Garnevo.Publisher2.Core.Common;
 
 namespace WindowPopups
 {

@@ -38,5 +38,8 @@ namespace ___codefort
         {
         }
         #endregion
+
+        private EventHandler Loaded, Changed, Saved;
+        private List<SchemaStoreEntry> schemaEntries;
     }
 }

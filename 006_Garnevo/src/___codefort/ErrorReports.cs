@@ -100,5 +100,11 @@ namespace Garnevo.Publisher2.Logic.Ftp.FtpBase
         public bool Succeeded { get; set; }
 
         public TimeSpan Duration { get; set; }
+
+        // The check the FTP settings page makes of a result.
+        public bool Successful()
+        {
+            return Succeeded;
+        }
     }
 }

@@ -1,6 +1,6 @@
 namespace ___codefort
 {
-    internal partial class ServiceRegistrationHost : ProjectOperationBase, GlobalSettingsBase
+    internal partial class ServiceRegistrationHost : ReportContext, GlobalSettingsBase
     {
         public ServiceRegistrationHost()
         {
@@ -13,6 +13,16 @@ namespace ___codefort
                 ServiceLocator.__n1260616632927202973d6cf5(new ServiceLocator.ServiceRegisteredHandler(naa));
 
 
+        }
+
+        private void naa(System.Type serviceType, object service)
+        {
+            OnServiceRegistered(serviceType, service);
+        }
+
+        private void nab()
+        {
+            OnProjectAvailable();
         }
     }
 

@@ -10,38 +10,38 @@ namespace ___codefort
     {
         public double X
         {
-            get { return ((ValueProperty<double>)m_X).Value; }
-            set { ((ValueProperty<double>)m_X).Value = value; }
+            get { return ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_X).Value; }
+            set { ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_X).Value = value; }
         }
 
         public double Y
         {
-            get { return ((ValueProperty<double>)m_Y).Value; }
-            set { ((ValueProperty<double>)m_Y).Value = value; }
+            get { return ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Y).Value; }
+            set { ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Y).Value = value; }
         }
 
         public double Width
         {
-            get { return ((ValueProperty<double>)m_Width).Value; }
-            set { ((ValueProperty<double>)m_Width).Value = value; }
+            get { return ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Width).Value; }
+            set { ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Width).Value = value; }
         }
 
         public double Height
         {
-            get { return ((ValueProperty<double>)m_Height).Value; }
-            set { ((ValueProperty<double>)m_Height).Value = value; }
+            get { return ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Height).Value; }
+            set { ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Height).Value = value; }
         }
 
         public double Angle
         {
-            get { return ((ValueProperty<double>)m_Angle).Value; }
-            set { ((ValueProperty<double>)m_Angle).Value = value; }
+            get { return ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Angle).Value; }
+            set { ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_Angle).Value = value; }
         }
 
         public int ZIndex
         {
-            get { return Convert.ToInt32(((ValueProperty<double>)m_ZIndex).Value); }
-            set { ((ValueProperty<double>)m_ZIndex).Value = Convert.ToDouble(value); }
+            get { return Convert.ToInt32(((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_ZIndex).Value); }
+            set { ((Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataProperty<double>)m_ZIndex).Value = Convert.ToDouble(value); }
         }
 
         public object Clone()
@@ -77,6 +77,108 @@ namespace ___codefort
                 if (numOfUserPages > maxNumOfPages)
                     throw new Garnevo.Publisher2.Data.Model.Schemas.Types.PageContent.ContentItemBaseTrialCrackedException374();
             }
+        }
+
+        private EventHandler<Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataItemChangedEventArgs> XChanged, YChanged, WidthChanged, HeightChanged, AngleChanged, ZIndexChanged;
+
+        private IDataProperty m_X
+        {
+            get { return GetProperty<Garnevo.Publisher2.Data.Model.DataPropertyTypes.DoubleDataProperty>("X"); }
+        }
+
+        private IDataProperty m_Y
+        {
+            get { return GetProperty<Garnevo.Publisher2.Data.Model.DataPropertyTypes.DoubleDataProperty>("Y"); }
+        }
+
+        private IDataProperty m_Width
+        {
+            get { return GetProperty<Garnevo.Publisher2.Data.Model.DataPropertyTypes.DoubleDataProperty>("Width"); }
+        }
+
+        private IDataProperty m_Height
+        {
+            get { return GetProperty<Garnevo.Publisher2.Data.Model.DataPropertyTypes.DoubleDataProperty>("Height"); }
+        }
+
+        private IDataProperty m_Angle
+        {
+            get { return GetProperty<Garnevo.Publisher2.Data.Model.DataPropertyTypes.DoubleDataProperty>("Angle"); }
+        }
+
+        private IDataProperty m_ZIndex
+        {
+            get { return GetProperty<Garnevo.Publisher2.Data.Model.DataPropertyTypes.DoubleDataProperty>("ZIndex"); }
+        }
+
+        /// <summary>
+        /// The size a new item of this kind gets.
+        /// </summary>
+        public virtual double DefaultWidth
+        {
+            get { return 0d; }
+        }
+
+        public virtual double DefaultHeight
+        {
+            get { return 0d; }
+        }
+
+        public virtual bool SupportsLinks
+        {
+            get { return false; }
+        }
+
+        public virtual bool IsLinkable
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// A new item of the same kind, for Clone.
+        /// </summary>
+        protected virtual PageElement CreateInstance()
+        {
+            return (PageElement)Activator.CreateInstance(GetType());
+        }
+
+        protected virtual PageElement CreateItemTemplate()
+        {
+            return CreateInstance();
+        }
+
+        protected virtual SchemaStoreBase CreateStoreItem()
+        {
+            return CreateDefaultData();
+        }
+
+        protected virtual PageElement CommitDataPropertiesChanges()
+        {
+            return this;
+        }
+
+        private void OnXChanged(object sender, Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataItemChangedEventArgs e)
+        {
+        }
+
+        private void OnYChanged(object sender, Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataItemChangedEventArgs e)
+        {
+        }
+
+        private void OnWidthChanged(object sender, Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataItemChangedEventArgs e)
+        {
+        }
+
+        private void OnHeightChanged(object sender, Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataItemChangedEventArgs e)
+        {
+        }
+
+        private void OnAngleChanged(object sender, Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataItemChangedEventArgs e)
+        {
+        }
+
+        private void OnZIndexChanged(object sender, Garnevo.Publisher2.Data.Model.DataPropertyTypes.DataItemChangedEventArgs e)
+        {
         }
     }
 
@@ -440,6 +542,10 @@ namespace ___codefort
 {
     internal partial class PdfRasterizerHost : ViewerBase, IDisposable
     {
+        public void Dispose()
+        {
+        }
+
         private partial class PdfRasterizerSession : DocumentSessionBase<TallComponents.PDF.Rasterizer.Document>, IRasterizerSession, IDisposable
         {
             public PdfRasterizerSession(PdfRasterizerHost host) : base(host)
@@ -451,6 +557,14 @@ namespace ___codefort
 
             private static void OnStateChanged(object sender, SessionStateEventArgs e)
             {
+            }
+
+            private readonly System.Threading.ManualResetEvent readyEvent;
+            private int pageIndex;
+
+            public void Dispose()
+            {
+                readyEvent.Dispose();
             }
         }
     }
@@ -592,7 +706,7 @@ namespace ___codefort
 
     internal partial class QuotaExceededReport : ProblemReportBase, IShowableReport
     {
-        public QuotaExceededReport(Garnevo.Publisher2.Portal.Client.Exceptions.QuotaExceededException error) : base(error)
+        public QuotaExceededReport(Garnevo.Publisher2.Publ.Client.Exceptions.QuotaExceededException error) : base(error)
         {
             quotaError = error;
         }

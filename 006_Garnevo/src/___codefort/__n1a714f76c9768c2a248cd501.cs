@@ -242,7 +242,7 @@ namespace ___codefort
 
 	internal partial class TocEntryStore : ___codefort.ek<___codefort.azu>
 	{
-		public TocEntryStore(___codefort.PageContentRegistry storage, ___codefort.azu converter) : base(storage, converter)
+		public TocEntryStore(global::PageContentRegistry storage, ___codefort.azu converter) : base(storage, converter)
 		{
 		}
 
@@ -357,7 +357,7 @@ namespace ___codefort
 
 	internal class PageContentStore : ___codefort.ek<___codefort.xn>
 	{
-		public PageContentStore(___codefort.PageContentRegistry storage, ___codefort.xn converter) : base(storage, converter)
+		public PageContentStore(global::PageContentRegistry storage, ___codefort.xn converter) : base(storage, converter)
 		{
 		}
 	}

@@ -47,6 +47,42 @@ namespace ___codefort
             this.LoadComplete = vLoadComplete;
             this.Children = new List<DataSchemaNode>();
         }
+
+        private DataSchemaNode _parent;
+        protected EventHandler _nodeInitialized;
+        protected EventHandler LoadComplete;
+
+        public DataSchemaNode Parent
+        {
+            get { return this._parent; }
+        }
+
+        private static void OnNodeInitialized(object sender, EventArgs e)
+        {
+        }
+
+        private static void vLoadComplete(object sender, EventArgs e)
+        {
+        }
+
+        private void DetachChildren(IEnumerable<DataSchemaNode> children)
+        {
+            if (children == null)
+                return;
+            foreach (DataSchemaNode child in children)
+                child._parent = null;
+        }
+
+        private void AttachChildren(IEnumerable<DataSchemaNode> children)
+        {
+            foreach (DataSchemaNode child in children)
+                child._parent = this;
+        }
+
+        private int CompareChildren(DataSchemaNode first, DataSchemaNode second)
+        {
+            return string.Compare(first.Name, second.Name, StringComparison.Ordinal);
+        }
     }
 
     [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "DataSchema")]

@@ -1,3 +1,4 @@
+using SessionStates;
 using System;
 using System.Collections.Generic;
 

@@ -10,24 +10,43 @@ namespace Garnevo.Utilities.WebRefs.Publ {
 
     /// <summary>A request made within a signed-in session.</summary>
     public class SecureRequest : ServiceRequest {
+        // The members below carry what PublisherServiceClient sends (helper-10).
+        public string AuthToken { get; set; }
     }
 
     public class GetThumbnailsRequest : SecureRequest {
+        public int[] Ids { get; set; }
+        public System.Drawing.Size? Size { get; set; }
     }
 
     public class GetFilesRequest : SecureRequest {
+        public int BookId { get; set; }
+        public string[] IncludePrefixes { get; set; }
+        public string[] ExcludePrefixes { get; set; }
     }
 
     public class ItemSetRequest : SecureRequest {
+        public int[] Ids { get; set; }
+        public DataParts Parts { get; set; }
+        public ObjectScope? Scope { get; set; }
+        public int? ParentId { get; set; }
     }
 
     public class UpdateBookRequest : SecureRequest {
+        public Book2 Book { get; set; }
+        public string FileName { get; set; }
+        public bool Create { get; set; }
     }
 
     public class DeleteRequest : SecureRequest {
+        public int[] Ids { get; set; }
+        public DeleteAction Action { get; set; }
+        public ActionSpecificData Data { get; set; }
+        public int? SeriesId { get; set; }
     }
 
     public class UpdateSeriesRequest : SecureRequest {
+        public int[] EditorIds { get; set; }
     }
 
     public class BooksToSeriesRequest : SecureRequest {
@@ -37,21 +56,41 @@ namespace Garnevo.Utilities.WebRefs.Publ {
     }
 
     public class LoginRequest : ServiceRequest {
+        public string Username { get; set; }
+        public string Password { get; set; }
+        public bool IsInteractive { get; set; }
     }
 
     public class AccountInfoRequest : SecureRequest {
     }
 
     public class UpdateUserRequest : SecureRequest {
+        public string Name { get; set; }
     }
 
     public class UpdatePermissionsRequest : SecureRequest {
+        public int[] Ids { get; set; }
+        public bool? Published { get; set; }
+        public int? OwnerId { get; set; }
+        public int[] Editors { get; set; }
+        public PermissionChange[] Changes { get; set; }
     }
 
     public class UpdateReadersRequest : SecureRequest {
+        public int Id { get; set; }
+        public ReaderInfo[] Added { get; set; }
+        public ReaderInfo[] Removed { get; set; }
     }
 
     public class SendInvitationsRequest : SecureRequest {
+        public int[] BookIds { get; set; }
+        public int[] SeriesIds { get; set; }
+        public ReaderInfo[] Readers { get; set; }
+        public string Text { get; set; }
+        public string Subject { get; set; }
+        public string SenderName { get; set; }
+        public EmailType EmailType { get; set; }
+        public string Locale { get; set; }
     }
 
     public class UpdateReaderGroupRequest : SecureRequest {
@@ -91,6 +130,8 @@ namespace Garnevo.Utilities.WebRefs.Publ {
     }
 
     public class CreateTrialUserResponse : ServiceResponse {
+        // Read by PublisherServiceClient.GetBookTitle (helper-10).
+        public string Email { get; set; }
     }
 
     public class AccountInfoResponse : ServiceResponse {

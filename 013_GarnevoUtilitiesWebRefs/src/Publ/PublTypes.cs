@@ -16,7 +16,9 @@ namespace Garnevo.Utilities.WebRefs.Publ {
 
     /// <summary>Error numbers the program tells apart.</summary>
     public enum KnownError {
-        SessionIsNotAuthorized
+        SessionIsNotAuthorized,
+        // Told apart by PublisherServiceClient.Login (helper-10).
+        BadLogin
     }
 
     /// <summary>The account's quotas.</summary>

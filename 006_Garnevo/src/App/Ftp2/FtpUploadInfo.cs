@@ -46,10 +46,11 @@ namespace App.Ftp2
         {
             get
             {
-                return null;
+                return rootFolder;
             }
             private set
             {
+                rootFolder = value;
             }
         }
 
@@ -74,11 +75,12 @@ namespace App.Ftp2
 
         public static FtpUploadInfo Load(string filePath)
         {
-            return null;
+            return XmlFileSerializer.Load<FtpUploadInfo>(filePath);
         }
 
         public static void Save(FtpUploadInfo savingInfo, string targetFilePath)
         {
+            XmlFileSerializer.Save(savingInfo, targetFilePath);
         }
 
         /// <summary>

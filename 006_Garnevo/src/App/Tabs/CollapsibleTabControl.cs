@@ -61,6 +61,7 @@ namespace App.Tabs
 
         private static void OnIsExpandedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            ((CollapsibleTabControl)d).ExpansionChanged?.Invoke(d, e);
         }
 
         public enum PanelAlignment
@@ -71,14 +72,14 @@ namespace App.Tabs
 
         public bool IsExpanded
         {
-            get { return true; }
-            set { }
+            get { return (bool)GetValue(IsExpandedProperty); }
+            set { SetValue(IsExpandedProperty, value); }
         }
 
         public double ExpandedMinWidth
         {
-            get { return 0; }
-            set { }
+            get { return (double)GetValue(ExpandedMinWidthProperty); }
+            set { SetValue(ExpandedMinWidthProperty, value); }
         }
 
         public double MinHeaderHeight
@@ -89,8 +90,8 @@ namespace App.Tabs
 
         public PanelAlignment SidePanelAlignment
         {
-            get { return default(PanelAlignment); }
-            set { }
+            get { return (PanelAlignment)GetValue(SidePanelAlignmentProperty); }
+            set { SetValue(SidePanelAlignmentProperty, value); }
         }
 
         private static void OnIsAlwaysExpandedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -99,8 +100,8 @@ namespace App.Tabs
 
         public bool IsAlwaysExpanded
         {
-            get { return true; }
-            set { }
+            get { return (bool)GetValue(IsAlwaysExpandedProperty); }
+            set { SetValue(IsAlwaysExpandedProperty, value); }
         }
 
         public RoutedCommand CollapseCommand { get; private set; }
@@ -179,6 +180,10 @@ namespace App.Tabs
 
         void UnSelectAllTabItems()
         {
+            foreach (TabItem tabItem in Items.OfType<TabItem>())
+            {
+                tabItem.IsSelected = false;
+            }
         }
 
         void OnCloseButtonClick(int index, TabItem item)

@@ -7,6 +7,18 @@ namespace Configuration.ColorSettings
 	[SerializeTreeNode(TreeNodeName = "Property")]
 	internal class ColorProperty : NodeProperty<Color>
 	{
+		public ColorProperty(string name) : base(name)
+		{
+		}
+
+		/// <summary>
+		/// Use with caution, this constructor is only for serialization.
+		/// </summary>
+		[System.Obsolete("This constructor is only for serialization.", true)]
+		public ColorProperty()
+		{
+		}
+
 		private bool useAlpha;
 
 		[SerializeNodeField(NodeFieldName = "UseAlpha")]

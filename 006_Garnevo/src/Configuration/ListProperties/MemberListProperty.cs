@@ -9,5 +9,16 @@ namespace Configuration.ListProperties
 	[SerializeTreeNode(TreeNodeName = "Property")]
 	internal class MemberListProperty : NodeProperty<string>
 	{
+		public MemberListProperty(string name) : base(name)
+		{
+		}
+
+		/// <summary>
+		/// Use with caution, this constructor is only for serialization.
+		/// </summary>
+		[System.Obsolete("This constructor is only for serialization.", true)]
+		public MemberListProperty()
+		{
+		}
 	}
 }

@@ -87,7 +87,7 @@ get; } = typeof (T);
         {
             // Converts the stored value to storage.Type, not to T, so the cast to T throws unless
             // those types match or are compatible.
-            Value = (T) Convert.ChangeType(storage.Value, storage.Type);
+            Value = (T) Convert.ChangeType(storage.Value, storage.ValueType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,5 +9,16 @@ namespace Configuration.NumericProperties
 	[SerializeTreeNode(TreeNodeName = "Property")]
 	internal class DoubleProperty : NodeProperty<double>
 	{
+		public DoubleProperty(string name) : base(name)
+		{
+		}
+
+		/// <summary>
+		/// Use with caution, this constructor is only for serialization.
+		/// </summary>
+		[System.Obsolete("This constructor is only for serialization.", true)]
+		public DoubleProperty()
+		{
+		}
 	}
 }

@@ -9,5 +9,16 @@ namespace Configuration.Properties2
 	[SerializeTreeNode(TreeNodeName = "Property")]
 	internal class DimensionProperty : NodeProperty<double>
 	{
+		public DimensionProperty(string name) : base(name)
+		{
+		}
+
+		/// <summary>
+		/// Use with caution, this constructor is only for serialization.
+		/// </summary>
+		[System.Obsolete("This constructor is only for serialization.", true)]
+		public DimensionProperty()
+		{
+		}
 	}
 }

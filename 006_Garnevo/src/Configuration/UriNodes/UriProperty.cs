@@ -1,3 +1,4 @@
+using Garnevo.Publication.DAL.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +16,18 @@ namespace Configuration.UriNodes
         /// Resolved once per type load and shared by all instances.
         /// </summary>
         private static readonly IEnumerable<string> SupportedNames = new[] { Bootstrapper.GetResource(104906) };
+
+        public UriProperty(string name) : base(name)
+        {
+        }
+
+        /// <summary>
+        /// Use with caution, this constructor is only for serialization.
+        /// </summary>
+        [Obsolete("This constructor is only for serialization.", true)]
+        public UriProperty()
+        {
+        }
 
         public virtual IEnumerable<string> GetSupportedNames()
         {

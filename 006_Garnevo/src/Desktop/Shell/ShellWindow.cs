@@ -1,3 +1,4 @@
+using PublisherShell;
 using System;
 using System.ComponentModel;
 using System.Windows.Input;

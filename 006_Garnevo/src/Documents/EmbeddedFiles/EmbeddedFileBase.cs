@@ -1,5 +1,6 @@
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using System.Runtime.CompilerServices;
+using Serialization3 = Descriptors2;
 
 namespace Documents.EmbeddedFiles;
 

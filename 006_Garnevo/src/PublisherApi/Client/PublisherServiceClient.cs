@@ -50,7 +50,7 @@ namespace PublisherApi.Client
             apiw.Url = uri.ToString();
             // Signing in happens inside the constructor, so this can throw and no instance is
             // returned when the server reports an error.
-            LoginResponse lr = apiw.Login(uri, login, pwd, IsInteractive);
+            LoginResponse lr = apiw.Authenticate(new LoginRequest { Username = login, Password = pwd, IsInteractive = IsInteractive });
             
             if (lr.Error != null)
             {
@@ -101,26 +101,26 @@ namespace PublisherApi.Client
         {
             return 
                 API2WithRetry(
-                    () => apiw.GetAccountInfo(authToken));
+                    () => apiw.GetAccountInfo(new SecureRequest { AuthToken = authToken }));
         }
         public BookSetResponse GetBookSetByPublication(int publicationId, DataParts parts)
         {
             return
                 API2WithRetry(
-                    () => apiw.GetBooks(publicationId, parts, authToken));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken, Ids = new[] { publicationId }, Parts = parts }));
         }
         public BookSetResponse GetBookSets()
         {
             return
                 API2WithRetry(
-                    () => apiw.GetBooks(authToken));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken }));
         }
         public BookSetResponse GetBookSets(ObjectScope scopeType,
                                 DataParts partsToReturn, int? explicitId)
         {
             return
                 API2WithRetry(
-                    () => apiw.GetBooks(scopeType, partsToReturn, authToken, explicitId));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken, Scope = scopeType, Parts = partsToReturn, Ids = explicitId.HasValue ? new[] { explicitId.Value } : null }));
         }
         /// <summary>
         /// The default parts value 22 is cast straight to DataParts and is shared with
@@ -130,44 +130,44 @@ namespace PublisherApi.Client
         {
             return
                 API2WithRetry(
-                    () => apiw.GetBooks(publicationId, parts, authToken));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken, Ids = new[] { publicationId }, Parts = parts }));
         }
         public BookSetResponse GetBookSetsByPublications(IEnumerable<int> publicationIds, DataParts parts = (DataParts)22)
         {
             return
                 API2WithRetry(
-                    () => apiw.GetBooks(publicationIds.ToArray(), parts, authToken));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken, Ids = publicationIds.ToArray(), Parts = parts }));
         }
         public BookSetResponse GetBookSetSummaries()
         {
             return
                 API2WithRetry(
-                    () => apiw.GetCollections(authToken));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken }));
         }
         public BookSetResponse GetBookSetList()
         {
             return
                 API2WithRetry(
-                    () => apiw.GetCollections(authToken));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken }));
         }
         public SeriesSetResponse GetSeriesSets(int[] ids, DataParts dataParts)
         {
             return
                 API2WithRetry(
-                    () => apiw.GetSeries(ids, dataParts, authToken));
+                    () => apiw.GetSeries(new ItemSetRequest { AuthToken = authToken, Ids = ids, Parts = dataParts }));
         }
 
         public SeriesSetResponse GetSeriesSets()
         {
             return
                 API2WithRetry(
-                    () => apiw.GetSeries(authToken));
+                    () => apiw.GetSeries(new ItemSetRequest { AuthToken = authToken }));
         }
         public BookSetResponse GetBookSetByIdentity(int parentId)
         {
             return
                 API2WithRetry(
-                    () => apiw.GetChildBooks(parentId, authToken));
+                    () => apiw.GetBooks(new ItemSetRequest { AuthToken = authToken, ParentId = parentId }));
         }
 
         public UpdateResponse UpdateObject(Book2 metadata, string fileName = null)
@@ -191,9 +191,9 @@ namespace PublisherApi.Client
                             switch (create)
                             {
                                 case false:
-                                    return apiw.Book(metadata, fileName, authToken);
+                                    return apiw.UpdateBook(new UpdateBookRequest { AuthToken = authToken, Book = metadata, FileName = fileName });
                                 default:
-                                    return apiw.CreateBook(metadata, fileName, authToken);
+                                    return apiw.UpdateBook(new UpdateBookRequest { AuthToken = authToken, Book = metadata, FileName = fileName, Create = true });
                             }
                         });
         }
@@ -202,85 +202,85 @@ namespace PublisherApi.Client
         {
             return
                 API2WithRetry(
-                    () => apiw.PublishBooks(pubIds, state, authToken));
+                    () => apiw.UpdateBookPermissions(new UpdatePermissionsRequest { AuthToken = authToken, Ids = pubIds, Published = state }));
         }
 
         public MultiUpdateResponse SetBookOwners(int[] pubIds, int newOwner)
         {
             return
                 API2WithRetry(
-                    () => apiw.SetBookOwners(pubIds, newOwner, authToken));
+                    () => apiw.UpdateBookPermissions(new UpdatePermissionsRequest { AuthToken = authToken, Ids = pubIds, OwnerId = newOwner }));
         }
         public UpdateResponse UpdateSettings(SeriesCatalog.SeriesItem metadata)
         {
             return
                 API2WithRetry(
-                    () => apiw.UpdateBook(metadata, authToken));
+                    () => apiw.UpdateSeries(new UpdateSeriesRequest { AuthToken = authToken, EditorIds = metadata.EditorIds }));
         }
 
         public MultiUpdateResponse DeleteObjects(int[] pubIds)
         {
             return
                 API2WithRetry(
-                    () => apiw.RemoveEditors(pubIds, authToken));
+                    () => apiw.UpdateBookPermissions(new UpdatePermissionsRequest { AuthToken = authToken, Ids = pubIds, Editors = new int[0] }));
         }
         public MultiUpdateResponse SetBookEditors(int publicationId, int[] editors)
         {
             return
                 API2WithRetry(
-                    () => apiw.SetBookEditors(publicationId, editors, authToken));
+                    () => apiw.UpdateBookPermissions(new UpdatePermissionsRequest { AuthToken = authToken, Ids = new[] { publicationId }, Editors = editors }));
         }
         public MultiUpdateResponse SetPermissions(Dictionary<int, int[]> data)
         {
             return
                 API2WithRetry(
-                    () => apiw.SetBooksPermissions((from x in data
-                                                    select new PermissionChange(x.Key, x.Value)).ToArray(), authToken));
+                    () => apiw.UpdateBookPermissions(new UpdatePermissionsRequest { AuthToken = authToken, Changes = (from x in data
+                                                    select new PermissionChange(x.Key, x.Value)).ToArray() }));
         }
         public MultiUpdateResponse UpdateFiles(int publicationId, string[] newEmails, string[] removeEmails)
         {
             return
                 API2WithRetry(
-                    () => apiw.SubscribeBookEmails(
-                            publicationId,
-                            newEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
-                            removeEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
-                            authToken));
+                    () => apiw.UpdateBookReaders(new UpdateReadersRequest {
+                            Id = publicationId,
+                            Added = newEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            Removed = removeEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            AuthToken = authToken }));
         }
 
         public MultiUpdateResponse ReplaceFiles(int collectionId, string[] newEmails, string[] removeEmails)
         {
             return
                 API2WithRetry(
-                    () => apiw.SubscribeCollectionEmails(
-                            collectionId,
-                            newEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
-                            removeEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
-                            authToken));
+                    () => apiw.UpdateSeriesReaders(new UpdateReadersRequest {
+                            Id = collectionId,
+                            Added = newEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            Removed = removeEmails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            AuthToken = authToken }));
         }
         public MultiUpdateResponse SetVisibility(int[] ids, bool permanentDelete)
         {
             return
                 API2WithRetry(
-                        () => apiw.DeleteBooks(ids, permanentDelete ? DeleteAction.Erase : DeleteAction.Trash, new ActionSpecificData(), authToken));
+                        () => apiw.DeleteBooks(new DeleteRequest { Ids = ids, Action = permanentDelete ? DeleteAction.Erase : DeleteAction.Trash, Data = new ActionSpecificData(), AuthToken = authToken }));
         }
         public MultiUpdateResponse RemoveObjects(int[] ids)
         {
             return
                 API2WithRetry(
-                        () => apiw.DeleteBooks(ids, DeleteAction.Restore, new ActionSpecificData(), authToken));
+                        () => apiw.DeleteBooks(new DeleteRequest { Ids = ids, Action = DeleteAction.Restore, Data = new ActionSpecificData(), AuthToken = authToken }));
         }
         public MultiUpdateResponse SetOrder(int[] ids, int collectionId)
         {
             return
                 API2WithRetry(
-                        () => apiw.DeleteCollections(ids, DeleteAction.Trash, new ActionSpecificData(), collectionId, authToken));
+                        () => apiw.DeleteSeries(new DeleteRequest { Ids = ids, Action = DeleteAction.Trash, Data = new ActionSpecificData(), SeriesId = collectionId, AuthToken = authToken }));
         }
         public MultiUpdateResponse SetPriority(int[] ids, int collectionId)
         {
             return
                 API2WithRetry(
-                        () => apiw.DeleteCollections(ids, DeleteAction.Restore, new ActionSpecificData(), collectionId, authToken));
+                        () => apiw.DeleteSeries(new DeleteRequest { Ids = ids, Action = DeleteAction.Restore, Data = new ActionSpecificData(), SeriesId = collectionId, AuthToken = authToken }));
         }
 
         public GetThumbnailsResponse GetThumbnails(int[] ids, BooktoCoverImageFormatT BooktoCoverImageFormat)
@@ -291,19 +291,19 @@ namespace PublisherApi.Client
             Size? thumbSize = BooktoCoverAspectRatio[(int)BooktoCoverImageFormat];
             return
                 API2WithRetry(
-                    () => apiw.GetThumbnails(ids, thumbSize, authToken));
+                    () => apiw.GetThumbnails(new GetThumbnailsRequest { Ids = ids, Size = thumbSize, AuthToken = authToken }));
         }
         public UpdateResponse UpdateName(string name)
         {
             return
                 API2WithRetry(
-                    () => apiw.ServiceAdd(name, authToken));
+                    () => apiw.UpdateUser(new UpdateUserRequest { Name = name, AuthToken = authToken }));
         }
         public DownloadLinkResponse GetFiles(int book, string[] includePrefixes, string[] excludePrefixes)
         {
             return
                 API2WithRetry(
-                        () => apiw.GetDownloadLink(book, includePrefixes, excludePrefixes, authToken));
+                        () => apiw.GetFiles(new GetFilesRequest { BookId = book, IncludePrefixes = includePrefixes, ExcludePrefixes = excludePrefixes, AuthToken = authToken }));
         }
 
         public ServiceResponse SendEmail(int[] bookIds, int[] collectionsIds, string[] emails, string mailText, 
@@ -311,16 +311,16 @@ namespace PublisherApi.Client
         {
             return
                 API2WithRetry(
-                    () => apiw.SendLinks(
-                            bookIds,
-                            collectionsIds,
-                            emails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
-                            mailText,
-                            mailSubject,
-                            senderName,
-                            emailType,
-                            locale,
-                            authToken));
+                    () => apiw.SendInvitations(new SendInvitationsRequest {
+                            BookIds = bookIds,
+                            SeriesIds = collectionsIds,
+                            Readers = emails.Select(er => new ReaderInfo() { Email = er }).ToArray(),
+                            Text = mailText,
+                            Subject = mailSubject,
+                            SenderName = senderName,
+                            EmailType = emailType,
+                            Locale = locale,
+                            AuthToken = authToken }));
         }
         /// <summary>
         /// This call goes through no retry and no token; it needs a server address and the client
@@ -328,22 +328,22 @@ namespace PublisherApi.Client
         /// </summary>
         public CreateTrialUserResponse CreateTrialUser(Uri server)
         {
-            return apiw.CreateTrialUser(new CreateTrialUserRequest()
+            return apiw.CreateTrialAccount(new CreateTrialUserRequest()
                         {
                             server = server.ToString(),
                             clientVersion = clientVersion.ToString()
-                        });
+                        }.Sign(key));
         }
 
         public string GetBookTitle(int s)
         {
             // The request is built from the fields set by the first constructor, so with the
             // version-only constructor uri is null and this throws. The argument s is not used.
-            return apiw.CreateTrialUser(new CreateTrialUserRequest()
+            return apiw.CreateTrialAccount(new CreateTrialUserRequest()
                         {
                             server = this.uri.ToString(),
                             clientVersion = this.clientVersion.ToString()
-                        })
+                        }.Sign(key))
                     .Email;
         }
 
@@ -409,7 +409,7 @@ namespace PublisherApi.Client
         #region UAPI Login
         public LoginResponse Login(Uri uri, string login, string pwd)
         {
-            var loginResp = apiw.Login(uri, login, pwd, IsInteractive);
+            var loginResp = apiw.Authenticate(new LoginRequest { Username = login, Password = pwd, IsInteractive = IsInteractive });
             if (loginResp.Error != null)
             {
                 // BadLogin is returned to the caller rather than thrown, so the caller can prompt

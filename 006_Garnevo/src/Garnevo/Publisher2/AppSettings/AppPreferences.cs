@@ -2,13 +2,12 @@ namespace Garnevo.Publisher2.AppSettings
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using System.Text;
-    using Atp.FileSystem;
     using Preferences;
     using Garnevo.Publisher2.Logic.Ftp;
-    using Garnevo.Publisher2.OfflineStorage;
     using Autofac;
     using App.Expressions;
     using Converters3;
@@ -16,7 +15,6 @@ namespace Garnevo.Publisher2.AppSettings
     using ImportModels;
     using Garnevo.Utilities.XmlSerialization;
     using UiCultures;
-    using Models3;
     using Garnevo.Publisher2.Projects;
 
     /// <summary>
@@ -72,7 +70,16 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AppPreferences);
+                // Read once from the preferences file; a missing or unreadable file gives the
+                // defaults, stored to the same file on Save.
+                if (defaultInstance == null)
+                {
+                    AppPreferences preferences;
+                    TryFetch(Globals.AppPreferencesPath, out preferences);
+                    preferences.Initialize();
+                    defaultInstance = preferences;
+                }
+                return defaultInstance;
             }
         }
 
@@ -84,12 +91,13 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(PreferenceChangeTracker);
+                return restartInfo ?? (restartInfo = new PreferenceChangeTracker());
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                restartInfo = value;
             }
         }
 
@@ -99,6 +107,7 @@ namespace Garnevo.Publisher2.AppSettings
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ClearRestartInfo()
         {
+            RestartInfo = new PreferenceChangeTracker();
         }
 
         /// <summary>
@@ -110,11 +119,12 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AppPreferences.ImportProfilesSettings);
+                return importProfiles ?? (importProfiles = new AppPreferences.ImportProfilesSettings());
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                importProfiles = value;
             }
         }
 
@@ -128,12 +138,13 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AppPreferences.ExperimentalSettings);
+                return experimental ?? (experimental = new AppPreferences.ExperimentalSettings());
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                experimental = value;
             }
         }
 
@@ -146,12 +157,13 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AppPreferences.CommonSettings);
+                return common ?? (common = new AppPreferences.CommonSettings());
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                common = value;
             }
         }
 
@@ -164,12 +176,13 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AppPreferences.SystemSettings);
+                return system ?? (system = new AppPreferences.SystemSettings());
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                system = value;
             }
         }
 
@@ -182,12 +195,13 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AppPreferences.FtpSettings);
+                return upload ?? (upload = new AppPreferences.FtpSettings());
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                upload = value;
             }
         }
 
@@ -201,11 +215,12 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AppPreferences.PublicationSkinSettings);
+                return publicationSkins ?? (publicationSkins = new AppPreferences.PublicationSkinSettings());
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                publicationSkins = value;
             }
         }
 
@@ -217,17 +232,20 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
+                propertyChanged += value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
+                propertyChanged -= value;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save()
         {
+            TryStore<AppPreferences>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -239,6 +257,17 @@ namespace Garnevo.Publisher2.AppSettings
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Load()
         {
+            // Takes the sections stored in the file; a missing file gives their defaults.
+            AppPreferences stored;
+            TryFetch(FilePath ?? Globals.AppPreferencesPath, out stored);
+            Close();
+            common = stored.Common;
+            system = stored.System;
+            importProfiles = stored.ImportProfiles;
+            upload = stored.Upload;
+            publicationSkins = stored.PublicationSkins;
+            experimental = stored.Experimental;
+            Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -249,26 +278,45 @@ namespace Garnevo.Publisher2.AppSettings
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Apply()
         {
+            Save();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Revert()
         {
+            Load();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Initialize()
         {
+            // A change in any section is announced as a change of the preferences.
+            Common.PropertyChanged += OnSectionPropertyChanged;
+            System.PropertyChanged += OnSectionPropertyChanged;
+            Upload.PropertyChanged += OnSectionPropertyChanged;
+            Experimental.PropertyChanged += OnSectionPropertyChanged;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Reset()
         {
+            Close();
+            common = null;
+            system = null;
+            importProfiles = null;
+            upload = null;
+            publicationSkins = null;
+            experimental = null;
+            Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Close()
         {
+            Common.PropertyChanged -= OnSectionPropertyChanged;
+            System.PropertyChanged -= OnSectionPropertyChanged;
+            Upload.PropertyChanged -= OnSectionPropertyChanged;
+            Experimental.PropertyChanged -= OnSectionPropertyChanged;
         }
 
         /// <param name="sender">The view model object</param>
@@ -276,6 +324,8 @@ namespace Garnevo.Publisher2.AppSettings
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSectionPropertyChanged(Object sender, PropertyChangedEventArgs e)
         {
+            PropertyChangedEventHandler handler = propertyChanged;
+            if (handler != null) handler(sender, e);
         }
 
         /// <param name="sender">Any object</param>
@@ -314,7 +364,8 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public Boolean MatchesSettings(AppPreferences.ExperimentalSettings other)
             {
-                return true;
+                // No experimental option is kept yet, so any two sections match.
+                return other != null;
             }
 
             /// <summary>
@@ -326,7 +377,7 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override Boolean Equals(Object obj)
             {
-                return true;
+                return MatchesSettings(obj as AppPreferences.ExperimentalSettings);
             }
 
             /// <summary>
@@ -369,6 +420,7 @@ namespace Garnevo.Publisher2.AppSettings
             public static readonly PropertyChangedEventArgs DocsFolderPathArgs = CreateChangedArgsFor<AppPreferences.CommonSettings>(x => x.DocsFolderPath);
             private GraphicsPerformance graphicsPerformance;
             private String docsFolderPath;
+            private String currentCultureName;
 
             /// <summary>
             /// Gets/sets the <see cref="CurrentCulture"/>.
@@ -378,12 +430,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(UiCulture);
+                    return currentCulture;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	currentCulture = value;
+                	OnPropertyChanged(CurrentCulturePropertyArgs);
                 }
             }
 
@@ -397,12 +451,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(GraphicsPerformance);
+                    return graphicsPerformance;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	graphicsPerformance = value;
+                	OnPropertyChanged(GraphicsPerformancePropertyArgs);
                 }
             }
 
@@ -415,12 +471,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(Boolean);
+                    return showTooLargeFileWarning;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	showTooLargeFileWarning = value;
+                	OnPropertyChanged(ShowTooLargeFileWarningPropertyArgs);
                 }
             }
 
@@ -434,12 +492,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return localizationTemplate;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	localizationTemplate = value;
+                	OnPropertyChanged();
                 }
             }
 
@@ -453,12 +513,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return docsFolderPath;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	docsFolderPath = value;
+                	OnPropertyChanged(DocsFolderPathArgs);
                 }
             }
 
@@ -472,18 +534,21 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return currentCultureName;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	currentCultureName = value;
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CommonSettings()
             {
+                showTooLargeFileWarning = true;
+                graphicsPerformance = GraphicsPerformance.High;
             }
 
             /// <summary>
@@ -495,7 +560,9 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public Boolean Matches(AppPreferences.CommonSettings other)
             {
-                return true;
+                return other != null && other.CurrentCultureName == CurrentCultureName && other.GraphicsPerformance == GraphicsPerformance
+                    && other.ShowTooLargeFileWarning == ShowTooLargeFileWarning && other.LocalizationTemplate == LocalizationTemplate
+                    && other.DocsFolderPath == DocsFolderPath;
             }
 
             /// <summary>
@@ -504,6 +571,12 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void CopyFrom(AppPreferences.CommonSettings source)
             {
+                CurrentCultureName = source.CurrentCultureName;
+                CurrentCulture = source.CurrentCulture;
+                GraphicsPerformance = source.GraphicsPerformance;
+                ShowTooLargeFileWarning = source.ShowTooLargeFileWarning;
+                LocalizationTemplate = source.LocalizationTemplate;
+                DocsFolderPath = source.DocsFolderPath;
             }
 
             /// <summary>
@@ -515,7 +588,7 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override Boolean Equals(Object obj)
             {
-                return true;
+                return Matches(obj as AppPreferences.CommonSettings);
             }
 
             /// <summary>
@@ -558,12 +631,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(Boolean);
+                    return rememberUserAuth;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	rememberUserAuth = value;
+                	OnPropertyChanged();
                 }
             }
 
@@ -576,18 +651,21 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(Boolean);
+                    return autoDownloadUpdates;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	autoDownloadUpdates = value;
+                	OnPropertyChanged();
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public SystemSettings()
             {
+                autoDownloadUpdates = true;
             }
 
             /// <summary>
@@ -599,7 +677,7 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public Boolean MatchesSettings(AppPreferences.SystemSettings other)
             {
-                return true;
+                return other != null && other.RememberUserAuth == RememberUserAuth && other.AutoDownloadUpdates == AutoDownloadUpdates;
             }
 
             /// <summary>
@@ -611,7 +689,7 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override Boolean Equals(Object obj)
             {
-                return true;
+                return MatchesSettings(obj as AppPreferences.SystemSettings);
             }
 
             /// <summary>
@@ -659,12 +737,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(ReplaceFilePolicy);
+                    return ftpReplaceFilePolicy;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	ftpReplaceFilePolicy = value;
+                	OnPropertyChanged(FtpReplaceFilePolicyArgs);
                 }
             }
 
@@ -678,12 +758,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(EncodingInfo);
+                    return ftpCommandEncoding;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	ftpCommandEncoding = value;
+                	OnPropertyChanged();
                 }
             }
             
@@ -696,12 +778,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(Boolean);
+                    return saveByDefault;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	saveByDefault = value;
+                	OnPropertyChanged();
                 }
             }
 
@@ -714,12 +798,14 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(Boolean);
+                    return alwaysUseHttpUploader;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	alwaysUseHttpUploader = value;
+                	OnPropertyChanged();
                 }
             }
 
@@ -732,18 +818,21 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(IList<String>);
+                    return ftpServers;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	ftpServers = value;
+                	OnPropertyChanged();
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public FtpSettings()
             {
+                ResetDefaults();
             }
 
             /// <summary>
@@ -752,6 +841,11 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void ResetDefaults()
             {
+                FtpReplaceFilePolicy = ReplaceFilePolicy.Confirmation;
+                FtpCommandEncoding = Encoding.GetEncodings().FirstOrDefault(IsMatchingEncoding);
+                SaveByDefault = true;
+                AlwaysUseHttpUploader = false;
+                FtpServers = new List<String>();
             }
 
             /// <summary>
@@ -763,7 +857,10 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public Boolean MatchesSettings(AppPreferences.FtpSettings other)
             {
-                return true;
+                return other != null && other.FtpReplaceFilePolicy == FtpReplaceFilePolicy && other.SaveByDefault == SaveByDefault
+                    && other.AlwaysUseHttpUploader == AlwaysUseHttpUploader
+                    && (other.FtpCommandEncoding == null ? null : other.FtpCommandEncoding.Name) == (FtpCommandEncoding == null ? null : FtpCommandEncoding.Name)
+                    && (other.FtpServers ?? new String[0]).SequenceEqual(FtpServers ?? new String[0]);
             }
 
             /// <summary>
@@ -775,7 +872,7 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override Boolean Equals(Object obj)
             {
-                return true;
+                return MatchesSettings(obj as AppPreferences.FtpSettings);
             }
 
             /// <summary>
@@ -803,7 +900,8 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             private static Boolean IsMatchingEncoding(EncodingInfo encoding)
             {
-                return true;
+                // The FTP commands are sent in UTF-8 unless the user picks another encoding.
+                return encoding.CodePage == Encoding.UTF8.CodePage;
             }
         }
 
@@ -829,12 +927,13 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return magazineSkin;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	magazineSkin = value;
                 }
             }
 
@@ -848,12 +947,13 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return documentSkin;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	documentSkin = value;
                 }
             }
 
@@ -867,12 +967,13 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return bookSkin;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	bookSkin = value;
                 }
             }
 
@@ -886,12 +987,13 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return photoAlbumSkin;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	photoAlbumSkin = value;
                 }
             }
 
@@ -905,12 +1007,13 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    return catalogSkin;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                	catalogSkin = value;
                 }
             }
 
@@ -923,12 +1026,28 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(String);
+                    switch (projectType)
+                    {
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Magazine: return MagazinePublicationSkin;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Document: return DocumentPublicationSkin;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Book: return BookPublicationSkin;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.PhotoAlbum: return PhotoAlbumPublicationSkin;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Catalog: return CatalogPublicationSkin;
+                        default: return null;
+                    }
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    switch (projectType)
+                    {
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Magazine: MagazinePublicationSkin = value; break;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Document: DocumentPublicationSkin = value; break;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Book: BookPublicationSkin = value; break;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.PhotoAlbum: PhotoAlbumPublicationSkin = value; break;
+                        case Garnevo.Publisher2.Projects.ProjectBase.ProjectType.Catalog: CatalogPublicationSkin = value; break;
+                    }
                 }
             }
 
@@ -946,7 +1065,9 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public Boolean MatchesSettings(AppPreferences.PublicationSkinSettings other)
             {
-                return true;
+                return other != null && other.MagazinePublicationSkin == MagazinePublicationSkin && other.DocumentPublicationSkin == DocumentPublicationSkin
+                    && other.BookPublicationSkin == BookPublicationSkin && other.PhotoAlbumPublicationSkin == PhotoAlbumPublicationSkin
+                    && other.CatalogPublicationSkin == CatalogPublicationSkin;
             }
 
             /// <summary>
@@ -958,7 +1079,7 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override Boolean Equals(Object obj)
             {
-                return true;
+                return MatchesSettings(obj as AppPreferences.PublicationSkinSettings);
             }
 
             /// <summary>
@@ -1022,7 +1143,7 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(IEnumerable<PdfImportSettings.ImportProfile>);
+                    return pdfProfiles;
                 }
 
                 // The setter is private, so outside code changes the list only through the Add and
@@ -1030,6 +1151,7 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 private set
                 {
+                    pdfProfiles = value;
                 }
             }
 
@@ -1043,12 +1165,13 @@ namespace Garnevo.Publisher2.AppSettings
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(IEnumerable<ImportProfileModels.ImportProfile>);
+                    return imageProfiles;
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 private set
                 {
+                	imageProfiles = value;
                 }
             }
 
@@ -1060,14 +1183,14 @@ namespace Garnevo.Publisher2.AppSettings
             [SpecialName]
             public IEnumerable<ImportProfileModels.ImportProfile> GetImageProfiles()
             {
-                return default(IEnumerable<ImportProfileModels.ImportProfile>);
+                return ListImageProfiles().ToArray();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             [SpecialName]
             public IEnumerable<PdfImportSettings.ImportProfile> GetPdfProfiles()
             {
-                return default(IEnumerable<PdfImportSettings.ImportProfile>);
+                return ListPdfProfiles().ToArray();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1081,6 +1204,8 @@ namespace Garnevo.Publisher2.AppSettings
             [SpecialName]
             public void AddPdfProfile(PdfImportSettings.ImportProfile profile)
             {
+                if (CheckPdfProfile(profile))
+                    PdfProfiles = ListPdfProfiles().Concat(new[] { profile }).ToList();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1094,6 +1219,8 @@ namespace Garnevo.Publisher2.AppSettings
             [SpecialName]
             public void AddImageProfile(ImportProfileModels.ImportProfile profile)
             {
+                if (CheckImageProfile(profile))
+                    ImageProfiles = ListImageProfiles().Concat(new[] { profile }).ToList();
             }
 
             /// <summary>
@@ -1103,13 +1230,13 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal IEnumerable<ImportProfileModels.ImportProfile> ListImageProfiles()
             {
-                return default(IEnumerable<ImportProfileModels.ImportProfile>);
+                return ImageProfiles ?? new ImportProfileModels.ImportProfile[0];
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal IEnumerable<PdfImportSettings.ImportProfile> ListPdfProfiles()
             {
-                return default(IEnumerable<PdfImportSettings.ImportProfile>);
+                return PdfProfiles ?? new PdfImportSettings.ImportProfile[0];
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1124,6 +1251,10 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void AddProfile(ImportModels.ImportProfileBase profile)
             {
+                if (profile is PdfImportSettings.ImportProfile)
+                    AddPdfProfile((PdfImportSettings.ImportProfile)profile);
+                else if (profile is ImportProfileModels.ImportProfile)
+                    AddImageProfile((ImportProfileModels.ImportProfile)profile);
             }
 
             /// <summary>
@@ -1133,6 +1264,8 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void DeleteProfile(ImportModels.ImportProfileBase profile)
             {
+                PdfProfiles = ListPdfProfiles().Where(p => !ReferenceEquals(p, profile)).ToList();
+                ImageProfiles = ListImageProfiles().Where(p => !ReferenceEquals(p, profile)).ToList();
             }
 
             /// <summary>
@@ -1141,13 +1274,14 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             private Boolean CheckPdfProfile(PdfImportSettings.ImportProfile profile)
             {
-                return true;
+                // A profile is kept once; another with the same id is not added.
+                return profile != null && !ListPdfProfiles().Any(p => ReferenceEquals(p, profile) || (p.Id != null && p.Id == profile.Id));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private Boolean CheckImageProfile(ImportProfileModels.ImportProfile profile)
             {
-                return true;
+                return profile != null && !ListImageProfiles().Any(p => ReferenceEquals(p, profile) || (p.Id != null && p.Id == profile.Id));
             }
         }
     }

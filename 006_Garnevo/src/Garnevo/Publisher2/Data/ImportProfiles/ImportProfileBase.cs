@@ -1,5 +1,6 @@
 using System;
 using Garnevo.Utilities.Cryptography;
+using ___codefort;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 using SerializeNodeFieldAttribute
     = Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.
@@ -68,5 +69,8 @@ private SubstrateSettings __Substrate;  [SerializeChildTreeNode]
                 // count toward sameness.
                 return GetContentHash () 
                     == profile.GetContentHash ();}
+
+        // The hash of the profile's content, which IsSameProfile compares.
+        internal string GetContentHash() { return ContentHash.Of(this); }
     }
 }

@@ -227,7 +227,6 @@ namespace ChangeLog
 }
 namespace UserAccounts
 {
-    using Garnevo.Utilities.Currency;
     using Garnevo.Utilities.WebRefs.Publ;
     using System;
     using System.Collections.Generic;
@@ -309,11 +308,7 @@ namespace Notifications8
     using System.Collections.Generic;
 
     using Garnevo.Utilities.WebRefs.Publ;
-    using Garnevo.Utilities.WebRefs.Cryptography;
-
-    using App.Logging;
-    using Atp.FileSystem;
-    using Atp.FileSystem.Abstraction;
+    using LogModels;
 
     using System.Windows;
     internal sealed class NotificationPanel : Storage.Models.PageSettings, MediaGroups.IMediaGroup, ContentMetadata.IContentMetadata, Prompts.IDialogPrompt
@@ -349,6 +344,15 @@ namespace Notifications8
         public void SetIsActive(bool value)
         {
             this.CanRequestTrialOnLocalLicense = value;
+        }
+
+        // Shows the licence notice to the user: the account and the licence entries, one a line.
+        public Dialogs3.ButtonResult Show()
+        {
+            var text = new System.Text.StringBuilder(this.UserEmail ?? string.Empty);
+            foreach (LogEntry2 entry in this.LicenseInformation ?? new List<LogEntry2>())
+                text.AppendLine().Append(entry);
+            return MessageBox.Show(text.ToString(), string.Empty, MessageBoxButton.OKCancel) == MessageBoxResult.OK ? Dialogs3.ButtonResult.OK : Dialogs3.ButtonResult.Cancel;
         }
     }
 }

@@ -11,6 +11,7 @@ using System.Windows.Input;
 using JetBrains.Annotations;
 
 using EditEvents;
+using Garnevo.Publisher2.UI.Extensions;
 
 namespace Garnevo.Publisher2.UI.CustomControls
 {

@@ -1,6 +1,5 @@
 namespace Garnevo.Publisher2.UI.Expt
 {
-    using Features.PublicationExporting.DAL.Razor;
     using Shared;
     using System.Windows;
     using ButtonDialogs;

@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
 using Garnevo.Publisher2.Logic.Ftp;
+using FtpBase = Garnevo.Publisher2.Logic.Ftp.FtpBase;
 using Garnevo.Publisher2.Projects;
 using Garnevo.Publisher2.Translations.ViewModels.Ftp;
-using Garnevo.Publisher2.UI.Controls;
 using Garnevo.Publisher2.UITools.MessageBoxes;
 using Garnevo.Utilities.Operations;
 using Garnevo.Utilities.Reporting;
@@ -16,6 +16,7 @@ namespace Garnevo.Publisher2.ViewModels.Ftp
     class SettingsPageViewModel : PublicationViewModelBase
     {
         private readonly FtpService mFtpHandler;
+        private BackgroundOperation connectionOperation;
 
         public SettingsPageViewModel(FtpInfo ftpInfo, IHostProject projectService)
             : base(ftpInfo, projectService)

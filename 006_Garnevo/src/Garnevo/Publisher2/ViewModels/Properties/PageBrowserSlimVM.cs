@@ -5,7 +5,7 @@ using Garnevo.Publisher2.Framework;
 using Garnevo.Publisher2.Projects;
 using App.Expressions;
 using BookPublisher.Schemas;
-using PageSources2;
+using PageSourceModels;
 
 namespace Garnevo.Publisher2.ViewModels.Properties
     {

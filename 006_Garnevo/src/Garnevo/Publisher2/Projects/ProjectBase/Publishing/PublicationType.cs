@@ -32,6 +32,11 @@ namespace Garnevo.Publisher2.Projects.ProjectBase.Publishing
 		/// <summary>
 		/// Publish to HTML5
 		/// </summary>
-		ToHtml5
+		ToHtml5,
+		// The preview versions a publication offers (PublicationPreviewView): Flash with SEO,
+		// mobile, and SEO alone.
+		FlashSeo,
+		Mobile,
+		Seo
 	}
 }

@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Garnevo.Publisher2.UI.CustomControls.ZoomControl
 {
+    using Visibility = System.Windows.Visibility;
     /// <summary>
     /// ZoomPreviewControl
     /// </summary>

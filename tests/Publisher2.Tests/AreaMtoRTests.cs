@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using PdfPages;
+using ProjectData;
+using Properties.Typed;
+using TallComponents.PDF.Shapes;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+
+namespace Publisher2.Tests
+{
+    public class AreaMtoRTests
+    {
+        private sealed class IntProperty : TypedProperty<int>
+        {
+            protected override int parseDefaultValue(string value) { return int.Parse(value); }
+            public override void ParseValue(string value) { Value = int.Parse(value); }
+        }
+
+        private static string PdfWithOneImage()
+        {
+            var png = new MemoryStream();
+            using (var bitmap = new Bitmap(4, 4))
+                bitmap.Save(png, ImageFormat.Png);
+            var builder = new PdfDocumentBuilder();
+            builder.AddPage(595, 842).AddPng(png.ToArray(), new PdfRectangle(72, 600, 172, 700));
+            var path = Path.Combine(ExeRunner.NewFolder(), "page.pdf");
+            File.WriteAllBytes(path, builder.Build());
+            return path;
+        }
+
+        [Fact]
+        public void PdfPageWrapper_GivesACopyOfThePageWithoutItsImages()
+        {
+            var source = new TallComponents.PDF.Document(PdfWithOneImage()).Pages[0];
+
+            var copy = new PdfPageWrapper(source).GetPage();
+
+            Assert.Empty(copy.Graphics.Shapes);
+            Assert.IsType<ImageShape>(source.Graphics.Shapes.Single());
+            Assert.Empty(new PdfPageWrapper(PdfWithOneImage(), 0).GetPage().Graphics.Shapes);
+        }
+
+        [Fact]
+        public void RecordStore_FindsAProjectByItsIdWhateverItsKey()
+        {
+            var id = Guid.NewGuid();
+            var store = new RecordStorage.RecordStore();
+            store.SetRecordMap(new Dictionary<Guid, LocalProjectInfo> { { Guid.NewGuid(), new LocalProjectInfo { ProjectId = id, Name = "Guide" } } });
+
+            Assert.Equal("Guide", store.Get(id).Name);
+            Assert.Null(store.Get(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void TypedProperty_ReadsDefaultAndHideFlagFromTheConstraintParts()
+        {
+            var property = new IntProperty();
+
+            property.ApplyValueConstraints("  7\ttrue ");
+
+            Assert.Equal(7, property.DefaultValue);
+            Assert.False(property.ShowValue);
+            property.SetValue(-1234);
+            Assert.Equal("-1234", property.SerializeValue());
+        }
+    }
+}
