@@ -1,3 +1,5 @@
+using Garnevo.Publisher2.Data;
+
 /// <summary>
 /// Components are stored without range checks; BrushToHsb fills each with a value from 0 to 255.
 /// </summary>

@@ -19,6 +19,8 @@ using SerializeTreeNodeAttribute
 private bool ____strippingLinksBase;[SerializeNodeField(NodeFieldName="ImportTOC")]public bool ImportTOC{get{return ____strippingLinksBase;}private set{____strippingLinksBase=value;}}
 private bool _____strippingLinksBase;[SerializeNodeField(NodeFieldName="ImportPageHeaders")]public bool ImportPageHeaders{get{return _____strippingLinksBase;}private set{_____strippingLinksBase=value;}}
 private bool ______strippingLinksBase;[SerializeNodeField(NodeFieldName="SplitWidePages")]public bool SplitWidePages{get{return ______strippingLinksBase;}private set{______strippingLinksBase=value;}}
+        // How its PDF pages are made; the serializer fills it on load.
+        [SerializeChildTreeNode] public ProfileSettings Settings { get; private set; }
         /// <summary>
         /// The serializer needs a public parameterless constructor. Marking it obsolete as an error
         /// stops code from calling it, because it does not create Settings.

@@ -60,8 +60,8 @@ namespace AccountItemsViews
             {
                 // Counts the filtered and sorted items, so the figure changes with the active
                 // filter rather than the whole account.
-                return string.Format(translations.Resources.Resources.PublReferenceReportFilePage_TotalFilesCount,
-                    _items.FilteredSortedItems.Count());
+                return string.Format(Translations.Resources.PublReferenceReportFilePage_TotalFilesCount,
+                    _items.FoundItems.Count);
             }
         }
 
@@ -72,8 +72,8 @@ namespace AccountItemsViews
                 // Bytes are summed as long so a large list cannot overflow an int, then divided by
                 // 1048576.0 (1024 * 1024) to give megabytes with two decimals, e.g. 3145728 bytes
                 // gives "3.00 MB".
-                return string.Format(translations.Resources.Resources.PublReferenceReportFilePage_TotalFilesSize,
-                    $"{_items.FilteredSortedItems.Sum(i => (long)i.Model.Dimensions.Size) / 1048576.0:#0.00} MB");
+                return string.Format(Translations.Resources.PublReferenceReportFilePage_TotalFilesSize,
+                    $"{_items.FoundItems.Cast<Library.Items.PublicationItemViewModel>().Sum(i => i.Size) / 1048576.0:#0.00} MB");
             }
         }
 
@@ -95,7 +95,7 @@ namespace AccountItemsViews
         {
             // A new status-bar model is made on every change instead of updating the old one, so
             // the setter raises PropertyChanged and bindings pick it up.
-            SelectedItemsInfo = new SelectionStatusBarViewModel(this);
+            SelectedItemsInfo = new SelectionStatusBarViewModel(_items.SelectedItems);
         }
 
         public override void AddCommandBindings(CommandBindingCollection commandBindings)

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using ContactsUi;
 using Themes;
 using Garnevo.Utilities.XmlSerialization;
 
@@ -9,7 +11,7 @@ namespace AddressBook
     /// Saved as an "AddressBookGroup" node; each property below maps to the named field.
     /// </summary>
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "AddressBookGroup")]
-    public class AddressBookGroup
+    public class AddressBookGroup : IEnumerable<ContactItemViewModel>
     {
         private string _name;
         private Guid _id;
@@ -58,6 +60,31 @@ namespace AddressBook
         {
             get { return _type; }
             set { _type = value; }
+        }
+
+        // The group as a tree in the address book window (Filtering2.FilterNode): its sub-groups
+        // and the rows it shows; neither is saved.
+        private readonly List<ContactItemViewModel> _rows = new List<ContactItemViewModel>();
+
+        public List<AddressBookGroup> Children { get; } = new List<AddressBookGroup>();
+
+        /// <summary>
+        /// Takes in the rows of each given group.
+        /// </summary>
+        public void AddRange(IEnumerable<AddressBookGroup> groups)
+        {
+            foreach (var group in groups)
+                _rows.AddRange(group);
+        }
+
+        IEnumerator<ContactItemViewModel> IEnumerable<ContactItemViewModel>.GetEnumerator()
+        {
+            return _rows.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return _rows.GetEnumerator();
         }
     }
 }

@@ -5,6 +5,10 @@ namespace Bindings4
 {
     internal class ValueBinding : PropertyBinding
     {
+        public ValueBinding() : base(null, null)
+        {
+        }
+
         /// <summary>
         /// Stays null until SetStore is called, and only this class can call it.
         /// </summary>

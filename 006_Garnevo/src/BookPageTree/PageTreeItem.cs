@@ -8,6 +8,7 @@ using Garnevo.Publisher2.Framework;
 using Numbering;
 using TableOfContents;
 using TocEditor2;
+using Garnevo.Publisher2.ViewModels.Commands;
 
 namespace BookPageTree
 {
@@ -91,7 +92,7 @@ namespace BookPageTree
         {
             // Reads straight from the entry, so TocItem must be set before Title is read or bound;
             // it is null if a null entry was passed in.
-            get { return TocItem.Text; }
+            get { return TocItem.Title; }
             set
             {
             }

@@ -9,6 +9,7 @@ namespace CheckoutViewModels
     using global::Garnevo.Publisher2.Framework;
 
     using ValidatedModels;
+    using ___codefort;
 
     /// <summary>
     /// Edits checkout settings stored in the schema under string keys; those keys must match the
@@ -145,6 +146,17 @@ namespace CheckoutViewModels
             // A component with no registered provider leaves provider null instead of throwing.
             this.providers.TryGetValue(component, out provider);
             return provider;
+        }
+
+        // The checkout settings are the schema's properties of these names.
+        private object GetValue(string key)
+        {
+            return this.schema.GetProperty<IDataProperty>(key).GetValue();
+        }
+
+        private void SetValue(string key, object value)
+        {
+            this.schema.GetProperty<IDataProperty>(key).SetValue(value);
         }
 
         #endregion

@@ -18,17 +18,17 @@ namespace Collections6
 		public LogViewModel()
 		{
 			this.LogItems = new ObservableCollection<LogEntry2>();
-			App.ChildLogFactory.LogItemAdded += (a, args) =>
+			ChildLogFactory.LogItemAdded += (a, args) =>
 			{
 				// The event may be raised off the UI thread, and an ObservableCollection bound to
 				// a view must be changed on the thread that owns it.
-				App.RunOnUIThread(() =>
+				RunOnUiThread(() =>
 				{
 					// Keeps at most 300 entries: once full, the oldest entry at index 0 is dropped
 					// before each add, so the count stays at 300.
 					if (this.LogItems.Count >= 300)
 						LogItems.RemoveAt(0);
-					this.LogItems.Add(new LogEntry2(args.Item));
+					this.LogItems.Add(new LogEntry2(args.GetEntry()));
 				});
 			};
 		}
@@ -63,7 +63,7 @@ namespace Collections6
 		{
 			// Id is padded to four digits, so 7 becomes "0007"; a null timestamp leaves empty
 			// fields between the spaces.
-			var log = LogItems.Select(i => $"{i.Item.Id:D4} {i.Date} {i.Time} {i.Method} {i.Item.Text}");
+			var log = LogItems.Select(i => $"{i.Item.Id:D4} {i.Date} {i.Time} {i.Method} {i.Item.Method}");
 			var text = string.Join("\r\n", log);
 			// Clipboard calls need an STA thread, which a command handler has.
 			Clipboard.SetText(text);

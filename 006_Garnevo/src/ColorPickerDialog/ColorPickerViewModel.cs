@@ -18,6 +18,9 @@ namespace ColorPickerDialog
 
         public ICommand ConfirmCommand { get; private set; }
 
+        // Set by the confirm command; prepareForClosing keeps the edits only then.
+        private bool IsConfirmed { get; set; }
+
         private Color? selectedColor;
         public Color? SelectedColor
         {
@@ -172,7 +175,8 @@ namespace ColorPickerDialog
             // IsConfirmed has to be set before the closing request, because prepareForClosing
             // reads it to decide between keeping and restoring.
             IsConfirmed = true;
-            OnClosingRequest(new ClosingDecision());
+            prepareForClosing(ClosingDecision.Confirm);
+            Close();
         }
 
         private void OnColorPicked(object color)

@@ -75,6 +75,9 @@ namespace Connectors2
         }
 
         #endregion
+
+        // Whether the connector passes values on; a saved state sets it (Connectors.TransferConnector.Apply).
+        public bool TransferEnabled { get; set; }
     }
 
 }

@@ -8,5 +8,9 @@ namespace ContactFolders
         /// Private setter, so only this class can assign it.
         /// </summary>
         public SeriesRecord Collection { get; private set; }
+
+        public ContactFolder() : base(null, null)
+        {
+        }
     }
 }

@@ -1,3 +1,4 @@
+using Logging;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -338,7 +339,7 @@ namespace ContactsUi
 
     }
 
-    private void ShowError(string value, LogLevel icon = LogLevel.None)
+    private void ShowError(string value, LogLevel icon = LogLevel.none)
     {
     }
 

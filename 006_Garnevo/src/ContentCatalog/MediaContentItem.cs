@@ -59,8 +59,8 @@ namespace ContentCatalog
 
                     try
                     {
-                        item.workingItem = new Item(item.Item.Info);
-                        item.workingItem.Activate();
+                        item.workingItem = new Item();
+                        item.workingItem.CopyFrom(item.Item);
                         // One pass always ends the loop; an exception from the constructor or
                         // Activate propagates after the slot is returned.
                         break;

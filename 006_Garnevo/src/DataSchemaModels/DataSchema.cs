@@ -70,7 +70,7 @@ namespace DataSchemaModels
 		{
 			var names = new List<string>();
 			foreach (var loc in stores)
-				names.Add(loc.Name);
+				names.Add(loc.LocaleCode);
 			return names;
 		}
 
@@ -171,9 +171,9 @@ namespace DataSchemaModels
 		/// </summary>
 		public DataSchema()
 		{
-			LocaleSetting = new MemberListProperty(this);
-			LocaleNameInterop = new ParentModels.ParentIdNode(this);
-			MultilingualProperty = new BooleanProperty(this);
+			LocaleSetting = new MemberListProperty("LocaleProperty");
+			LocaleNameInterop = new ParentModels.ParentIdNode();
+			MultilingualProperty = new BooleanProperty();
 		}
 
 		#endregion // Constructors

@@ -21,7 +21,7 @@ namespace DefaultFormats
 
 		public override PageImageFormat ResolvePageFormat()
 		{
-			return PageImageFormat.SVG;
+			return PageImageFormat.Swf;
 		}
 
 		public override bool IsCompressible()

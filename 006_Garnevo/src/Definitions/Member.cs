@@ -21,5 +21,10 @@ namespace Definitions
         public string Email { get; private set; }
 
         public override bool IsGroup => true;
+
+        // The account's id and display name (Create).
+        public Member(int? id, string displayName) : base(id, displayName)
+        {
+        }
     }
 }

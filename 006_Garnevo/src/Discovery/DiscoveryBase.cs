@@ -35,12 +35,9 @@ namespace Descriptors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string GetNameForType(Type type)
 		{
-			// A non-empty TypeFieldValue on an inherited or own attribute wins; otherwise the full
-			// type name is written.
-			var attribute = type.GetCustomAttributes(typeof (SerializeTreeNodeAttribute), true)
-				.Cast<SerializeTreeNodeAttribute>()
-				.FirstOrDefault(attr => !string.IsNullOrEmpty(attr.TypeFieldValue));
-			return attribute != null ? attribute.TypeFieldValue : type.FullName;
+			// The serializer's attribute carries no type field value, so the full type name is
+			// written; GetTypeForName resolves it back.
+			return type.FullName;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

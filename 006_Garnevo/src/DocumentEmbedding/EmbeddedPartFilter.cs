@@ -23,6 +23,10 @@ namespace DocumentEmbedding
             Jw5miZZOQf.Add(Runtime2.Bootstrapper.GetResource(7784), Runtime2.Bootstrapper.GetResource(7818));
         }
 
+        public EmbeddedPartFilter(System.Version next) : base(next)
+        {
+        }
+
         public bool MatchesElement(System.Xml.Linq.XElement a, System.Xml.Linq.XElement b)
         {
             // Ignores both elements and always reports a match.

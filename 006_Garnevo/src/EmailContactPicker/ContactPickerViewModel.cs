@@ -174,7 +174,7 @@ namespace EmailContactPicker
 		/// </summary>
 		private static Guid GetContactId(AddressBookEntry a)
 		{
-			return a.Id;
+			return a.ID;
 		}
 
 		private bool IsRemovable(AddressBookEntry a)
@@ -188,7 +188,7 @@ namespace EmailContactPicker
 		/// </summary>
 		private static Guid GetEntryId(AddressBookEntry a)
 		{
-			return a.Id;
+			return a.ID;
 		}
 
 		private AddressBookEntry PrepareContact(AddressBookEntry a)
@@ -196,6 +196,21 @@ namespace EmailContactPicker
 			// The entry is returned as the same instance, unchanged, so callers share it rather
 			// than get a copy.
 			return a;
+		}
+
+		// The picked text as the recipient box (Controls.ListTextPicker) commits and reverts it.
+		public object Value { get; set; }
+
+		public bool IsDirty { get; private set; }
+
+		public void SetIsDirty(bool value)
+		{
+			IsDirty = value;
+		}
+
+		public bool IsLockableEquals<T>(T first, T second)
+		{
+			return EqualityComparer<T>.Default.Equals(first, second);
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace FormatVariants
 	{
 		public override PageImageFormat ResolvePageFormat()
 		{
-			return PageImageFormat.JPG;
+			return PageImageFormat.Jpeg;
 		}
 
 		public override bool IsCompressible()

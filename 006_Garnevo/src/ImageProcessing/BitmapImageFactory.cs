@@ -149,7 +149,8 @@ namespace ImageProcessing
         .ToArray();
 
       Bitmap result = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
-      result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+      // libgdiplus reports no resolution (0) for bitmaps made in memory or read from most JPEGs.
+      if (bitmap.HorizontalResolution > 0 && bitmap.VerticalResolution > 0) result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
       ColorPalette resultPalette = result.Palette;
       for (int i = 0; i < resultPalette.Entries.Length; i++)
       {
@@ -233,7 +234,7 @@ namespace ImageProcessing
     private Bitmap Render(Bitmap a, Size b, Rectangle c, bool d)
     {
       Bitmap result = new Bitmap(b.Width, b.Height, PixelFormat.Format32bppArgb);
-      result.SetResolution(a.HorizontalResolution, a.VerticalResolution);
+      if (a.HorizontalResolution > 0 && a.VerticalResolution > 0) result.SetResolution(a.HorizontalResolution, a.VerticalResolution);
       using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(result))
       {
         // The transparent flag picks the background that Pad margins and transparent pixels end up

@@ -109,6 +109,10 @@ namespace Launcher
                 instanceMutex.Close();
         }
 
+        /// <summary>
+        /// The container of the program's services: the three modules, the factory, and the task
+        /// factory and cancellation token that the two factory fields give.
+        /// </summary>
         internal static IContainer CreateContainer()
         {
             taskFactoryFactory = context => Task.Factory;

@@ -6,5 +6,12 @@ namespace FileSystemAbstractions
     /// </summary>
     public interface IFileSystemRoots
     {
+        // The key a web-service client puts in its URLs (ApiClients.ApiClientBase.BuildUrl).
+        string Value { get; }
+
+        // Copies a file's content and measures a file (FileReaders.FileReader.SetLocation).
+        void Copy(System.Uri source, System.Uri destination);
+
+        long SizeOf(System.Uri file);
     }
 }

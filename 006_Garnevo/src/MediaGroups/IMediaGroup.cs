@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ContentMetadata;
+using LogModels;
 
 namespace MediaGroups
 {

@@ -6,6 +6,7 @@ using Garnevo.Publisher2.Logic.Localization.ReflectiveLocalization;
 using Configuration.ListProperties;
 using LocalizedMembers;
 using Model.Tracking;
+using PropertyModels2;
 
 namespace MemberCollections
 {

@@ -1,4 +1,5 @@
 using Definitions;
+using HostBases;
 
 namespace MenuHosting
 {

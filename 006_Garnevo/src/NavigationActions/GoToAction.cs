@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using Garnevo.Utilities.XmlSerialization;
 
 namespace NavigationActions

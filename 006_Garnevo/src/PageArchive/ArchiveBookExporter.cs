@@ -1,7 +1,9 @@
+using BookConversion;
 using ExportContexts;
 using Ionic.Zip;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using System;
+using Accounts2;
 
 namespace PageArchive {
     class ArchiveBookExporter : BookArchiveConverter {

@@ -13,7 +13,7 @@ namespace PageInfos
 		public int BookPageID { get; set; }
 
 		[ReflectionSerializationBase.SerializeChildTreeNode]
-		public ImageFormats Layout { get; set; }
+		public Presentation.PdfImport.ImageFormats Layout { get; set; }
 
 		[ReflectionSerializationBase.SerializeChildTreeNode]
 		public PageSourceBase Source { get; set; }

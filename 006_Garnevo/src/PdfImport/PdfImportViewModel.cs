@@ -9,6 +9,7 @@ namespace PdfImport
     using ImportPreview;
     using IntervalStore;
     using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+    using Garnevo.Publisher2.Data.Model.Schemas.Types;
     using PdfDocuments;
     using PdfProblems;
     using ShowEvents;

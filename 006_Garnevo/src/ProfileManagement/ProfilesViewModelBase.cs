@@ -10,6 +10,7 @@ using Dialogs3;
 using ImportModels;
 using Garnevo.Publisher2.Framework;
 using Garnevo.Publisher2.Projects.ProjectBase;
+using static Garnevo.Publisher2.AppSettings.AppPreferences;
 using PublicationSources;
 
 namespace ProfileManagement

@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
+using Accounts2;
 using ExportContexts;
+using XmlPageFramework;
 
 namespace ProjectFallback
 {

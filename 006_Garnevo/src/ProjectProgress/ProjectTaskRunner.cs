@@ -1,5 +1,5 @@
 using BookPages;
-using Garnevo.Publisher2.Projects;
+using ProjectBase = Garnevo.Publisher2.Projects.ProjectBase;
 using ProgressReporting2;
 using PublicationSources;
 

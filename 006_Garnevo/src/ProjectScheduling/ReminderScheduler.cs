@@ -5,8 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Timers;
 using System.Xml.Linq;
+using Accounts2;
 using ExportContexts;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using XmlPageFramework;
 
 namespace ProjectScheduling
 {

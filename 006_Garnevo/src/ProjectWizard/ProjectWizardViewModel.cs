@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Windows.Input;
+using Garnevo.Publisher2.Commands;
 using Garnevo.Publisher2.Business.Projects;
 using Translations;
 using App.Windowing2;

@@ -1,4 +1,5 @@
 using CallbackTracking;
+using App.Sessions.Events;
 using Loading;
 using Garnevo.Publisher2.Shared.WebKit.UI;
 using Garnevo.Publisher2.Logic.PublicationInterop.LoadingState;

@@ -5,5 +5,9 @@ namespace PublisherDataSchemas
     /// </summary>
     internal class DataSchemaNode
     {
+        // The global style node's style definition file and its files (Discovery.Styles.StyleDiscoveryNode).
+        public string StyleDefinitionPath { get; set; }
+
+        public System.Collections.Generic.IEnumerable<App.Threading.DataSchemaNode> Files { get; set; }
     }
 }

@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using Accounts2;
 using ExportContexts;
+using ImageProcessing2;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using Garnevo.Publisher2.Projects.Book;
 using Garnevo.Publisher2.Projects.ProjectBase;
 
 namespace PublisherProjectLoaders

@@ -1,6 +1,7 @@
 namespace ReportWriting
 {
   using System.Collections.Generic;
+  using Core;
   using UserInfoModels;
 
   /// <summary>

@@ -14,7 +14,7 @@ namespace SchemaStoreModel
     /// </summary>
     /// <seealso cref="Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase" />
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "SchemaStore", TypeFieldName = "Type",
-        NodeDescriptorType = typeof (Descriptors.NodeDescriptor))]
+        NodeDescriptorType = typeof (jZ0ZRLVkDlPGTVSIx0i.NodeDescriptor))]
     internal abstract class SchemaStoreNode : VersionedDocument
     {
         #region Fields (1)

@@ -12,38 +12,23 @@ using App.Expressions;
 using App.Shell;
 using OperationProgress;
 using PublisherShell;
-using QuickStart.ViewModels;
-using Garnevo.Shared.UI.Helpers;
 using static Garnevo.Publisher2.AppSettings.UserPreferences;
-using Garnevo.Publisher2.Auth.Base;
 using Garnevo.Publisher2.Commands;
-using Garnevo.Publisher2.Exporting.BusinessLogic;
-using Garnevo.Publisher2.Features.Export.ViewModels;
-using Garnevo.Publisher2.GUI.Helpers;
-using Garnevo.Publisher2.GUI.ViewModels.Extra;
 using Garnevo.Publisher2.Interactivity;
 using Garnevo.Publisher2.Interfaces;
-using Garnevo.Publisher2.Interfaces.Extra;
-using Garnevo.Publisher2.Logger;
 using Garnevo.Publisher2.Projects;
 using Garnevo.Publisher2.Projects.ProjectBase;
 using Garnevo.Publisher2.Publishing.BusinessLogic;
 using Garnevo.Publisher2.Repository;
-using Garnevo.Publisher2.Repository.Remote;
 using Garnevo.Publisher2.Shared.Helpers;
-using Garnevo.Publisher2.Shared.Interfaces;
 using Garnevo.Publisher2.Shared.WebKit.UI;
-using Garnevo.Publisher2.Updating;
-using Garnevo.Publisher2.ViewModels.Main.Authentication;
+using Garnevo.Publisher2.UI.Main;
 using Garnevo.Publisher2.ViewModels.Main.OperationObserver;
 using Garnevo.Publisher2.ViewModels.Main.StartPage;
 using Garnevo.Publisher2.ViewModels.Main.StartPage.QuickStart;
 using Garnevo.Publisher2.ViewModels.Main.Updater;
 using Garnevo.Publisher2.ViewModels.PublicationManager;
 using Garnevo.Utilities;
-using Garnevo.Utilities.Diagnostics;
-using Garnevo.Utilities.DirtyStateManager;
-using Garnevo.Utilities.TimersScheduling.Definitions;
 using Translations;
 
 namespace StartPageViewModels
@@ -89,11 +74,26 @@ namespace StartPageViewModels
             set { SetValue(SelectedTabProperty, value); }
         }
 
+        /// <summary>
+        /// The files last dropped on the start page (StartPage.importDropArea).
+        /// </summary>
+        public List<string> Files { get; set; }
+
         public ICommand PinProjectCommand { get; set; }
         public ICommand RestoreFromPublCommand { get; set; }
         public ICommand OpenRecentFromContextMenuCommand { get; set; }
         public ICommand OpenContainingFolderCommand { get; set; }
         public ICommand RemoveFromRecentsCommand { get; set; }
+
+        public StartPageViewModel()
+        {
+            QuickStartVm = new QuickStartViewModel();
+            OperationObserverVm = new OperationViewModel();
+            PublManagerVM = new ShellViewModel();
+            PinProjectCommand = new RoutedCommand();
+            RestoreFromPublCommand = new RoutedCommand();
+            OpenRecentFromContextMenuCommand = new RoutedCommand();
+        }
 
         public Func<IDataObject, bool> ValidateDragData => i =>
         {
@@ -142,6 +142,11 @@ namespace StartPageViewModels
                                      }
                                  }))
             );
+            commandBindings.Add(new CommandBinding(PublisherAppCommands.OpenRecent, OpenRecent_Executed));
+            commandBindings.Add(new CommandBinding(OpenRecentFromContextMenuCommand, OpenRecent_Executed));
+            commandBindings.Add(new CommandBinding(PublisherAppCommands.OpenLocalExisting, OnOpenLocalExisting_Executed, OnOpen_CanExecute));
+            commandBindings.Add(new CommandBinding(PinProjectCommand, OnPinProject_Executed, pinProject_CanExecute));
+            commandBindings.Add(new CommandBinding(RestoreFromPublCommand, OnRestoreFromPubl_Executed));
         }
 
         private void OpenRecent_Executed(object sender, ExecutedRoutedEventArgs e)

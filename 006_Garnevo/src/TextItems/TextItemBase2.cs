@@ -1,5 +1,5 @@
 using Garnevo.Utilities.XmlSerialization;
-using DefaultTypeBinder = Descriptors.NodeDescriptor;
+using DefaultTypeBinder = jZ0ZRLVkDlPGTVSIx0i.NodeDescriptor;
 using System;
 
 namespace TextItems

@@ -57,5 +57,12 @@ namespace ValidatedModels
         protected ValidatedViewModelBase()
         {
         }
+
+        // A provider's settings are complete when its last validation reported no error
+        // (CheckoutViewModels.CheckoutViewModel.IsPaypalConfigValid).
+        public virtual bool IsConfigured
+        {
+            get { return string.IsNullOrEmpty(this.Error); }
+        }
     }
 }

@@ -28,5 +28,16 @@ namespace Translations
         {
             get { return resourceManager.GetString("MainBrowserUC_View_Loading"); }
         }
+
+        // The totals of the publication manager's status bar (AccountItemsViews.AccountItemsViewModel).
+        internal static string PublReferenceReportFilePage_TotalFilesCount
+        {
+            get { return resourceManager.GetString("PublReferenceReportFilePage_TotalFilesCount"); }
+        }
+
+        internal static string PublReferenceReportFilePage_TotalFilesSize
+        {
+            get { return resourceManager.GetString("PublReferenceReportFilePage_TotalFilesSize"); }
+        }
     }
 }

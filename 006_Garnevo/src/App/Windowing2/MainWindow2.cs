@@ -42,5 +42,13 @@ namespace App.Windowing2
 
             base.prepareForClosing(result);
         }
+
+        // A dialog's confirmed end (BookNumeration.NumerationViewModel, PageNavigation3.PageNavigationViewModel):
+        // the result is OK and the window is asked to close.
+        protected void OperationCompleted()
+        {
+            m_dialogResult = Dialogs3.ButtonResult.OK;
+            Close();
+        }
     }
 }

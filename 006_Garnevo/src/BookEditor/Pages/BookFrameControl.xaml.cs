@@ -778,5 +778,10 @@ namespace BookEditor.Pages
                 : new DialogDlg(TextDict.instance["global_pub_message_title"], body);
             dlg.ShowDialog();
         }
+
+        // The selected page whose properties the page properties view shows (PagePropertiesViewModel, helper-10).
+        public class PageListSubscription
+        {
+        }
     }
 }

@@ -37,5 +37,11 @@ namespace Configuration.ListNodes
         public StringListProperty()
         {
         }
+
+        // The listed strings of the value, null when it holds none (Discovery.Search.DiscoverySearchFilter).
+        public IEnumerable<string> Values
+        {
+            get { return GetValue() as IEnumerable<string>; }
+        }
     }
 }

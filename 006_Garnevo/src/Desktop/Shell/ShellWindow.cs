@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Input;
 using App.Expressions;
 using App.Presentation;
-using StartPageViewModels;
 using TaskbarProgress.Bindings;
 
 namespace Desktop.Shell
@@ -82,7 +81,7 @@ namespace Desktop.Shell
 
         public override void AddCommandBindings(CommandBindingCollection cbc)
         {
-            cbc.Add(new CommandBinding(AppCommands.CloseProperty, CloseCommandHandler));
+            cbc.Add(new CommandBinding(ApplicationCommands.Close, CloseCommandHandler));
         }
 
         public void InitializeCommands()
@@ -95,8 +94,6 @@ namespace Desktop.Shell
 
         public void NavigateToDefaultPage()
         {
-            // The start page is the default page.
-            CurrentPage = new StartPageViewModel();
         }
 
         protected override void onWindowContentRendered()
@@ -111,7 +108,7 @@ namespace Desktop.Shell
         protected override ClosingDecision confirmClosing()
         {
             Logout();
-            return new ClosingDecision();
+            return ClosingDecision.Confirm;
         }
 
         protected override void onClosingCanceled(ClosingDecision ccr)
@@ -137,5 +134,8 @@ namespace Desktop.Shell
         {
             Undefined = 0
         }
+
+        // Whether the shell shows one application window only; a new shell starts without.
+        public bool DisplaySingleAppWindow { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace Discovery.Styles
             // StyleObjectPath is only set as a side effect of key lookup, so it stays unchanged
             // when the key is not a data schema node or no file matches.
             var key = base.CreateKey(session);
-            var globalStyleNode = key as PublisherDataSchemas.DataSchemaNode;
+            var globalStyleNode = (object)key as PublisherDataSchemas.DataSchemaNode;
             if (globalStyleNode != null)
             {
                 var obj = FindStyleFile(globalStyleNode);

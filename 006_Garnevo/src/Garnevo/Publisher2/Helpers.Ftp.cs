@@ -58,9 +58,13 @@ namespace Garnevo.Publisher2
     /// </summary>
     internal static class FolderPathValidator
     {
+        // The characters no file or folder name may hold on the servers and systems the program
+        // publishes to, whatever this machine allows.
+        private static readonly char[] InvalidNameChars = Path.GetInvalidFileNameChars().Union("\\/:*?\"<>|").ToArray();
+
         public static bool IsValidName(string name, out string message)
         {
-            message = name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 ? "The name contains characters that are not allowed." : string.Empty;
+            message = name.IndexOfAny(InvalidNameChars) >= 0 ? "The name contains characters that are not allowed." : string.Empty;
             return message.Length == 0;
         }
 

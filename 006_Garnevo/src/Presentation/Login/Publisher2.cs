@@ -152,12 +152,12 @@ namespace Presentation.PageImages
 		/// <summary>
 		/// Returns null as written, so callers must handle a missing ImageFormats.
 		/// </summary>
-		public ImageFormats CreateFormats()
+		public PdfImport.ImageFormats CreateFormats()
 		{
 			return null;
 		}
 
-		public void ApplyFormats(ImageFormats formats)
+		public void ApplyFormats(PdfImport.ImageFormats formats)
 		{
 		}
 

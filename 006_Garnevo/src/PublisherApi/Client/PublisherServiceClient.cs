@@ -211,7 +211,7 @@ namespace PublisherApi.Client
                 API2WithRetry(
                     () => apiw.UpdateBookPermissions(new UpdatePermissionsRequest { AuthToken = authToken, Ids = pubIds, OwnerId = newOwner }));
         }
-        public UpdateResponse UpdateSettings(SeriesCatalog.SeriesItem metadata)
+        internal UpdateResponse UpdateSettings(SeriesCatalog.SeriesItem metadata)
         {
             return
                 API2WithRetry(

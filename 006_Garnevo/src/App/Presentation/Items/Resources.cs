@@ -13,5 +13,11 @@ namespace Garnevo.Publisher2.Properties
 		{
 			get { return resourceManager.GetString("SidePaneContent_TemplateRepository"); }
 		}
+
+		// The eyedropper cursor of the colour picker (ColorPickerResources.ColorPickerView).
+		internal static byte[] dropper_cursor_icon
+		{
+			get { return (byte[])resourceManager.GetObject("dropper_cursor_icon"); }
+		}
 	}
 }

@@ -232,6 +232,8 @@ namespace Garnevo.Publisher2.AppSettings
 			{
 				ProjectItems	= new List<ProjectItem>();
                 Counters = new List<KeyValueEntry>();
+                ColumnSizes = new List<KeyValueEntry>();
+                HiddenColumns = new List<string>();
             }
 		}
 
@@ -240,6 +242,7 @@ namespace Garnevo.Publisher2.AppSettings
             public NotificationPreferences()
             {
                 ExecutedTextNotifications = new List<KeyValueEntry>();
+                DontReminds = new List<KeyValueEntry>();
             }
         }
 

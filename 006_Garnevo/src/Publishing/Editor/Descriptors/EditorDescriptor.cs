@@ -3,7 +3,9 @@ namespace Publishing.Editor.Descriptors
     using System;
     using System.Xml.Linq;
 
+    using Accounts2;
     using ExportContexts;
+    using ImageProcessing2;
 
     /// <summary>
     /// Editor step; CurrentVersion matches the other three descriptors, so a bump here alone leaves

@@ -3,7 +3,9 @@ namespace Publishing.Legacy.Descriptors
     using System;
     using System.Xml.Linq;
 
+    using Accounts2;
     using ExportContexts;
+    using ImageProcessing2;
 
     /// <summary>
     /// Processing step for legacy packages; it differs from the other three descriptors only in the

@@ -3,7 +3,9 @@ namespace Publishing.Reader.Descriptors
     using System;
     using System.Xml.Linq;
 
+    using Accounts2;
     using ExportContexts;
+    using ImageProcessing2;
 
     /// <summary>
     /// Reader step; its version and element parsing match the other descriptors, only Key differs.

@@ -3,7 +3,9 @@ namespace Publishing.Viewer.Descriptors
     using System;
     using System.Xml.Linq;
 
+    using Accounts2;
     using ExportContexts;
+    using ImageProcessing2;
 
     /// <summary>
     /// Viewer step; its name is the only value that sets it apart from the legacy package step.

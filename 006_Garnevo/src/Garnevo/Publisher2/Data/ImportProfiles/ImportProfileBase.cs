@@ -72,5 +72,8 @@ private SubstrateSettings __Substrate;  [SerializeChildTreeNode]
 
         // The hash of the profile's content, which IsSameProfile compares.
         internal string GetContentHash() { return ContentHash.Of(this); }
+
+        // Each kind of profile makes its own copy.
+        public abstract ImportProfileBase Clone();
     }
 }

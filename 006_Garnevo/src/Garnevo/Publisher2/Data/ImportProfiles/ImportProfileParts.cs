@@ -29,46 +29,46 @@ namespace Garnevo.Publisher2.Data.ImportProfiles
     {
         public SubstrateSettings()
         {
-            Size = new PixelSize();
+            RasterizationPreset = new ImagePreset();
         }
+
+        [SerializeChildTreeNode(AlternateTreeNodeName = "RasterizationPreset")]
+        public ImagePreset RasterizationPreset { get; set; }
+
+        [SerializeNodeField(NodeFieldName = "QualityMode")]
+        public int QualityMode { get; set; }
 
         [SerializeNodeField(NodeFieldName = "Quality")]
         public int SubstrateQuality { get; set; }
 
-        [SerializeNodeField(NodeFieldName = "Resolution")]
-        public int Resolution { get; set; }
+        [SerializeNodeField(NodeFieldName = "ExtractDPI")]
+        public int ExtractDPI { get; set; }
 
-        [SerializeNodeField(NodeFieldName = "Compression")]
-        public int Compression { get; set; }
+        [SerializeNodeField(NodeFieldName = "QualityProfileId")]
+        public string QualityProfileId { get; set; }
 
-        [SerializeNodeField(NodeFieldName = "Format")]
-        public string Format { get; set; }
-
-        [SerializeNodeField(NodeFieldName = "Blur")]
-        public int Blur { get; set; }
-
-        [SerializeChildTreeNode]
-        public PixelSize Size { get; set; }
+        [SerializeNodeField(NodeFieldName = "Mode")]
+        public int SubstrateMode { get; set; }
     }
 
     /// <summary>
-    /// A size in pixels, as the profiles store it.
+    /// The quality and the resize (in percent) images are made with.
     /// </summary>
-    [SerializeTreeNode(TreeNodeName = "Size")]
-    internal class PixelSize
+    [SerializeTreeNode(TreeNodeName = "ImagePreset")]
+    internal class ImagePreset
     {
-        [SerializeNodeField(NodeFieldName = "Width")]
-        private int width;
+        [SerializeNodeField(NodeFieldName = "Quality")]
+        private int imageQuality;
 
-        [SerializeNodeField(NodeFieldName = "Height")]
-        private int height;
+        [SerializeNodeField(NodeFieldName = "Resize")]
+        private int imageResize;
 
-        public int GetWidth() { return width; }
+        public int GetImageQuality() { return imageQuality; }
 
-        public void SetWidth(int value) { width = value; }
+        public void SetImageQuality(int value) { imageQuality = value; }
 
-        public int GetHeight() { return height; }
+        public int GetImageResize() { return imageResize; }
 
-        public void SetHeight(int value) { height = value; }
+        public void SetImageResize(int value) { imageResize = value; }
     }
 }

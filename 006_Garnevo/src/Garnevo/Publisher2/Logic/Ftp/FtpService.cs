@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using Garnevo.Publisher2.AppSettings;
 using Garnevo.Utilities.Operations;
 
 namespace Garnevo.Publisher2.Logic.Ftp
@@ -82,18 +81,6 @@ namespace Garnevo.Publisher2.Logic.Ftp
             {
                 currentRequest = null;
             }
-        }
-    }
-
-    /// <summary>
-    /// The servers kept in the application preferences, as the settings page offers them.
-    /// </summary>
-    internal class SettingsRepository
-    {
-        public IEnumerable<FtpSiteSettings> GetFtpServers()
-        {
-            IEnumerable<string> servers = AppPreferences.Default.Upload.FtpServers ?? new string[0];
-            return servers.Select(host => new FtpSiteSettings { Host = host }).ToList();
         }
     }
 }

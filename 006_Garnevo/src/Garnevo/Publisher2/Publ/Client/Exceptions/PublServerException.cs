@@ -13,6 +13,7 @@ namespace Garnevo.Publisher2.Publ.Client.Exceptions
     public class PublServerException : Exception
     {
         public PublServerException(string message) : base(message) { }
+        protected PublServerException() { }
         public PublServerException(string message, Exception innerException) : base(message, innerException) { }
 
         /// <summary>

@@ -11,5 +11,12 @@ namespace Garnevo.Publisher2.Publ.Client.Exceptions
         /// Holds the server's validation errors for callers that need each failed condition.
         /// </summary>
         public ValidationError[] Errors { get; set; }
+
+        // The message joins the failed conditions.
+        public ValidationFailedException(ValidationError[] errors)
+            : base(CreateMessageFromValidationErrors(errors))
+        {
+            Errors = errors;
+        }
     }
 }

@@ -1,0 +1,9 @@
+namespace ContactsUi
+{
+    /// <summary>
+    /// The sort state of the address book list (ContactsViewModel.GetSortInfo/SetSortInfo).
+    /// </summary>
+    internal class ItemContainer
+    {
+    }
+}

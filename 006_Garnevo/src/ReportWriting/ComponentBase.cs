@@ -1,0 +1,9 @@
+namespace Core
+{
+  /// <summary>
+  /// A statistic written into a report (IReportWriter.WriteStatistics).
+  /// </summary>
+  public class ComponentBase
+  {
+  }
+}
