@@ -6,4 +6,16 @@ internal class SchemaStoreDocument : SchemaStoreBase
     public SchemaStoreDocument()
     {
     }
+
+    // Book.LoadBookPages finds the stored values of a page by its number, which a BookPage
+    // stores under this name.
+    public int PageNumber
+    {
+        get
+        {
+            string text;
+            int number;
+            return TryGetValue(___codefort.StringDecoder.Decode(""), out text) && int.TryParse(text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out number) ? number : 0;
+        }
+    }
 }

@@ -182,5 +182,28 @@ namespace Publisher2.Tests
             sync.ReceiveWeakEvent(null, list, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, 2));
             Assert.Equal(new object[] { 1, 2 }, list.ToArray());
         }
+
+        [Fact]
+        public void ConfigProperty_ValueExportedAndImportedBack()
+        {
+            var source = new Configuration.NumericProperties.DoubleProperty("Scale");
+            source.Value = 2.5;
+            var target = new Configuration.NumericProperties.DoubleProperty("Scale");
+            target.ImportValue(source.ExportValue());
+            Assert.Equal(2.5, target.Value);
+        }
+
+        // Without a partner edition the QR code links to the first partner's cooperation page;
+        // no other link property has a default.
+        [Fact]
+        public void UriProperty_OnlyTheQrCodeCooperationLinkHasADefault()
+        {
+            var qrCode = new Configuration.UriNodes.UriProperty("QrCode_CoopInfo");
+            qrCode.OverrideDefaultValue(null);
+            Assert.Equal(new Uri("http://www.partner.example/index.php?att=prog&pays=cub_gs&smenu=coop_cuba"), qrCode.DefaultValue);
+            var other = new Configuration.UriNodes.UriProperty("Homepage");
+            other.OverrideDefaultValue(new Uri("http://localhost/"));
+            Assert.Null(other.DefaultValue);
+        }
     }
 }

@@ -7,10 +7,12 @@ using System.Linq;
 using PdfPages;
 using ProjectData;
 using Properties.Typed;
+using PublicationPreview;
 using TallComponents.PDF.Shapes;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Writer;
 using Xunit;
+using Logger = Garnevo.Publisher2.Debugging.Logger;
 
 namespace Publisher2.Tests
 {
@@ -55,6 +57,29 @@ namespace Publisher2.Tests
 
             Assert.Equal("Guide", store.Get(id).Name);
             Assert.Null(store.Get(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void PreviewController_NavigatesInsideTheOutputFolderUnlessAListenerCancels()
+        {
+            var folder = ExeRunner.NewFolder();
+            var controller = new ProjectPreviewController(new System.IO.Abstractions.FileSystem().DirectoryInfo.FromDirectoryName(folder));
+            var cancel = true;
+            controller.NavigatingTo += (sender, e) => e.Cancel = cancel;
+
+            controller.NavigateTo(Path.Combine("Html5", "index.html"));
+            Assert.Null(controller.NavigatedTo);
+
+            cancel = false;
+            controller.NavigateTo(Path.Combine("Html5", "index.html"));
+            Assert.Equal(Path.Combine(folder, "Html5", "index.html"), controller.NavigatedTo.LocalPath);
+        }
+
+        [Fact]
+        public void Logger_FillsNamedValuesInOrderAndKeepsTheRest()
+        {
+            Assert.Equal("Preview of Guide began at 10:00 and ended at {EndTime}.",
+                Logger.Fill("Preview of {ProjectFolder} began at {StartTime} and ended at {EndTime}.", new object[] { "Guide", "10:00" }));
         }
 
         [Fact]

@@ -9,7 +9,6 @@ namespace CheckoutViewModels
     using global::Garnevo.Publisher2.Framework;
 
     using ValidatedModels;
-    using ___codefort;
 
     /// <summary>
     /// Edits checkout settings stored in the schema under string keys; those keys must match the
@@ -148,15 +147,15 @@ namespace CheckoutViewModels
             return provider;
         }
 
-        // The checkout settings are the schema's properties of these names.
+        // The checkout settings are kept in the schema under these keys.
         private object GetValue(string key)
         {
-            return this.schema.GetProperty<IDataProperty>(key).GetValue();
+            return this.schema.GetValue(key);
         }
 
         private void SetValue(string key, object value)
         {
-            this.schema.GetProperty<IDataProperty>(key).SetValue(value);
+            this.schema.SetValue(key, value);
         }
 
         #endregion

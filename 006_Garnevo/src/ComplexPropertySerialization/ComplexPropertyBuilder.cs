@@ -11,21 +11,8 @@ namespace ComplexPropertySerialization
     /// </summary>
     internal abstract class ComplexPropertyBuilder
     {
-        /// <summary>
-        /// The group this builder's combined property is shown in.
-        /// </summary>
-        public LocalizableItem Group { get; protected set; }
-
         public abstract bool ShouldExcludeProperties(IEnumerable<SequenceBase> properties);
 
         public abstract LocalizableItem Create(IEnumerable<SequenceBase> properties, out IEnumerable<SequenceBase> excludedProps);
-
-        /// <summary>
-        /// A property belongs to this builder when the builder takes it out of the export.
-        /// </summary>
-        public bool Matches(SequenceBase property)
-        {
-            return ShouldExcludeProperties(new[] { property });
-        }
     }
 }

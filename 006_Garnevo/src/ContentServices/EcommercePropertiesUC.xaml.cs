@@ -17,6 +17,7 @@ using Garnevo.Publisher2.Projects.ProjectData.ECommerce;
 using Garnevo.Publisher2.ViewModels.ContentEditor;
 using Garnevo.Publisher2.ViewModels.Properties;
 using ShowEvents;
+using PageThumbnails;
 
 namespace ContentServices
 {

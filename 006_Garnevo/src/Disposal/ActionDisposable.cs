@@ -9,9 +9,11 @@ namespace Disposal
         private readonly Action _action;
         public ActionDisposable(Action action)
         {
+            _action = action;
         }
         public void Dispose()
         {
+            _action();
         }
     }
 }

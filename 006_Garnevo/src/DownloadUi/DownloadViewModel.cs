@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
 using App.Books2;
+using App.Dialogs;
 using App.Expressions;
 using App.Presentation;
 using App.Windowing2;
@@ -329,10 +330,10 @@ namespace DownloadUi
                     // After confirming cancellation, moves on to the next item the skip handler
                     // selects, or marks the window completed when none remains.
                     this.OnSkipExecuted(this, null);
-                    return false;
+                    return new DialogWindowBase.ClosingDecision(false);
                 }
 
-                return true;
+                return DialogWindowBase.ClosingDecision.Confirm;
             }
             else
             {
@@ -342,7 +343,7 @@ namespace DownloadUi
                 this.IsCancelled = true;
             }
 
-            return false;
+            return new DialogWindowBase.ClosingDecision(false);
         }
 
         #endregion
@@ -381,5 +382,10 @@ namespace DownloadUi
             });
         }
         #endregion
+
+        // Whether the downloads ended, or were cancelled by closing the window.
+        public bool IsCompleted { get; set; }
+
+        public bool IsCancelled { get; set; }
     }
 }

@@ -102,5 +102,62 @@ namespace Downloading
 				speed = value;
 			}
 		}
+
+		// The item as the download window follows it (DownloadUi.DownloadViewModel).
+		public static readonly System.ComponentModel.PropertyChangedEventArgs StatusChangedArgs = App.Expressions.NotifyPropertyBase.CreateChangedArgsFor<DownloadItem>(x => x.State);
+
+		public DownloadItem(Library.Items.PublicationItemViewModel publication)
+			: this(System.IO.Path.GetFileNameWithoutExtension(publication.Book.XmlFilePath), publication.Book.TemplateId, null)
+		{
+		}
+
+		/// <summary>
+		/// Set once the item's download has been started, and kept when it stops.
+		/// </summary>
+		public bool ReadyForDownload { get; private set; }
+
+		public void StartDownload()
+		{
+			ReadyForDownload = true;
+			SetDownloading(true);
+		}
+
+		public void CancelDownload()
+		{
+			State = DownloadState.Skipped;
+		}
+
+		public void SetDownloading(bool downloading)
+		{
+			if (downloading)
+				State = DownloadState.Downloading;
+			else if (State == DownloadState.Downloading)
+				State = DownloadState.Waiting;
+		}
+
+		/// <summary>
+		/// The percentage downloaded so far, from the downloaded and total sizes; 0 while either
+		/// is unknown.
+		/// </summary>
+		public double ReadProgressUpdate()
+		{
+			double done, total;
+			if (!double.TryParse(DownloadedSize, out done) || !double.TryParse(Size, out total) || total <= 0)
+				return 0;
+			return done * 100 / total;
+		}
+
+		/// <summary>
+		/// "downloaded / size", or the error when there is one.
+		/// </summary>
+		public string ReadProgressStatus()
+		{
+			return ErrorDescription ?? DownloadedSize + " / " + Size;
+		}
+
+		public void NotifyChange(System.ComponentModel.PropertyChangedEventArgs args)
+		{
+			OnPropertyChanged(args);
+		}
 	}
 }

@@ -17,5 +17,8 @@ namespace Downloads4
         public string State;
         public string ErrorDescription;
 
+        // The downloaded publication's id (DownloadUi.DownloadViewModel.OnOpenProjectExecuted).
+        public int Id;
+
     }
 }

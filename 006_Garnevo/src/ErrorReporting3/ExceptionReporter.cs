@@ -29,9 +29,16 @@ namespace ErrorReporting3
             return 50;
         }
 
+        /// <summary>
+        /// Exceptions and failures are written as errors, messages and sessions as information.
+        /// </summary>
         protected override void ProcessEntry(LogEntry entry)
         {
-            log.Info(entry.Message);
+            object category;
+            if (entry.ExtendedProperties.TryGetValue("Category", out category) && (Equals(category, "Exception") || Equals(category, "Failure")))
+                log.Error(entry.Message);
+            else
+                log.Info(entry.Message);
         }
     }
 }

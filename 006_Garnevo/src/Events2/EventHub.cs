@@ -22,7 +22,7 @@ namespace Events2
             };
 
             GetHandlers().Add(managedCallback);
-            return new EventDisposable(() =>
+            return new Disposal.ActionDisposable(() =>
             {
                 GetHandlers().Remove(managedCallback);
             });

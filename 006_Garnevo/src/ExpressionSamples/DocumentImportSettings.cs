@@ -20,6 +20,11 @@ namespace ExpressionSamples
 
         private bool importFileNames;
 
+        public DocumentImportSettings(ImportProfileBase profile, Garnevo.Publisher2.Projects.ProjectBase.ProjectType projectType)
+            : base(profile, projectType)
+        {
+        }
+
         public bool ImportFileNames
         {
             get

@@ -33,7 +33,7 @@ namespace FileEnumeration
 
     public bool Yes
     {
-      get { return this.Type == OperationResult.Yes; }
+      get { return this.Type == OperationResult.Success; }
     }
 
     /// <summary>

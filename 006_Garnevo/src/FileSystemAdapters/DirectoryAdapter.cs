@@ -13,6 +13,11 @@ namespace FileSystemAdapters
 	[ExcludeFromCodeCoverage]
 	public abstract class DirectoryAdapter<T> : DirectoryBase where T : DirectoryInfoBase
 	{
+		// Every call goes to the directory infos createDirectoryInfo makes, not to a file system.
+		protected DirectoryAdapter() : base(null)
+		{
+		}
+
 		public override IDirectoryInfo CreateDirectory(string path)
 		{
 			// The created object is returned so callers can keep working with the new directory
@@ -82,17 +87,17 @@ namespace FileSystemAdapters
 		{
 			// Only names are returned, not full paths. Example: listing "C:\\a" containing
 			// "C:\\a\\b" yields "b".
-			return this.createDirectoryInfo(path).GetDirectories().Select<DirectoryInfoBase, string>(d => d.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetDirectories().Select<IDirectoryInfo, string>(d => d.Name).ToArray<string>();
 		}
 
 		public override string[] GetDirectories(string path, string searchPattern)
 		{
-			return this.createDirectoryInfo(path).GetDirectories(searchPattern).Select<DirectoryInfoBase, string>(d => d.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetDirectories(searchPattern).Select<IDirectoryInfo, string>(d => d.Name).ToArray<string>();
 		}
 
 		public override string[] GetDirectories(string path, string searchPattern, SearchOption searchOption)
 		{
-			return this.createDirectoryInfo(path).GetDirectories(searchPattern, searchOption).Select<DirectoryInfoBase, string>(d => d.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetDirectories(searchPattern, searchOption).Select<IDirectoryInfo, string>(d => d.Name).ToArray<string>();
 		}
 
 		public override string GetDirectoryRoot(string path)
@@ -105,29 +110,29 @@ namespace FileSystemAdapters
 		public override string[] GetFiles(string path)
 		{
 			// As with directories, file entries are reduced to bare names.
-			return this.createDirectoryInfo(path).GetFiles().Select<FileInfoBase, string>(f => f.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFiles().Select<IFileInfo, string>(f => f.Name).ToArray<string>();
 		}
 
 		public override string[] GetFiles(string path, string searchPattern)
 		{
-			return this.createDirectoryInfo(path).GetFiles(searchPattern).Select<FileInfoBase, string>(f => f.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFiles(searchPattern).Select<IFileInfo, string>(f => f.Name).ToArray<string>();
 		}
 
 		public override string[] GetFiles(string path, string searchPattern, SearchOption searchOption)
 		{
-			return this.createDirectoryInfo(path).GetFiles(searchPattern, searchOption).Select<FileInfoBase, string>(f => f.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFiles(searchPattern, searchOption).Select<IFileInfo, string>(f => f.Name).ToArray<string>();
 		}
 
 		public override string[] GetFileSystemEntries(string path)
 		{
 			// Files and directories are merged into one array of bare names, with no marker
 			// telling them apart.
-			return this.createDirectoryInfo(path).GetFileSystemInfos().Select<FileSystemInfoBase, string>(e => e.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFileSystemInfos().Select<IFileSystemInfo, string>(e => e.Name).ToArray<string>();
 		}
 
 		public override string[] GetFileSystemEntries(string path, string searchPattern)
 		{
-			return this.createDirectoryInfo(path).GetFileSystemInfos(searchPattern).Select<FileSystemInfoBase, string>(e => e.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFileSystemInfos(searchPattern).Select<IFileSystemInfo, string>(e => e.Name).ToArray<string>();
 		}
 
 		public override DateTime GetLastAccessTime(string path)

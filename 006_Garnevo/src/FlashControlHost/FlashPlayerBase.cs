@@ -153,10 +153,10 @@ namespace FlashControlHost
       {
         case System.Windows.Forms.Keys.Z:
           // Hides the player on Ctrl+Z only when the PreventScreenShareZFlash option is true.
-          var f = OptionsManager.GetCurrentOptions().PreventScreenShareZFlash;
+          var f = Garnevo.Publisher2.AppSettings.UserPreferences.Current.System.PreventScreenShareZFlash;
           if ((keyData & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control && f == true)
           {
-            this.Visibility = Visibility.Hidden;
+            this.Visibility = System.Windows.Visibility.Hidden;
           }
           break;
         default:

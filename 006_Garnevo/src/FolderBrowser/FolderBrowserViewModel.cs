@@ -20,7 +20,22 @@ namespace FolderBrowser
         private readonly string[] errors = new string[1];
 
         private string cachedPath;
+
+        // The folder's path below the server root; the tree lists its folders.
+        private string _relativePath;
         #endregion
+
+        public FolderBrowserViewModel(TreeNodeViewModel parent, IFileSystem2 fileSystem) : base(parent, false)
+        {
+            this.fileSystem = fileSystem;
+        }
+
+        public System.Collections.ObjectModel.ObservableCollection<TreeNodeViewModel> TreeViewItems { get; } = new System.Collections.ObjectModel.ObservableCollection<TreeNodeViewModel>();
+
+        private void OnRelativePathSelected(object sender, EventArgs e)
+        {
+            Changed(sender, e);
+        }
 
         #region Properties
         public static readonly PropertyChangedEventArgs existsOnServerChanged = NotifyPropertyBase.CreateChangedArgsFor<FolderBrowserViewModel>(_ => _.ExistsOnServer);
@@ -52,7 +67,7 @@ namespace FolderBrowser
         private void InitializeNode(bool addNew)
         {
             #region PropertyChanged
-            foreach (var item in Items)
+            foreach (var item in Children)
             {
                 TreeViewItems.Add(item);
             }
@@ -118,7 +133,7 @@ namespace FolderBrowser
             {
                 // Waits at most one second for the folder to be added; on timeout the call returns
                 // with the folder possibly still pending, and any exception is discarded.
-                PublicationManagement.Instance.Files.AddFolder(this, "New folder").Wait(TimeSpan.FromSeconds(1));
+                System.Threading.Tasks.Task.Run(() => fileSystem.CreateDirectory(PathManipulation.BuildPath(_relativePath, "New folder"))).Wait(TimeSpan.FromSeconds(1));
             }
             catch { }
         }
@@ -142,7 +157,7 @@ namespace FolderBrowser
                 // Count of siblings under the same parent whose Title equals this one; the node
                 // itself is included, so a count of 2 means one other sibling shares the name.
                 // With no parent the count is 0 and no error is reported.
-                long count = Parent?.Items.Count(_ => _.Title == Title) ?? 0;
+                long count = Parent?.Children.Count(_ => _.Title == Title) ?? 0;
                 if (count > 1)
                     errors[0] = "A folder with this name already exists";
                 else

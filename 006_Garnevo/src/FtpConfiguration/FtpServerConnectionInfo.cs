@@ -10,7 +10,7 @@ namespace FtpConfiguration
 	/// reading files saved earlier.
 	/// </summary>
 	[ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "FtpServerConnectionInfo")]
-	class FtpServerConnectionInfo
+	public class FtpServerConnectionInfo
 	{
 		#region Props
 
@@ -73,6 +73,19 @@ namespace FtpConfiguration
 		public DateTime LastUsed { get; set; }
 
 		#endregion
+
+		// The choices the FTP settings page keeps per server (FtpDeployment.FtpSettingsViewModel).
+		[ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "DateAdded")]
+		public DateTime DateAdded { get; set; }
+
+		[ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "RememberSettings")]
+		public bool RememberSettings { get; set; }
+
+		[ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "CreateMobileVersion")]
+		public bool CreateMobileVersion { get; set; }
+
+		[ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "CreateSeoVersion")]
+		public bool CreateSeoVersion { get; set; }
 
 		#endregion
 

@@ -48,6 +48,10 @@ namespace FtpDeployment
         /// </summary>
         private readonly IFileSystem2 fileSystem = ServiceLocator.Current.GetInstance<IFileSystem2>();
 
+        public FtpSettingsViewModel(FtpPublishing.FtpPublicationSettings settings) : base(settings)
+        {
+        }
+
         /// <summary>
         /// The editor session.
         /// </summary>
@@ -215,14 +219,14 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.Username;
+                return this.SelectedFtp.UserName;
             }
 
             set
             {
-                if (this.SelectedFtp.Username == value) return;
+                if (this.SelectedFtp.UserName == value) return;
 
-                this.SelectedFtp.Username = value;
+                this.SelectedFtp.UserName = value;
                 this.OnPropertyChanged(UsernameChangedArgs);
             }
         }
@@ -710,7 +714,7 @@ namespace FtpDeployment
             // its failed state, together with the error's message.
             this.IsCheckConnectionStatusVisible = true;
             this.IsCheckConnectionSuccess = false;
-            this.CheckConnectionResultText = eventArgs.Message;
+            this.CheckConnectionResultText = eventArgs.Error.Message;
         }
 
         /// <summary>
@@ -735,7 +739,7 @@ namespace FtpDeployment
         {
             // The task is resolved only once and then reused, so later refreshes keep working
             // against the same host list that DeleteHost changes.
-            this.executableTask = this.executableTask ?? PublicationExporting.DataAccess.Container.Current.Resolve<IExecutableTask>();
+            this.executableTask = this.executableTask ?? ServiceLocator.Current.GetInstance<IExecutableTask>();
 
             this.editorSession = this.fileSystem.SelectedPublication;
 
@@ -759,6 +763,12 @@ namespace FtpDeployment
             this.SelectFirstHost();
 
             this.Refresh();
+        }
+
+        // Selects the first configured server, or none when there is none.
+        private void SelectFirstHost()
+        {
+            this.SelectedFtp = this.executableTask == null ? null : this.executableTask.Hosts.OrderBy(f => f.DateAdded).FirstOrDefault();
         }
     }
 }

@@ -110,6 +110,7 @@ namespace FtpPublishing
         }
 
         public FtpPublicationSettings(bool initialize)
+            : base(string.Empty, false)
         {
         }
 

@@ -75,6 +75,12 @@ namespace HostBases
                 isSelected = value;
             }
         }
+
+        // An entry that starts selected or not (MenuHost, helper-10).
+        protected MemberItemBase(bool isSelected)
+        {
+            this.isSelected = isSelected;
+        }
     }
     #endregion
 }

@@ -32,5 +32,10 @@ namespace Inventory
         {
             return _supportedPlatforms;
         }
+
+        // Kinds that only group constants have no name (the setting kinds of PublicationSettings, helper-10).
+        protected ItemBase()
+        {
+        }
     }
 }

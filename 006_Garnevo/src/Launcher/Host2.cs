@@ -11,18 +11,18 @@ namespace Launcher
     /// </summary>
     internal sealed class Host2
     {
-        private readonly Application application;
+        // Only the exit code is kept: a field of a WPF type would need WPF wherever the host is
+        // named, even in Main's last step.
         private int exitCode;
 
         public Host2(Application application)
         {
-            this.application = application;
             application.DispatcherUnhandledException += OnDispatcherUnhandledException;
         }
 
         public void Run(Window window)
         {
-            exitCode = application.Run(window);
+            exitCode = Application.Current.Run(window);
         }
 
         /// <summary>

@@ -148,7 +148,7 @@ namespace Launcher
         [Conditional("TRIAL")]
         internal static void CheckTrial()
         {
-            if (Garnevo.Publisher2.Globals.EditionName != VersionEdition.Trial.ToString())
+            if (Garnevo.Publisher2.Globals.EditionName != nameof(VersionEdition.Trial))
                 throw new InvalidOperationException(Garnevo.Publisher2.Globals.EditionName);
         }
 

@@ -18,7 +18,7 @@ namespace NameMapping2
 {
 	/// <summary>
 	/// Maps each format class to the name of its PageImageFormat value and back, for example
-	/// PngImageFormatInfo to "PNG". Both directions must stay in step, or data that was saved will
+	/// PngImageFormatInfo to "Png". Both directions must stay in step, or data that was saved will
 	/// not load again.
 	/// </summary>
 	internal class TypeNameResolver : TypeNameRegistry
@@ -36,11 +36,11 @@ namespace NameMapping2
 		protected override string GetNameForType(Type type)
 		{
 			if (type == typeof(PngImageFormatInfo))
-				return PageImageFormat.PNG.ToString();
+				return PageImageFormat.Png.ToString();
 			if (type == typeof(FallbackFormatInfo))
-				return PageImageFormat.JPG.ToString();
+				return PageImageFormat.Jpeg.ToString();
 			if (type == typeof(DefaultImageFormatInfo))
-				return PageImageFormat.SVG.ToString();
+				return PageImageFormat.Swf.ToString();
 
 			// Returns null for any type that is not mapped, and GetTypeForName does the same for
 			// an unknown name.
@@ -49,11 +49,11 @@ namespace NameMapping2
 
 		protected override string GetTypeForName(string name)
 		{
-			if (name == PageImageFormat.PNG.ToString())
+			if (name == PageImageFormat.Png.ToString())
 				return typeof(PngImageFormatInfo).FullName;
-			if (name == PageImageFormat.JPG.ToString())
+			if (name == PageImageFormat.Jpeg.ToString())
 				return typeof(FallbackFormatInfo).FullName;
-			if (name == PageImageFormat.SVG.ToString())
+			if (name == PageImageFormat.Swf.ToString())
 				return typeof(DefaultImageFormatInfo).FullName;
 
 			return null;

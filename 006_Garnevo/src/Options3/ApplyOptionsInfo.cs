@@ -6,6 +6,10 @@ namespace Options3
 	internal enum ApplyOptionsInfo
 	{
 	MainPage = 0,
-	StartPage = 1
+	StartPage = 1,
+	// The pages and the any-page mark that navigation hooks name (NavigationService).
+	Login,
+	TranscoderList,
+	Wildcard
 	}
 }

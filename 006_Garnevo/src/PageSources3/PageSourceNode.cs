@@ -90,7 +90,7 @@ namespace PageSources3
 		/// <param name="profile">The profile to use for software compatibility.</param>
 		/// <param name="pageOrientation">The desired orientation of the page. Null means to use the orientation as imported from pdf.</param>
 		public PageSourceNode( string sourceFileName, string productPassword, int pdfPageIndex, Garnevo.Publisher2.Projects.ProjectBase.Importing.PdfPagePart pdfPagePart, ImportProfileBase profile, ai6OtX49rf5YkeGRcyj.PageOrientation pageOrientation, System.Drawing.Size thumbnailSize )
-			: base( sourceFileName )
+			: base( sourceFileName, profile, thumbnailSize )
 		{
 			// Init
 			this.PdfPassword = productPassword;

@@ -56,7 +56,7 @@ namespace PngFormats
 
 		public override PageImageFormat ResolvePageFormat()
 		{
-			return PageImageFormat.PNG;
+			return PageImageFormat.Png;
 		}
 
 		public override bool IsCompressible()

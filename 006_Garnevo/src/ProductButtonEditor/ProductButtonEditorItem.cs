@@ -90,6 +90,8 @@ namespace ProductButtonEditor
             ProductChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ProductButtonEditorItem>(item => item.Product);
         }
 
+        public ProductButtonEditorItem(SchemaElements.SchemaElement pageEditorItem, string contentFolderPath) : base(pageEditorItem, contentFolderPath) { }
+
         public override System.Windows.Media.Color AccentColor { get { return default(System.Windows.Media.Color); } }
         public override double MinWidth { get { return default(double); } }
 

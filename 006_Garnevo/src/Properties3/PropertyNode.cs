@@ -5,6 +5,7 @@ using Filters;
 using GenericProperties;
 
 using Garnevo.Utilities.XmlSerialization;
+using Garnevo.Utilities.XmlSerialization.Extensions;
 
 #endregion
 

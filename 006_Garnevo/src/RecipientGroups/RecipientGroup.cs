@@ -8,6 +8,12 @@ namespace RecipientGroups
     {
         private readonly Member[] readers;
 
+        public RecipientGroup(int? id, string displayName, Member[] readers)
+            : base(id, displayName)
+        {
+            this.readers = readers;
+        }
+
         /// <summary>
         /// Typed as IEnumerable, so callers get no indexer to replace elements.
         /// </summary>

@@ -9,5 +9,11 @@ namespace ResultItems
         /// Settable only inside CollectionResult.
         /// </summary>
         public SeriesRecord Collection { get; private set; }
+
+        public CollectionResult(SeriesRecord collection, string displayName)
+            : base(displayName)
+        {
+            Collection = collection;
+        }
     }
 }

@@ -26,5 +26,11 @@ namespace Scheduling3
         {
             _supportedPlatforms.Add(name);
         }
+
+        // Kinds that only group constants have no name (the setting kinds of PublicationSettings, helper-10).
+        protected ItemSource()
+            : base(null)
+        {
+        }
     }
 }

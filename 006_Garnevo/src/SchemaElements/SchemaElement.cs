@@ -222,5 +222,9 @@ namespace SchemaElements
         }
 
         #endregion
+
+        // Whether the element's children may be edited; elements such as a product button attach
+        // children only then (ProductButtonSchema, helper-10).
+        public bool CanEditChildren { get; set; } = true;
     }
 }

@@ -119,7 +119,6 @@ namespace StartPageViewModels
             commandBindings.Add(
                 new CommandBinding(
                     PublisherAppCommands.OpenFile,
-                    OnOpen_CanExecute,
                     (sender, args) =>
                         RunCommandIfNotBusyInBox(
                             sender,
@@ -140,7 +139,8 @@ namespace StartPageViewModels
                                          var file = d.File;
                                          file.OpenOrStoreBasedOnType(PublisherAppCommands.OpenFile, args2, "Failed to store remote project");
                                      }
-                                 }))
+                                 }),
+                    OnOpen_CanExecute)
             );
             commandBindings.Add(new CommandBinding(PublisherAppCommands.OpenRecent, OpenRecent_Executed));
             commandBindings.Add(new CommandBinding(OpenRecentFromContextMenuCommand, OpenRecent_Executed));

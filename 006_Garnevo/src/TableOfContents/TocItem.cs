@@ -151,7 +151,7 @@ namespace TableOfContents {
             // Each Attach adds one more subscription; attaching the same child twice makes its
             // changes reach this item twice.
             a.ContentChanged += OnChildContentChanged;
-            ChildItems.Add(a);
+            ChildItems.AddChild(a);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace TableOfContents {
             // insert then fails.
             b.Parent = this;
             b.ContentChanged += OnChildContentChanged;
-            ChildItems.Insert(a, b);
+            ChildItems.InsertChild(a, b);
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace TableOfContents {
             // parent.
             a.ContentChanged -= OnChildContentChanged;
             a.Parent = null;
-            ChildItems.RemoveAt(index);
+            ChildItems.RemoveChild(a);
         }
 
         /// <summary>

@@ -6,5 +6,8 @@ namespace Templating
     public interface ITemplateRenderer
     {
         string Render<T>(string templateName, T model);
+
+        // Writes a rendered text to the given address (PageExporterBase, helper-10).
+        void Save(string path, string content);
     }
 }

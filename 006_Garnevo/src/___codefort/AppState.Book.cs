@@ -16,3 +16,27 @@ namespace ___codefort
         }
     }
 }
+
+namespace ___codefort
+{
+    partial class AppState
+    {
+        // The book under the name ImportOperation reads it by.
+        public Garnevo.Publisher2.Data.Model.Schemas.Types.Book dBL
+        {
+            get { return Book; }
+        }
+    }
+}
+
+namespace Garnevo.Publisher2.Data.Model.Schemas.Types
+{
+    partial class Book
+    {
+        // The pages under the name ImportOperation counts them by.
+        public System.Collections.Generic.IEnumerable<BookPage> dFJR
+        {
+            get { return Pages; }
+        }
+    }
+}

@@ -147,6 +147,15 @@ namespace ___codefort
         {
             return target(path);
         }
+
+        public static readonly System.Func<string, bool> advj = Directory.Exists;
+
+        public static readonly System.Func<string, bool> advn = Path.IsPathRooted;
+
+        public static bool advr(string path, System.Func<string, bool> target)
+        {
+            return target(path);
+        }
     }
 }
 

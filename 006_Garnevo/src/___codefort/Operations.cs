@@ -252,9 +252,9 @@ namespace ___codefort
     /// What an import brings into the book: the source files, and in the replacing mode the numbers
     /// of the pages they replace.
     /// </summary>
-    internal class ImportInfo
+    internal class gg
     {
-        public ImportInfo()
+        public gg()
         {
             SourceFiles = new List<string>();
             ReplacedPages = new List<int>();
@@ -265,10 +265,7 @@ namespace ___codefort
         public vl Mode { get; set; }
 
         public List<int> ReplacedPages { get; private set; }
-    }
 
-    internal class gg : ImportInfo
-    {
         public vl dJk
         {
             get { return Mode; }
@@ -282,17 +279,24 @@ namespace ___codefort
     }
 
     /// <summary>
+    /// The same under the name the project import takes it by.
+    /// </summary>
+    internal class ImportInfo : gg
+    {
+    }
+
+    /// <summary>
     /// Imports files into the open book.
     /// </summary>
     internal abstract class BookImportOperation : CancellableOperation
     {
-        protected BookImportOperation(AppState hostProject, ImportInfo importInfo)
+        protected BookImportOperation(AppState hostProject, gg importInfo)
             : base(hostProject, TaskKind.PageChange)
         {
             ImportInfo = importInfo;
         }
 
-        public ImportInfo ImportInfo { get; private set; }
+        public gg ImportInfo { get; private set; }
     }
 
     internal abstract class PageImportOperation : BookImportOperation

@@ -134,6 +134,11 @@ namespace ___codefort
     /// </summary>
     internal abstract class ProgressWorkerBase
     {
+        // Book's page operations report each step done of the total; a worker that shows
+        // progress overrides this.
+        public virtual void ReportProgress(int current, int total)
+        {
+        }
     }
 
     /// <summary>

@@ -47,6 +47,12 @@ namespace ___codefort
             return (SchemaStoreBase)System.Activator.CreateInstance(GetType());
         }
 
+        // CreateNode under the name LinkContentItem calls it by.
+        public SchemaStoreBase __n3ca962cbdea5dc2d95728c75()
+        {
+            return CreateNode();
+        }
+
         [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Property")]
         internal class Entry
         {

@@ -185,7 +185,7 @@ namespace ___codefort
 	{
 		static unsafe TimerHost()
 		{
-			var version = new Garnevo.Utilities.LicenseServer.LicenseServer.Version
+			var version = new Garnevo.Utilities.WebRefs.Licensing.Version
 			{
 				Major = 0,
 				Minor = 0,
@@ -263,6 +263,12 @@ namespace ___codefort
 	[Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeTreeNodeAttribute(TreeNodeName = "SchemaStore")]
 	internal class SchemaStore : ___codefort.SchemaStoreBase
 	{
+		// Book.CreateMemento: a copy of the schema's current values.
+		public void Capture(DataSchemaBase schema)
+		{
+			foreach (SchemaStoreBase.Entry entry in schema.Export().Entries)
+				SetValue(entry.Name, entry.Value);
+		}
 	}
 
 	internal partial class BackupRestoreTask : ___codefort.BackupOperation
@@ -563,7 +569,7 @@ namespace ___codefort
 			erLq = loggerToUse;
 			base.__ncfb3a16b2004b033bee01461(new ___codefort.EmptyItem());
 			base.__ncfb3a16b2004b033bee01461(new ___codefort.RetryableWebStatuses());
-			base.__ncfb3a16b2004b033bee01461(new ___codefort.ServiceRegistrant());
+			base.__ncfb3a16b2004b033bee01461(new global::ServiceRegistrant());
 			base.__ncfb3a16b2004b033bee01461(new ___codefort.DependencyStoreBase());
 		}
 

@@ -10,6 +10,12 @@ namespace Garnevo.Utilities.WebRefs.Licensing {
 
     /// <summary>Version of a product as the service takes it.</summary>
     public class Version {
+        // The parts of the version (set by ___codefort.TimerHost).
+        public int Major { get; set; }
+
+        public int Minor { get; set; }
+
+        public int Build { get; set; }
     }
 
     /// <summary>One released version in a changelog.</summary>

@@ -9,5 +9,25 @@ namespace App.Books2
 
         // The publication's XML file, kept beside it by the publication repository.
         public string XmlFilePath { get; set; }
+
+        // Whether the publication is selected in the publication list (PublicationItemViewModel.IsSelected);
+        // the start page's restore reads and clears it (ShellViewModel.GetOriginalSelectedPublication).
+        public bool Selected { get; set; }
+
+        // CoverVM: the publication's name, and its publishing state (a confirmed publication's
+        // cover may not change).
+        private readonly BookState state = new BookState();
+
+        public string Name { get; set; }
+
+        public string GetName()
+        {
+            return Name;
+        }
+
+        public BookState GetStateSs()
+        {
+            return state;
+        }
     }
 }

@@ -38,5 +38,12 @@ namespace App.Dialogs
         protected override void onWindowLoaded()
         {
         }
+
+        // A yes/no question with the argument put into the text (DownloadUi.DownloadViewModel.confirmClosing).
+        public static Dialogs3.ButtonResult ShowQuestion(string text, object argument)
+        {
+            MessageBoxResult answer = MessageBox.Show(string.Format(text, argument), string.Empty, MessageBoxButton.YesNo, MessageBoxImage.Question);
+            return answer == MessageBoxResult.Yes ? Dialogs3.ButtonResult.Yes : Dialogs3.ButtonResult.No;
+        }
     }
 }

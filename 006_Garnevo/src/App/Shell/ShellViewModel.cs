@@ -571,5 +571,19 @@ namespace App.Shell
             // which is how the list gets filtered to the selected scope.
             this.PublicationsVM.State = this.state;
         }
+
+        /// <summary>
+        /// The start page's restore (StartPageViewModel): the publication selected in the list, as
+        /// the list's model holds it (bySelectionOnModel) or as its row shows it; null when none is.
+        /// </summary>
+        public App.Books2.BookDetails GetOriginalSelectedPublication(bool bySelectionOnModel)
+        {
+            foreach (var item in this.PublicationsVM?.Items ?? new global::Library.Items.PublicationItemViewModel[0])
+            {
+                if (bySelectionOnModel ? item.Book.Selected : item.IsSelected)
+                    return item.Book;
+            }
+            return null;
+        }
     }
 }

@@ -17,10 +17,12 @@ using App.Expressions;
 using Garnevo.Publisher2.Data.Model;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using vej8G57ooyBtqM9LJOc;
+using PageThumbnails;
+using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 
 namespace BookEditor.Pages
 {
-    internal class PageListViewModel : WpfControlVMCore
+    internal partial class PageListViewModel : Garnevo.Publisher2.Framework.CommandBindingHostBase
     {
         public class PageSelectionEventArgs : EventArgs
         {
@@ -506,9 +508,9 @@ namespace BookEditor.Pages
                 var csvImportRes = productDlg.SelectedProducts;
                 // Null files are replaced with an empty string before products are built from the
                 // selection.
-                csvImportRes.ForEachE(ps => { if (ps.File == null) { ps.File = ""; } });
+                csvImportRes.ForEach(ps => { if (ps.File == null) { ps.File = ""; } });
 
-                var data = csvImportRes.Project(p =>
+                var data = csvImportRes.Select(p =>
                     new Product()
                     {
                         Prix = p.Prix,
@@ -516,7 +518,7 @@ namespace BookEditor.Pages
                         Preview = p.Image,
                         File = p.File,
                         Storeid = p.Storeid
-                    } as ID<IInteractiveContent>).AsSet();
+                    } as ID<IInteractiveContent>).ToHashSet();
 
                 // Associe le noveau produit dans la page issue du pool
                 if (PagesPool != null && PagesPool.PageVMs != null && ContainerObj != null && ContainerObj.Object is ProductSchema.Page)

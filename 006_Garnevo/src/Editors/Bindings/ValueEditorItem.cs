@@ -95,5 +95,20 @@ namespace Editors.Bindings
 			SetEnabled(true);
 			NormalizeValue();
 		}
+
+		// The bounds NormalizeValue clamps a number to; unbounded until set.
+		public object MinValue { get; set; } = double.MinValue;
+
+		public object MaxValue { get; set; } = double.MaxValue;
+
+		private bool IsNumeric
+		{
+			get
+			{
+				double number;
+				return _value != null && double.TryParse(Convert.ToString(_value, System.Globalization.CultureInfo.InvariantCulture),
+					System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number);
+			}
+		}
 	}
 }

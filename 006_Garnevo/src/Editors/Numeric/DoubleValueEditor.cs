@@ -23,7 +23,7 @@ namespace Editors.Numeric
         }
         public override void ParseValue(string value)
         {
-            Value = Utilities.ChangeType(value, ValueType);
+            Value = (double)Convert.ChangeType(value, typeof(double), NumberFormat);
         }
         #region ValueConstraints
         protected override double parseDefaultValue(string defaultValue)

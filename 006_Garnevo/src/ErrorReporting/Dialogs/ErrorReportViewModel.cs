@@ -266,5 +266,11 @@ namespace ErrorReporting.Dialogs
         {
             
         }
+
+        // Once the SIP option is on, its flag is read again.
+        private void OnEnableSipCommandAction()
+        {
+            this.OnPropertyChanged("CanEnableSip");
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using Garnevo.Publisher2.UI.AppSettings;
+using Garnevo.Publisher2.UI.CustomControls.PropertyBrowser.Data.PropertyViewModels;
 
 namespace Garnevo.Publisher2
 {
@@ -32,6 +33,24 @@ namespace Garnevo.Publisher2
         {
             EventHandler handler = FtpBrowseRequested;
             if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Lets the user pick a video file for a video item; the item keeps its screenshot. Null
+        /// when the user cancels.
+        /// </summary>
+        public VideoContentItem SelectVideoFile(VideoContentItem current)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = "Flash video (*.flv)|*.flv|All files (*.*)|*.*", CheckFileExists = true };
+            if (dialog.ShowDialog() != true)
+                return null;
+            return new VideoContentItem
+            {
+                VideoName = System.IO.Path.GetFileNameWithoutExtension(dialog.FileName),
+                Url = new Uri(dialog.FileName).AbsoluteUri,
+                Screenshot = current != null ? current.Screenshot : null,
+                Type = VideoType.FLV
+            };
         }
     }
 }

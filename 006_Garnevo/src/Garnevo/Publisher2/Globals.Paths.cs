@@ -115,7 +115,8 @@ namespace Garnevo.Publisher2
 
         public static string EditionName
         {
-            get { return VersionEdition.Current.ToString(); }
+            // Current is another name of the edition's value; ToString may give either name.
+            get { return Array.Find(Enum.GetNames(typeof(VersionEdition)), name => name != nameof(VersionEdition.Current) && Enum.Parse(typeof(VersionEdition), name).Equals(VersionEdition.Current)); }
         }
     }
 }

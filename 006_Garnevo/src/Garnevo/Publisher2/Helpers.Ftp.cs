@@ -51,6 +51,25 @@ namespace Garnevo.Publisher2
             else if (severity == ErrorSeverityLevel.Warning) log.Warn(message, error);
             else log.Info(message, error);
         }
+
+        // Errors of the book model (Book.SetCover): logged, or logged and shown to the user.
+
+        public static void Log(Exception error)
+        {
+            LogException(error);
+        }
+
+        /// <summary>
+        /// Logs the error at the level and shows it in a message box, waiting for the user when
+        /// modal.
+        /// </summary>
+        public static void Show(Exception error, LogLevel level, bool modal)
+        {
+            LogException(error, (ErrorSeverityLevel)level, true);
+            var message = Garnevo.Publisher2.UITools.MessageBoxes.Message.FromException(error);
+            if (modal) message.ShowDialog();
+            else message.Show();
+        }
     }
 
     /// <summary>

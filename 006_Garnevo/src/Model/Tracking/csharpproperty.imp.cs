@@ -22,6 +22,13 @@ namespace Model.Tracking
 
         private bool _ignoreChangeEvents;
 
+        private object _lastValue;
+
+        protected ObservableValue()
+            : base(null)
+        {
+        }
+
         #region ObservableValue
 
         public virtual object Value
@@ -86,6 +93,25 @@ namespace Model.Tracking
         /// ForceNotify is combined with Reread so listeners are notified after the reread.
         /// </summary>
         protected void ResetState3() => RefreshProperty(PropertyChangedEventArgsBag.EMPTY, RefreshMode.Reread | RefreshMode.ForceNotify);
+
+        /// <summary>
+        /// With Reread the value is read again and its properties are raised when it changed; with
+        /// ForceNotify they are raised even when it did not. The bag's properties are raised with them.
+        /// </summary>
+        protected void RefreshProperty(PropertyChangedEventArgsBag extraArgs, RefreshMode mode)
+        {
+            object value = (mode & RefreshMode.Reread) != 0 ? GetRawValue() : _lastValue;
+            bool changed = !Equals(value, _lastValue);
+            _lastValue = value;
+            if (_ignoreChangeEvents || !(changed || (mode & RefreshMode.ForceNotify) != 0))
+                return;
+
+            RaisePropertyChanged(ValueArgs);
+            RaisePropertyChanged(IsUndefinedArgs);
+            RaisePropertyChanged(IsDefaultArgs);
+            foreach (PropertyChangedEventArgs args in extraArgs)
+                RaisePropertyChanged(args);
+        }
 
         #endregion
 

@@ -386,7 +386,7 @@ namespace Publisher2.Account
         {
             // Cancel only asks the base class to close the window; it does not clear the login or
             // the password.
-            this.OnRequestClose();
+            this.Close();
         }
 
         /// <summary>

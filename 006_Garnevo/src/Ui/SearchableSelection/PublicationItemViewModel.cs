@@ -28,7 +28,12 @@ namespace Library.Items
         public bool IsSelected
         {
             get { return isSelected; }
-            set { SetProperty(ref isSelected, value); }
+            set
+            {
+                SetProperty(ref isSelected, value);
+                if (Book != null)
+                    Book.Selected = value;
+            }
         }
     }
 }

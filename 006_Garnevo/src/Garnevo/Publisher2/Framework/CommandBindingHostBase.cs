@@ -147,5 +147,41 @@ namespace Garnevo.Publisher2.Framework
         protected CommandBindingHostBase()
         {
         }
+
+        /// <summary>
+        /// Raised when a change the user asked for was refused, with the reason to show.
+        /// </summary>
+        public event EventHandler<EventArgsVMtoChanged> Publisher2StateChanged;
+
+        protected void OnPublisher2StateChanged(EventArgsVMtoChanged e)
+        {
+            EventHandler<EventArgsVMtoChanged> handler = Publisher2StateChanged;
+            if (handler != null)
+                handler(this, e);
+        }
+    }
+
+    /// <summary>
+    /// Why a view model refused a change.
+    /// </summary>
+    internal enum ErrorType
+    {
+        /// <summary>A published publication cannot be changed.</summary>
+        NoChangeOnPublishFeedback
+    }
+
+    /// <summary>
+    /// A refused change: its reason and the values the message names.
+    /// </summary>
+    internal class EventArgsVMtoChanged : EventArgs
+    {
+        public EventArgsVMtoChanged(ErrorType error, string[] arguments)
+        {
+            Error = error;
+            Arguments = arguments;
+        }
+
+        public ErrorType Error { get; private set; }
+        public string[] Arguments { get; private set; }
     }
 }

@@ -321,6 +321,11 @@ namespace Notifications8
         private string UserEmail;
         private bool CanRequestTrialOnLocalLicense;
 
+        // PageSettings is made only with the exception it reports (none for a licence notice).
+        public NotificationPanel(Exception exception) : base(exception)
+        {
+        }
+
         public List<LogEntry2> GetItems()
         {
             return this.LicenseInformation;

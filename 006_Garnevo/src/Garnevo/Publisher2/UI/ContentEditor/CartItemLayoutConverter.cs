@@ -3,17 +3,7 @@ using System;
 using System.Windows.Data;
 
 
-using Garnevo.Utilities.WebRefs.PackageWS;
 using Garnevo.Publisher2.Core;
-using Garnevo.Publisher2.Core.HardEngine.Medias;
-using Garnevo.Publisher2.Core.HardEngine.Text;
-using Garnevo.Publisher2.Core.HardEngine.ArticleItems;
-using Garnevo.Publisher2.UI.ContentEditor.TextAvailableSpaceComputing;
-using Atp.FileSystem;
-using Garnevo.Publisher2.Core.SoftEngine;
-using Garnevo.Publisher2.UI.ContentEditor.Caption;
-using Garnevo.Publisher2.Core.SoftEngine.StyleParameters;
-using Garnevo.Publisher2.UI.ContentEditor.ArticleItems;
 using System.Windows;
 
 

@@ -3,21 +3,10 @@ using System;
 
 using System.Windows.Data;
 using Garnevo.Publisher2.Core;
-using Garnevo.Publisher2.Core.HardEngine.Medias;
-using Garnevo.Publisher2.Core.HardEngine.Text;
-using Garnevo.Publisher2.Core.HardEngine.ArticleItems;
 using System.Windows;
-using Garnevo.Publisher2.UI.ContentEditor.TextAvailableSpaceComputing;
-using Garnevo.Publisher2.Core.SoftEngine;
-using Garnevo.Publisher2.UI.ContentEditor.Caption;
 using System.Windows.Controls;
-using Garnevo.Publisher2.Core.SoftEngine.StyleParameters;
-using Garnevo.Publisher2.UI.ContentEditor.ArticleItems;
 
-using Garnevo.Utilities.WebRefs.PackageWS;
 
-using Atp.FileSystem;
-using Atp.FileSystem.Windows;
 
 
 namespace Garnevo.Publisher2.UI.ContentEditor

@@ -115,5 +115,45 @@ namespace Garnevo.Publisher2.UI.Helpers {
         private static BitmapSource ConvertToSupportedPixelFormat(this BitmapSource frame) {
             return frame.Format == PixelFormats.Bgra32 ? frame : new FormatConvertedBitmap(frame, PixelFormats.Bgra32, null, 0);
         }
+
+        // Cover images of a book (Book.SetCover): a picture file scaled into a size, and saved.
+
+        /// <summary>
+        /// The picture of the file scaled to the size: stretched to fill it, or else fitted into it
+        /// with its proportions kept.
+        /// </summary>
+        public static System.Drawing.Bitmap CreateBitmap(string path, System.Drawing.Size size, bool stretch) {
+            using (var source = System.Drawing.Image.FromFile(path)) {
+                var target = size;
+                if (!stretch) {
+                    double scale = Math.Min((double)size.Width / source.Width, (double)size.Height / source.Height);
+                    target = new System.Drawing.Size(Math.Max(1, (int)(source.Width * scale)), Math.Max(1, (int)(source.Height * scale)));
+                }
+                var bitmap = new System.Drawing.Bitmap(target.Width, target.Height);
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap)) {
+                    graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+                    graphics.DrawImage(source, 0, 0, target.Width, target.Height);
+                }
+                return bitmap;
+            }
+        }
+
+        /// <summary>
+        /// Saves the picture in the format its file extension names (PNG when unknown).
+        /// </summary>
+        public static void Save(System.Drawing.Image image, string path, bool disposeImage, System.Drawing.Imaging.EncoderParameters parameters) {
+            System.Drawing.Imaging.ImageFormat format;
+            switch ((Path.GetExtension(path) ?? string.Empty).ToLowerInvariant()) {
+                case ".jpg":
+                case ".jpeg": format = System.Drawing.Imaging.ImageFormat.Jpeg; break;
+                case ".bmp": format = System.Drawing.Imaging.ImageFormat.Bmp; break;
+                case ".gif": format = System.Drawing.Imaging.ImageFormat.Gif; break;
+                default: format = System.Drawing.Imaging.ImageFormat.Png; break;
+            }
+            var codec = Array.Find(System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders(), c => c.FormatID == format.Guid);
+            if (parameters != null && codec != null) image.Save(path, codec, parameters);
+            else image.Save(path, format);
+            if (disposeImage) image.Dispose();
+        }
     }
 }

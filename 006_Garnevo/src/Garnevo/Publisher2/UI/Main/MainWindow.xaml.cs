@@ -13,5 +13,17 @@ namespace Garnevo.Publisher2.UI.Main
         {
             this.InitializeComponent();
         }
+
+        /// <summary>
+        /// The start page's restore (StartPageViewModel): the publisher's template is older than
+        /// the installed one; asks whether to download the new template first. True when the user
+        /// wants it, and the restore then stops.
+        /// </summary>
+        internal static bool AskForTemplateDownload(Garnevo.Publisher2.ViewModels.PublicationManager.Publisher publisher)
+        {
+            return Garnevo.Publisher2.Interactivity.YesNoInBox.UserSaysYes(
+                "The publication was made with an older version of its template. Download the new template first?",
+                Globals.ProductName);
+        }
     }
 }

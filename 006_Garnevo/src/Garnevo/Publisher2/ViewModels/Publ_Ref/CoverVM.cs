@@ -43,7 +43,7 @@ namespace Garnevo.Publisher2.ViewModels.Publ_Ref
             #region PropertyChanged make event ... only if in Setter method ... 
             // The downloader holds a reference to this view model through this handler for as long
             // as the subscription lasts.
-            PageIns.CoverPathChanged += new EventHandler<TextEventArgs>(OnCoverPathChanged);
+            PageIns.CoversDownloaded += new EventHandler<TextEventArgs>(OnCoverPathChanged);
             #endregion
 
             #endregion
@@ -58,7 +58,7 @@ namespace Garnevo.Publisher2.ViewModels.Publ_Ref
         /// Path reads through to the downloader on every get, so it always reflects the current
         /// cover path.
         /// </summary>
-        public string Path { get { return PageIns.CoverPath; } }
+        public string Path { get { return PageIns.GetCoverPath(GroupIns); } }
 
         /// <summary>
         /// The event args are built once per type and reused for every notification.
@@ -127,7 +127,7 @@ namespace Garnevo.Publisher2.ViewModels.Publ_Ref
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CheckSsPageLockOrPublish()
         {
-            return PageIns.IsEditable();
+            return PageIns.State != Downloads3.DownloadState.Downloading;
         }
         #endregion
 

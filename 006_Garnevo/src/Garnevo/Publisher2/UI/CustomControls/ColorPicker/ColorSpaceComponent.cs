@@ -140,5 +140,29 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
         // The keys the grey-level components report: the lightness of the colour and its opacity.
         public static readonly ColorComponent MComponentKey = ColorComponent.Brightness;
         public static readonly ColorComponent AlphaComponentKey = ColorComponent.Alpha;
+
+        // The images a ColorMap shows for this component: the map for the colour and the slider
+        // beside it, and a notice when they were made again.
+
+        public event EventHandler ImageSourceChanged;
+
+        public virtual System.Windows.Media.Imaging.BitmapSource Filter(Color color)
+        {
+            Image map = CreateColorMap(256, 256);
+            return map != null ? map.Source as System.Windows.Media.Imaging.BitmapSource : null;
+        }
+
+        public virtual System.Windows.Media.Imaging.BitmapSource GenerateBackgroundImageSource()
+        {
+            Image slider = CreateNormalColorMap(1, 256, null);
+            return slider != null ? slider.Source as System.Windows.Media.Imaging.BitmapSource : null;
+        }
+
+        public virtual void GenerateDataCore()
+        {
+            EventHandler handler = ImageSourceChanged;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
         }
     }

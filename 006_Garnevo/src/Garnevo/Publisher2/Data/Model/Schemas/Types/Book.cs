@@ -7,10 +7,17 @@ using System.Text;
 using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using Garnevo.Publisher2.Data.Model.DataPropertyTypes;
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Publisher2.Projects;
+using System.Data;
+using App.LinkTargets;
+using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using Garnevo.Publisher2.UI.Helpers;
+using ___codefort;
+using ProjectBase = Garnevo.Publisher2.Projects.ProjectBase;
 
 namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 {
+    using Defaults = ___codefort.Defaults;
+    using SchemaStore = ___codefort.SchemaStore;
     /// <summary>Represents the data of a page document.</summary>
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "DataSchema")]
     partial class Book : DataSchemaBase, IBook
@@ -1094,9 +1101,9 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
                 {
                     DataException dataException = new DataException(Garnevo.Publisher2.Translations.Projects.Projects.InvalidBookCoverFileMessage, e);
                     if (isManual)
-                        ExceptionLogger.Log(dataException);
+                        ErrorLogger.Log(dataException);
                     else
-                        ExceptionLogger.Show(dataException, LogLevel.Error, true);
+                        ErrorLogger.Show(dataException, LogLevel.Error, true);
                     CoverProperty.Value = null;
                     return false;
                 }

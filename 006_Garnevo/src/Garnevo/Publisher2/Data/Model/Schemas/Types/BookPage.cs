@@ -1,15 +1,19 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Data;
 using System.Linq;
 using Garnevo.Publisher2.AppSettings;
 using Garnevo.Publisher2.Data.Model.DataPropertyTypes;
+using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using Garnevo.Publisher2.Data.PdfImport.ImageFormat;
 using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
+using ___codefort;
 using Stretch = System.Windows.Media.Stretch;
 
 namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 {
+	using Defaults = ___codefort.Defaults;
 	[SerializeTreeNode(TreeNodeName = "DataSchema")]
 	internal partial class BookPage : DataSchemaBase, IDataNode
 	{
@@ -78,6 +82,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 					Convert.ToInt32(WidthProperty.Value),
 					Convert.ToInt32(HeightProperty.Value));
 			}
+			set { WidthProperty.Value = value.Width; HeightProperty.Value = value.Height; }
 		}
 
 		public Size ThumbnailSize
@@ -88,6 +93,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 					Convert.ToInt32(ThumbnailWidthProperty.Value),
 					Convert.ToInt32(ThumbnailHeightProperty.Value));
 			}
+			set { ThumbnailWidthProperty.Value = value.Width; ThumbnailHeightProperty.Value = value.Height; }
 		}
 
 		public double AspectRatio
@@ -251,14 +257,12 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 					return false;
 
 				long maxFileSizeKb;
-				switch (Source.Profile.ImageSettings.Format)
+				switch (PageFiles.Normal.ImageFormat)
 				{
 				case PageImageFormat.Png:
-					maxFileSizeKb = Source.Profile is ImportProfile2 ?
-						((ImportProfile2)Source.Profile).PdfSettings.Limits.GetMaxPageSizeMb() * 1024 :
-						MaxImageFileSizeKb;
+					maxFileSizeKb = MaxImageFileSizeKb;
 					break;
-				case PageImageFormat.Jpg:
+				case PageImageFormat.Jpeg:
 				case PageImageFormat.Swf:
 					maxFileSizeKb = MaxCompressedFileSizeKb;
 					break;

@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Garnevo.Publisher2.Data.Model.DataPropertyTypes;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.PageContent;
-using Garnevo.Publisher2.Data.Serialization;
 using ___codefort;
 
 namespace Garnevo.Publisher2.Data.Model.Schemas.Types.PageContent
@@ -35,7 +34,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types.PageContent
 
         protected override PageElement CommitDataPropertiesChanges()
         {
-            return ElementCloner.Clone<VideoContentItem>(PropertySnapshot.Create());
+            return (PageElement)Clone();
         }
 
 #pragma warning disable 67
@@ -45,21 +44,21 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types.PageContent
 
         public string Caption
         {
-            get { return ((IValueProperty<string>)this.GetFormattedProperty<StringDataProperty>("")).Value; }
-            set { ((IDataProperty)this.GetFormattedProperty<StringDataProperty>("")).SetValue(value); }
+            get { return this.GetProperty<StringDataProperty>("").Value; }
+            set { ((IDataProperty)this.GetProperty<StringDataProperty>("")).SetValue(value); }
         }
 
         public string Source
         {
-            get { return ((IValueProperty<string>)this.GetFormattedProperty<StringDataProperty>("")).Value; }
-            set { ((IDataProperty)this.GetFormattedProperty<StringDataProperty>("")).SetValue(value); }
+            get { return this.GetProperty<StringDataProperty>("").Value; }
+            set { ((IDataProperty)this.GetProperty<StringDataProperty>("")).SetValue(value); }
         }
 
         public ScalingMode Scaling
         {
             get
             {
-                var result = ((IValueProperty<string>)this.GetFormattedProperty<EnumDataProperty>("")).Value;
+                var result = this.GetProperty<EnumDataProperty>("").Value;
                 switch (result)
                 {
                     case null:
@@ -76,7 +75,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types.PageContent
             }
             set
             {
-                var property = this.GetFormattedProperty<EnumDataProperty>("");
+                var property = this.GetProperty<EnumDataProperty>("");
                 switch (value)
                 {
                     case ScalingMode.Normal:
