@@ -1,6 +1,9 @@
 using System.Drawing;
 using System.Linq;
 using System.IO;
+using Garnevo.Publisher2;
+using Garnevo.Publisher2.AppSettings;
+using Garnevo.Publisher2.Projects;
 using Measurements;
 using ShapeModel2;
 using SwfTags2;
@@ -67,6 +70,33 @@ namespace Publisher2.Tests
             Assert.Equal(12f, below.Size.Y);
             Assert.False(block.Contains(tooLow));
             Assert.Equal(2, block.GetItems().Length);
+        }
+
+        [Fact]
+        public void StartPagePinIsSavedInThePreferencesAndRemovedAgain()
+        {
+            // The start page pins through the user's preferences file; a file this test makes is removed.
+            bool existed = File.Exists(Globals.UserPreferencesPath);
+            string project = Path.Combine(Path.GetTempPath(), "pinned-" + System.Guid.NewGuid().ToString("N") + PublicationProject.FileExtension);
+            try
+            {
+                InputProjectsManager.AddProjectToPins(project);
+                InputProjectsManager.AddProjectToPins(project);
+
+                UserPreferences saved;
+                Assert.True(UserPreferences.TryFetch(Globals.UserPreferencesPath, out saved));
+                Assert.Single(saved.History.PinnedProjectsPaths, project);
+                Assert.Contains(project, InputProjectsManager.GetPinnedProjects());
+
+                InputProjectsManager.RemoveProjectFromPins(project);
+                Assert.True(UserPreferences.TryFetch(Globals.UserPreferencesPath, out saved));
+                Assert.DoesNotContain(project, saved.History.PinnedProjectsPaths);
+            }
+            finally
+            {
+                InputProjectsManager.RemoveProjectFromPins(project);
+                if (!existed) File.Delete(Globals.UserPreferencesPath);
+            }
         }
     }
 }

@@ -169,6 +169,30 @@ namespace Publisher2.Tests
         }
 
         [Fact]
+        public void AnImportProfileReadBackClonesWithANewIdAndItsOwnSettings()
+        {
+            var profile = (ImportProfile2)Activator.CreateInstance(typeof(ImportProfile2), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { false }, null);
+            profile.Id = "first";
+            profile.Name = "Print";
+            profile.Settings.QualityProfileId = "high";
+            profile.Settings.ExtractionPreset.SetExtractDPI(300);
+            profile.Settings.ExtractionPreset.SetImageSubSampling(2);
+            profile.Settings.RasterizationPreset.SetImageQuality(85);
+
+            var read = Garnevo.Utilities.XmlSerialization.SerializationHelper.Deserialize<ImportProfile2>(Garnevo.Utilities.XmlSerialization.SerializationHelper.Serialize(profile));
+            var clone = (ImportProfile2)read.Clone();
+
+            Assert.Equal("Print", clone.Name);
+            Assert.Equal("high", clone.Settings.QualityProfileId);
+            Assert.Equal(300, clone.Settings.ExtractionPreset.ExtractDPI);
+            Assert.Equal(2, clone.Settings.ExtractionPreset.GetImageSubSampling());
+            Assert.Equal(85, clone.Settings.RasterizationPreset.GetImageQuality());
+            Assert.NotEqual("first", clone.Id);
+            Assert.True(Guid.TryParse(clone.Id, out _));
+            Assert.NotSame(read.Settings.ExtractionPreset, clone.Settings.ExtractionPreset);
+        }
+
+        [Fact]
         public void TheOpenProjectGoesIntoTheReportContextOnceRegistered()
         {
             ServiceLocator.ReleaseAll();

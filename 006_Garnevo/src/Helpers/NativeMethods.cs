@@ -10,5 +10,9 @@ namespace Helpers
 	{
 		[DllImport("msvcrt.dll", EntryPoint = "memcmp", CallingConvention = CallingConvention.Cdecl)]
 		internal static extern int MemCmp(byte[] b1, byte[] b2, long count);
+
+		// GDI's DeleteObject, that the template editor frees a bitmap handle with (TemplateEditor).
+		[DllImport("gdi32.dll")]
+		internal static extern bool DeleteObject(System.IntPtr hObject);
 	}
 }

@@ -36,7 +36,7 @@ namespace Nodes
         /// </summary>
         public Type GetNodeType()
         {
-            return typeof(BookSchema);
+            return typeof(Garnevo.Publisher2.Data.Model.Schemas.Types.Book);
         }
     }
 

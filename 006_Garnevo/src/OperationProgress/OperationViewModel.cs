@@ -180,7 +180,7 @@ namespace OperationProgress
             // The command is created once here; the view binds to this single instance for the
             // lifetime of the view model.
             this.CancelCommand =
-                new RelayCommand(this.onCancelExecuted, this.onCancelCanExecute);
+                new RelayCommand(p => this.onCancelExecuted(this, null), p => this.CanCancelNow);
         }
 
         public override void AddCommandBindings(CommandBindingCollection commandBindings)

@@ -6,10 +6,19 @@ namespace PageValidation
     using System.Windows.Controls;
     using System.Windows.Data;
     using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+    using Garnevo.Publisher2.Data.Model.Schemas.Types;
 
     internal class PageRangeValidationRule : ValidationRule
     {
         IEnumerable<int> pageNumbers;
+
+        /// <summary>
+        /// A rule over the pages 1 to pagesCount.
+        /// </summary>
+        public PageRangeValidationRule(int pagesCount)
+        {
+            this.pageNumbers = Enumerable.Range(1, pagesCount);
+        }
 
         public IEnumerable<int> PageNumbers
         {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Garnevo.Utilities.XmlSerialization;
 
 using System.Collections.Generic;
@@ -81,7 +82,7 @@ namespace RecordStorage2
         public IEnumerable<AddressBookEntry> Find(AddressBookGroup group)
         {
             // The group holds record ids, not records; ids with no matching record are skipped.
-            return Records.Where(rec => group.RecordIds.Contains(rec.Id));
+            return Records.Where(rec => group.Entries.Contains(rec.ID));
         }
 
         /// <summary>
@@ -95,7 +96,7 @@ namespace RecordStorage2
         /// </returns>
         public AddressBookEntry GetById(Guid id)
         {
-            return Records.FirstOrDefault(rec => rec.Id == id);
+            return Records.FirstOrDefault(rec => rec.ID == id);
         }
 
         /// <summary>
@@ -150,7 +151,7 @@ namespace RecordStorage2
         {
             // A new Guid is issued on each call, so adding the same name and email twice gives two
             // distinct records.
-            var record = new AddressBookEntry { Id = Guid.NewGuid(), Name = name, Email = email };
+            var record = new AddressBookEntry { ID = Guid.NewGuid(), Name = name, Email = email };
             Records.Add(record);
             return record;
         }
@@ -205,7 +206,7 @@ namespace RecordStorage2
         {
             // The whole book is written with the current version, replacing the file at
             // PersistancePath.
-            ReflectionSerializationBase.SerializeObjectToFile(new AddressBookContainer
+            XmlFileSerializer.Save(new AddressBookContainer
             {
                 Version = CurrentVersion,
                 Records = records,
@@ -218,7 +219,7 @@ namespace RecordStorage2
         /// </summary>
         private AddressBookContainer Load()
         {
-            var container = ReflectionSerializationBase.DeserializeObjectFromFile<AddressBookContainer>(PersistancePath);
+            var container = File.Exists(PersistancePath) ? XmlFileSerializer.Load<AddressBookContainer>(PersistancePath) : null;
 
             // A null result from deserialization becomes an empty book, so Records and Groups are
             // never null after loading.

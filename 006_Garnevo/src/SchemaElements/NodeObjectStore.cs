@@ -1,28 +1,13 @@
-using System.Collections.Generic;
 using SchemaStoreModel;
 
 namespace Garnevo.Publisher2.Data.Tools
 {
     /// <summary>
-    /// A schema node's store that keeps its values under descriptor names (NodeDescriptorType);
+    /// A schema node's store, which keeps its values under descriptor names (NodeDescriptorType);
     /// TDescriptor is the node type descriptor of the nodes it stores.
     /// </summary>
     internal class NodeObjectStore<TDescriptor> : SchemaStoreNode
     {
-        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
-
-        /// <summary>
-        /// The value stored under the descriptor; null when none is.
-        /// </summary>
-        public object this[string descriptor]
-        {
-            get
-            {
-                object value;
-                return values.TryGetValue(descriptor, out value) ? value : null;
-            }
-            set { values[descriptor] = value; }
-        }
     }
 
     /// <summary>

@@ -102,5 +102,22 @@ namespace SchemaStoreModel
         }
 
         #endregion Methods
+
+        // The values a schema element keeps in its store under descriptor names
+        // (SchemaElement.createEmptyStore, NodeDescriptorType).
+        private readonly Dictionary<string, object> descriptorValues = new Dictionary<string, object>();
+
+        /// <summary>
+        /// The value stored under the descriptor; null when none is.
+        /// </summary>
+        public object this[string descriptor]
+        {
+            get
+            {
+                object value;
+                return descriptorValues.TryGetValue(descriptor, out value) ? value : null;
+            }
+            set { descriptorValues[descriptor] = value; }
+        }
     }
 }

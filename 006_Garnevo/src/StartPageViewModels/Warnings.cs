@@ -18,7 +18,8 @@ namespace Garnevo.Publisher2.Interfaces
 
         public static ResourceManager ResourceManager
         {
-            get { return resourceManager ?? (resourceManager = new ResourceManager(typeof(Warnings))); }
+            // The build names the embedded Warnings.resx after its folder.
+            get { return resourceManager ?? (resourceManager = new ResourceManager("Garnevo.Publisher2.src.StartPageViewModels.Warnings", typeof(Warnings).Assembly)); }
         }
     }
 }

@@ -38,6 +38,11 @@ namespace UriProperties
     class UriProperty
         : PropertyModel.EnumerableProperty<Uri>
     {
+        [Obsolete("This constructor is only for serialization.", true)]
+        public UriProperty()
+        {
+        }
+
         private StorageAccess.IStorageBackend StorageBackend
         {
             // Null unless a subclass also implements IStorageBackend.

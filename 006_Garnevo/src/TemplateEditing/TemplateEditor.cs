@@ -199,7 +199,7 @@ namespace TemplateEditing
         // Deletes the GDI bitmap that GetHbitmap created. The BitmapSource holds its own pixels,
         // so the handle can be freed once the copy exists. Without this, each call leaks one GDI
         // object.
-        NativeMethods.DeleteObject(hBitmap);
+        Helpers.NativeMethods.DeleteObject(hBitmap);
       }
     }
 

@@ -75,7 +75,7 @@ namespace ___codefort
     /// <summary>
     /// Makes table of contents entries of pages.
     /// </summary>
-    internal class azu
+    internal partial class azu
     {
     }
 
@@ -110,5 +110,27 @@ namespace ___codefort
     /// </summary>
     internal class qw
     {
+        /// <summary>
+        /// The page of the book the link opens, if it opens one.
+        /// </summary>
+        public PageLink PageLink { get; set; }
+
+        public bool IsEmpty
+        {
+            get { return PageLink == null; }
+        }
+    }
+
+    /// <summary>
+    /// A link to a page of the book.
+    /// </summary>
+    internal class PageLink
+    {
+        public PageLink(Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage page)
+        {
+            Page = page;
+        }
+
+        public Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage Page { get; private set; }
     }
 }

@@ -75,7 +75,7 @@ namespace ___codefort
         public void AddFilter(CriteriaFilter filter)
         {
             if (this._filtersLocked)
-                throw new Garnevo.Publisher2.Data.DataException("qZH\u001F\\PMMZS^KVPQ\u001FYVSKZM\u001F\\^Q\u0018K\u001F]Z\u001F^[[Z[\u001F^YKZM\u001FYVMLK\u001F\\PMMZS^KVPQ\u0011");
+                throw new System.Data.DataException("qZH\u001F\\PMMZS^KVPQ\u001FYVSKZM\u001F\\^Q\u0018K\u001F]Z\u001F^[[Z[\u001F^YKZM\u001FYVMLK\u001F\\PMMZS^KVPQ\u0011");
             this.AttachFilter(filter);
             this._filters.Add(filter);
         }

@@ -285,6 +285,14 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types.PageContent
         private ___codefort.qw gLOV;
         private static EventHandler rnp;
 
+        /// <summary>
+        /// Where the link points (PageContentRegistry drops links to removed pages).
+        /// </summary>
+        public ___codefort.qw Destination
+        {
+            get { return LinkData; }
+        }
+
         private ___codefort.SchemaStoreBase byq
         {
             get { return Store; }

@@ -25,7 +25,7 @@ namespace vej8G57ooyBtqM9LJOc
         /// <summary>
         /// Always returns null, so callers must handle a missing root.
         /// </summary>
-        public VideoFormat ResolveRoot()
+        public VideoFormat? ResolveRoot()
         {
             return null;
         }

@@ -146,5 +146,17 @@ namespace Model.Tracking
         }
 
         #endregion
+
+        // Members the value evaluators use (ValueRanges.RangeBounds, VisibilityEvaluators.ListVisibilityEvaluator).
+
+        /// <summary>
+        /// The config property the value is read from.
+        /// </summary>
+        protected ConfigProperty Owner => GetSource();
+
+        /// <summary>
+        /// The value as text; null when there is no value.
+        /// </summary>
+        public string InnerText => Value?.ToString();
     }
 }

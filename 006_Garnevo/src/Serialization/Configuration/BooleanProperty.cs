@@ -9,6 +9,13 @@ namespace Serialization.Configuration
 		private string defaultValueCondition;
 
 		/// <summary>
+		/// Created before the serializer fills it, which reads the name from the stored node.
+		/// </summary>
+		public BooleanProperty() : base(null)
+		{
+		}
+
+		/// <summary>
 		/// Read from the node's DefaultValueCondition field; only the serializer can set it.
 		/// </summary>
 		[SerializeNodeField(NodeFieldName = "DefaultValueCondition")]

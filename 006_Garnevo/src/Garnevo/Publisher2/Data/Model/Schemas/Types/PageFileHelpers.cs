@@ -87,18 +87,6 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
     }
 
     /// <summary>
-    /// Stand-in for the vector (SWF) page renderer, which is not part of this program: a vector
-    /// page cannot be drawn to an image here, and the caller is told so.
-    /// </summary>
-    internal static class VectorConverter
-    {
-        public static void Convert(string sourcePath, string targetPath, Size size, out Size generatedSize)
-        {
-            throw new ArgumentException("Vector pages cannot be rendered to images here: " + sourcePath, "sourcePath");
-        }
-    }
-
-    /// <summary>
     /// Opens documents (PDF) to render their pages; the program's container provides it.
     /// </summary>
     internal interface IDocumentReader
