@@ -15,6 +15,10 @@ using CredentialVault;
 using Measures;
 using Timers2;
 using ValueConversion2;
+using Autofac;
+using DependencyInjection.Modules;
+using FileSystem;
+using FtpPublishing;
 using Xunit;
 
 namespace Publisher2.Tests
@@ -204,6 +208,94 @@ namespace Publisher2.Tests
             var other = new Configuration.UriNodes.UriProperty("Homepage");
             other.OverrideDefaultValue(new Uri("http://localhost/"));
             Assert.Null(other.DefaultValue);
+        }
+
+        // A scripted FTP server on this machine: it logs in anyone and answers MKD with 257, or with
+        // 550 for a folder named "refused"; the commands it gets are kept.
+        private static List<string> ServeFtp(System.Net.Sockets.TcpListener listener)
+        {
+            var commands = new List<string>();
+            new System.Threading.Thread(() =>
+            {
+                while (true)
+                {
+                    System.Net.Sockets.TcpClient client;
+                    try { client = listener.AcceptTcpClient(); } catch { return; }
+                    new System.Threading.Thread(() =>
+                    {
+                        using (client)
+                        using (var stream = client.GetStream())
+                        {
+                            var reader = new StreamReader(stream, Encoding.ASCII);
+                            var writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                            writer.WriteLine("220 ready");
+                            string line;
+                            while ((line = reader.ReadLine()) != null)
+                            {
+                                lock (commands) commands.Add(line);
+                                string verb = line.Split(' ')[0].ToUpperInvariant();
+                                if (verb == "USER") writer.WriteLine("331 password");
+                                else if (verb == "PASS") writer.WriteLine("230 in");
+                                else if (verb == "PWD") writer.WriteLine("257 \"/\"");
+                                else if (verb == "CWD") writer.WriteLine("250 ok");
+                                else if (verb == "MKD") writer.WriteLine(line.Contains("refused") ? "550 refused" : "257 made");
+                                else if (verb == "QUIT") { writer.WriteLine("221 bye"); return; }
+                                else writer.WriteLine("200 ok");
+                            }
+                        }
+                    }) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
+            return commands;
+        }
+
+        [Fact]
+        public void FtpFileSystem_FromTheServicesModuleMakesAFolderOnTheServer()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var commands = ServeFtp(listener);
+                var builder = new ContainerBuilder();
+                builder.RegisterModule(new ServicesModule());
+                builder.Build();
+                var fileSystem = CommonServiceLocator.ServiceLocator.Current.GetInstance<IFileSystem2>();
+                var settings = new FtpPublicationSettings(true) { HostName = "127.0.0.1", Port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString(), UserName = "u", Password = "p", PassiveMode = true };
+
+                Assert.True(fileSystem.Connect(settings).Yes);
+                Assert.True(fileSystem.CreateDirectory("site/New folder").Yes);
+                lock (commands)
+                {
+                    Assert.Contains("USER u", commands);
+                    Assert.Contains(commands, c => c.StartsWith("MKD") && c.Contains("New folder"));
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void FtpFileSystem_ReportsARefusedFolderAndAMissingConnection()
+        {
+            Assert.False(new FtpFileSystem().CreateDirectory("site").Yes);
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                ServeFtp(listener);
+                var fileSystem = new FtpFileSystem();
+                fileSystem.Connect(new FtpPublicationSettings(true) { HostName = "127.0.0.1", Port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString(), PassiveMode = true });
+                var result = fileSystem.CreateDirectory("refused");
+                Assert.False(result.Yes);
+                Assert.IsType<System.Net.WebException>(result.ReadPayload());
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
     }
 }

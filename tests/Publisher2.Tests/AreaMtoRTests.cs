@@ -12,6 +12,7 @@ using TallComponents.PDF.Shapes;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Writer;
 using Xunit;
+using Garnevo.Publisher2.Projects.ProjectBase;
 using Logger = Garnevo.Publisher2.Debugging.Logger;
 
 namespace Publisher2.Tests
@@ -80,6 +81,18 @@ namespace Publisher2.Tests
         {
             Assert.Equal("Preview of Guide began at 10:00 and ended at {EndTime}.",
                 Logger.Fill("Preview of {ProjectFolder} began at {StartTime} and ended at {EndTime}.", new object[] { "Guide", "10:00" }));
+        }
+
+        [Fact]
+        public void ProjectTypeNames_AreInTheProgramsResourcesForEveryTypeButNone()
+        {
+            // The new-project wizard's type list (ProjectTypeItem) reads them under the type's name.
+            var names = Enum.GetValues(typeof(ProjectType)).Cast<ProjectType>()
+                .ToDictionary(type => type, type => Garnevo.Publisher2.Properties.Resources.ResourceManager.GetString(type + "TypeName"));
+
+            Assert.Null(names[ProjectType.None]);
+            Assert.Equal("Photo album", names[ProjectType.PhotoAlbum]);
+            Assert.All(names.Where(name => name.Key != ProjectType.None), name => Assert.False(string.IsNullOrEmpty(name.Value)));
         }
 
         [Fact]

@@ -74,6 +74,31 @@ namespace Publisher2.Tests
         }
 
         [Fact]
+        public void AppPreferences_AreStoredAndLoadedBackWithDefaultsForTheRest()
+        {
+            string file = Path.Combine(folder, "prefs", "AppPreferences.xml");
+            AppPreferences preferences;
+            Assert.False(AppPreferences.TryFetch(file, out preferences));
+            Assert.True(preferences.Common.ShowTooLargeFileWarning);
+            Assert.True(preferences.Upload.SaveByDefault);
+            preferences.Common.ShowTooLargeFileWarning = false;
+            preferences.Common.DocsFolderPath = @"C:\docs";
+            preferences.Upload.FtpServers.Add("ftp.example.org");
+            preferences.Save();
+
+            AppPreferences read;
+            Assert.True(AppPreferences.TryFetch(file, out read));
+            Assert.False(read.Common.ShowTooLargeFileWarning);
+            Assert.Equal(@"C:\docs", read.Common.DocsFolderPath);
+            Assert.Equal(new[] { "ftp.example.org" }, read.Upload.FtpServers);
+            Assert.True(read.Upload.SaveByDefault);
+
+            preferences.Common.DocsFolderPath = @"C:\other";
+            preferences.Load();
+            Assert.Equal(@"C:\docs", preferences.Common.DocsFolderPath);
+        }
+
+        [Fact]
         public void History_KeepsEachProjectAndFontOnceNewestFirst()
         {
             var history = new UserPreferences().History;

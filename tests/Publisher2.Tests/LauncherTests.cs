@@ -82,16 +82,21 @@ namespace Publisher2.Tests
                 Assert.Contains(sink.GetEntries(), entry => entry.Message.Contains("handled one"));
                 Assert.Empty(sink.Written);
 
-                // An unhandled exception ends the process: the log is written out at once.
+                // An unhandled exception ends the process: the log is written out at once, with
+                // the error report's context (the open project) before the failure.
+                Program.reportContext = new ProjectServiceRegistrar();
+                ServiceRegistry.ANXkoKdcSBK(new ___codefort.AppState { Settings = new { Name = "Atlas" } });
                 Program.OnUnhandledException(null, new UnhandledExceptionEventArgs(unhandled, false));
                 Assert.Empty(sink.GetEntries());
-                Assert.Equal(2, sink.Written.Count);
+                Assert.Equal(3, sink.Written.Count);
                 Assert.Contains("handled one", sink.Written[0]);
-                Assert.Contains("unhandled one", sink.Written[1]);
+                Assert.EndsWith("Name: Atlas", sink.Written[1]);
+                Assert.Contains("unhandled one", sink.Written[2]);
                 Assert.Equal(new Exception[] { handled, unhandled }, handler.Reported);
             }
             finally
             {
+                Program.reportContext = null;
                 ServiceRegistry.WWBkoLrBxV9();
             }
         }

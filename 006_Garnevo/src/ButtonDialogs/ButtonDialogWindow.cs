@@ -108,5 +108,8 @@ namespace ButtonDialogs
     {
 
     }
+
+    // The name the window's position is stored under (ContentEditorWindow, helper-21).
+    public string WindowWithPositionName { get; set; }
   }
 }

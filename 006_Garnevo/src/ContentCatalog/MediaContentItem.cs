@@ -100,5 +100,18 @@ namespace ContentCatalog
                 return null;
             }
         }
+
+        // A product that the product editor (ContentServices.ProductEditorWindow) makes or edits.
+        public MediaContentItem()
+        {
+        }
+
+        public string DescriptionKey { get; set; }
+        public Validity IdentificationInformation { get; set; }
+        public string ShopKey { get; set; }
+        public string Country { get; set; }
+        public string Language { get; set; }
+        public string CurrencyCode { get; set; }
+        public decimal Price { get; set; }
     }
 }

@@ -21,7 +21,7 @@ using PageThumbnails;
 
 namespace ContentServices
 {
-    internal partial class ProductEditorWindow : MainWindow2
+    internal partial class ProductEditorWindow : System.Windows.Controls.UserControl
     {
 
 
@@ -58,6 +58,7 @@ namespace ContentServices
             // can tell setup from user changes.
             isInitializing = true;
             InitializeComponent();
+            Loaded += (s, e) => onWindowContentRendered();
             this.publication = publication;
             this.linkBuilder = linkBuilder;
 
@@ -109,9 +110,9 @@ namespace ContentServices
         private void OnLinkBuilderPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
-        public override void AddCommandBindings(CommandBindingCollection bindings)
+        public void AddCommandBindings(CommandBindingCollection bindings)
         {
-            base.AddCommandBindings(bindings);
+            bindings.AddRange(CommandBindings);
         }
 
         private void OnAddItemExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -195,9 +196,15 @@ namespace ContentServices
             return result;
         }
 
-        protected override void onWindowContentRendered()
+        protected void onWindowContentRendered()
         {
             onWindowContentRendered_DataGrid_ProductsCore();
+        }
+
+        // Once shown, the products' page browser is put in its host.
+        void onWindowContentRendered_DataGrid_ProductsCore()
+        {
+            AttachPageBrowser();
         }
 
         void AttachPageBrowser()
@@ -214,7 +221,7 @@ namespace ContentServices
 
 
 
-        protected override void prepareForClosing(DialogWindowBase.ClosingDecision decision)
+        protected void prepareForClosing(DialogWindowBase.ClosingDecision decision)
         {
             // The save prompt appears only when the application or the tab is closing, and only if
             // the media has unsaved changes. Only a Yes answer saves.
@@ -231,7 +238,7 @@ namespace ContentServices
             }
         }
 
-        protected override void onDispose(bool disposing)
+        protected void onDispose(bool disposing)
         {
             IPackageOperation operation = new EcommercePackageOperation(ContentEditorVM.EcommerceBasicElements, null, null) as IPackageOperation;
             operation.Execute4Async(OnOperationStep);

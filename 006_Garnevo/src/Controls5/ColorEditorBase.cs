@@ -143,12 +143,12 @@ namespace Controls5
         {
             // Each item gets its own undoable change built from its value at the time Modify runs,
             // so Revert restores per-item values even when they differed.
-            ContentEditor.Modify((v) =>
+            ContentEditor.Modify((T v) =>
             {
                 // Only the page holding this item is passed as affected.
                 var affectedPages = ContentEditor.CurrentChild.Pages().Where((a) => a == v.Page);
 
-                return new UndoableChange<TParameter>(new[] { v }, getter(v), newValue, (value) =>
+                return new UndoableChange<TParameter>(new[] { v.DataItem }, getter(v), newValue, (value) =>
                     {
                         setter(v, value);
                     }, affectedPages.ToArray());

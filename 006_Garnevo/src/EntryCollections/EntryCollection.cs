@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections.ObjectModel;
 using Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim.ViewModels.Abstract;
 
@@ -15,6 +16,12 @@ namespace EntryCollections
 
         public EntryCollection(IEnumerable<SearchableItemBase> items)
             : base(items)
+        {
+        }
+
+        // A toolbox's entries, then its groups, then its actions (ContentServices.ProductEditorWindow).
+        public EntryCollection(IEnumerable<ContentServices.ToolBoxEntry> entries, IEnumerable<ContentServices.ToolBoxGroup> groups, IEnumerable<ContentServices.ToolBoxAction> actions)
+            : base(entries.Concat<SearchableItemBase>(groups).Concat(actions))
         {
         }
     }

@@ -212,5 +212,34 @@ namespace ImportModels
         /// kept.
         /// </summary>
         public abstract ImportProfileBase Clone();
+
+        // The profile browser's state (ProfilesViewModelBase): the one chosen, shown while custom
+        // profiles are on, and the profile picked when none is chosen.
+        public bool Selected { get; set; }
+        public bool Enabled { get; set; }
+        public bool AutoDetect { get; set; }
+
+        // The PDF import options that the PDF import settings editor loads and saves
+        // (PdfImportSettings2.PdfImportViewModel).
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ImportTOC")]
+        public bool IncludeToc { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ImportLinks")]
+        public bool IncludeLinks { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ForceStrictLinks")]
+        public bool ForceLinks { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ImportPageHeaders")]
+        public bool IncludePageHeaders { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "SplitWidePages")]
+        public bool SplitWidePages { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ConvertToRasterized")]
+        public bool ConvertToRasterized { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ConvertToRasterizedThreshold")]
+        public int ConvertToRasterizedThreshold { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ExtractDPI")]
+        public int ExtractDPI { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ExtractDpiFormat")]
+        public Priorities.Priority2 ExtractDpiFormat { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "RasterizeMode")]
+        public Garnevo.Publisher2.Data.PdfImport.ImageFormat.RasterizeMode RasterizeMode { get; set; }
     }
 }

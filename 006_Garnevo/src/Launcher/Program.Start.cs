@@ -17,6 +17,7 @@ using Garnevo.Publisher2.UI.Main;
 using Logging2;
 using MessageDialogs;
 using ObjectFactories;
+using Runtime2;
 using Shutdown;
 using ___codefort;
 
@@ -37,6 +38,12 @@ namespace Launcher
         /// PublisherTuner and PublisherPatcher look for this name to tell whether the program runs.
         /// </summary>
         private const string InstanceMutexName = "RalneVan Publisher Instance Mutex";
+
+        /// <summary>
+        /// What an error report tells of the program's state; it takes in the open project once
+        /// that is registered.
+        /// </summary>
+        internal static ReportContext reportContext;
 
         /// <summary>
         /// Hands an exception the program caught (on the UI thread, or postponed) to each of the
@@ -74,6 +81,10 @@ namespace Launcher
             ILogSink sink = ServiceLocator.Resolve<ILogSink>();
             if (sink != null)
             {
+                if (reportContext != null)
+                    foreach (ReportEntryBase entry in reportContext.Entries)
+                        foreach (ReportProperty line in entry.Properties)
+                            sink.WriteMessage(line.Name + ": " + line.Value);
                 sink.WriteFailure(exception);
                 sink.Flush();
             }
@@ -130,6 +141,10 @@ namespace Launcher
         private static void SetContainer(IContainer value)
         {
             container = value;
+            // The service registry hands the container on (PreviewCatalogView resolves it there). It
+            // holds a scope of it: the registry disposes what it releases after Run, and the shutdown
+            // handlers are still resolved from the container at process exit.
+            ServiceRegistry.ANXkoKdcSBK<IComponentContext>(value.BeginLifetimeScope());
         }
 
         private static BuildConfiguration GetBuildConfiguration()
@@ -163,6 +178,7 @@ namespace Launcher
             ILogSink sink = ServiceLocator.Resolve<ILogSink>();
             foreach (ReportProperty line in new StartupLogger(args).Properties)
                 sink.WriteMessage(line.Name + ": " + line.Value);
+            reportContext = new ProjectServiceRegistrar();
 
             Application application = new Application();
             application.Resources = (ResourceDictionary)Application.LoadComponent(new Uri("/Publisher2;component/src/Launcher/AppResources.xaml", UriKind.Relative));
@@ -178,6 +194,7 @@ namespace Launcher
             shell.AddCommandBindings(window.CommandBindings);
             shell.InitializeCommands();
             shell.NavigateToDefaultPage();
+            shell.CurrentPage.AddCommandBindings(window.CommandBindings);
             host.Run(window);
         }
 

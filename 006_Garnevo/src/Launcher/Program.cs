@@ -9,6 +9,7 @@ using EmbeddedResources;
 using ErrorReporting3;
 using ExceptionHandling2;
 using Logging2;
+using Garnevo.Publisher2.Logic.Ftp;
 using Garnevo.Statistics.Discovery;
 using MessageDialogs;
 using Runtime2;
@@ -59,6 +60,8 @@ namespace Launcher
             ExceptionReporter reporter = new ExceptionReporter(configuration);
             ServiceRegistry.ANXkoKdcSBK<ILogSink>(reporter);
             ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(new ErrorReportHost(reporter));
+            ServiceRegistry.ANXkoKdcSBK(new FtpService());
+            ServiceRegistry.ANXkoKdcSBK(new SettingsRepository());
 
             CheckTrial();
             Run(args);

@@ -29,7 +29,7 @@ namespace NavigationActions
         /// </summary>
         [ReflectionSerializationBase.SerializeNodeField(AsTreeNode = true, NodeFieldName = "PageID")]
         [System.Obsolete("This property is for serialization purposes only.")]
-        public int PageId { get { return _pageID.BasedOnId; } set { _serializedPageId = value; } }
+        public int PageId { get { return _pageID.ID; } set { _serializedPageId = value; } }
 
         public GoToAction(Numbering.INumberedItem pageID)
         {

@@ -32,7 +32,7 @@ namespace PageValidation
             // Without a binding group or with no entered page numbers, the rule passes rather than
             // failing, so an empty field is never flagged.
             if (bindingGroup == null || this.pageNumbers == null || !this.pageNumbers.Any()) { return new ValidationResult(true, null); }
-            var positions = bindingGroup.Items.OfType<BookPage>().Select(a => a.Position).ToArray();
+            var positions = bindingGroup.Items.OfType<BookPage>().Select(a => a.PageNumber).ToArray();
             // Only the first entered number is compared, and only against the last bound page's
             // position; positions are taken in item order, not sorted. With no bound pages, it
             // passes.

@@ -37,7 +37,7 @@ namespace PagedNavigation
 		/// Keeps its own reference to the settings as well as handing them to the base panel, so
 		/// navigation code can read them without going through the base.
 		/// </summary>
-		public PagedNavigator(FtpPublicationSettings settings) : base(settings)
+		public PagedNavigator(FtpPublicationSettings settings)
 		{
 			_settings = settings;
 		}

@@ -28,6 +28,11 @@ namespace PdfImportSettings2
         private PageQualityModel _htmlZoomSubstrateQuality;
         private PageQualityModel _rasterizationQuality;
 
+        public PdfImportViewModel(ImportProfileBase profile, Garnevo.Publisher2.Projects.ProjectBase.ProjectType projectType)
+            : base(profile, projectType)
+        {
+        }
+
         /// <summary>
         /// Returns the normal text quality as the default, which is null until
         /// HtmlNormalTextQuality is assigned, since nothing in this class sets it.

@@ -439,7 +439,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return Translations.Publisher2_Export_Header_PageSubstate;
+        return Garnevo.Publisher2.Translations.UI.Importing.ImportProfileCommon.PageSubstrate;
       }
     }
     #endregion

@@ -141,13 +141,13 @@ namespace ProfileManagement
         public override void AddCommandBindings(CommandBindingCollection commandBindings)
         {
             // profile customize command
-            this.CustomizeProfileCommand = new SimpleRoutedCommand();
+            this.CustomizeProfileCommand = new RoutedCommand();
             commandBindings.Add(new CommandBinding(this.CustomizeProfileCommand,
                 this.ExecuteCustomizeProfile,
                 this.CustomProfileCanExecute));
 
             // profile delete command
-            this.DeleteProfileCommand = new SimpleRoutedCommand();
+            this.DeleteProfileCommand = new RoutedCommand();
             // No CanExecute handler is given, so deletion is always enabled.
             commandBindings.Add(new CommandBinding(this.DeleteProfileCommand,
                 this.ProfileDeleteExecuted));

@@ -65,7 +65,7 @@ namespace ProjectSelectors
         {
             // The query stays deferred, so each enumeration calls GetAll again and builds fresh
             // items.
-            AvailableProjectTypes = ProjectTypeItem.GetAll().Where(v => v.ProjectType.CanCreateNewProject);
+            AvailableProjectTypes = ProjectTypeItem.GetAll().Where(v => v.ProjectType != Garnevo.Publisher2.Projects.ProjectBase.ProjectType.None);
 
             // Only types that can create new projects are matched, so an initial type outside that
             // set gives no preselection.

@@ -45,15 +45,15 @@ namespace ProjectTypes
         public ProjectTypeItem(Garnevo.Publisher2.Projects.ProjectBase.ProjectType projectType)
         {
             this.ProjectType = projectType;
-            this.ShortName = Res.ResourceManager.GetFrom<ProjectType>(projectType.Name + "TypeName", projectType);
+            this.ShortName = Res.ResourceManager.GetString(projectType + "TypeName");
             // Both properties start from the short "TypeDescription" resource.
-            this.LongDescription = this.FullDescription = Res.ResourceManager.GetFrom<ProjectType>(projectType.Name + "TypeDescription", projectType);
+            this.LongDescription = this.FullDescription = Res.ResourceManager.GetString(projectType + "TypeDescription");
 
             // FullDescription is then replaced by the "TypeFullDescription" resource, so only
             // LongDescription keeps the short text.
-            FullDescription = Res.ResourceManager.GetFrom<ProjectType>(projectType.Name + "TypeFullDescription", projectType);
+            FullDescription = Res.ResourceManager.GetString(projectType + "TypeFullDescription");
             
-            this.ExampleUrl = Res.ResourceManager.GetFrom<ProjectType>(projectType.Name + "ExampleUrl", projectType);
+            this.ExampleUrl = Res.ResourceManager.GetString(projectType + "ExampleUrl");
 
             // The short description is taken from the "TypeDescription" resource.
             ShortDescription = LongDescription;
@@ -74,22 +74,7 @@ namespace ProjectTypes
         public static ProjectTypeItem[] GetAll()
         {
             // Items are returned in this order.
-            var types = new ProjectType[] { 
-                HomeMadeProjectType.Instance,
-                RawHtmlType.Instance,
-                XsltZippedType.Instance, 
-                TemplaterProjectType.Instance , 
-                PublisherType.Instance, 
-                SwfLandingType.Instance,
-                 ProductMasterBundle.Instance ,
-            };
-
-            foreach (var type in types)
-            {
-                // Replaces the factory on each shared Instance every time GetAll runs; the wizard
-                // view model is created only on its first access.
-                type.ProjectWizardViewModel = new System.Lazy<IProjectWizardViewModel>(type.CreateWizardViewModel);
-            }
+            var types = (ProjectType[])System.Enum.GetValues(typeof(ProjectType));
 
             return types.Select(m => new ProjectTypeItem(m)).ToArray();
         }

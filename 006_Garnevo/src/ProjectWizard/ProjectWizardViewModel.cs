@@ -14,6 +14,8 @@ using App.Windowing2;
 using App.Expressions;
 using Expressions.HtmlOptions;
 using ProjectSelectors;
+using ProjectTypes;
+using PublicationPreview;
 
 namespace ProjectWizard
 {
@@ -65,6 +67,14 @@ namespace ProjectWizard
 
 
 
+        // The chosen project type (none while null); a change refreshes the sample text and image.
+        private ProjectType? _selectedProjectType;
+        public ProjectType? SelectedProjectType
+        {
+            get => _selectedProjectType;
+            set { _selectedProjectType = value; OnProjectTypeChanged(value.GetValueOrDefault()); }
+        }
+
         public static readonly PropertyChangedEventArgs SelectedProjectTypeViewSampleChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<ProjectWizardViewModel>(x => x.SelectedProjectTypeViewSampleString);
         public string SelectedProjectTypeViewSampleString
         {
@@ -74,7 +84,7 @@ namespace ProjectWizard
                 if (SelectedProjectType == null)
                     return string.Empty;
 
-                return SelectedProjectType.ViewSampleString;
+                return Garnevo.Publisher2.Translations.UI.Main.NewProjectDialog.ResourceManager.GetString("ClickToViewSample" + (SelectedProjectType == ProjectType.PhotoAlbum ? "Photo" : SelectedProjectType.ToString()));
             }
         }
 
@@ -89,7 +99,7 @@ namespace ProjectWizard
                 if (SelectedProjectType == null)
                     return string.Empty;
 
-                return SelectedProjectType.SampleImage;
+                return Garnevo.Publisher2.Properties.Resources.ResourceManager.GetString(SelectedProjectType + "SampleImage");
             }
         }
 
@@ -99,7 +109,7 @@ namespace ProjectWizard
         /// </summary>
         void OnProjectPropertyChanged(object source, PropertyChangedEventArgs args)
         {
-            ReValidate();
+            ValidateAll();
         }
 
 
@@ -128,21 +138,7 @@ namespace ProjectWizard
             {
                 if (SelectedProjectType != null)
                 {
-                    PreviewEpArticleCommand.Execute(new
-                    {
-                        ApplicationOptions =
-                            new
-                            {
-                                EpApplicationPath = DI.Get<Configuration>().EpApplicationPath,
-                                StandAlonePlayerPath = DI.Get<Configuration>().StandAlonePlayerPath
-                            },
-                        UiOptions =
-                            new
-                            {
-                                WindowOwner = DI.Get<IWin32Wrapper>().GetWindow("window_MainWindow"),
-                                WindowTitle = "Sample image"
-                            }
-                    });
+                    Link.FromURL(new Uri(new ProjectTypeItem(SelectedProjectType.Value).ExampleUrl)).OpenInTheBrowser();
                 }
             }
             catch (Exception e)
@@ -151,7 +147,7 @@ namespace ProjectWizard
                 // error escape the command.
                 try
                 {
-                    EpErrorLogger.Log("Could not preview project type sample image/view.", e);
+                    Garnevo.Publisher2.Debugging.Logger.WriteError(new Exception("Could not preview project type sample image/view.", e));
                 }
                 catch (Exception ex)
                 {
@@ -167,8 +163,7 @@ namespace ProjectWizard
         {
             var msg = new Message(System.Windows.MessageBoxImage.Error)
                           {
-                              Buttons = new MessageButtons.OK(),
-                              MessageText = Localization.ErrorMessageProjectsLocationNotAllowed
+                              MessageText = Garnevo.Publisher2.Translations.UI.Main.NewProjectDialog.ProjectFileNameInvalidMessage
                           };
 
             return msg;
@@ -178,34 +173,28 @@ namespace ProjectWizard
         {
 
 
-            HtmlOrFlashSelectorVm = new HtmlOptionsProbe(new UISettings());
+            HtmlOrFlashSelectorVm = new HtmlOptionsProbe(true);
             // Switching between HTML and the other project type changes what is valid, so any
             // change on the selector reruns validation and refreshes OKCommand's can-execute
             // state.
-            HtmlOrFlashSelectorVm.PropertyChanged += (a, b) => ReValidate();
+            HtmlOrFlashSelectorVm.PropertyChanged += (a, b) => ValidateAll();
 
             var badLocationMessage = GetBadLocationSpecifiedMessage();
             // The folder rule checks the combined folder and name path, not the folder alone, so a
             // name edit must also trigger revalidation. The message is built once here and reused
             // for every failing check.
-            Validator.AsyncAddRule(x => ProjectFolderPath, a => true && DI.Get<ISimpleHandler>().Handle<object, bool>(new
-                                                                                                                          {   
-                                                                                                                              ValidatePath = new
-                                                                                                                                                 {
-                                                                                                                                                     Path = System.IO.Path.Combine(ProjectFolderPath, ProjectName)
-                                                                                                                                                 }
-                                                                                                                          }), x => badLocationMessage);
+            RegisterValidationProperties(ProjectFolderPathChangedArgs);
 
 
 
-            PreviewProjectTypeCommand = this.CreateCommand(a => PreviewProjectType());
+            PreviewProjectTypeCommand = new RelayCommand(a => PreviewProjectType());
 
             // Browse writes the chosen folder back into ProjectFolderPath and starts from its
             // current value.
-            BrowseCommand = MP2Cc.Browse(this, a => this.ProjectFolderPath = a, null, () => ProjectFolderPath);
+            BrowseCommand = new RelayCommand(a => { var dialog = new System.Windows.Forms.FolderBrowserDialog { SelectedPath = ProjectFolderPath }; if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) this.ProjectFolderPath = dialog.SelectedPath; });
             // OK does nothing itself; it only enables while IsValid holds, and the dialog result
             // is read by whoever owns this view model.
-            OKCommand = this.CreateCommand(a => { }, a => IsValid);
+            OKCommand = new RelayCommand(a => { }, a => IsValid);
         }
 
 
@@ -231,7 +220,7 @@ namespace ProjectWizard
         void SelectProjectCommandBinding_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             // Selecting a project only turns HTML on; it does not set SelectedProjectType.
-            this.HtmlOrFlashSelectorVm.IsHtmlSelected = true;
+            this.HtmlOrFlashSelectorVm.IsHtmlOptionSelected = true;
         }
 
 
@@ -242,7 +231,7 @@ namespace ProjectWizard
             // Unselecting clears the type before turning HTML off, leaving no type selected and
             // HTML deselected.
             this.SelectedProjectType = null;
-            this.HtmlOrFlashSelectorVm.IsHtmlSelected = false;
+            this.HtmlOrFlashSelectorVm.IsHtmlOptionSelected = false;
         }
 
 
@@ -252,10 +241,10 @@ namespace ProjectWizard
         {
             // A parameter that is not a ProjectType yields null, which clears the selection just
             // as UnselectProject does.
-            this.SelectedProjectType = e.Parameter as ProjectType;
+            this.SelectedProjectType = e.Parameter as ProjectType?;
             // The selector is told about the same value so its own state matches
             // SelectedProjectType.
-            this.ProjectTypeSelectorVm.UseProjectType(e.Parameter as ProjectType);
+            this.ProjectTypeSelectorVm.SetSelectedProjectType(this.SelectedProjectType.GetValueOrDefault());
         }
         
         

@@ -154,7 +154,7 @@ namespace PublisherProjectUi
             // Each access asks HostApp for the preferences. The tab placement and drop properties
             // read and write through this object, so their values are shared with whatever else
             // holds the same preferences.
-            get { return HostApp.GetViewPreferences(); }
+            get { return Current.View; }
         }
 
         #endregion
@@ -530,8 +530,8 @@ namespace PublisherProjectUi
             {
                 // Both child view models are created here and exposed through read-only
                 // properties, so they exist for the whole lifetime of this view model.
-                this._FlashTunerVm = new PagePropertiesViewModel();
-                this._OperationObserverVm = new ProgressViewModel();
+                this._FlashTunerVm = new PagePropertiesViewModel(this, false);
+                this._OperationObserverVm = new ProgressViewModel(LoadStates.LoadState.Normal);
 
                 // Keeps SaveAsMenuCaption current by reacting to this object's own change
                 // notifications. The handler is attached before self_BindingCommand runs, so
@@ -540,13 +540,13 @@ namespace PublisherProjectUi
                 {
                     // SaveAsMenuCaption formats UndockedViewProjectFilename into its text, so a
                     // new file name must refresh the caption.
-                    if (e.PropertyName == BaseVm.Extensions.GetPropertyFromExpression(() => this.UndockedViewProjectFilename))
+                    if (e.PropertyName == NotifyPropertyBase.GetPropertyName(() => this.UndockedViewProjectFilename))
                     {
                         RaisePropertyChanged(() => this.SaveAsMenuCaption);
                     }
                     // A change of toolbar mode also raises the Save As caption change, so bindings
                     // re-read it even though the file name is unchanged.
-                    if (e.PropertyName == BaseVm.Extensions.GetPropertyFromExpression(() => this.UndockedViewToolbarMode))
+                    if (e.PropertyName == NotifyPropertyBase.GetPropertyName(() => this.UndockedViewToolbarMode))
                     {
                         RaisePropertyChanged(() => this.SaveAsMenuCaption);
                     }

@@ -226,5 +226,13 @@ namespace SchemaElements
         // Whether the element's children may be edited; elements such as a product button attach
         // children only then (ProductButtonSchema, helper-10).
         public bool CanEditChildren { get; set; } = true;
+
+        // One change event per placement value, for the content editor's item view models (helper-21).
+        public event EventHandler<ValueChangedEventArgs> XChanged = delegate { };
+        public event EventHandler<ValueChangedEventArgs> YChanged = delegate { };
+        public event EventHandler<ValueChangedEventArgs> WidthChanged = delegate { };
+        public event EventHandler<ValueChangedEventArgs> HeightChanged = delegate { };
+        public event EventHandler<ValueChangedEventArgs> ZIndexChanged = delegate { };
+        public event EventHandler<ValueChangedEventArgs> AngleChanged = delegate { };
     }
 }

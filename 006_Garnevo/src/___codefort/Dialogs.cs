@@ -31,6 +31,22 @@ namespace ___codefort
             var report = new ProblemReportBase(error.Error) { IsKnown = false, IsFatal = error.Type == ErrorType.Fatal };
             ReportDialogFactory.Create(report).Show();
         }
+
+        // The collections of items the host shows, the main one first, and the opening of a start
+        // page quick-start topic for one of them (QuickStartItemVM, helper-21). A plain stand-in of
+        // the host: it logs the request and opens no item of its own.
+        private readonly System.Collections.Generic.List<ItemCollections.SeriesRecord> mainCollection =
+            new System.Collections.Generic.List<ItemCollections.SeriesRecord>();
+
+        public System.Collections.Generic.IList<ItemCollections.SeriesRecord> MainCollection
+        {
+            get { return mainCollection; }
+        }
+
+        public void OpenItemFromReference(int collectionId, Garnevo.Publisher2.ViewModels.Main.StartPage.QuickStartTopic topic)
+        {
+            LogManager.GetLogger(typeof(AppHost)).InfoFormat("Quick-start topic {0} requested for collection {1}", topic, collectionId);
+        }
     }
 
     /// <summary>

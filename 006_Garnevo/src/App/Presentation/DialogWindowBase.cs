@@ -410,6 +410,17 @@ namespace App.Presentation
                 get;
                 private set;
             }
+
+            // What closes the window (ContentServices.ProductEditorWindow asks to save only when the
+            // tab or the program closes).
+            public enum Actions
+            {
+                WindowClose,
+                TabClose,
+                ApplicationClose
+            }
+
+            public Actions Action { get; set; }
         }
     }
 }

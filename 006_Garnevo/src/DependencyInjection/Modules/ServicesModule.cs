@@ -15,6 +15,10 @@ namespace DependencyInjection.Modules
         /// <param name="builder">Container of dependances</param>
         protected override void Load(ContainerBuilder builder)
         {
+            // The FTP pages take the upload server's file system from the ServiceLocator.
+            var fileSystem = new FileSystem.FtpFileSystem();
+            builder.RegisterInstance(fileSystem).As<FileSystem.IFileSystem2>();
+            ServiceLocator.Register<FileSystem.IFileSystem2>(fileSystem);
         }
     }
 }

@@ -173,5 +173,14 @@ namespace PublisherShell
         {
             e.CanExecute = !isBusy;
         }
+
+        // The toolbar mode of the undocked view (the project window's Save As caption follows it).
+        public string UndockedViewToolbarMode { get; protected set; }
+
+        // The font the main window's content is shown in (content editor items read it, helper-21).
+        public static string PrimaryFont
+        {
+            get { return System.Windows.SystemFonts.MessageFontFamily.Source; }
+        }
     }
 }

@@ -94,6 +94,7 @@ namespace Desktop.Shell
 
         public void NavigateToDefaultPage()
         {
+            CurrentPage = new StartPageViewModels.StartPageViewModel();
         }
 
         protected override void onWindowContentRendered()

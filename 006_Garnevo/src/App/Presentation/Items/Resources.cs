@@ -19,5 +19,11 @@ namespace Garnevo.Publisher2.Properties
 		{
 			get { return (byte[])resourceManager.GetObject("dropper_cursor_icon"); }
 		}
+
+		// The texts of each project type (ProjectTypes.ProjectTypeItem), looked up by name.
+		internal static System.Resources.ResourceManager ResourceManager
+		{
+			get { return resourceManager; }
+		}
 	}
 }

@@ -1242,6 +1242,9 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             public ImportProfilesSettings()
             {
+                // Both lists start empty: the serializer enumerates each list it stores.
+                pdfProfiles = new List<PdfImportSettings.ImportProfile>();
+                imageProfiles = new List<ImportProfileModels.ImportProfile>();
             }
 
             /// <summary>

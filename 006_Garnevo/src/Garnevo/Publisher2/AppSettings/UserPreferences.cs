@@ -507,6 +507,17 @@ namespace Garnevo.Publisher2.AppSettings
 				VisibleFlags = isSet ? VisibleFlags | flag : VisibleFlags & ~flag;
 				OnPropertyChanged(property);
 			}
+
+			// The project window's tabs (ProjectWindowViewModel): how they are placed, and which
+			// side panels take dropped tabs.
+			public enum TabsVisualOption { Standard, Classic }
+
+			[global::System.Flags]
+			public enum TabPanelsSupportDropOption { None = 0, Left = 1, Right = 2 }
+
+			public TabsVisualOption TabsVisual { get; set; }
+
+			public TabPanelsSupportDropOption TabPanelsSupportDrop { get; set; }
 		}
 
 		// ----------------------------------------------------------------- //

@@ -424,5 +424,13 @@ namespace Garnevo.Publisher2.BookLayout
                 }
             }
         }
+
+        /// <summary>
+        /// Announces that the items of the page changed.
+        /// </summary>
+        private void OnItemsChanged()
+        {
+            this.OnPropertyChanged(nameof(Items));
+        }
     }
 }

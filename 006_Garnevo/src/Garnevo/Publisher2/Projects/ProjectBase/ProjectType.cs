@@ -29,6 +29,14 @@ namespace Garnevo.Publisher2.Projects.ProjectBase
 		/// <summary>
 		/// Catalog project
 		/// </summary>
-		Catalog = 5
+		Catalog = 5,
+		/// <summary>
+		/// Digital publication project (its book size can be adjusted)
+		/// </summary>
+		Digital = 6,
+		/// <summary>
+		/// Print project (its book size can be adjusted)
+		/// </summary>
+		Print = 7
 	}
 }

@@ -3,14 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Garnevo.Publisher2.UI.ContentEditor.MenuAndTools;
-using Garnevo.Publisher2.Localization;
-using Garnevo.Publisher2.Logic.ContentEditor;
-using Garnevo.Publisher2.UI.Common;
-using Garnevo.Publisher2.Logic.Downloadable;
-using Garnevo.Publisher2.UI.ContentEditor.ContentEditorObject;
-using Publisher2.Utilities;
-using Publisher2.Utilities.Interface;
 using ButtonDialogs;
 using Configuration3;
 using log4net;
@@ -189,6 +181,28 @@ namespace Garnevo.Publisher2.UI.ContentEditor
 				propertiesWindow.Background = UIElements.BrushToFreeze(new SolidColorBrush(SystemColors.InactiveCaptionColor));
 			}
 
+		}
+
+		// The window's notifications to whoever shows it (helper-21): the content was shown, hidden
+		// or changed, and the size the page browser has for the content.
+		public event EventHandler<bool> ContentChanged;
+		public event EventHandler<Size> ContentSizeChanged;
+
+		// Runs on each activation; the window has nothing left to set up once it is built.
+		private void postInit()
+		{
+		}
+
+		private void deployNotifyContentChangedEvent(bool isVisible = true)
+		{
+			if (ContentChanged != null)
+				ContentChanged(this, isVisible);
+		}
+
+		private void deployNotifyContentSizeChanged(Size size)
+		{
+			if (ContentSizeChanged != null)
+				ContentSizeChanged(this, size);
 		}
 	}
 }

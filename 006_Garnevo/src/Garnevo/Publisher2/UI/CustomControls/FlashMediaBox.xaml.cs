@@ -1,5 +1,4 @@
 using CefSharp;
-using CefSharp.WinForms;
 using Garnevo.Publisher2.Data;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using System;

@@ -7,6 +7,7 @@ using App.Expressions;
 using Domain.Events;
 using Garnevo.Publisher2.Framework;
 using SchemaElements;
+using MainWindowVM = PublisherShell.MainWindowViewModel;
 
 namespace Garnevo.Publisher2.ViewModels.ContentEditor
 {
@@ -412,6 +413,11 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
         {
             return Math.Abs(a - b) < 0.001;
         }
+
+        // The item's colour and the page it is on (Controls5.ColorEditorBase edits them).
+        public System.Drawing.Color? Color { get; set; }
+
+        public Garnevo.Publisher2.BookLayout.BookPageLayoutViewModel Page { get; set; }
     }
 
 }

@@ -213,5 +213,43 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 		{
 			return null;
 		}
+
+		// What the product editor (ContentServices.ProductEditorWindow) opens the editor with and works on.
+		public ContentEditorVM(BookPublisher.Schemas.PublicationSchema publication, FeatureType[] features, object a, object b, object c, bool d, bool e, object f)
+		{
+			pageList = new List<BookPageLayoutViewModel>();
+		}
+
+		public IEnumerable<BookPageLayoutViewModel> BookFeatureVMs { get { return pageList; } }
+
+		public EcommerceBasicElements EcommerceBasicElements { get; } = new EcommerceBasicElements();
+
+		public MediaManager MediaManager { get; } = new MediaManager();
+
+		public object proof;
+
+		// What the property editors (Controls5.ColorEditorBase) change the selected items and take
+		// their pages through: each change is applied and the changes are undone as one.
+		public void Modify<T>(System.Func<T, ITransaction> change) where T : ContentEditorItemVM
+		{
+			var changes = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.OfType<T>(SelectedItems ?? new ObservableCollection<ContentEditorItemVM>()), change));
+			foreach (var step in changes)
+				step.Commit();
+			history?.PushCommand(new CompositeTransactions.CompositeCommand(changes));
+		}
+
+		public void BrowseForColor(System.Drawing.Color? color, System.Action<System.Drawing.Color?> done)
+		{
+			var dialog = new ColorPickerWindows.ColorPickerDialog();
+			if (dialog.ShowDialog() != true)
+			{
+				done(null);
+				return;
+			}
+			var picked = dialog.colorPicker.ColorStrip.SelectedColor;
+			done(System.Drawing.Color.FromArgb(picked.A, picked.R, picked.G, picked.B));
+		}
+
+		public Controls5.ContentEditorChild CurrentChild { get { return new Controls5.ContentEditorChild(pageList); } }
 	}
 }

@@ -6,6 +6,7 @@ using Garnevo.Publisher2.Projects;
 using App.Expressions;
 using BookPublisher.Schemas;
 using PageSourceModels;
+using ProjectBase = Garnevo.Publisher2.Projects.ProjectBase;
 
 namespace Garnevo.Publisher2.ViewModels.Properties
     {
@@ -79,6 +80,11 @@ namespace Garnevo.Publisher2.ViewModels.Properties
                 this.OnPropertyChanged (SelectedPageSpreadChangedArgs);
                 }
             }
+
+        /// <summary>
+        /// The type of the project whose pages are browsed.
+        /// </summary>
+        public ProjectBase.ProjectType ProjectType { get; set; }
 
         public PageBrowserSlimVM (PublicationSchema context)
             {

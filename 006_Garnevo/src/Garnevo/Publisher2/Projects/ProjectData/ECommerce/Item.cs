@@ -213,5 +213,13 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 		public void CopyFrom(Item item)
 		{
 		}
+
+		// What the product editor copies into a product it edits (ContentServices.ProductEditorWindow.EditProduct).
+		public string Language { get; set; }
+		public ContentCatalog.Validity Validity { get; set; }
+		public string ShopKey { get; set; }
+		public string Country { get; set; }
+		public string CurrencyCode { get; set; }
+		public string DescriptionKey { get; set; }
 	}
 }

@@ -27,5 +27,11 @@ namespace Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim
         private void ZoomControl2_OnOnZoomed(object sender, RoutedEventArgs e)
         {
         }
+
+        // The size the browser has for showing pages; none while it is hidden (ContentEditorWindow).
+        public Size getDisplayableSize()
+        {
+            return IsVisible ? new Size(ActualWidth, ActualHeight) : new Size();
+        }
     }
 }

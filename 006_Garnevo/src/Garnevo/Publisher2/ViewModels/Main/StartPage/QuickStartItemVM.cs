@@ -5,10 +5,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Input;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
-using Garnevo.Publisher2.Logic.Interfaces;
-using Garnevo.Publisher2.Logic.PublisherEditor;
-using Garnevo.Publisher2.ViewModels.Portal.Upload;
 using Garnevo.Utilities.LicenseServer;
+using ___codefort;
+using License = Garnevo.Utilities.LicenseServer.License;
 
 namespace Garnevo.Publisher2.ViewModels.Main.StartPage
 {

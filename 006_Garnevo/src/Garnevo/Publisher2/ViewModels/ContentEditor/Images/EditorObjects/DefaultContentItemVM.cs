@@ -7,6 +7,11 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.Images.EditorObjects
     /// </summary>
     internal class DefaultContentItemVM : ContentEditorItemVM
     {
+        public DefaultContentItemVM(SchemaElements.SchemaElement pageEditorItem, string contentFolderPath)
+            : base(pageEditorItem, contentFolderPath)
+        {
+        }
+
         /// <summary>
         /// The minimum width for the item to be able to be resized.
         /// </summary>

@@ -48,7 +48,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce
         /// </summary>
         protected override SchemaStoreNode createEmptyStore()
         {
-            return new SchemaStoreNode();
+            return new PageSchemas.SchemaStoreNode();
         }
 
         /// <summary>
