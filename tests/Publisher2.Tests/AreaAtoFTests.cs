@@ -16,6 +16,8 @@ using Measures;
 using Timers2;
 using ValueConversion2;
 using Autofac;
+using CompositeTransactions;
+using Garnevo.Publisher2.ViewModels.ContentEditor.UndoRedo;
 using DependencyInjection.Modules;
 using FileSystem;
 using FtpPublishing;
@@ -296,6 +298,31 @@ namespace Publisher2.Tests
             {
                 listener.Stop();
             }
+        }
+
+        private class RecordedStep : Transactions2.ITransaction
+        {
+            private readonly string name;
+            private readonly List<string> log;
+            public RecordedStep(string name, List<string> log) { this.name = name; this.log = log; }
+            public IEnumerable<SchemaElements.SchemaElement> AffectedItems { get { return Enumerable.Empty<SchemaElements.SchemaElement>(); } }
+            public IEnumerable<Garnevo.Publisher2.BookLayout.BookPageLayoutViewModel> AffectedPages { get { return Enumerable.Empty<Garnevo.Publisher2.BookLayout.BookPageLayoutViewModel>(); } }
+            public void Commit() { log.Add("commit " + name); }
+            public void Revert() { log.Add("revert " + name); }
+        }
+
+        // The content editor's grouped change: applied in order, undone in reverse, the empty step left out.
+        [Fact]
+        public void CompositeCommand_UndoesItsStepsInReverseOrderWithoutTheEmptyStep()
+        {
+            var log = new List<string>();
+            var command = new CompositeCommand(new RecordedStep("a", log), new UndoRedoNullCommand(), new RecordedStep("b", log));
+
+            command.Commit();
+            command.Revert();
+
+            Assert.Equal(new[] { "commit a", "commit b", "revert b", "revert a" }, log);
+            Assert.Equal(2, command.Commands.Count());
         }
     }
 }

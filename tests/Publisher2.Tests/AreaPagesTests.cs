@@ -1,4 +1,5 @@
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using ActionsModel;
 using NavigationActions;
 using Xunit;
 
@@ -12,16 +13,19 @@ namespace Publisher2.Tests
         }
 
         [Fact]
-        public void AGoToActionIsDanglingOnlyWhenItsDestinationPageIsGoneAndWritesThePageId()
+        public void ActionsDropAPageJumpOnlyWhenItsDestinationPageIsGone()
         {
             BookPage first = Page(1), second = Page(2);
-            var action = new GoToAction(first.ID);
+            var jump = new GoToAction(first.ID);
+            var actions = new ActionsInfo { PageJump = jump };
 
-            // ActionsInfo.CanApplyTo drops the jump when MatchesBook is true: its page is not among the pages.
-            Assert.False(action.MatchesBook(new[] { second, first }));
-            Assert.True(action.MatchesBook(new[] { second }));
+            Assert.False(actions.CanApplyTo(new[] { second, first }));
+            Assert.Same(jump, actions.PageJump);
+            // Without its page the jump dangles: it is dropped and the actions report that they became empty.
+            Assert.True(actions.CanApplyTo(new[] { second }));
+            Assert.Null(actions.PageJump);
 #pragma warning disable 618
-            Assert.Equal(1, action.PageId);
+            Assert.Equal(1, jump.PageId);
 #pragma warning restore 618
         }
     }

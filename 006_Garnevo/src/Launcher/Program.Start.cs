@@ -12,7 +12,10 @@ using DependencyInjection.Modules;
 using DependencyInjectionModules;
 using Desktop.Shell;
 using ExceptionHandling2;
+using Garnevo.Features.BinaryNoticeExecution.UIFacade;
+using Garnevo.Publisher2.IO.Accessor;
 using Garnevo.Publisher2.Logic.VersionInformation;
+using Garnevo.Publisher2.Shared.WebNoticeLib;
 using Garnevo.Publisher2.UI.Main;
 using Logging2;
 using MessageDialogs;
@@ -121,8 +124,10 @@ namespace Launcher
         }
 
         /// <summary>
-        /// The container of the program's services: the three modules, the factory, and the task
-        /// factory and cancellation token that the two factory fields give.
+        /// The container of the program's services: the three modules, the factory, the task
+        /// factory and cancellation token that the two factory fields give, and what the web notices'
+        /// API resolves in its scopes (one notice store, an access per scope, the user session and
+        /// the buy window).
         /// </summary>
         internal static IContainer CreateContainer()
         {
@@ -135,12 +140,17 @@ namespace Launcher
             builder.RegisterModule(new TypeRegistrationModule(new[] { typeof(ObjectFactory) }));
             builder.Register(taskFactoryFactory);
             builder.Register(cancellationTokenFactory);
+            builder.RegisterType<AppContainer>().SingleInstance();
+            builder.RegisterType<DataAccessor>().InstancePerLifetimeScope();
+            builder.RegisterInstance(UserSession.Current);
+            builder.RegisterType<BuyWindowFacade>();
             return builder.Build();
         }
 
         private static void SetContainer(IContainer value)
         {
             container = value;
+            AppContainer.Root = value;
             // The service registry hands the container on (PreviewCatalogView resolves it there). It
             // holds a scope of it: the registry disposes what it releases after Run, and the shutdown
             // handlers are still resolved from the container at process exit.

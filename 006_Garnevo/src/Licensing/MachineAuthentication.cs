@@ -1,3 +1,4 @@
+// Plain stand-in of the licence server's machine authentication: see README.
 namespace Licensing
 {
     /// <summary>

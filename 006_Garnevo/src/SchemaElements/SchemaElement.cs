@@ -234,5 +234,12 @@ namespace SchemaElements
         public event EventHandler<ValueChangedEventArgs> HeightChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> ZIndexChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> AngleChanged = delegate { };
+
+        // The element's place, X and Y together (the content editor's MoveCommand, helper-21).
+        public System.Windows.Point Position
+        {
+            get { return new System.Windows.Point(X, Y); }
+            set { X = value.X; Y = value.Y; }
+        }
     }
 }

@@ -177,7 +177,7 @@ namespace WebNoticesUi
         /// </summary>
         bool HasTitle(NoticeBase a)
         {
-            return string.IsNullOrEmpty(a.Title) ==
+            return string.IsNullOrEmpty(a.ShortTitle) ==
                    false;
         }
 
@@ -187,7 +187,7 @@ namespace WebNoticesUi
         /// </summary>
         bool HasNonEmptyTitle(NoticeBase a)
         {
-            return string.IsNullOrEmpty(a.Title) == false;
+            return string.IsNullOrEmpty(a.ShortTitle) == false;
         }
 
         /// <summary>

@@ -9,6 +9,8 @@ namespace App.Devices
 	iPad = 1,
 	iPadMini = 2,
 	AndroidPhone = 3,
-	AndroidTablet = 4
+	AndroidTablet = 4,
+	// A tablet of any make, the form factor the mobile version preview shows (helper-21).
+	Tablet = 5
 	}
 }

@@ -45,5 +45,10 @@ namespace Thumbnails.Gallery {
 		public void Reset()
 		{
 		}
+
+		// The device's screen size in points (the mobile version preview scales it to the display, helper-21).
+		public double WidthInPoints { get; set; }
+
+		public double HeightInPoints { get; set; }
 	}
 }

@@ -1,3 +1,4 @@
+// Plain stand-ins of the web-notice service's code runner and of its buy window (billing): see README.
 using System;
 using System.Diagnostics;
 using Autofac;

@@ -426,6 +426,15 @@ namespace Garnevo.Publisher2.BookLayout
         }
 
         /// <summary>
+        /// Converts a point given from the data origin (the corner inside the page margin) to page
+        /// coordinates (MoveCommand).
+        /// </summary>
+        public System.Windows.Point convertPointFromDataOrigin(System.Windows.Point point)
+        {
+            return new System.Windows.Point(point.X + this.PageMargin.Left, point.Y + this.PageMargin.Top);
+        }
+
+        /// <summary>
         /// Announces that the items of the page changed.
         /// </summary>
         private void OnItemsChanged()

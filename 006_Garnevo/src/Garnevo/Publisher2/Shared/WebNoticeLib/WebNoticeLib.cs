@@ -1,3 +1,4 @@
+// Plain stand-ins of the web-notice (advertising) service and of the sign-in service: see README.
 using Autofac;
 
 namespace Garnevo.Publisher2.Shared.WebNoticeLib

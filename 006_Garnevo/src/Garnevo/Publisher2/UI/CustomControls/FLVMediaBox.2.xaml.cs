@@ -9,7 +9,7 @@ namespace Garnevo.Publisher2.UI.CustomControls
     /// <summary>
     /// A mediabox for FLV media.
     /// </summary>
-    public partial class FLVMediaBox : MediaBoxBase
+    internal partial class FLVMediaBox : MediaBoxBase
     {
         #region TypeDependencies
         internal partial class SeekCommand : IFunctionRequest

@@ -7,6 +7,9 @@ namespace Garnevo.Publisher2.UI.CustomControls
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
     using DependencyObjectExtensions;
+    using Garnevo.Publisher2.Application;
+    using Garnevo.Publisher2.Application.Projects;
+    using Garnevo.Publisher2.UI.Popup;
 
     /// <summary>
     /// Interaction logic for ImportProfileSelectionBox.xaml

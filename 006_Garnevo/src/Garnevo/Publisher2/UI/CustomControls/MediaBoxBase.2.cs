@@ -11,7 +11,7 @@ namespace Garnevo.Publisher2.UI.CustomControls
     /// <summary>
     /// A base class for specialized media boxes where media is placed inside Flash contained inside that media box.
     /// </summary>
-    public abstract partial class MediaBoxBase : System.Windows.Controls.UserControl, IMediaSwfCommunicator
+    internal abstract partial class MediaBoxBase : System.Windows.Controls.UserControl, IMediaSwfCommunicator
     {
         internal class SuspendedFlashCall
         {

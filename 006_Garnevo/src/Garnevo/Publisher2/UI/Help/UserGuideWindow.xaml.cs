@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using Garnevo.Publisher2.UITools;
+using MessageBoxes = Garnevo.Publisher2.UITools.MessageBoxes;
 
 namespace Garnevo.Publisher2.UI.Help
 {
@@ -29,7 +30,7 @@ namespace Garnevo.Publisher2.UI.Help
 
         private void WebBrowser_Navigated(object sender, System.Windows.Forms.WebBrowserNavigatedEventArgs e)
         {
-            this.wfWebBrowserHierarchy.Visibility = Visibility.Visible;
+            this.wfWebBrowserHierarchy.Visibility = System.Windows.Visibility.Visible;
             WebBrowserHelper.SetDefaultCursor(this.webBrowser);
         }
 

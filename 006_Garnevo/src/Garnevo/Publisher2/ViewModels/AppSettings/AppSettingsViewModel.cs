@@ -10,12 +10,19 @@ using Garnevo.Publisher2.AppSettings;
 using Garnevo.Publisher2.Commands;
 using Garnevo.Publisher2.Data;
 using Garnevo.Publisher2.Data.ImportProfiles;
+using Garnevo.Publisher2.Discovery;
+using Garnevo.Publisher2.Generic;
 using Garnevo.Publisher2.Projects;
 using Garnevo.Publisher2.Properties;
 using Garnevo.Publisher2.UITools.MessageBoxes;
 using Garnevo.Utilities.Operations;
+using Garnevo.Publisher2.ViewModels.Converters;
+using Garnevo.Publisher2.ViewModels.Logging;
+using Garnevo.Publisher2.ViewModels.Projects;
 using Garnevo.Utilities;
+using Garnevo.Utilities.Logging;
 using Garnevo.Utilities.Reporting;
+using Garnevo.Publisher2.ViewModels.Localization;
 
 namespace Garnevo.Publisher2.ViewModels.AppSettings
 {

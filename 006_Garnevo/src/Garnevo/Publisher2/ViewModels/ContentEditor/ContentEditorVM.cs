@@ -6,6 +6,7 @@ using App.Expressions;
 using ContentServices;
 using Garnevo.Publisher2.BookLayout;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using BookPage = Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage;
 using Garnevo.Publisher2.Framework;
 using Garnevo.Publisher2.ViewModels.ContentEditor.PropertiesPopup;
 using Runtime2;
@@ -218,6 +219,7 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 		public ContentEditorVM(BookPublisher.Schemas.PublicationSchema publication, FeatureType[] features, object a, object b, object c, bool d, bool e, object f)
 		{
 			pageList = new List<BookPageLayoutViewModel>();
+			SetHistory(new CommandHistory());
 		}
 
 		public IEnumerable<BookPageLayoutViewModel> BookFeatureVMs { get { return pageList; } }

@@ -8,8 +8,12 @@ using System.Windows;
 using System.Windows.Input;
 using App.Devices;
 using Browsing.Web;
+using Garnevo.Publisher2.BusinessRules.ApplicationSettings;
+using Garnevo.Publisher2.BusinessRules.DevicePreview;
+using Garnevo.Publisher2.BusinessServices.Logging;
 using Garnevo.Publisher2.Shared.WebKit.UI;
 using Garnevo.Statistics;
+using Garnevo.Statistics.Entities;
 using CommonServiceLocator;
 using ShareKinds;
 using Thumbnails.Gallery;
@@ -112,7 +116,7 @@ namespace Garnevo.Publisher2.ViewModels.PreviewPublication
         /// </summary>
         public override void AddCommandBindings(CommandBindingCollection commandBindings)
         {
-            var rotateCommandBinding = new CommandBinding(ApplicationCommands.ZoomIn);
+            var rotateCommandBinding = new CommandBinding(NavigationCommands.IncreaseZoom);
             rotateCommandBinding.CanExecute += OnCanExecute;
             rotateCommandBinding.Executed += OnExecuteRotate;
             commandBindings.Add(rotateCommandBinding);
@@ -227,6 +231,22 @@ namespace Garnevo.Publisher2.ViewModels.PreviewPublication
 
         static void InitializeDefaults()
         {
+        }
+
+        /// <summary>
+        /// Shows the new address in the browser.
+        /// </summary>
+        void OnUrlChanged()
+        {
+            OnPropertyChanged("Url");
+            if (Browser != null && !string.IsNullOrEmpty(_url))
+                Browser.Navigate(_url);
+        }
+
+        void OnSelectedDeviceChanged()
+        {
+            OnPropertyChanged("SelectedDevice");
+            OnPropertyChanged("SelectedDeviceInfo");
         }
 
         /// <summary>

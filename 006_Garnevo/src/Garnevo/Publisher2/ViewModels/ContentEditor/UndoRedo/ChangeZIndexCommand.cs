@@ -44,14 +44,14 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.UndoRedo
 
 		public void Commit()
 		{
-			_affectedPages.First().Content.ZMove(_from,_to);
+			_affectedPages.First().Items.Move(_from,_to);
 		}
 
 		public void Revert()
 		{
 			// Undo swaps the arguments, moving the element back from the target position to where
 			// it started.
-			_affectedPages.First().Content.ZMove(_to, _from);
+			_affectedPages.First().Items.Move(_to, _from);
 		}
 	}
 }

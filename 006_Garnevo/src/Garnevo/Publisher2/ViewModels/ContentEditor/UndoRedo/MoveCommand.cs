@@ -57,9 +57,9 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.UndoRedo
         {
             var origPos = m_from.convertPointFromDataOrigin(m_origPosOData);
             var newPos = m_to.convertPointFromDataOrigin(m_origPosNData);
-            m_from.Items.Remove(m_item);
+            m_from.RemoveItem(m_item);
             if (origPos != newPos) {
-                m_to.Items.Add(m_item);
+                m_to.AddItem(m_item);
                 m_item.Position = newPos;
             }
         }
@@ -76,10 +76,10 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.UndoRedo
             // Same test as Commit, so the target page is only touched when Commit added the item
             // there.
             if (origPos != newPos) {
-                m_to.Items.Remove(m_item);
+                m_to.RemoveItem(m_item);
             }
 
-            m_from.Items.Add(m_item);
+            m_from.AddItem(m_item);
             // Set after re-adding, mirroring Commit, which positions the item after adding it.
             m_item.Position = origPos;
         }

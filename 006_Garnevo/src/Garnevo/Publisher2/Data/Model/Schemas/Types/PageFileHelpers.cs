@@ -29,6 +29,18 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
             Uri relative = new Uri(folder).MakeRelativeUri(new Uri(Path.GetFullPath(path)));
             return relative.IsAbsoluteUri ? path : Uri.UnescapeDataString(relative.ToString());
         }
+
+        // Writes a message of the Flash media box to the log at the given level (helper-21).
+        public static void Log(string message, ___codefort.LogLevel level)
+        {
+            log4net.ILog log = log4net.LogManager.GetLogger(typeof(EmptyStringChecker));
+            if (level == ___codefort.LogLevel.Error)
+                log.Error(message);
+            else if (level == ___codefort.LogLevel.Warning)
+                log.Warn(message);
+            else
+                log.Info(message);
+        }
     }
 
     internal static class UriHelper
