@@ -110,5 +110,13 @@ namespace Garnevo.Publisher2.Shared.WebKit.UI {
 		/// Dispose the control
 		/// </summary>
 		public abstract void Dispose();
+
+		/// <summary>
+		/// Show an html string in the browser (as a data url, so it goes through <see cref="Navigate(string)"/>).
+		/// </summary>
+		/// <param name="html">The html to show.</param>
+		public void NavigateToString(string html) {
+			Navigate("data:text/html;charset=utf-8;base64," + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(html)));
+		}
 	}
 }

@@ -385,5 +385,11 @@ namespace Garnevo.Publisher2.Shared.WebKit.UI {
 				m_Browser = null;
 			}
 		}
+
+		/// <summary>
+		/// Create the browser with no default url, as a view's markup does.
+		/// </summary>
+		public WebKitControlImpl() : this(null) {
+		}
 	}
 }

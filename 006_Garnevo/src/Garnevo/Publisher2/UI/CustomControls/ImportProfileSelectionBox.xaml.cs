@@ -7,9 +7,7 @@ namespace Garnevo.Publisher2.UI.CustomControls
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
     using DependencyObjectExtensions;
-    using Garnevo.Publisher2.Application;
-    using Garnevo.Publisher2.Application.Projects;
-    using Garnevo.Publisher2.UI.Popup;
+    using Garnevo.Publisher2.Projects;
 
     /// <summary>
     /// Interaction logic for ImportProfileSelectionBox.xaml

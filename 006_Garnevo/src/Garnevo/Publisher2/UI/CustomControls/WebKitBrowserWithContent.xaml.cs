@@ -7,7 +7,7 @@ using System.Windows.Markup;
 namespace Garnevo.Publisher2.UI.CustomControls
 {
     [ContentProperty("Content")]
-    public partial class WebKitBrowserWithContent : Control
+    public partial class WebKitBrowserWithContent : UserControl
     {
         #region attributes
 
@@ -48,7 +48,7 @@ namespace Garnevo.Publisher2.UI.CustomControls
         /// </summary>
         private void enhancedWebBrowserLoaded(object sender, RoutedEventArgs e)
         {
-            m_Browser.BeforeDownload += onBeforeDownload;
+            m_Browser.OnBeforeDownload += onBeforeDownload;
         }
 
         /// <summary>
