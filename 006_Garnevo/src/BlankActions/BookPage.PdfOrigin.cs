@@ -30,7 +30,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 
 		int INumberedItem.ID
 		{
-			get { return SequenceNumber; }
+			get { return PageNumber; }
 		}
 
 		string INumberedItem.DisplayNumber

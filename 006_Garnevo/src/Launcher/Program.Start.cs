@@ -204,7 +204,6 @@ namespace Launcher
             shell.AddCommandBindings(window.CommandBindings);
             shell.InitializeCommands();
             shell.NavigateToDefaultPage();
-            shell.CurrentPage.AddCommandBindings(window.CommandBindings);
             host.Run(window);
         }
 

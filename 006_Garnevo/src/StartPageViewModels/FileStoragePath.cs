@@ -32,7 +32,8 @@ namespace Garnevo.Publisher2.Repository
         /// <summary>
         /// A project archive is first stored: unpacked into a folder of its name beside it. The
         /// project (the archive's project file, else the file itself) then heads the recent
-        /// projects. A store that fails is told to the user with storeFailedMessage.
+        /// projects and opens in a project window. A store that fails is told to the user with
+        /// storeFailedMessage.
         /// </summary>
         public void OpenOrStoreBasedOnType(ICommand command, ExecutedRoutedEventArgs args, string storeFailedMessage)
         {
@@ -51,6 +52,11 @@ namespace Garnevo.Publisher2.Repository
             }
             UserPreferences.Current.History.AddRecentProject(project);
             UserPreferences.Current.Save();
+
+            // The project opens in a project window of the shell the command came from.
+            var shell = Garnevo.Publisher2.Publishing.BusinessLogic.BusinessLogicUtils.GetWinFromCommandArgs(args)?.DataContext as Desktop.Shell.ShellWindow;
+            if (shell != null)
+                shell.OpenProject(project);
         }
 
         private string Store()

@@ -20,5 +20,23 @@ namespace ___codefort
         /// The project's settings, written into error reports (ProjectInfo2).
         /// </summary>
         public object Settings { get; set; }
+
+        /// <summary>
+        /// The project file (its header; the book's data is in the folder of its name beside it).
+        /// </summary>
+        public string FilePath { get; set; }
+
+        /// <summary>
+        /// The project's name: its file's name.
+        /// </summary>
+        public string Name
+        {
+            get { return System.IO.Path.GetFileNameWithoutExtension(FilePath); }
+        }
+
+        /// <summary>
+        /// True once the book or a page of it changed after the last load or save.
+        /// </summary>
+        public bool HasUnsavedChanges { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Garnevo.Publisher2.Data.Model.DataPropertyTypes;
 
 namespace ___codefort
@@ -49,8 +50,12 @@ namespace ___codefort
         /// The property of that name, made with its stored or default value on first use. Null when
         /// it does not exist yet and T names no class that can be made.
         /// </summary>
-        public T GetProperty<T>(string name) where T : class, IDataProperty
+        public T GetProperty<T>(string name, [CallerMemberName] string accessor = null) where T : class, IDataProperty
         {
+            // A hidden name that is empty gives each such property the same placeholder; the name
+            // of the accessor that asks for it keeps them apart.
+            if (name == StringDecoder.Decode(string.Empty) && accessor != null)
+                name += accessor;
             DataProperty found = properties.FirstOrDefault(property => property.Name == name);
             if (found != null)
                 return found as T;
@@ -66,9 +71,9 @@ namespace ___codefort
             return created as T;
         }
 
-        protected T Property<T>(string name) where T : class, IDataProperty
+        protected T Property<T>(string name, [CallerMemberName] string accessor = null) where T : class, IDataProperty
         {
-            return GetProperty<T>(name);
+            return GetProperty<T>(name, accessor);
         }
 
         /// <summary>
@@ -101,7 +106,22 @@ namespace ___codefort
                 IgnoreSetAfterReset = false;
                 IsLoading = false;
             }
+            OnImported(data);
             EnsureHandlersRegistered();
+        }
+
+        /// <summary>
+        /// After a load: takes what the schema keeps in the store beside its properties.
+        /// </summary>
+        protected virtual void OnImported(SchemaStoreBase data)
+        {
+        }
+
+        /// <summary>
+        /// After a save: writes what the schema keeps in the store beside its properties.
+        /// </summary>
+        protected virtual void OnExported(SchemaStoreBase data)
+        {
         }
 
         /// <summary>
@@ -115,6 +135,7 @@ namespace ___codefort
                 result.SetValue(entry.Name, entry.Value);
             foreach (DataProperty property in properties)
                 result.SetValue(property.Name, property.Save());
+            OnExported(result);
             store = result;
             return result;
         }

@@ -74,6 +74,15 @@ namespace ___codefort
             return IsRegistered<T>();
         }
 
+        /// <summary>
+        /// Forgets the service of that type (a project that is closed).
+        /// </summary>
+        public static void Unregister<T>()
+        {
+            lock (services)
+                services.Remove(typeof(T));
+        }
+
         public static void AddRegistrationHandler(ServiceRegistrationHandler handler)
         {
             lock (services)

@@ -22,11 +22,11 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 		}
 
 		/// <summary>
-		/// The page's id: its number in the book's sequence.
+		/// The page's id: its number, which the book keeps unique.
 		/// </summary>
 		public int IDInt
 		{
-			get { return SequenceNumber; }
+			get { return PageNumber; }
 		}
 
 		public PageMetaData MetaData { get; } = new PageMetaData();

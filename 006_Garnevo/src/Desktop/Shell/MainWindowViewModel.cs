@@ -21,6 +21,20 @@ namespace PublisherShell
         public abstract string Title { get; }
 
         /// <summary>
+        /// The shell that shows this page; it sets itself when the page becomes its current one.
+        /// </summary>
+        public Desktop.Shell.ShellWindow Shell { get; set; }
+
+        /// <summary>
+        /// Opens the project at the path in this page; false when no project is open afterwards.
+        /// </summary>
+        public bool OpenProject(string path)
+        {
+            OpenProjectFromPath(path);
+            return HasOpenProject();
+        }
+
+        /// <summary>
         /// The file name of the project shown in an undocked view; none by default.
         /// </summary>
         public string UndockedViewProjectFilename { get; protected set; }

@@ -25,6 +25,7 @@ namespace Desktop.Shell
         private MainWindowViewModel _CurrentPage;
         private ShellAction _PendingAction;
         private ICommand _LogoutCommand;
+        private CommandBindingCollection _WindowBindings;
 
         public TaskbarProgressViewModel Windows7TaskBarVm
         {
@@ -81,7 +82,43 @@ namespace Desktop.Shell
 
         public override void AddCommandBindings(CommandBindingCollection cbc)
         {
+            _WindowBindings = cbc;
             cbc.Add(new CommandBinding(ApplicationCommands.Close, CloseCommandHandler));
+        }
+
+        /// <summary>
+        /// Opens the project at the path in a new project window, which then becomes the current
+        /// page; false, and the current page stays, when it cannot be opened.
+        /// </summary>
+        public bool OpenProject(string path)
+        {
+            var page = new PublisherProjectUi.ProjectWindowViewModel();
+            if (!page.OpenProject(path))
+            {
+                page.Dispose();
+                return false;
+            }
+            ShowPage(page);
+            return true;
+        }
+
+        /// <summary>
+        /// Makes the page the current one: the window's command bindings become the shell's and the
+        /// page's, and the page it replaces is released.
+        /// </summary>
+        private void ShowPage(MainWindowViewModel page)
+        {
+            MainWindowViewModel previous = CurrentPage;
+            page.Shell = this;
+            CurrentPage = page;
+            if (_WindowBindings != null)
+            {
+                _WindowBindings.Clear();
+                AddCommandBindings(_WindowBindings);
+                page.AddCommandBindings(_WindowBindings);
+            }
+            if (previous != null)
+                previous.Dispose();
         }
 
         public void InitializeCommands()
@@ -94,7 +131,7 @@ namespace Desktop.Shell
 
         public void NavigateToDefaultPage()
         {
-            CurrentPage = new StartPageViewModels.StartPageViewModel();
+            ShowPage(new StartPageViewModels.StartPageViewModel());
         }
 
         protected override void onWindowContentRendered()

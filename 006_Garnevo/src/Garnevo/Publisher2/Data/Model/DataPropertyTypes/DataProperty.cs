@@ -113,9 +113,14 @@ namespace Garnevo.Publisher2.Data.Model.DataPropertyTypes
                 ChangeValue(newValue, true);
         }
 
+        /// <summary>
+        /// Sets the value as the owner's own doing: it is not offered to the owner again (the book
+        /// assigns its cover while it applies a new one).
+        /// </summary>
         public void AssignValue(T newValue)
         {
-            SetValue(newValue);
+            isOverridden = true;
+            ChangeValue(newValue, false);
         }
 
         public T GetDefaultValue()

@@ -30,6 +30,8 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
             PageCollection = new PageContentRegistry();
             PagesInterop = new SoundArray("PagesInterop");
             DownloadFilesInterop = new SoundArray("DownloadFilesInterop");
+            // Until the book sets another, a wide page is numbered as one page.
+            WideNumerationProperty.SetDefaultValue(___codefort.StringDecoder.Decode(string.Empty));
         }
 
         public SchemaHost Host { get; private set; }

@@ -793,6 +793,8 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
                 return;
 
             BookPagesContainer container = XmlStore.Load<BookPagesContainer>(pagesPath, null);
+            foreach (SchemaStoreDocument stored in container.Pages.Where(document => Pages.All(page => page.PageNumber != document.PageNumber)).ToList())
+                AddPage(new PageSource(Size.Empty), -1, stored.PageNumber);
             foreach (BookPage page in Pages)
             {
                 page.SyncNumerationWith(MetadataPage, false);

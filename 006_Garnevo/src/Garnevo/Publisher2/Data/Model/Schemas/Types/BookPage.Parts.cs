@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ___codefort;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using Garnevo.Publisher2.Data.PdfImport.ImageFormat;
 
@@ -33,6 +34,22 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
         }
 
         public SchemaHost Host { get; private set; }
+
+        /// <summary>
+        /// The file the page was made from is kept with its saved values, so that a page of a
+        /// reopened book knows it again (a book takes its cover from its first page's).
+        /// </summary>
+        protected override void OnExported(SchemaStoreBase data)
+        {
+            data.SetValue("SourceFile", PageFiles.SourceFile.Path);
+        }
+
+        protected override void OnImported(SchemaStoreBase data)
+        {
+            string path;
+            if (data.TryGetValue("SourceFile", out path))
+                PageFiles.SourceFile.Path = path;
+        }
 
         /// <summary>The preview's side of the page.</summary>
         public SoundArrayElement Element { get; private set; }

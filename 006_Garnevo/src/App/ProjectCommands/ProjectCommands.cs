@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ___codefort;
+using Garnevo.Publisher2.Data.Model.DataPropertyTypes;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
+
+namespace App.ProjectCommands
+{
+    /// <summary>
+    /// The commands of a project window on its project. A project is its file (the header, the
+    /// "ProjectInfo" node) and, in the folder of its name beside it, its book's data and files. The
+    /// open project is registered as AppState.
+    /// </summary>
+    internal class ProjectCommands : IProjectCommands
+    {
+        private static readonly string[] FolderNames = { "Data", "Publication", "Search", "Scripts", "Resources", "Images", "Vector", "Pages", "Text", "Labels", "Masks", "Auxiliary" };
+
+        /// <summary>
+        /// The file the commands work on: the open project's, or the one a new project is made at.
+        /// </summary>
+        public string ProjectFilePath { get; set; }
+
+        /// <summary>
+        /// The open project, or null.
+        /// </summary>
+        public AppState Project { get; private set; }
+
+        public event EventHandler ProjectChanged;
+
+        /// <summary>
+        /// Makes a book of the type at ProjectFilePath and saves it; the project is opened when asked.
+        /// </summary>
+        public void CreateProject(ProjectType projectType, bool openAfterCreate)
+        {
+            string path = ProjectFilePath;
+            Book book = CreateBook(path);
+            book.ApplyProjectType(projectType);
+            Save(book, path);
+            book.Dispose();
+            if (openAfterCreate)
+                OpenProject(path);
+        }
+
+        public void RunCommand(string command, object parameter = null)
+        {
+            throw new NotSupportedException(command);
+        }
+
+        /// <summary>
+        /// Saves the open project to the file; another file than its own is a Save As: the project's
+        /// folder is copied there first and the project goes on from the new file.
+        /// </summary>
+        public void SaveProject(string projectFilePath)
+        {
+            Book book = Project.Book;
+            if (!string.Equals(Path.GetFullPath(projectFilePath), Path.GetFullPath(Project.FilePath), StringComparison.OrdinalIgnoreCase))
+            {
+                CopyFolder(GetProjectFolder(Project.FilePath), GetProjectFolder(projectFilePath));
+                book.Initialize(CreatePageUpdate(projectFilePath), book.DownloadFileFactory, new BooleanDataProperty());
+                Project.FilePath = ProjectFilePath = projectFilePath;
+            }
+            Save(book, projectFilePath);
+            Project.HasUnsavedChanges = false;
+        }
+
+        /// <summary>
+        /// Opens the project file: reads its header and its book with the book's stored pages, and
+        /// registers it as the open project. Throws when the file is missing or damaged.
+        /// </summary>
+        public void OpenProject(string projectFilePath)
+        {
+            if (!File.Exists(projectFilePath))
+                throw new FileNotFoundException(projectFilePath, projectFilePath);
+            XmlStore.Load<ProjectFileHeader>(projectFilePath, null);
+
+            CloseProject();
+            Book book = CreateBook(projectFilePath);
+            ProjectFilePath = projectFilePath;
+            Project = new AppState { FilePath = projectFilePath, Book = book };
+            // The pages read the open project's book while they load.
+            ServiceLocator.Register(Project);
+            try
+            {
+                book.LoadSettings();
+                book.LoadBookPages();
+            }
+            catch
+            {
+                CloseProject();
+                throw;
+            }
+            book.PropertyChanged += OnBookChanged;
+            book.ContentChanged += OnBookChanged;
+            book.PagesChanged += OnPagesChanged;
+            foreach (BookPage page in book.Pages)
+                page.PropertyChanged += OnBookChanged;
+        }
+
+        /// <summary>
+        /// Lets the open project go (its changes are not saved here).
+        /// </summary>
+        public void CloseProject()
+        {
+            if (Project == null)
+                return;
+            ServiceLocator.Unregister<AppState>();
+            Project.Book.Dispose();
+            Project = null;
+        }
+
+        public void Import(PublicationSources.PublicationSourceBase importInfo, object initializer = null)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void RunAction(Publishing.Html.HtmlPublicationInfo publicationInfo, object initializer)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetOptions(PublicationPortal.PortalPublication publication)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void ApplyAction(ExecutablePublishing.ExePublicationInfo publicationInfo, object initializer)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void PublishToMac(MacPublicationModels.MacPublication publicationInfo, object initializer)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void ConfigureExport(FtpConfiguration.FtpServerConnectionInfo connectionInfo)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void PreviewPdf(string path)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void ApplyTemplate(Fonts.Metadata.SwfFontInfo fontInfo)
+        {
+            throw new NotSupportedException();
+        }
+
+        public App.Operations.IOperationHost GetOperations
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// A read-only project takes no changes: they are not kept as unsaved.
+        /// </summary>
+        public void SetReadOnly(bool readOnly)
+        {
+            IsReadOnly = readOnly;
+        }
+
+        public bool IsReadOnly { get; private set; }
+
+        public void RemovePages(BookPage[] pages)
+        {
+            Project.Book.RemovePages(pages);
+        }
+
+        public void RefreshPages(IEnumerable<BookPage> affectedPages)
+        {
+            foreach (BookPage page in affectedPages)
+                page.Refresh();
+            Project.Book.RefreshLayout();
+        }
+
+        public void RunOnUi(Action action, string description)
+        {
+            System.Windows.Threading.Dispatcher dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : null;
+            if (dispatcher == null || dispatcher.CheckAccess())
+                action();
+            else
+                dispatcher.Invoke(action);
+        }
+
+        private void OnBookChanged(object sender, EventArgs e)
+        {
+            if (Project == null || IsReadOnly)
+                return;
+            Project.HasUnsavedChanges = true;
+            ProjectChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void OnPagesChanged(object sender, PagesChangedEventArgs e)
+        {
+            foreach (BookPage page in Project.Book.Pages)
+            {
+                page.PropertyChanged -= OnBookChanged;
+                page.PropertyChanged += OnBookChanged;
+            }
+            OnBookChanged(sender, e);
+        }
+
+        private static void Save(Book book, string projectFilePath)
+        {
+            book.SaveProject(new ProgressReporter());
+            book.SaveBookPages();
+            XmlStore.Save(new ProjectFileHeader(), projectFilePath, null);
+        }
+
+        private static Book CreateBook(string projectFilePath)
+        {
+            Book book = DataSchemaFactory.Create<Book>(null);
+            book.Initialize(CreatePageUpdate(projectFilePath), new InteropDataBuilder(), new BooleanDataProperty());
+            return book;
+        }
+
+        /// <summary>
+        /// The project's folders, made where missing.
+        /// </summary>
+        private static PageUpdate CreatePageUpdate(string projectFilePath)
+        {
+            string folder = GetProjectFolder(projectFilePath);
+            string[] paths = FolderNames.Select(name => Path.Combine(folder, name)).ToArray();
+            foreach (string path in paths)
+                Directory.CreateDirectory(path);
+            return new PageUpdate
+            {
+                BaseDirectory = folder,
+                DataDirectory = paths[0],
+                PublicationDirectory = paths[1],
+                SearchDataDirectory = paths[2],
+                ScriptsDirectory = paths[3],
+                ResourcesDirectory = paths[4],
+                ImagesFolder = paths[5],
+                VectorFolder = paths[6],
+                PagesFolder = paths[7],
+                DataFolder = paths[0],
+                TextFolder = paths[8],
+                LabelsFolder = paths[9],
+                MasksFolder = paths[10],
+                AuxiliaryFolder = paths[11]
+            };
+        }
+
+        /// <summary>
+        /// The folder of the project's data: the project file's path without its extension.
+        /// </summary>
+        public static string GetProjectFolder(string projectFilePath)
+        {
+            return Path.Combine(Path.GetDirectoryName(Path.GetFullPath(projectFilePath)), Path.GetFileNameWithoutExtension(projectFilePath));
+        }
+
+        private static void CopyFolder(string source, string target)
+        {
+            foreach (string directory in Directory.GetDirectories(source, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(directory.Replace(source, target));
+            Directory.CreateDirectory(target);
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+                File.Copy(file, file.Replace(source, target), true);
+        }
+    }
+}

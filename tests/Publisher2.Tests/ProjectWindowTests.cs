@@ -1,0 +1,71 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using App.ProjectCommands;
+using Garnevo.Publisher2.Data.Model.Schemas;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
+using Xunit;
+
+namespace Publisher2.Tests
+{
+    [Collection("ServiceRegistry")]
+    public class ProjectWindowTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "p2project" + Guid.NewGuid().ToString("N"));
+
+        public ProjectWindowTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            ___codefort.ServiceLocator.Unregister<___codefort.AppState>();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A new project of the program's own making, with a page per image.
+        /// </summary>
+        private ProjectCommands CreateProjectWithPages(string path, int pages)
+        {
+            var commands = new ProjectCommands { ProjectFilePath = path };
+            commands.CreateProject(ProjectType.Magazine, true);
+            for (int i = 0; i < pages; i++)
+            {
+                string image = Path.Combine(folder, "page" + i + ".png");
+                using (var bitmap = new Bitmap(40, 60))
+                    bitmap.Save(image, ImageFormat.Png);
+                commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
+            }
+            commands.SaveProject(path);
+            return commands;
+        }
+
+        [Fact]
+        public void AProjectIsSavedAndReopensWithItsPagesAndChanges()
+        {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            var commands = CreateProjectWithPages(path, 3);
+            Assert.Same(commands.Project.Book, PublicationInformation.CurrentBook);
+
+            var reopened = new ProjectCommands();
+            reopened.OpenProject(path);
+            Assert.Equal(new[] { 1, 2, 3 }, reopened.Project.Book.Pages.Select(page => page.PageNumber));
+            Assert.False(reopened.Project.HasUnsavedChanges);
+
+            reopened.Project.Book.Pages.Last().DisplayNumber = "iii";
+            Assert.True(reopened.Project.HasUnsavedChanges);
+            reopened.SaveProject(path);
+            Assert.False(reopened.Project.HasUnsavedChanges);
+
+            var third = new ProjectCommands();
+            third.OpenProject(path);
+            Assert.Equal("iii", third.Project.Book.Pages.Last().DisplayNumber);
+            Assert.Equal("Atlas", third.Project.Name);
+        }
+    }
+}
