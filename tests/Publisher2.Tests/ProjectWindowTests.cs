@@ -67,5 +67,37 @@ namespace Publisher2.Tests
             Assert.Equal("iii", third.Project.Book.Pages.Last().DisplayNumber);
             Assert.Equal("Atlas", third.Project.Name);
         }
+
+        [Fact]
+        public void AMissingOrDamagedProjectFileOpensNothing()
+        {
+            var commands = new ProjectCommands();
+            Assert.Throws<FileNotFoundException>(() => commands.OpenProject(Path.Combine(folder, "none.p2bp")));
+            string damaged = Path.Combine(folder, "damaged.p2bp");
+            File.WriteAllText(damaged, "<ProjectInfo");
+            Assert.ThrowsAny<Exception>(() => commands.OpenProject(damaged));
+            Assert.Null(commands.Project);
+            Assert.Null(PublicationInformation.CurrentBook);
+        }
+
+        [Fact]
+        public void SaveAsGoesOnFromTheNewFileAndLeavesTheOldOne()
+        {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            var commands = CreateProjectWithPages(path, 2);
+            commands.Project.Book.Pages.First().DisplayNumber = "cover";
+            string copy = Path.Combine(folder, "Copy.p2bp");
+            commands.SaveProject(copy);
+            Assert.Equal(copy, commands.ProjectFilePath);
+            commands.Project.Book.Pages.First().DisplayNumber = "first";
+            commands.SaveProject(copy);
+
+            var old = new ProjectCommands();
+            old.OpenProject(path);
+            Assert.NotEqual("cover", old.Project.Book.Pages.First().DisplayNumber);
+            old.OpenProject(copy);
+            Assert.Equal("first", old.Project.Book.Pages.First().DisplayNumber);
+            Assert.Equal(2, old.Project.Book.PagesCount);
+        }
     }
 }

@@ -99,6 +99,15 @@ namespace PageProperties
 			_projectWindow = a;
 		}
 
+		/// <summary>
+		/// Shows the properties of the page the page list selected.
+		/// </summary>
+		public void SelectPage(Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage page)
+		{
+			SelectedPageProps = page == null ? null : new PageListViewModel.PageListSubscription(page);
+			RaisePropertyChanged(PagePropertiesTitleChanged);
+		}
+
 		public override void AddCommandBindings(CommandBindingCollection a)
 		{
 			// Each panel is optional, so only the panels that exist add their bindings to the

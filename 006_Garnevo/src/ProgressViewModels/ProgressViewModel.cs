@@ -47,5 +47,15 @@ namespace ProgressViewModels
         /// %". With "#.#", zero shows as " %" because no digit is forced.
         /// </summary>
         public string ProgressValueString { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return $"{Progress * 100.0:#.#} %"; } }
+
+        /// <summary>
+        /// Reports the work done: current of total steps.
+        /// </summary>
+        public void Report(int current, int total)
+        {
+            Progress = total > 0 ? (double)current / total : 0.0;
+            RaisePropertyChanged(ProgressChangedArgs);
+            RaisePropertyChanged(ProgressValueStringChangedArgs);
+        }
     }
 }

@@ -28,6 +28,10 @@ using ProjectPathEvents;
 using ViewerFactories;
 using PageProperties;
 using ProgressViewModels;
+using System.Windows;
+using ___codefort;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using Garnevo.Publisher2.Interactivity;
 
 namespace PublisherProjectUi
 {
@@ -113,6 +117,14 @@ namespace PublisherProjectUi
         #endregion
 
         #region Properties
+
+        /// <summary>
+        /// The project commands this window made (self_BindingCommand).
+        /// </summary>
+        private ProjectCommands Commands
+        {
+            get { return (ProjectCommands)_ProjectCommands; }
+        }
 
         #region OperationObserverVm
 
@@ -231,8 +243,8 @@ namespace PublisherProjectUi
         {
             get
             {
-                // A fixed string, so the window title does not reflect the open project.
-                return "Publisher Universe 2";
+                // The product's name, after the open project's name while one is open.
+                return HasOpenProject() ? Commands.Project.Name + " - Publisher Universe 2" : "Publisher Universe 2";
             }
         }
 
@@ -297,17 +309,17 @@ namespace PublisherProjectUi
 
         private Message SaveChangesMessage
         {
-            get { return null; }
+            get { return new Message(MessageBoxIcon.Question, "Save the changes to " + Commands.Project.Name + "?", Title); }
         }
 
         private Message ReloadProjectMessage
         {
-            get { return null; }
+            get { return new Message(MessageBoxIcon.Warning, "Reload " + Commands.Project.Name + " from its file? Its unsaved changes are lost.", Title); }
         }
 
         private Message CloseProjectMessage
         {
-            get { return null; }
+            get { return new Message(MessageBoxIcon.Error, "The project could not be opened.", Title); }
         }
 
         #endregion
@@ -568,14 +580,48 @@ namespace PublisherProjectUi
 
         private void self_BindingCommand()
         {
+            _ProjectCommands = new ProjectCommands { Reporter = new ProgressCallback(_OperationObserverVm.Report) };
+            _PageBrowserVm = new PageListViewModel();
+            _PageBrowserVm.SelectionChanged += OnPageSelectionChanged;
+
+            FlashProjectNotificationCommand = new RoutedCommand();
+            PublishDropDownCommand = new RoutedCommand();
+            SaveProjectCommand = new RoutedCommand();
+            SaveProjectAsCommand = new RoutedCommand();
+            CloseProjectCommand = new RoutedCommand();
+            PublishToHtmlCommand = new RoutedCommand();
+            PublishToMobileSolutionsCommand = new RoutedCommand();
+            PublishToOfflineCommand = new RoutedCommand();
+            PublishToPublCommand = new RoutedCommand();
+            PublishToWordPressCommand = new RoutedCommand();
+            PreviewPdfCommand = new RoutedCommand();
+            PreviewPublicationCommand = new RoutedCommand();
+            FtpSyncCommand = new RoutedCommand();
+            OpenPublicationOnPublComCommand = new RoutedCommand();
+            ShowPublTrialAccountCommand = new RoutedCommand();
+            ShowPublManagerCommand = new RoutedCommand();
+            SwitchToolbarVisibilityCommand = new RoutedCommand();
+            ShowECommerceItemsEditorCommand = new RoutedCommand();
+            ShowECommerceShopEditorCommand = new RoutedCommand();
+            HideHtml5SlowPublicationNoticeCommand = new RoutedCommand();
         }
 
         public override void AddCommandBindings(CommandBindingCollection commandBindings)
         {
+            commandBindings.Add(new CommandBinding(ApplicationCommands.Open, OnOpenProjectExecuted, CanExecuteWhenNotBusy));
+            commandBindings.Add(new CommandBinding(SaveProjectCommand, SaveProjectCommand_Execute, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(SaveProjectAsCommand, SaveProjectAsCommand_Execute, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(CloseProjectCommand, CloseProjectCommand_Execute, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(SwitchToolbarVisibilityCommand, OnShowToolbarExecuted, CanShowToolbar));
+            commandBindings.Add(new CommandBinding(HideHtml5SlowPublicationNoticeCommand, OnHideNoticeExecuted));
+            _PageBrowserVm.AddCommandBindings(commandBindings);
+            _FlashTunerVm.AddCommandBindings(commandBindings);
         }
 
         public override void InitializeUI()
         {
+            RefreshTitle();
+            UpdateCommandStates();
         }
 
         public override DialogWindowBase.ClosingDecision CreateProjectContext()
@@ -585,69 +631,154 @@ namespace PublisherProjectUi
 
         protected override void onDispose(bool disposing)
         {
+            if (disposing)
+                DetachDataSession(_DataSession);
+            base.onDispose(disposing);
         }
 
         private void AttachDataSession(IDataSession session)
         {
+            _DataSession = session;
+            SubscribeToSession();
         }
 
+        /// <summary>
+        /// Ends the session: the open project is let go, its unsaved changes with it.
+        /// </summary>
         private void DetachDataSession(IDataSession session)
         {
+            if (session == null)
+                return;
+            UnsubscribeFromSession();
+            session.Dispose();
+            _DataSession = null;
         }
 
         private bool HasUnsavedChanges()
         {
-            return true;
+            return HasOpenProject() && Commands.Project.HasUnsavedChanges;
         }
 
+        /// <summary>
+        /// The main window closes: a changed project asks to be saved first, and Cancel keeps the
+        /// window open.
+        /// </summary>
         protected override bool CanCloseWindow()
         {
-            return true;
+            return CloseProject(true, ProjectCloseOptions.Close);
         }
 
         protected override void CreateProject(ProjectType projectType, string path, bool runThroughConfigDialog)
         {
         }
 
+        /// <summary>
+        /// Loads the project into this window: its book and pages, its session and its place at
+        /// the head of the recent projects. Throws when the file is missing or damaged.
+        /// </summary>
         protected override void LoadProjectFile(string path)
         {
+            DetachDataSession(_DataSession);
+            _ProjectCommands.OpenProject(path);
+            AttachDataSession(Commands);
+            _PageBrowserVm.Load(Commands.Project.Book.Pages);
+            OnProjectPathChanged(new ProjectPathEventArgs(path));
         }
 
         private void OnOpenProjectExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            var d = new OpenFile_Dialog(Parameters.onlyProjects);
+            if (d.ShowDialog() == false)
+                OpenRecentProject(d.File.FullPath);
         }
 
         protected override void OnCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
         }
 
+        /// <summary>
+        /// Opens the project; a missing or damaged file is told to the user and nothing opens.
+        /// </summary>
         protected override void OpenProjectFromPath(string path)
         {
+            try
+            {
+                LoadProjectFile(path);
+            }
+            catch (Exception e)
+            {
+                Message message = CloseProjectMessage;
+                message.MessageText += Environment.NewLine + e.Message;
+                message.Show();
+            }
         }
 
         private void SaveProjectCommand_Execute(object sender, ExecutedRoutedEventArgs e)
         {
+            _ProjectCommands.SaveProject(Commands.ProjectFilePath);
         }
 
+        /// <summary>
+        /// Saves the project under a new file, from which it goes on.
+        /// </summary>
         private void SaveProjectAsCommand_Execute(object sender, ExecutedRoutedEventArgs e)
         {
+            var dialog = new Microsoft.Win32.SaveFileDialog { Filter = "Projects (*" + Garnevo.Publisher2.Projects.PublicationProject.FileExtension + ")|*" + Garnevo.Publisher2.Projects.PublicationProject.FileExtension, FileName = UndockedViewProjectFilename };
+            if (dialog.ShowDialog() != true)
+                return;
+            _ProjectCommands.SaveProject(dialog.FileName);
+            OnProjectPathChanged(new ProjectPathEventArgs(dialog.FileName));
         }
 
         private void CloseProjectCommand_Execute(object sender, ExecutedRoutedEventArgs e)
         {
+            CloseProject(true, ProjectCloseOptions.CloseProject);
         }
 
         /// <summary>
         /// directive defaults to None, so a caller that passes only confirm gets no close flags.
+        /// With confirm a changed project asks to be saved first; false when the user cancels.
+        /// CloseProject goes back to the start page.
         /// </summary>
         private bool CloseProject(bool confirm, ProjectCloseOptions directive = ProjectCloseOptions.None)
         {
+            if (!HasOpenProject())
+                return true;
+            if (confirm && RunAfterSaveCheck(() => { }) == null)
+                return false;
+
+            _CloseOptions = directive;
+            DetachDataSession(_DataSession);
+            _PageBrowserVm.Load(new BookPage[0]);
+            RefreshTitle();
+            UpdateCommandStates();
+            if ((directive & ProjectCloseOptions.CloseProject) != 0 && Shell != null)
+                Shell.NavigateToDefaultPage();
             return true;
         }
 
+        /// <summary>
+        /// Runs the action once a changed project was saved or its changes dropped, as the user
+        /// answers: true when it was saved, false when not, null when the user cancelled (the
+        /// action does not run).
+        /// </summary>
         private bool? RunAfterSaveCheck(Action action)
         {
-            return null;
+            bool? saved = false;
+            if (HasUnsavedChanges())
+            {
+                Message message = SaveChangesMessage;
+                MessageBoxResult answer = MessageBox.Show(message.MessageText, message.Caption, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+                if (answer == MessageBoxResult.Cancel)
+                    return null;
+                if (answer == MessageBoxResult.Yes)
+                {
+                    _ProjectCommands.SaveProject(Commands.ProjectFilePath);
+                    saved = true;
+                }
+            }
+            action();
+            return saved;
         }
 
         private void ShowStartupDialog(StartupOptions options = null)
@@ -656,7 +787,7 @@ namespace PublisherProjectUi
 
         protected override bool HasOpenProject()
         {
-            return true;
+            return _ProjectCommands != null && Commands.Project != null;
         }
 
         protected override void HandleExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -669,6 +800,7 @@ namespace PublisherProjectUi
 
         private void CanExecuteWhenProjectOpen(object sender, CanExecuteRoutedEventArgs e)
         {
+            e.CanExecute = HasOpenProject();
         }
 
         private static void OnShowHelpExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -681,6 +813,7 @@ namespace PublisherProjectUi
 
         private void CanExecuteWhenNotBusy(object sender, CanExecuteRoutedEventArgs e)
         {
+            OnOpen_CanExecute(sender, e);
         }
 
         private void OnPublishExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -713,10 +846,12 @@ namespace PublisherProjectUi
 
         private void UpdateCommandStates()
         {
+            CommandManager.InvalidateRequerySuggested();
         }
 
         private void OnProjectChanged(object sender, EventArgs e)
         {
+            UpdateCommandStates();
         }
 
         private void OnNodeChanged(object sender, NodeChangedEventArgs e)
@@ -725,6 +860,8 @@ namespace PublisherProjectUi
 
         private void OnProjectSaved(object sender, EventArgs e)
         {
+            RefreshTitle();
+            UpdateCommandStates();
         }
 
         private void OnCloseRequested(object sender, CancelRequestedArgs e)
@@ -735,12 +872,18 @@ namespace PublisherProjectUi
         {
         }
 
+        /// <summary>
+        /// Shows or hides the toolbar; the user's preferences keep the choice.
+        /// </summary>
         private void OnShowToolbarExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            ViewPreferences.IsToolbarVisible = !ViewPreferences.IsToolbarVisible;
+            Current.Save();
         }
 
         private void CanShowToolbar(object sender, CanExecuteRoutedEventArgs e)
         {
+            e.CanExecute = true;
         }
 
         protected void OnOpenBookExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -755,8 +898,13 @@ namespace PublisherProjectUi
         {
         }
 
+        /// <summary>
+        /// Hides the notice that HTML5 publishing is slow, for good.
+        /// </summary>
         private void OnHideNoticeExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            ViewPreferences.IsHtml5SlowPublicationNoticeVisible = false;
+            Current.Save();
         }
 
         private void CanShowShop(object sender, CanExecuteRoutedEventArgs e)
@@ -775,8 +923,13 @@ namespace PublisherProjectUi
         {
         }
 
+        /// <summary>
+        /// Opens another project in this window, once the open one was saved or its changes
+        /// dropped.
+        /// </summary>
         private void OpenRecentProject(string path)
         {
+            RunAfterSaveCheck(() => OpenProjectFromPath(path));
         }
 
         private void OpenProjectPage(string path, Guid id)
@@ -785,10 +938,12 @@ namespace PublisherProjectUi
 
         private void RefreshTitle()
         {
+            RaisePropertyChanged(() => this.Title);
         }
 
         private void OnPageSelectionChanged(object sender, PageListViewModel.PageSelectionEventArgs e)
         {
+            _FlashTunerVm.SelectPage(e.SelectedPage);
         }
 
         private void OnViewPreferencesChanged(object sender, EventArgs e)
@@ -797,26 +952,62 @@ namespace PublisherProjectUi
 
         public override void Refresh(object parameter)
         {
+            if (HasOpenProject())
+                _PageBrowserVm.Load(Commands.Project.Book.Pages);
+            RefreshTitle();
         }
 
+        /// <summary>
+        /// Reads the project again from its file; unsaved changes are dropped once the user agrees.
+        /// </summary>
         public override void Reload()
         {
+            if (!HasOpenProject())
+                return;
+            if (HasUnsavedChanges() && ReloadProjectMessage.Show() != MessageResult.OK)
+                return;
+            OpenProjectFromPath(Commands.ProjectFilePath);
         }
 
+        /// <summary>
+        /// The project now goes by the path: the window's name and the recent projects follow it.
+        /// </summary>
         private void OnProjectPathChanged(ProjectPathEventArgs e)
         {
+            UndockedViewProjectFilename = System.IO.Path.GetFileName(e.ProjectPath);
+            Current.History.AddRecentProject(e.ProjectPath);
+            Current.Save();
+            RefreshTitle();
         }
 
         private static void OnShowOptionsExecuted(object sender, ExecutedRoutedEventArgs e)
         {
         }
 
+        /// <summary>
+        /// Follows the open book: its changes, its saves and its pages, which the page list shows.
+        /// </summary>
         private void SubscribeToSession()
         {
+            ProjectCommands commands = Commands;
+            Book book = commands.Project.Book;
+            EventHandler<PagesChangedEventArgs> onPagesChanged = (sender, e) => _PageBrowserVm.Load(book.Pages);
+            commands.ProjectChanged += OnProjectChanged;
+            commands.ProjectSaved += OnProjectSaved;
+            book.PagesChanged += onPagesChanged;
+            _SessionSubscription = System.Reactive.Disposables.Disposable.Create(() =>
+            {
+                commands.ProjectChanged -= OnProjectChanged;
+                commands.ProjectSaved -= OnProjectSaved;
+                book.PagesChanged -= onPagesChanged;
+            });
         }
 
         private void UnsubscribeFromSession()
         {
+            if (_SessionSubscription != null)
+                _SessionSubscription.Dispose();
+            _SessionSubscription = null;
         }
 
         private void OnDataLoaded(object sender, DataEventArgs e)

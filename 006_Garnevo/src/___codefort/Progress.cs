@@ -142,6 +142,24 @@ namespace ___codefort
     }
 
     /// <summary>
+    /// Hands the progress it is told on to a callback (a progress view model).
+    /// </summary>
+    internal class ProgressCallback : ProgressWorkerBase
+    {
+        private readonly Action<int, int> report;
+
+        public ProgressCallback(Action<int, int> report)
+        {
+            this.report = report;
+        }
+
+        public override void ReportProgress(int current, int total)
+        {
+            report(current, total);
+        }
+    }
+
+    /// <summary>
     /// Holds the progress steps of a task that is run piece by piece.
     /// </summary>
     internal abstract class ProgressTaskBaseHolder

@@ -14,7 +14,7 @@ namespace App.ProjectCommands
     /// "ProjectInfo" node) and, in the folder of its name beside it, its book's data and files. The
     /// open project is registered as AppState.
     /// </summary>
-    internal class ProjectCommands : IProjectCommands
+    internal class ProjectCommands : IProjectCommands, App.DataSessions.IDataSession
     {
         private static readonly string[] FolderNames = { "Data", "Publication", "Search", "Scripts", "Resources", "Images", "Vector", "Pages", "Text", "Labels", "Masks", "Auxiliary" };
 
@@ -30,6 +30,26 @@ namespace App.ProjectCommands
 
         public event EventHandler ProjectChanged;
 
+        public event EventHandler ProjectSaved;
+
+        /// <summary>
+        /// Takes the progress of a save.
+        /// </summary>
+        public ProgressWorkerBase Reporter { get; set; } = new ProgressReporter();
+
+        /// <summary>
+        /// The editing session of the open project; disposing it closes the project.
+        /// </summary>
+        public Collections5.IEditorSession Data
+        {
+            get { return Project; }
+        }
+
+        public void Dispose()
+        {
+            CloseProject();
+        }
+
         /// <summary>
         /// Makes a book of the type at ProjectFilePath and saves it; the project is opened when asked.
         /// </summary>
@@ -38,7 +58,7 @@ namespace App.ProjectCommands
             string path = ProjectFilePath;
             Book book = CreateBook(path);
             book.ApplyProjectType(projectType);
-            Save(book, path);
+            Save(book, path, Reporter);
             book.Dispose();
             if (openAfterCreate)
                 OpenProject(path);
@@ -62,8 +82,9 @@ namespace App.ProjectCommands
                 book.Initialize(CreatePageUpdate(projectFilePath), book.DownloadFileFactory, new BooleanDataProperty());
                 Project.FilePath = ProjectFilePath = projectFilePath;
             }
-            Save(book, projectFilePath);
+            Save(book, projectFilePath, Reporter);
             Project.HasUnsavedChanges = false;
+            ProjectSaved?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -205,9 +226,9 @@ namespace App.ProjectCommands
             OnBookChanged(sender, e);
         }
 
-        private static void Save(Book book, string projectFilePath)
+        private static void Save(Book book, string projectFilePath, ProgressWorkerBase reporter)
         {
-            book.SaveProject(new ProgressReporter());
+            book.SaveProject(reporter);
             book.SaveBookPages();
             XmlStore.Save(new ProjectFileHeader(), projectFilePath, null);
         }

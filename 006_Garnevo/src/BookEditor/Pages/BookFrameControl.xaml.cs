@@ -71,9 +71,8 @@ namespace BookEditor.Pages
             }
             set
             {
-                Contract.Requires<ArgumentNullException>(value != null);
-
-                Contract.Requires<ArgumentOutOfRangeException>(value != null, "SelectedPage for BookFrameControl cannot be null");
+                if (value == null)
+                    throw new ArgumentNullException("value", "SelectedPage for BookFrameControl cannot be null");
                 // The assert rejects setting the page that is already selected.
                 Contract.Assert(selectedPage != value, "SelectedPage is not changed");
 
@@ -124,7 +123,8 @@ namespace BookEditor.Pages
             }
             set
             {
-                Contract.Requires<ArgumentNullException>(value != null, "SelectedPages cannot be null");
+                if (value == null)
+                    throw new ArgumentNullException("value", "SelectedPages cannot be null");
                 Contract.Assert(SelectedPages != value, "setting the same selection of pages");
                 // An empty sequence is ignored and leaves the current selection as it is.
                 if(value.Count() == 0)
@@ -557,8 +557,13 @@ namespace BookEditor.Pages
         {
         }
 
+        /// <summary>
+        /// Removes the selected pages from the open book; the list follows the book.
+        /// </summary>
         void RemovePages_Executed(object sender, ExecutedRoutedEventArgs e)
         {
+            if (SelectedPages != null)
+                Garnevo.Publisher2.Data.Model.Schemas.PublicationInformation.CurrentBook.RemovePages(SelectedPages.Select(vm => vm.Data).ToList());
         }
 
         void AdjustBookSize_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -781,9 +786,20 @@ namespace BookEditor.Pages
             dlg.ShowDialog();
         }
 
-        // The selected page whose properties the page properties view shows (PagePropertiesViewModel, helper-10).
+        // The selected page whose properties the page properties view shows (PagePropertiesViewModel).
         public class PageListSubscription
         {
+            public PageListSubscription(BookPage page)
+            {
+                Page = page;
+            }
+
+            public BookPage Page { get; private set; }
+
+            public override string ToString()
+            {
+                return "Page " + Page.DisplayNumber;
+            }
         }
     }
 }

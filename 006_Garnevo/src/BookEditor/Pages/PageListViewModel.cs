@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows.Input;
 using System.Text.RegularExpressions;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using PageThumbnails;
@@ -12,6 +14,46 @@ namespace BookEditor.Pages
     internal partial class PageListViewModel
     {
         private static readonly Regex PageRange = new Regex(@"^\s*(#?)(\d+)\s*(?:-\s*(\d+))?\s*$");
+
+        public PageListViewModel()
+        {
+            EditPageCommand = new RoutedCommand();
+            InsertVideoCommand = new RoutedCommand();
+            InsertImageCommand = new RoutedCommand();
+            InsertLinkCommand = new RoutedCommand();
+            InsertProductCommand = new RoutedCommand();
+            AppendPagesCommand = new RoutedCommand();
+            InsertPagesCommand = new RoutedCommand();
+            ReplacePagesCommand = new RoutedCommand();
+            RemovePagesCommand = new RoutedCommand();
+            AdjustBookSizeCommand = new RoutedCommand();
+            ReconvertPagesCommand = new RoutedCommand();
+            SetMinZoomCommand = new RoutedCommand();
+            SetMaxZoomCommand = new RoutedCommand();
+            CustomSelectCommand = new RoutedCommand();
+            AddPagesToTOCCommand = new RoutedCommand();
+            GotoPageCommand = new RoutedCommand();
+            MovePagesCommand = new RoutedCommand();
+            ReversePagesOrderCommand = new RoutedCommand();
+            ShufflePagesCommand = new RoutedCommand();
+            SetAsFirstPageCommand = new RoutedCommand();
+            ResetNumerationCommand = new RoutedCommand();
+            AdvancedNumerationCommand = new RoutedCommand();
+            SplitPagesCommand = new RoutedCommand();
+            UnitePagesCommand = new RoutedCommand();
+            Pages = new ObservableCollection<PageThumbnailViewModel>();
+        }
+
+        /// <summary>
+        /// Shows the pages of a book, in its order, each once.
+        /// </summary>
+        public void Load(IEnumerable<BookPage> pages)
+        {
+            Pages = new ObservableCollection<PageThumbnailViewModel>(pages.Select((page, index) => new PageThumbnailViewModel(page) { DataIndex = index }));
+            selectedPage = null;
+            RaisePropertyChanged(PagesChangedArgs);
+            RaisePropertyChanged(SelectedPagesChangedArgs);
+        }
 
         /// <summary>
         /// The pages waiting to be placed.

@@ -61,6 +61,14 @@ namespace PublisherShell
             return true;
         }
 
+        /// <summary>
+        /// Asked when the window that shows the page closes; false keeps it open.
+        /// </summary>
+        public bool ConfirmClose()
+        {
+            return CanCloseWindow();
+        }
+
         protected virtual bool HasOpenProject()
         {
             return false;

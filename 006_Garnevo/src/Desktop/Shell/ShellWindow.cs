@@ -141,12 +141,12 @@ namespace Desktop.Shell
 
         /// <summary>
         /// Logout runs before the closing decision is returned, so it happens even if closing is
-        /// later canceled.
+        /// later canceled. The current page may keep the window open (a project not saved).
         /// </summary>
         protected override ClosingDecision confirmClosing()
         {
             Logout();
-            return ClosingDecision.Confirm;
+            return CurrentPage == null || CurrentPage.ConfirmClose() ? ClosingDecision.Confirm : ClosingDecision.Cancel;
         }
 
         protected override void onClosingCanceled(ClosingDecision ccr)
