@@ -129,13 +129,13 @@ namespace Garnevo.Utilities.XmlSerialization
             }
         }
 
-        private void serializeTreeNode(object serializable, ReflectionSerializationBase.SerializeTreeNodeAttribute treeNodeAttrib)
+        private void serializeTreeNode(object serializable, ReflectionSerializationBase.SerializeTreeNodeAttribute treeNodeAttrib, string alternateName = null)
         {
             Type elementType = serializable.GetType();
 
             validateTreeNodeType(elementType);
 
-            m_Builder.AppendChildNode(getTreeNodeNameForType(elementType, treeNodeAttrib));
+            m_Builder.AppendChildNode(getTreeNodeNameForType(elementType, treeNodeAttrib, alternateName));
 
             // The type field is written only when both a field name and a descriptor type are set.
             // The descriptor is created anew for every node and must have a public parameterless
@@ -252,11 +252,7 @@ namespace Garnevo.Utilities.XmlSerialization
             ReflectionSerializationBase.SerializeChildTreeNodeAttribute childTreeNodeAttribute =
                 getMemberInfoAttributeOfType<ReflectionSerializationBase.SerializeChildTreeNodeAttribute>(childTreeNodeMember);
 
-            if (!String.IsNullOrEmpty(childTreeNodeAttribute.AlternateTreeNodeName))
-                childTreeNodeAttrib.TreeNodeName = childTreeNodeAttribute.AlternateTreeNodeName;
-
-
-            serializeTreeNode(childTreeNode, childTreeNodeAttrib);
+            serializeTreeNode(childTreeNode, childTreeNodeAttrib, childTreeNodeAttribute.AlternateTreeNodeName);
         }
 
         private void serializeNonTreeNodeList(MemberInfo listMember, object serializeSource)
@@ -284,10 +280,7 @@ namespace Garnevo.Utilities.XmlSerialization
                 ReflectionSerializationBase.SerializeTreeNodeAttribute treeNodeAttrib =
                     getMemberInfoAttributeOfType<ReflectionSerializationBase.SerializeTreeNodeAttribute>(elementType);
 
-                if (!String.IsNullOrEmpty(listAttribute.AlternateTreeNodeName))
-                    treeNodeAttrib.TreeNodeName = listAttribute.AlternateTreeNodeName;
-
-                serializeTreeNode(listElement, treeNodeAttrib);
+                serializeTreeNode(listElement, treeNodeAttrib, listAttribute.AlternateTreeNodeName);
             });
         }
 
@@ -531,13 +524,9 @@ namespace Garnevo.Utilities.XmlSerialization
             ReflectionSerializationBase.SerializeChildTreeNodeAttribute childTreeNodeAttribute =
                 getMemberInfoAttributeOfType<ReflectionSerializationBase.SerializeChildTreeNodeAttribute>(childTreeNodeMember);
 
-            if (!String.IsNullOrEmpty(childTreeNodeAttribute.AlternateTreeNodeName))
-                childTreeNodeAttrib.TreeNodeName = childTreeNodeAttribute.AlternateTreeNodeName;
-
-
             // The node name comes from the alternate name on the member, then the tree node name
             // on the type, then the type name.
-            if (m_Traverser.FindChildNode(getTreeNodeNameForType(childNodeType, childTreeNodeAttrib)))
+            if (m_Traverser.FindChildNode(getTreeNodeNameForType(childNodeType, childTreeNodeAttrib, childTreeNodeAttribute.AlternateTreeNodeName)))
             {
                 childTreeNode = deserializeTreeNode(childNodeType);
                 m_Traverser.ReturnToParent();
@@ -842,9 +831,10 @@ namespace Garnevo.Utilities.XmlSerialization
             return hasContentMember;
         }
 
-        private static string getTreeNodeNameForType(Type treeNodeType, ReflectionSerializationBase.SerializeTreeNodeAttribute attribute)
+        private static string getTreeNodeNameForType(Type treeNodeType, ReflectionSerializationBase.SerializeTreeNodeAttribute attribute, string alternateName = null)
         {
-            // Node name defaults to the CLR type name when the attribute gives none.
+            // A member's alternate name wins for that member only; the node name defaults to the CLR type name when the attribute gives none.
+            if (!String.IsNullOrEmpty(alternateName)) return alternateName;
             return String.IsNullOrEmpty(attribute.TreeNodeName) ? treeNodeType.Name : attribute.TreeNodeName;
         }
 
@@ -901,10 +891,7 @@ namespace Garnevo.Utilities.XmlSerialization
                 ReflectionSerializationBase.SerializeChildTreeNodeListAttribute castedAttribute = (ReflectionSerializationBase.SerializeChildTreeNodeListAttribute)attribute;
                 ReflectionSerializationBase.SerializeTreeNodeAttribute treeNodeAttrib = getMemberInfoAttributeOfType<ReflectionSerializationBase.SerializeTreeNodeAttribute>(listElementType);
 
-                if (!String.IsNullOrEmpty(castedAttribute.AlternateTreeNodeName))
-                    treeNodeAttrib.TreeNodeName = castedAttribute.AlternateTreeNodeName;
-
-                return getTreeNodeNameForType(listElementType, treeNodeAttrib);
+                return getTreeNodeNameForType(listElementType, treeNodeAttrib, castedAttribute.AlternateTreeNodeName);
             }
             else
             {

@@ -31,6 +31,20 @@ namespace Publisher2.Tests
         [SerializeNodeField] public string Name;
     }
 
+    [SerializeTreeNode(TreeNodeName = "shelf")]
+    public class ShelfNode
+    {
+        [SerializeChildTreeNode(AlternateTreeNodeName = "top")] public NoteNode Top;
+        [SerializeChildTreeNodeList(AlternateTreeNodeName = "extra")] public List<NoteNode> Extras = new List<NoteNode>();
+        [SerializeChildTreeNodeList] public List<NoteNode> Notes = new List<NoteNode>();
+    }
+
+    [SerializeTreeNode(TreeNodeName = "note")]
+    public class NoteNode
+    {
+        [SerializeNodeField] public string Name;
+    }
+
     public class XmlSerializationTests
     {
         [Fact]
@@ -49,6 +63,22 @@ namespace Publisher2.Tests
             Assert.Equal(Shade.Dark, back.Shade);
             Assert.Equal(21.5, back.Cover.Width);
             Assert.Equal(new[] { "One", "Two" }, back.Chapters.ConvertAll(c => c.Name));
+        }
+
+        [Fact]
+        public void AlternateNodeNameHoldsForItsMemberOnly()
+        {
+            var shelf = new ShelfNode { Top = new NoteNode { Name = "t" } };
+            shelf.Extras.Add(new NoteNode { Name = "x" });
+            shelf.Notes.Add(new NoteNode { Name = "a" });
+
+            var xml = SerializationHelper.Serialize(shelf);
+            var back = SerializationHelper.Deserialize<ShelfNode>(xml);
+
+            Assert.Contains("<note Name=\"a\"", xml);
+            Assert.Equal("t", back.Top.Name);
+            Assert.Equal(new[] { "x" }, back.Extras.ConvertAll(n => n.Name));
+            Assert.Equal(new[] { "a" }, back.Notes.ConvertAll(n => n.Name));
         }
 
         [Fact]
