@@ -90,6 +90,16 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
         {
             return !(ns1 == ns2);
         }
+
+        public override bool Equals(object obj)
+        {
+            return obj is AbcNamespace ns && this == ns;
+        }
+
+        public override int GetHashCode()
+        {
+            return (int)kind ^ (name?.GetHashCode() ?? 0);
+        }
     }
 
     [Serializable]
@@ -145,8 +155,8 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             for (int i = 0; i < this.namespaces.Length; i++)
             {
                 AbcNamespace ns = this.namespaces[i];
-                // The index is found by reference (object.Equals, no Equals override), so the
-                // first match in abcNamespaces is written, not the stored namespaceIds.
+                // The index is found by Equals (kind and name), so the first match in
+                // abcNamespaces is written, not the stored namespaceIds.
                 indices[i] = Array.FindIndex(this.abcNamespaces, ans => object.Equals(ans, ns));
                 if (indices[i] < 0)
                 {
@@ -160,7 +170,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
         }
 
         /// <summary>
-        /// Sets are equal only with the same length and same namespace instances in the same order.
+        /// Sets are equal only with the same length and equal namespaces in the same order.
         /// </summary>
         public static bool operator ==(AbcNamespaceSet nsSet1, AbcNamespaceSet nsSet2)
         {
@@ -179,6 +189,19 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
         public static bool operator !=(AbcNamespaceSet nsSet1, AbcNamespaceSet nsSet2)
         {
             return !(nsSet1 == nsSet2);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is AbcNamespaceSet nsSet && this == nsSet;
+        }
+
+        public override int GetHashCode()
+        {
+            int hash = namespaces.Length;
+            foreach (AbcNamespace ns in namespaces)
+                hash = hash * 31 + ns.GetHashCode();
+            return hash;
         }
     }
 }

@@ -215,6 +215,18 @@ namespace Publisher2.Tests
         }
 
         [Fact]
+        public void NamesOfAnotherPoolAreFoundByKindAndName()
+        {
+            byte[] bytes = Abc(0, 0, 0, 3, "a", "b", 3, 0x08, 1, 0x08, 2, 2, 1, 2, 2, 0x09, 1, 1);
+            ConstantPool pool = ReadPool(bytes), other = ReadPool(bytes);
+            Assert.Equal(2, pool.GetIndex(other.GetNamespace(2), 1));
+            Assert.Equal(1, pool.GetIndex(other.GetNamespaceSet(1), 1));
+            Assert.Equal(1, pool.GetIndex(other.GetMultiname(1), 1));
+            Assert.Contains(other.GetNamespace(2), new HashSet<AbcNamespace> { pool.GetNamespace(2) });
+            Assert.NotEqual(pool.GetNamespace(1), other.GetNamespace(2));
+        }
+
+        [Fact]
         public void MalformedInputIsRejected()
         {
             byte[] emptyPool = { 0, 0, 0, 0, 0, 0, 0 };
