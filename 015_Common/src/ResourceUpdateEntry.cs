@@ -49,7 +49,7 @@ namespace Common
 			Version version = new Version(entry.Version);
 			return entryVersion.Major == version.Major
 				   &&
-				   entryVersion.Build == version.Build;
+				   entryVersion.Minor == version.Minor;
 		}
 	}
 }

@@ -17,10 +17,10 @@ namespace Publisher2.Tests
 
             var loaded = ResourcesUpdateConfig.Load(store);
             Assert.Equal("res/a.dll", loaded.Infos.Single().VersionLibraryRelativePath);
-            // Same main parts: the stored version one revision lower, so the updater rebuilds it.
-            Assert.Equal("1.2.3.6", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/a.dll", "1.2.3.9")));
-            // A new library or another major version: the new version with the highest revision.
-            Assert.Equal("2.2.3.65535", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/a.dll", "2.2.3.0")));
+            // Same main parts (Major.Minor), another build: the stored version one revision lower, so the updater rebuilds it.
+            Assert.Equal("1.2.3.6", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/a.dll", "1.2.4.9")));
+            // A new library or another minor version: the new version with the highest revision.
+            Assert.Equal("1.3.3.65535", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/a.dll", "1.3.3.0")));
             Assert.Equal("2.0.0.65535", loaded.GetVersionToWrite(new ResourceUpdateEntry("res/b.dll", "2.0.0.0")));
         }
 
