@@ -13,16 +13,12 @@ namespace Publisher2.Tests
 {
     /// <summary>
     /// The tuner is a WPF program, which Mono cannot run; these tests run the logic beneath its
-    /// window and its command line: PublisherConfig and its properties reading and writing the file.
+    /// window and its command line: PublisherConfig and its properties reading and writing a copy
+    /// of the program's own Publisher2.exe.config (006_Garnevo/App.config).
     /// </summary>
     public class PublisherTunerTests
     {
-        private const string Sip = "EnableSoftwareImprovementProgram";
-        private const string Config =
-            "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration><applicationSettings>" +
-            "<Garnevo.Publisher2.AppSettings.UICultureSettings>{0}</Garnevo.Publisher2.AppSettings.UICultureSettings>" +
-            "<Garnevo.Publisher2.Properties.Settings>{1}</Garnevo.Publisher2.Properties.Settings>" +
-            "</applicationSettings></configuration>";
+        private const string Sip = global::PublisherTuner.App.EnableSipString;
 
         /// <summary>
         /// Mono has no WPF, and it will not load a reference assembly. The settings code needs only
@@ -50,10 +46,14 @@ namespace Publisher2.Tests
         private static string Setting(string name, string value) =>
             "<setting name=\"" + name + "\" serializeAs=\"String\"><value>" + value + "</value></setting>";
 
-        private static string Write(string uiCulture, string publisher)
+        /// <summary>A copy of the program's config, with the given settings added to its application settings.</summary>
+        private static string Copy(string settings = "")
         {
-            var path = Path.Combine(ExeRunner.NewFolder(), "Publisher2.exe.config");
-            File.WriteAllText(path, string.Format(Config, uiCulture, publisher));
+            var path = ExeRunner.CopyProgram("Publisher2.exe.config", ExeRunner.NewFolder());
+            var doc = XDocument.Load(path);
+            doc.Root.Element("applicationSettings").Element("Garnevo.Publisher2.Properties.Settings")
+               .Add(XElement.Parse("<s>" + settings + "</s>").Elements());
+            doc.Save(path);
             return path;
         }
 
@@ -66,23 +66,21 @@ namespace Publisher2.Tests
         [Fact]
         public void CommandLinePatchSetsLocalesAndStatistics()
         {
-            // What App does for "/el /es": every locale setting and EnableSoftwareImprovementProgram on, then save.
-            var path = Write(Setting("EnableKorean", "False"), Setting(Sip, "False"));
+            // What App does for "/el /es": every locale setting and the statistics setting on, then save.
+            var path = Copy();
             var config = new PublisherConfig(path);
             config.UICultureSettings.ForEach(setting => setting.Value = true);
             Find<bool>(config, Sip).Value = true;
             config.SavePublisherConfig();
 
             Assert.Equal("True", Value(path, "EnableKorean"));
-            Assert.Equal("True", Value(path, Sip));
+            Assert.Equal("True", Value(path, "EnableStatsService"));
         }
 
         [Fact]
         public void WindowEditsAreReadAndSavedThroughTheirTypesAndConverters()
         {
-            var path = Write(Setting("EnableKorean", "True"),
-                Setting("Pdf2SwfConverterTimeout", "30") + Setting("LogVerbosityLevel", "3") +
-                Setting("ImportPDF_DefaultSubstitutionFont", "Arial"));
+            var path = Copy(Setting("Pdf2SwfConverterTimeout", "30") + Setting("ImportPDF_DefaultSubstitutionFont", "Arial"));
             var config = new PublisherConfig(path);
 
             var timeout = Find<int>(config, "Pdf2SwfConverterTimeout");
@@ -90,31 +88,31 @@ namespace Publisher2.Tests
             var font = Find<string>(config, "ImportPDF_DefaultSubstitutionFont");
             Assert.Equal("Import: PDF to SWF Converter Timeout", timeout.PropertyName);
             Assert.Equal(30, timeout.Value);
-            Assert.True(logging.Value);
+            Assert.False(logging.Value);
             Assert.Equal("Arial", font.Value);
 
             string changed = null;
             timeout.PropertyChanged += (sender, e) => changed = e.PropertyName;
             timeout.Value = 45;
-            logging.Value = false;
+            logging.Value = true;
             font.Value = "Courier New";
             Assert.Equal("Value", changed);
             config.SavePublisherConfig();
 
             Assert.Equal("45", Value(path, "Pdf2SwfConverterTimeout"));
-            Assert.Equal("0", Value(path, "LogVerbosityLevel"));
+            Assert.Equal("1", Value(path, "LogVerbosityLevel"));
             Assert.Equal("Courier New", Value(path, "ImportPDF_DefaultSubstitutionFont"));
-            Assert.Equal("True", Value(path, "EnableKorean"));
+            Assert.Equal("False", Value(path, "EnableKorean"));
         }
 
         [Fact]
         public void AbsentSettingsAreNullEntriesAndABrokenFileFailsToLoad()
         {
-            var path = Write("", Setting("UseWebServer", "False") + "<setting name=\"UsePublicationsCache\" />");
+            var path = Copy("<setting name=\"UsePublicationsCache\" />");
             var config = new PublisherConfig(path);
-            Assert.Null(config.UICultureSettings.Single());
             Assert.Equal(16, config.PublisherSettings.Count);
-            Assert.Single(config.PublisherSettings.Where(setting => setting != null));
+            Assert.Equal(new[] { "EnableStatsService", "LogVerbosityLevel" },
+                config.PublisherSettings.Where(setting => setting != null).Cast<PublisherConfigProperty<bool>>().Select(setting => setting.XmlName));
 
             File.WriteAllText(path, "<configuration><applicationSettings>");
             Assert.Throws<XmlException>(() => new PublisherConfig(path));

@@ -9,7 +9,7 @@ namespace PublisherTuner
     public partial class App
     {
         private const string PublisherConfigPath = "Publisher2.exe.config";
-        public const string EnableSipString = "EnableSoftwareImprovementProgram";
+        public const string EnableSipString = "EnableStatsService";
         private const string EnableLocalesSwitch = "/el";
         private const string DisableLocalesSwitch = "/dl";
         private const string EnableStatsSwitch = "/es";

@@ -88,7 +88,7 @@ namespace PublisherTuner
             PublisherSettings = new List<object>
             {
                 loadProperty<bool>("ShowHiddenProperties", "Show Hidden Properties"),
-                loadProperty<bool>("EnableSoftwareImprovementProgram", "Enable Collecting Statistics"),
+                loadProperty<bool>("EnableStatsService", "Enable Collecting Statistics"),
                 loadProperty<bool>("IsParallelImportEnabled", "Import: Multicore Processing Enabled"),
                 loadProperty<int>("Pdf2SwfConverterTimeout", "Import: PDF to SWF Converter Timeout"),
                 loadProperty<bool>("Pdf2SwfConverterFlatten", "Import: PDF to SWF Converter Flatten"),
