@@ -220,6 +220,12 @@ namespace Garnevo.Publisher2.Translations.UI.AppSettings {
             }
         }
         
+        public static string ResetConfirmation {
+            get {
+                return ResourceManager.GetString("ResetConfirmation", resourceCulture);
+            }
+        }
+        
         public static string RestartIsNecessaryTooltip {
             get {
                 return ResourceManager.GetString("RestartIsNecessaryTooltip", resourceCulture);
@@ -253,6 +259,12 @@ namespace Garnevo.Publisher2.Translations.UI.AppSettings {
         public static string UpdateTabHeader {
             get {
                 return ResourceManager.GetString("UpdateTabHeader", resourceCulture);
+            }
+        }
+        
+        public static string UpdateServerWarning {
+            get {
+                return ResourceManager.GetString("UpdateServerWarning", resourceCulture);
             }
         }
         

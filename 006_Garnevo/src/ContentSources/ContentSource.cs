@@ -7,9 +7,9 @@ public enum ContentSource
 	Upload,
 	System,
 	/// <summary>
-	/// PublicationSkins and Experimental are pinned to 5 and 6, so 4 stays unused after System at
-	/// 3.
+	/// The settings dialog's tabs, in order; Update (4) is the one tab that has nothing to reset.
 	/// </summary>
+	Update = 4,
 	PublicationSkins = 5,
 	Experimental = 6
 }

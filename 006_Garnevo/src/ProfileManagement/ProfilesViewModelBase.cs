@@ -46,7 +46,7 @@ namespace ProfileManagement
         private ICommand _profileCustomizeCommand;
         private ICommand _profileDeleteCommand;
         private ProjectType _projectType;
-        private ObservableCollection<object> _items;
+        private ObservableCollection<ImportProfileBase> _items;
         private ImportProfileBase _selectedProfile;
 
         protected abstract ButtonResult CreateItemViewModel(ImportProfileBase profile);
@@ -88,7 +88,7 @@ namespace ProfileManagement
             this._projectType = value;
         }
         #endregion Sets or gets the profile type handled by the select
-        public ObservableCollection<object> Items
+        public ObservableCollection<ImportProfileBase> Items
         {
             get => this._items;
             private set => this._items = value;
@@ -100,7 +100,7 @@ namespace ProfileManagement
         }
         /// <summary>
         /// These setters raise no change notification, even though change args exist for these
-        /// properties.
+        /// properties. The item the view selects becomes the selected profile.
         /// </summary>
         public int SelectedIndex
         {
@@ -110,7 +110,11 @@ namespace ProfileManagement
         public object SelectedItem
         {
             get => this._selectedItem;
-            set => this._selectedItem = value;
+            set
+            {
+                this._selectedItem = value;
+                this.SelectProfile(value as ImportProfileBase);
+            }
         }
 
         /// <summary>
@@ -129,9 +133,9 @@ namespace ProfileManagement
             this._originalSelectedProfile = initialSelectedProfile;
             this._projectType = projectType;
             this.viewContext = viewContext;
-            // Nothing is selected at construction. The initial profile is kept aside and is not
-            // applied here.
-            this.SelectedProfile = null;
+            // The items are the profiles shown; the initial profile is the one selected.
+            this.Items = new ObservableCollection<ImportProfileBase>(this.GetProfileCollection());
+            this.SelectedItem = initialSelectedProfile;
         }
 
         /// <summary>

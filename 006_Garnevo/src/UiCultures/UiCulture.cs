@@ -70,7 +70,7 @@ namespace UiCultures
 		/// <summary>
 		/// Private, so the set of cultures is fixed to the instances this class builds itself.
 		/// </summary>
-		private UiCulture(string name, string cultureName, string uiCultureName, ItemTree.TreeNodeBase parent = null, Flags.FilterFlags flags = Flags.FilterFlags.None) : base(cultureName, name, uiCultureName, parent) { }
+		private UiCulture(string name, string cultureName, string uiCultureName, ItemTree.TreeNodeBase parent = null, Flags.FilterFlags flags = Flags.FilterFlags.None) : base(cultureName, name, uiCultureName, parent) { Name = cultureName; }
 
 		/// <summary>
 		/// The error flag on Obsolete makes any direct call a compile-time error; only reflection,
@@ -112,7 +112,12 @@ namespace UiCultures
 
 
 		public static UiCulture FromCultureInfo(System.Globalization.CultureInfo a) { return default(UiCulture); }
-		public static UiCulture FromCultureName(string a) { return default(UiCulture); }
+		public static UiCulture FromCultureName(string a) { return string.IsNullOrEmpty(a) ? null : new UiCulture(a, a, a); }
+
+		/// <summary>
+		/// The language of the culture, told by the language part of its name.
+		/// </summary>
+		public CultureLanguage Language { get { return Name != null && Name.Split('-')[0] == "it" ? CultureLanguage.Italian : CultureLanguage.Other; } }
 		public int CompareCultureDisplay(System.Globalization.CultureInfo a) { return 0; }
 		public static System.Collections.Generic.IEnumerable<UiCulture> GetSupportedCultures() { return default(System.Collections.Generic.IEnumerable<UiCulture>); }
 

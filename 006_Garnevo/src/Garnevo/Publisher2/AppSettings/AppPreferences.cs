@@ -297,6 +297,49 @@ namespace Garnevo.Publisher2.AppSettings
             Experimental.PropertyChanged += OnSectionPropertyChanged;
         }
 
+        /// <summary>
+        /// The settings dialog's per-tab reset: each section gets its defaults. The bound sections
+        /// (common, system) take them in place, so the dialog's bindings see them.
+        /// </summary>
+        public void ResetCommon()
+        {
+            Common.CopyFrom(new AppPreferences.CommonSettings());
+        }
+
+        public void ResetSystem()
+        {
+            AppPreferences.SystemSettings defaults = new AppPreferences.SystemSettings();
+            System.RememberUserAuth = defaults.RememberUserAuth;
+            System.AutoDownloadUpdates = defaults.AutoDownloadUpdates;
+        }
+
+        public void ResetImportProfiles()
+        {
+            ImportProfiles = new AppPreferences.ImportProfilesSettings();
+        }
+
+        public void ResetPublicationSkins()
+        {
+            PublicationSkins = new AppPreferences.PublicationSkinSettings();
+        }
+
+        public void ResetExperimental()
+        {
+            Close();
+            experimental = null;
+            Initialize();
+        }
+
+        /// <summary>
+        /// The common settings the dialog stored become those of the program's shared preferences
+        /// (Default), when the dialog edited another instance.
+        /// </summary>
+        public void MergeCommon()
+        {
+            if (!ReferenceEquals(this, Default))
+                Default.Common.CopyFrom(Common);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Reset()
         {
@@ -437,6 +480,7 @@ namespace Garnevo.Publisher2.AppSettings
                 set
                 {
                 	currentCulture = value;
+                	currentCultureName = value == null ? null : value.Name;
                 	OnPropertyChanged(CurrentCulturePropertyArgs);
                 }
             }
@@ -529,7 +573,7 @@ namespace Garnevo.Publisher2.AppSettings
             /// </summary>
             /// <value>The current culture name.</value>
             [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "CurrentCultureName", AsTreeNode = true)]
-            private String CurrentCultureName
+            public String CurrentCultureName
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
@@ -541,6 +585,7 @@ namespace Garnevo.Publisher2.AppSettings
                 set
                 {
                 	currentCultureName = value;
+                	currentCulture = UiCulture.FromCultureName(value);
                 }
             }
 
@@ -549,6 +594,7 @@ namespace Garnevo.Publisher2.AppSettings
             {
                 showTooLargeFileWarning = true;
                 graphicsPerformance = GraphicsPerformance.High;
+                docsFolderPath = Globals.DOCS_FOLDER_PATH;
             }
 
             /// <summary>
@@ -900,8 +946,7 @@ namespace Garnevo.Publisher2.AppSettings
             [MethodImpl(MethodImplOptions.NoInlining)]
             private static Boolean IsMatchingEncoding(EncodingInfo encoding)
             {
-                // The FTP commands are sent in UTF-8 unless the user picks another encoding.
-                return encoding.CodePage == Encoding.UTF8.CodePage;
+                return encoding.CodePage == AuxLib.DefaultFtpEncoding.CodePage;
             }
         }
 
@@ -1176,6 +1221,24 @@ namespace Garnevo.Publisher2.AppSettings
             }
 
             /// <summary>
+            /// The profile a PDF import starts with, kept by its id; null when none is chosen.
+            /// </summary>
+            public PdfImportSettings.ImportProfile Default
+            {
+                get { return ListPdfProfiles().FirstOrDefault(p => p.Id != null && p.Id == defaultPdfProfile); }
+                set { defaultPdfProfile = value == null ? null : value.Id; }
+            }
+
+            /// <summary>
+            /// The profile an images import starts with, kept by its id; null when none is chosen.
+            /// </summary>
+            public ImportProfileModels.ImportProfile ImagesDefault
+            {
+                get { return ListImageProfiles().FirstOrDefault(p => p.Id != null && p.Id == defaultImagesProfile); }
+                set { defaultImagesProfile = value == null ? null : value.Id; }
+            }
+
+            /// <summary>
             /// Marked SpecialName, so tools treat these members as special rather than as ordinary
             /// methods.
             /// </summary>
@@ -1269,6 +1332,22 @@ namespace Garnevo.Publisher2.AppSettings
             {
                 PdfProfiles = ListPdfProfiles().Where(p => !ReferenceEquals(p, profile)).ToList();
                 ImageProfiles = ListImageProfiles().Where(p => !ReferenceEquals(p, profile)).ToList();
+            }
+
+            /// <summary>
+            /// The same profiles, by id and in order, and the same defaults.
+            /// </summary>
+            public override Boolean Equals(Object obj)
+            {
+                AppPreferences.ImportProfilesSettings other = obj as AppPreferences.ImportProfilesSettings;
+                return other != null && other.defaultPdfProfile == defaultPdfProfile && other.defaultImagesProfile == defaultImagesProfile
+                    && other.ListPdfProfiles().Select(p => p.Id).SequenceEqual(ListPdfProfiles().Select(p => p.Id))
+                    && other.ListImageProfiles().Select(p => p.Id).SequenceEqual(ListImageProfiles().Select(p => p.Id));
+            }
+
+            public override Int32 GetHashCode()
+            {
+                return 0;
             }
 
             /// <summary>

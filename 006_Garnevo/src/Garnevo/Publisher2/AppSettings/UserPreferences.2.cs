@@ -93,6 +93,15 @@ namespace Garnevo.Publisher2.AppSettings
 
         public void ResetSystem() => m_System = null;
 
+        /// <summary>
+        /// The notices the user has seen or asked not to be reminded of are shown again.
+        /// </summary>
+        public void ResetNotifications()
+        {
+            m_Notifications = null;
+            Save();
+        }
+
 
 		private static UserPreferences m_Current;
 		

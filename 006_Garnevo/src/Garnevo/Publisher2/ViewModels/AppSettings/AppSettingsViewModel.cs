@@ -10,19 +10,23 @@ using Garnevo.Publisher2.AppSettings;
 using Garnevo.Publisher2.Commands;
 using Garnevo.Publisher2.Data;
 using Garnevo.Publisher2.Data.ImportProfiles;
-using Garnevo.Publisher2.Discovery;
-using Garnevo.Publisher2.Generic;
 using Garnevo.Publisher2.Projects;
 using Garnevo.Publisher2.Properties;
 using Garnevo.Publisher2.UITools.MessageBoxes;
 using Garnevo.Utilities.Operations;
-using Garnevo.Publisher2.ViewModels.Converters;
-using Garnevo.Publisher2.ViewModels.Logging;
-using Garnevo.Publisher2.ViewModels.Projects;
 using Garnevo.Utilities;
-using Garnevo.Utilities.Logging;
 using Garnevo.Utilities.Reporting;
-using Garnevo.Publisher2.ViewModels.Localization;
+using AppPreferencesTab = ContentSources.ContentSource;
+using RestartState = Preferences.PreferenceChangeTracker;
+using LocaleSelectorViewModel = LocalizationViewModels.LocalizationSettingsViewModel;
+using SkinSelectorViewModel = ProjectSettingsViewModels.ProjectSettingsViewModel;
+using PdfProfilesSelectionBoxViewModel = Catalog.Sources.SourceProvider;
+using ImagesProfilesSelectionBoxViewModel = Catalog.Providers.CatalogProvider;
+using LocalApplicationSettings = Garnevo.Publisher2.AppSettings.UserPreferences;
+using ProjectBase = Garnevo.Publisher2.Projects.ProjectBase;
+using LocalizationViewModels;
+using UiCultures;
+using ___codefort;
 
 namespace Garnevo.Publisher2.ViewModels.AppSettings
 {
@@ -81,7 +85,7 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
                 // code page, the entry is simply moved to the front again.
                 index = sortedEncodings.FindIndex(enc => enc.CodePage == AuxLib.DefaultFtpEncoding.CodePage);
                 sortedEncodings.MoveItemAtIndexToFirst(index);
-                index = sortedEncodings.FindIndex(enc => enc.CodePage == AppPreferences.Ftp.FtpCommandEncoding.CodePage);
+                index = sortedEncodings.FindIndex(enc => enc.CodePage == AppPreferences.Upload.FtpCommandEncoding.CodePage);
                 sortedEncodings.MoveItemAtIndexToFirst(index);
                 return sortedEncodings;
             }
@@ -151,7 +155,7 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
             RisePropertyChangedEvents();
             // The Italian-without-Japanese-server warning appears only when the
             // UpdateAutomatically property itself changes, not on every preference change.
-            if (e.PropertyName == AppPreferences.CommonPreferences.UpdateAutomaticallyProperty.PropertyName) SetUpdateAutomatically();
+            if (e.PropertyName == nameof(AppPreferences.SystemSettings.AutoDownloadUpdates)) SetUpdateAutomatically();
         }
 
         void RisePropertyChangedEvents()
@@ -197,20 +201,20 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
             switch ((AppPreferencesTab)e.Parameter)
             {
                 case AppPreferencesTab.Common:
-                    e.CanExecute = !IsDefault<AppPreferences.CommonPreferences>(AppPreferences.Common);
+                    e.CanExecute = !IsDefault<AppPreferences.CommonSettings>(AppPreferences.Common);
                     // This can-execute check writes to the preferences: an empty CultureName is
                     // filled from the registered locale selector before the comparison.
-                    if (AppPreferences.Common.CultureName.IsNullOrEmpty()) AppPreferences.Common.CultureName = PrefsEditorValidationFromTag<LocaleSelectorViewModel>().SelectedItem;
+                    if (AppPreferences.Common.CurrentCultureName.IsNullOrEmpty()) AppPreferences.Common.CurrentCultureName = PrefsEditorValidationFromTag<LocaleSelectorViewModel>().SelectedItem;
                     e.CanExecute |= LocaleSelectorVm.SelectedItem != PrefsEditorValidationFromTag<LocaleSelectorViewModel>().SelectedItem;
                     break;
                 case AppPreferencesTab.Import:
-                    e.CanExecute = !IsDefault<AppPreferences.ImportProfilesPreferences>(AppPreferences.ImportProfiles);
+                    e.CanExecute = !IsDefault<AppPreferences.ImportProfilesSettings>(AppPreferences.ImportProfiles);
                     break;
-                case AppPreferencesTab.Ftp:
-                    e.CanExecute = !IsDefault<AppPreferences.FtpPreferences>(AppPreferences.Ftp);
+                case AppPreferencesTab.Upload:
+                    e.CanExecute = !IsDefault<AppPreferences.FtpSettings>(AppPreferences.Upload);
                     break;
                 case AppPreferencesTab.System:
-                    e.CanExecute = !IsDefault<AppPreferences.SystemPreferences>(AppPreferences.System);
+                    e.CanExecute = !IsDefault<AppPreferences.SystemSettings>(AppPreferences.System);
                     e.CanExecute |= !IsDefault<UserPreferences.SystemPreferences>(UserPreferences.System);
                     // The System tab also counts a non-default work folder and debug logging being
                     // off, because those two live outside AppPreferences.
@@ -218,18 +222,18 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
                     e.CanExecute |= !IsDebugVerbosityOn;
                     break;
                 case AppPreferencesTab.PublicationSkins:
-                    e.CanExecute = !IsDefault<AppPreferences.PublicationSkinsPreferences>(AppPreferences.PublicationSkins);
+                    e.CanExecute = !IsDefault<AppPreferences.PublicationSkinSettings>(AppPreferences.PublicationSkins);
                     // The registered PublicationSkinsPreferences entry is the reference for the
                     // skin selectors' current choices.
-                    var prefs = PrefsEditorValidationFromTag<AppPreferences.PublicationSkinsPreferences>();
-                    e.CanExecute |= CatalogSkinSelectorVm.SelectedItem != prefs.CatalogSkinId;
-                    e.CanExecute |= MagazineSkinSelectorVm.SelectedItem != prefs.MagazineSkinId;
-                    e.CanExecute |= DocumentSkinSelectorVm.SelectedItem != prefs.DocumentSkinId;
-                    e.CanExecute |= BookSkinSelectorVm.SelectedItem != prefs.BookSkinId;
-                    e.CanExecute |= PhotoAlbumSkinSelectorVm.SelectedItem != prefs.PhotoAlbumSkinId;
+                    var prefs = PrefsEditorValidationFromTag<AppPreferences.PublicationSkinSettings>();
+                    e.CanExecute |= CatalogSkinSelectorVm.SelectedItem != prefs.CatalogPublicationSkin;
+                    e.CanExecute |= MagazineSkinSelectorVm.SelectedItem != prefs.MagazinePublicationSkin;
+                    e.CanExecute |= DocumentSkinSelectorVm.SelectedItem != prefs.DocumentPublicationSkin;
+                    e.CanExecute |= BookSkinSelectorVm.SelectedItem != prefs.BookPublicationSkin;
+                    e.CanExecute |= PhotoAlbumSkinSelectorVm.SelectedItem != prefs.PhotoAlbumPublicationSkin;
                     break;
                 case AppPreferencesTab.Experimental:
-                    e.CanExecute = !IsDefault<AppPreferences.ExperimentalPreferences>(AppPreferences.Experimental);
+                    e.CanExecute = !IsDefault<AppPreferences.ExperimentalSettings>(AppPreferences.Experimental);
                     break;
                 case AppPreferencesTab.Update:
                     break;
@@ -264,8 +268,8 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
                                                                                        null, ProjectBase.ProjectType.PhotoAlbum, null);
                     NotifyPropertyChanged(ImagesProfilesChangedArgs);
                     break;
-                case AppPreferencesTab.Ftp:
-                    AppPreferences.ResetFtp();
+                case AppPreferencesTab.Upload:
+                    AppPreferences.Upload.ResetDefaults();
                     break;
                 case AppPreferencesTab.System:
                     AppPreferences.ResetSystem();
@@ -291,15 +295,15 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
 
         void UpdateSelectedPublicationSkins()
         {
-            CatalogSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.CatalogSkinId;
+            CatalogSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.CatalogPublicationSkin;
             NotifyPropertyChanged(CatalogSkinChangedArgs);
-            MagazineSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.MagazineSkinId;
+            MagazineSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.MagazinePublicationSkin;
             NotifyPropertyChanged(MagazineSkinChangedArgs);
-            DocumentSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.DocumentSkinId;
+            DocumentSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.DocumentPublicationSkin;
             NotifyPropertyChanged(DocumentSkinChangedArgs);
-            BookSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.BookSkinId;
+            BookSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.BookPublicationSkin;
             NotifyPropertyChanged(BookSkinChangedArgs);
-            PhotoAlbumSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.PhotoAlbumSkinId;
+            PhotoAlbumSkinSelectorVm.SelectedItem = AppPreferences.PublicationSkins.PhotoAlbumPublicationSkin;
             NotifyPropertyChanged(PhotoAlbumSkinChangedArgs);
         }
 
@@ -317,12 +321,12 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
             if (!IsValid(WorkFolderPathArgs, DocsFolderPathArgs)) return;
             if (!SwitchWorkFolder(WorkFolderPath))
             {
-                new Message(MessageBoxIcon2.Error, Translations.UI.AppSettings.AppPreferencesWindow.WorkFolderError, null).Show();
+                new Message(MessageBoxIcon.Error, Translations.UI.AppSettings.AppPreferencesWindow.WorkFolderError, null).Show();
                 return;
             }
             if (!SwitchWorkFolder(DocsFolderPath))
             {
-                new Message(MessageBoxIcon2.Error, Translations.UI.AppSettings.AppPreferencesWindow.UserDocsFolderError, null).Show();
+                new Message(MessageBoxIcon.Error, Translations.UI.AppSettings.AppPreferencesWindow.UserDocsFolderError, null).Show();
                 return;
             }
             // An empty string means no migration is pending. Otherwise the new folder is stored
@@ -330,12 +334,12 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
             Settings.Default.MigrationWorkFolder = Settings.Default.WorkFolderPath != WorkFolderPath ? WorkFolderPath : string.Empty;
             Settings.Default.LogVerbosityLevel = IsDebugVerbosityOn ? 0 : 1;
             AppPreferences.MergeCommon();
-            AppPreferences.PublicationSkins.MagazineSkinId = MagazineSkinSelectorVm.SelectedItem;
-            AppPreferences.PublicationSkins.DocumentSkinId = DocumentSkinSelectorVm.SelectedItem;
-            AppPreferences.PublicationSkins.BookSkinId = BookSkinSelectorVm.SelectedItem;
-            AppPreferences.PublicationSkins.PhotoAlbumSkinId = PhotoAlbumSkinSelectorVm.SelectedItem;
-            AppPreferences.PublicationSkins.CatalogSkinId = CatalogSkinSelectorVm.SelectedItem;
-            AppPreferences.Common.CultureName = LocaleSelectorVm.SelectedItem;
+            AppPreferences.PublicationSkins.MagazinePublicationSkin = MagazineSkinSelectorVm.SelectedItem;
+            AppPreferences.PublicationSkins.DocumentPublicationSkin = DocumentSkinSelectorVm.SelectedItem;
+            AppPreferences.PublicationSkins.BookPublicationSkin = BookSkinSelectorVm.SelectedItem;
+            AppPreferences.PublicationSkins.PhotoAlbumPublicationSkin = PhotoAlbumSkinSelectorVm.SelectedItem;
+            AppPreferences.PublicationSkins.CatalogPublicationSkin = CatalogSkinSelectorVm.SelectedItem;
+            AppPreferences.Common.CurrentCultureName = LocaleSelectorVm.SelectedItem;
             // Profiles are replaced wholesale. The existing ones are copied with ToArray before
             // deletion so the collection is not modified while it is being enumerated. The new
             // ones are added in name order.
@@ -346,19 +350,19 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
                 AppPreferences.ImportProfiles.AddProfile(profile);
             // The selected profiles are cast to the concrete types, which throws if the selection
             // box holds another profile type.
-            AppPreferences.ImportProfiles.Default = (ImportProfile2)PdfProfilesSelectionBoxVm.SelectedProfile;
+            AppPreferences.ImportProfiles.Default = (PdfImportSettings.ImportProfile)PdfProfilesSelectionBoxVm.SelectedProfile;
             var imagesProfiles = ImagesProfilesSelectionBoxVm.Items.OrderBy(p => p.Name).ToArray();
-            foreach (var profile in AppPreferences.ImportProfiles.ImagesProfiles.ToArray())
+            foreach (var profile in AppPreferences.ImportProfiles.ImageProfiles.ToArray())
                 AppPreferences.ImportProfiles.DeleteProfile(profile);
             foreach (var profile in imagesProfiles)
                 AppPreferences.ImportProfiles.AddProfile(profile);
-            AppPreferences.ImportProfiles.ImagesDefault = (ImportProfile)ImagesProfilesSelectionBoxVm.SelectedProfile;
+            AppPreferences.ImportProfiles.ImagesDefault = (ImportProfileModels.ImportProfile)ImagesProfilesSelectionBoxVm.SelectedProfile;
             if (RestartInfo.IsCurrentCultureChanged)
             {
                 // When the culture changed, CultureName is normalized to the catalog's name for
                 // the current culture. If the catalog has no match, the selector's value is kept.
                 var newCulture = LocaleSelectorVm.Cultures.FindByName(AppPreferences.Common.CurrentCulture.Name).FirstOrDefault();
-                if (newCulture != null) AppPreferences.Common.CultureName = newCulture.Name;
+                if (newCulture != null) AppPreferences.Common.CurrentCultureName = newCulture.Name;
             }
             Result = MessageResult.OK;
             Close();
