@@ -62,6 +62,7 @@ namespace Launcher
             ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(new ErrorReportHost(reporter));
             ServiceRegistry.ANXkoKdcSBK(new FtpService());
             ServiceRegistry.ANXkoKdcSBK(new SettingsRepository());
+            ServiceRegistry.ANXkoKdcSBK(Garnevo.Publisher2.AppSettings.UserPreferences.Current);
 
             CheckTrial();
             Run(args);

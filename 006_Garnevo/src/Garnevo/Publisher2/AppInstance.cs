@@ -1,4 +1,10 @@
 using System;
+using System.Windows;
+using ContentSources;
+using Garnevo.Publisher2.AppSettings;
+using Garnevo.Publisher2.Properties;
+using Garnevo.Publisher2.ViewModels.AppSettings;
+using ___codefort;
 using Garnevo.Publisher2.UI.AppSettings;
 using Garnevo.Publisher2.UI.CustomControls.PropertyBrowser.Data.PropertyViewModels;
 
@@ -22,11 +28,27 @@ namespace Garnevo.Publisher2
         public event EventHandler FtpBrowseRequested;
 
         /// <summary>
-        /// Shows the application preferences.
+        /// Shows the application preferences: the settings dialog edits the program's preferences,
+        /// joined to its window as the start joins the main window. OK stores them with the program
+        /// settings it set (the work folder to switch to, the log level); any other end drops the
+        /// dialog's changes.
         /// </summary>
         public void OpenSettings()
         {
-            new AppPreferencesWindow().ShowDialog();
+            var viewModel = new AppSettingsViewModel(AppPreferences.Default, AppPreferences.RestartInfo, UserPreferences.Current, ContentSource.Common);
+            var window = new AppPreferencesWindow { DataContext = viewModel, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            viewModel.BindWindow(window);
+            viewModel.AddCommandBindings(window.CommandBindings);
+            viewModel.RequestClose += (sender, e) => window.Close();
+            window.ShowDialog();
+            viewModel.Dispose();
+            if (viewModel.Result == MessageResult.OK)
+            {
+                viewModel.AppPreferences.Apply();
+                Settings.Default.Save();
+            }
+            else
+                viewModel.AppPreferences.Revert();
         }
 
         public void FtpBrowseCommandExecuted()
