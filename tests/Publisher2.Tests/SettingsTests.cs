@@ -92,5 +92,24 @@ namespace Publisher2.Tests
             Assert.False(empty.IsValid);
             Assert.False(string.IsNullOrEmpty(empty.ErrorContent as string));
         }
+
+        [Fact]
+        public void AWorkFolderChosenInTheSettingsTakesEffectAtTheNextStart()
+        {
+            var settings = Garnevo.Publisher2.Properties.Settings.Default;
+            string before = settings.WorkFolderPath;
+            try
+            {
+                settings.MigrationWorkFolder = Path.Combine(Path.GetTempPath(), "P2Work");
+                Launcher.Program.SwitchWorkFolder();
+                Assert.Equal(Path.Combine(Path.GetTempPath(), "P2Work"), settings.WorkFolderPath);
+                Assert.Equal(string.Empty, settings.MigrationWorkFolder);
+            }
+            finally
+            {
+                settings.WorkFolderPath = before;
+                settings.Save();
+            }
+        }
     }
 }

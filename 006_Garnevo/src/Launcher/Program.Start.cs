@@ -184,6 +184,7 @@ namespace Launcher
         private static void Run(string[] args)
         {
             instanceMutex = new Mutex(false, InstanceMutexName);
+            SwitchWorkFolder();
 
             ILogSink sink = ServiceLocator.Resolve<ILogSink>();
             foreach (ReportProperty line in new StartupLogger(args).Properties)
@@ -205,6 +206,20 @@ namespace Launcher
             shell.InitializeCommands();
             shell.NavigateToDefaultPage();
             host.Run(window);
+        }
+
+        /// <summary>
+        /// A work folder chosen in the settings (AppSettingsViewModel) takes effect at the next
+        /// start.
+        /// </summary>
+        internal static void SwitchWorkFolder()
+        {
+            Garnevo.Publisher2.Properties.Settings settings = Garnevo.Publisher2.Properties.Settings.Default;
+            if (string.IsNullOrEmpty(settings.MigrationWorkFolder))
+                return;
+            settings.WorkFolderPath = settings.MigrationWorkFolder;
+            settings.MigrationWorkFolder = string.Empty;
+            settings.Save();
         }
 
         private static Host2 GetHost()

@@ -616,6 +616,7 @@ namespace PublisherProjectUi
             commandBindings.Add(new CommandBinding(HideHtml5SlowPublicationNoticeCommand, OnHideNoticeExecuted));
             _PageBrowserVm.AddCommandBindings(commandBindings);
             _FlashTunerVm.AddCommandBindings(commandBindings);
+            commandBindings.Add(new CommandBinding(ApplicationCommands.Properties, OnShowOptionsExecuted));
         }
 
         public override void InitializeUI()
@@ -982,6 +983,7 @@ namespace PublisherProjectUi
 
         private static void OnShowOptionsExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            Garnevo.Publisher2.AppInstance.Current.OpenSettings();
         }
 
         /// <summary>
