@@ -2,7 +2,6 @@ namespace ProjectManifest
 {
     using System.Collections.Generic;
     using Collections5;
-    using DependencyStorage;
     using Documents.EmbeddedFiles;
     using Fonts.Metadata;
     using lVWRoDesLul7kGBVXQL;
@@ -32,7 +31,7 @@ namespace ProjectManifest
 
 		/// <remarks/>
 		[SerializeChildTreeNode(AlternateTreeNodeName = "DependenciesData")]
-		public DependencyStore Dependencies { get; set; }
+		public ___codefort.DependenciesStore Dependencies { get; set; }
 
 		/// <remarks/>
 		[SerializeChildTreeNodeList(ListNodeName = "Files")]
