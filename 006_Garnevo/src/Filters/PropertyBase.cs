@@ -71,7 +71,7 @@ namespace Filters
 
     private readonly Type storedType;
 
-    public object Value { get; private set; }
+    public object Value { get; protected set; }
 
     protected PropertyBase(string ColumnName)
     {

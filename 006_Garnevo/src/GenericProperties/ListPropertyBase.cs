@@ -14,6 +14,20 @@ namespace GenericProperties
   {
     private List<TELEMENT> values;
 
+    /// <summary>
+    /// The list's elements; a set sequence is kept as a list of its own.
+    /// </summary>
+    protected IEnumerable<TELEMENT> Values
+    {
+      get { return values; }
+      set { values = value == null ? null : new List<TELEMENT>(value); }
+    }
+
+    /// <summary>
+    /// Whether the property is a custom one; a clone carries the flag over.
+    /// </summary>
+    public bool Custom { get; set; }
+
     public sealed override Type ValueType
     {
       get

@@ -5,7 +5,6 @@ using Filters;
 using GenericProperties;
 
 using Garnevo.Utilities.XmlSerialization;
-using Garnevo.Utilities.XmlSerialization.Extensions;
 
 #endregion
 
@@ -36,7 +35,7 @@ namespace Properties3
 		/// </summary>
 		public override PropertyBase Clone()
 		{
-			System.Uri valueClone = this.Value;
+			System.Uri valueClone = (System.Uri)this.Value;
 
 			if (!this.Value.IsNull())
 				valueClone = new System.Uri(this.Value.ToString());
