@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using BookPages;
 using Labels;
+using QyyWlDc6HUa7cuZm8bXC = BookPages;
 using Garnevo.Utilities.Reporting.ErrorProcessing;
 
 namespace Publishing.Pipeline
@@ -35,7 +36,7 @@ namespace Publishing.Pipeline
 
         protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection TempPath;
 
-        private readonly Handlers.CommandHandler commandHandler;
+        private readonly CommandHandling.ICommandHandler commandHandler;
 
         private readonly Logging4.LoggingScope loggingScope;
 
@@ -86,7 +87,7 @@ namespace Publishing.Pipeline
             return true;
         }
 
-        protected void AddSection(iQcAJT9fhNv4KCtBrtN.PlatformSections platform, QyyWlDc6HUa7cuZm8bXC.BookSection section)
+        protected void AddSection(PlatformSections platform, QyyWlDc6HUa7cuZm8bXC.BookSection section)
         {
         }
 
