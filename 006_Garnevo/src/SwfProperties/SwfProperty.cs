@@ -30,6 +30,14 @@ namespace SwfProperties
         {
         }
 
+        /// <summary>
+        /// The name of the property's type as the SWF knows it: its class name.
+        /// </summary>
+        public string Type
+        {
+            get { return GetType().Name; }
+        }
+
         public abstract bool Matches(SwfBinding.PropertyBinding binding);
     }
 }

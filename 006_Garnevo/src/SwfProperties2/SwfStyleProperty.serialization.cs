@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Sessions.Secrets;
 using ConfigModel;
-using Garnevo.Utilities.ReflectionExtensions;
+using TypeReflectionExtensions;
 using Garnevo.Utilities.XmlSerialization;
 using PropertiesConverter;
 using SwfBinding;
