@@ -4,21 +4,38 @@ using System.Collections.Generic;
 namespace ContainerModels
 {
     /// <summary>
-    /// Abstract base for interop containers. Subclasses carry the "SwfInterop" tree node attribute
+    /// Base for interop containers. Subclasses carry the "SwfInterop" tree node attribute
     /// themselves, because this class declares none.
     /// </summary>
-    internal abstract class ContainerNodeBase: SwfElements.SwfElement
+    internal class ContainerNodeBase: SwfElements.SwfElement
         {
+        protected ContainerNodeBase()
+        {
+        }
+
+        /// <summary>
+        /// A container made in code (NamedPropertyBinding.Format): the given root address, the
+        /// given text as its id, and the name of the text's encoding.
+        /// </summary>
+        public ContainerNodeBase(Uri root, string containerId, string encoding)
+        {
+            Root = root.ToString();
+            ContainerId = containerId;
+            Encoding = encoding;
+        }
+
+        public string Encoding { get; private set; }
+
         /// <summary>
         /// The setter is protected, so only derived nodes can assign the root.
         /// </summary>
         [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Root")]		
         public System.String Root
-		 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return null; }  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] protected set { ; } }
+		 { get; protected set; }
 
         [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ContainerId")]		
         public System.String ContainerId
-		 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return null; }  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] protected set { ; } }
+		 { get; protected set; }
         }
 }
 
