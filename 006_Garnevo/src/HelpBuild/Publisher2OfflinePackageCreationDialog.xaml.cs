@@ -24,6 +24,14 @@ namespace HelpBuild
         /// </summary>
         /// <value><c>true</c> if [use default file]; otherwise, <c>false</c>.</value>
         public bool UseDefaultFile { get; set; }
+
+        /// <summary>
+        /// The options of an offline package hold no book pages.
+        /// </summary>
+        IEnumerable<Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage> Collections5.IEditorSession.BookPages
+        {
+            get { return null; }
+        }
         /// <summary>
         /// Gets or sets the name of the default file.
         /// </summary>

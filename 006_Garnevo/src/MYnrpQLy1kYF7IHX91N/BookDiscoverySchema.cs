@@ -3,7 +3,7 @@ using System.Linq;
 using ConfigModel;
 using Discovery.Base;
 using Links4;
-using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using Garnevo.Utilities.XmlSerialization;
 using Visitors;
 

@@ -14,6 +14,14 @@ namespace ___codefort
         {
             get { return Book; }
         }
+
+        /// <summary>
+        /// The pages of the book (read by a discovery schema); none without a book.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage> BookPages
+        {
+            get { return Book == null ? null : Book.Pages; }
+        }
     }
 }
 

@@ -6,5 +6,9 @@ namespace Collections5
 	/// </summary>
 	internal interface IEditorSession
 	{
+		/// <summary>
+		/// The pages of the book the session holds; null when it holds none.
+		/// </summary>
+		System.Collections.Generic.IEnumerable<Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage> BookPages { get; }
 	}
 }

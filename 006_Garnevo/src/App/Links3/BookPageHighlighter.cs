@@ -35,5 +35,10 @@ namespace Links4
         public int Bottom { get; set; }
 
         public TextItem TextItem { get; set; }
+
+        /// <summary>
+        /// The tree node the link stands for, whose properties a discovery schema lists.
+        /// </summary>
+        public Visitors.TreeNodeBase Node { get; set; }
     }
 }

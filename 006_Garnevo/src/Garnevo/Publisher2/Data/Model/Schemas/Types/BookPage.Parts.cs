@@ -51,6 +51,9 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
                 PageFiles.SourceFile.Path = path;
         }
 
+        /// <summary>The links highlighted on the page, each on the node whose properties it navigates to.</summary>
+        public IEnumerable<Links4.BookPageHighlighter> Highlighters { get; set; }
+
         /// <summary>The preview's side of the page.</summary>
         public SoundArrayElement Element { get; private set; }
 
