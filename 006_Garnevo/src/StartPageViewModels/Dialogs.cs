@@ -65,11 +65,12 @@ namespace Garnevo.Publisher2.Publishing.BusinessLogic
     internal static class BusinessLogicUtils
     {
         /// <summary>
-        /// The window in which the command was raised, else the application's main window.
+        /// The window in which the command was raised, else (and without a command, as for files
+        /// dropped on the start page) the application's main window.
         /// </summary>
         public static Window GetWinFromCommandArgs(System.Windows.Input.ExecutedRoutedEventArgs e)
         {
-            var source = (e.OriginalSource ?? e.Source) as DependencyObject;
+            var source = (e?.OriginalSource ?? e?.Source) as DependencyObject;
             return (source != null ? Window.GetWindow(source) : null) ?? Application.Current?.MainWindow;
         }
     }

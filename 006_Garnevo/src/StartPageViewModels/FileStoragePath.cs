@@ -89,12 +89,18 @@ namespace Garnevo.Publisher2.Repository
 
     /// <summary>
     /// A node of the start page's projects tree: a project file (File) or a folder (File null).
+    /// Folder is a folder node's folder, or the folder that holds the file.
     /// </summary>
     internal interface ITreeOfPathsNode
     {
         FileStoragePath File { get; }
 
         FolderStoragePath Folder { get; }
+
+        /// <summary>
+        /// Takes the node's project, or each project of a folder node, off the recent projects.
+        /// </summary>
+        void RemoveFromRecents(UserPreferences.HistoryPreferences history);
     }
 
     /// <summary>

@@ -12,5 +12,7 @@ namespace Garnevo.Publisher2.Commands
         public static readonly RoutedUICommand OpenRecent = new RoutedUICommand("Open recent", "OpenRecent", typeof(PublisherAppCommands));
 
         public static readonly RoutedUICommand OpenLocalExisting = new RoutedUICommand("Open existing project", "OpenLocalExisting", typeof(PublisherAppCommands));
+
+        public static readonly RoutedUICommand MergeLocalExisting = new RoutedUICommand("Merge a master into a new project", "MergeLocalExisting", typeof(PublisherAppCommands));
     }
 }

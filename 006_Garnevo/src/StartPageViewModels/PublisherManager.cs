@@ -1,4 +1,5 @@
 using App.Books2;
+using Garnevo.Publisher2.Publ.Client.Exceptions;
 using Garnevo.Publisher2.Interfaces;
 using Garnevo.Publisher2.ViewModels.Main.OperationObserver;
 
@@ -7,9 +8,9 @@ namespace Garnevo.Publisher2.ViewModels.PublicationManager
     /// <summary>
     /// Stand-in for the publisher manager's work with the publication server: merging a master
     /// into a new project and restoring a project from a published publication run against that
-    /// server, which is not part of this build. Each such operation fails (false); the restore
-    /// check cancels when no publication is selected and else sees no obstacle; the original
-    /// publisher's template counts as current.
+    /// server, which is not part of this build. Each such operation fails with the server's error,
+    /// which the operation's window shows the user; the restore check cancels when no publication
+    /// is selected and else sees no obstacle; the original publisher's template counts as current.
     /// </summary>
     internal class PublisherManager
     {
@@ -17,7 +18,7 @@ namespace Garnevo.Publisher2.ViewModels.PublicationManager
 
         public bool GetMergeMasterForNewProject(OperationStep step)
         {
-            return false;
+            throw ServerUnavailable();
         }
 
         public RestoreCheck CheckIfWeCanRestore(BookDetails publication)
@@ -27,7 +28,12 @@ namespace Garnevo.Publisher2.ViewModels.PublicationManager
 
         public bool ExtractPublication(BookDetails publication)
         {
-            return false;
+            throw ServerUnavailable();
+        }
+
+        private static PublServerException ServerUnavailable()
+        {
+            return new PublServerException("The publication server cannot be reached.");
         }
     }
 

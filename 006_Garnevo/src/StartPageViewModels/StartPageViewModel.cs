@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
@@ -29,6 +30,7 @@ using Garnevo.Publisher2.ViewModels.Main.StartPage.QuickStart;
 using Garnevo.Publisher2.ViewModels.Main.Updater;
 using Garnevo.Publisher2.ViewModels.PublicationManager;
 using Garnevo.Utilities;
+using VideoFormats;
 using Translations;
 
 namespace StartPageViewModels
@@ -39,12 +41,12 @@ namespace StartPageViewModels
         private IDisposable _unsubscriber = null;
         /// <summary>
         /// Keys are lower-cased so the view can match paths without regard to case. Pin lookups in
-        /// OnPinProject_Executed compare the raw path and are case-sensitive, so a pin whose stored
-        /// case differs from the path built here is not seen as pinned.
+        /// OnPinProject_Executed match the same lower-cased keys, so the toggle agrees with the view.
         /// </summary>
         public static readonly PropertyChangedEventArgs SelectedTabIndexChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<StartPageViewModel>(x => x.SelectedTabIndex);
         public static readonly PropertyChangedEventArgs SelectedTabChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<StartPageViewModel>(x => x.SelectedTab);
         public static readonly PropertyChangingEventArgs SelectedTabChangingArgs = NotifyPropertyBase.CreateChangingArgs<StartPageViewModel>(x => x.SelectedTab);
+        public static readonly PropertyChangedEventArgs RecentProjectsChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<StartPageViewModel>(x => x.RecentProjects);
 
         /// <summary>
         /// Computed afresh on each read, and nothing is cached. Raise PinnedProjectsChangedArgs
@@ -54,6 +56,12 @@ namespace StartPageViewModels
         {
             return i.ToLower();
         });
+
+        /// <summary>
+        /// The recent projects (History) as a tree of their folders, pins marked and first.
+        /// Computed afresh on each read, like PinnedProjects.
+        /// </summary>
+        public List<TreeOfPathsFolder> RecentProjects => TreeOfPathsFolder.FromPaths(Current.History.RecentProjectsPaths, PinnedProjects);
 
 
         public OperationViewModel OperationObserverVm { get; }
@@ -75,9 +83,15 @@ namespace StartPageViewModels
         }
 
         /// <summary>
-        /// The files last dropped on the start page (StartPage.importDropArea).
+        /// The files last dropped on the start page (StartPage.importDropArea); they open at once.
         /// </summary>
-        public List<string> Files { get; set; }
+        public List<string> Files
+        {
+            get { return _files; }
+            set { _files = value; OnFilesDropped(value, default(VideoFormat)); }
+        }
+
+        private List<string> _files;
 
         public ICommand PinProjectCommand { get; set; }
         public ICommand RestoreFromPublCommand { get; set; }
@@ -93,23 +107,15 @@ namespace StartPageViewModels
             PinProjectCommand = new RoutedCommand();
             RestoreFromPublCommand = new RoutedCommand();
             OpenRecentFromContextMenuCommand = new RoutedCommand();
+            OpenContainingFolderCommand = new RoutedCommand();
+            RemoveFromRecentsCommand = new RoutedCommand();
         }
 
         public Func<IDataObject, bool> ValidateDragData => i =>
         {
             if (i.GetDataPresent(DataFormats.FileDrop))
             {
-                // Note that you can have more than one file.
-                var allowedExtensions = new List<string> { PublicationProject.FileExtension, ProjectBase.ArchiveFileExtension, PublicationOrProject.BothFileExtension }; 
-                // Every dropped file must have an allowed extension, and one bad file rejects the
-                // whole drop. An empty array passes, because All on an empty sequence is true.
-                // Path.GetExtension keeps the leading dot and Contains is case-sensitive, so a
-                // dropped file whose extension differs only in letter case is rejected.
-                return (i.GetData(DataFormats.FileDrop) as string[]).All(item =>
-                {
-                    var extension = Path.GetExtension(item);
-                    return allowedExtensions.Contains(extension);
-                });
+                return DroppedProjectFiles.AreAllAllowed(i.GetData(DataFormats.FileDrop) as string[]);
             }
             return false;
         };
@@ -147,6 +153,32 @@ namespace StartPageViewModels
             commandBindings.Add(new CommandBinding(PublisherAppCommands.OpenLocalExisting, OnOpenLocalExisting_Executed, OnOpen_CanExecute));
             commandBindings.Add(new CommandBinding(PinProjectCommand, OnPinProject_Executed, pinProject_CanExecute));
             commandBindings.Add(new CommandBinding(RestoreFromPublCommand, OnRestoreFromPubl_Executed));
+            commandBindings.Add(new CommandBinding(PublisherAppCommands.MergeLocalExisting, OnMergeLocalExisting_Executed, OnOpen_CanExecute));
+            commandBindings.Add(new CommandBinding(OpenContainingFolderCommand, OnOpenContainingFolder_Executed, pinProject_CanExecute));
+            commandBindings.Add(new CommandBinding(RemoveFromRecentsCommand, OnRemoveFromRecents_Executed, pinProject_CanExecute));
+        }
+
+        /// <summary>
+        /// Dropped project files open as a file chosen in the open dialog (OpenFile) does.
+        /// </summary>
+        protected override void OnFilesDropped(List<string> files, VideoFormat format)
+        {
+            foreach (var path in files)
+                new FileStoragePath(path).OpenOrStoreBasedOnType(PublisherAppCommands.OpenFile, null, "Failed to store dropped project");
+        }
+
+        private void OnOpenContainingFolder_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // A file node's folder is the one that holds it; a folder node opens itself.
+            var node = (ITreeOfPathsNode)e.Parameter;
+            RunCommandIfNotBusyInBox(sender, e, args => Process.Start(new ProcessStartInfo(node.Folder.BaseFullPath) { UseShellExecute = true }));
+        }
+
+        private void OnRemoveFromRecents_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            ((ITreeOfPathsNode)e.Parameter).RemoveFromRecents(Current.History);
+            Current.Save();
+            OnPropertyChanged(RecentProjectsChangedArgs);
         }
 
         private void OpenRecent_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -295,12 +327,12 @@ namespace StartPageViewModels
             {
                 // Folder
                 if (path.EndsWith(ProjectBase.ArchiveFileExtension)) path = path.GetPathBeforeLastDotIncludingDirAndBase();
-                if (InputProjectsManager.GetPinnedProjects().Contains(path))
+                if (PinnedProjects.Contains(path.ToLower()))
                     pinned = true;
             }
             else
             {
-                if (InputProjectsManager.GetPinnedProjects().Contains(path))
+                if (PinnedProjects.Contains(path.ToLower()))
                     pinned = true;
             }
 
@@ -310,6 +342,9 @@ namespace StartPageViewModels
                 UnPinProject(sender, e);
             else
                 PinProject(sender, e);
+
+            OnPropertyChanged(PinnedProjectsChangedArgs);
+            OnPropertyChanged(RecentProjectsChangedArgs);
         }
 
         private void PinProject(object sender, EventArgs e)

@@ -606,7 +606,10 @@ namespace Garnevo.Publisher2.AppSettings
 			// ----------------------------------------------------------------- //
 			public void UnpinProject(string path)
 			{
-				((ObservableCollection<string>)PinnedProjectsPaths).Remove(path);
+				// The start page matches pins without regard to case, so a pin goes whatever its case.
+				var pinned = (ObservableCollection<string>)PinnedProjectsPaths;
+				foreach (var stored in pinned.Where(p => string.Equals(p, path, StringComparison.OrdinalIgnoreCase)).ToList())
+					pinned.Remove(stored);
 			}
 
 			// ----------------------------------------------------------------- //

@@ -31,8 +31,8 @@ namespace Garnevo.Publisher2.UI.Main.StartPage
                 string[] files = (string[])data.GetData(DataFormats.FileDrop, true);
 
                 // A drop without file paths, or with an empty list, leaves the view model's
-                // current Files unchanged.
-                if ((files != null) && (files.Length > 0))
+                // current Files unchanged; so does a drop that ValidateDragData refuses.
+                if ((files != null) && (files.Length > 0) && vm.ValidateDragData(data))
                 {
                     // Files is replaced with a new list, so the view model never holds the array
                     // returned by GetData.
