@@ -34,9 +34,9 @@ namespace ___codefort
 
         // The collections of items the host shows, the main one first, and the opening of a start
         // page quick-start topic for one of them (QuickStartItemVM, helper-21). A plain stand-in of
-        // the host: it logs the request and opens no item of its own.
+        // the host: it holds one main collection of its own, logs the request and opens no item.
         private readonly System.Collections.Generic.List<ItemCollections.SeriesRecord> mainCollection =
-            new System.Collections.Generic.List<ItemCollections.SeriesRecord>();
+            new System.Collections.Generic.List<ItemCollections.SeriesRecord> { new ItemCollections.SeriesRecord() };
 
         public System.Collections.Generic.IList<ItemCollections.SeriesRecord> MainCollection
         {
