@@ -1,5 +1,6 @@
 using ___codefort;
 using Garnevo.Utilities.XmlSerialization;
+using SchemaDefaults = Garnevo.Publisher2.Data.Model.Schemas.Types.PageNumberGenerator;
 
 [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "DataSchema")]
 internal partial class DataSchema : DataSchemaBase

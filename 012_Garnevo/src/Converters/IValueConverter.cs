@@ -1,6 +1,7 @@
 namespace Converters
 {
-    public interface IValueConverter
+    // The serializer's field value converter: the serialization attributes take it as their ConverterType.
+    public interface IValueConverter : Garnevo.Utilities.XmlSerialization.TreeSerializationBase.IFieldValueConverter
     {
         /// <summary>
         /// ConvertFromString is meant to reverse ConvertToString for stored field values.
