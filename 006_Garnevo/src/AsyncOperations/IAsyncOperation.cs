@@ -3,9 +3,10 @@ namespace AsyncOperations
   using System;
 
   /// <summary>
-  /// Exposes error, state checks, cancellation and waiting for one operation.
+  /// Exposes error, state checks, cancellation and waiting for one operation (Cancel is declared
+  /// with the events in 012_Garnevo/src/AsyncOperations).
   /// </summary>
-  public interface IAsyncOperation : IDisposable
+  public partial interface IAsyncOperation : IDisposable
   {
     #region Properties
 
@@ -20,7 +21,6 @@ namespace AsyncOperations
     bool IsCanceled();
     bool IsFaulted();
     void Start();
-    void Cancel();
     void Wait();
     /// <summary>
     /// Returns false if the timeout passes before the operation ends.

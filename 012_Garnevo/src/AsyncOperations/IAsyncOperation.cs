@@ -11,7 +11,7 @@ namespace AsyncOperations
     /// Each outcome has its own event, and Ended is a separate event; Cancel has a form without and
     /// with a parameter.
     /// </summary>
-    public interface IAsyncOperation
+    public partial interface IAsyncOperation
     {
         bool IsBusy { get; }
         bool IsCancelable { get; }
