@@ -38,7 +38,7 @@ namespace App.Seeding
         /// <summary>
         /// Never assigned in this file, so it stays null unless set elsewhere in this class.
         /// </summary>
-        private static readonly ColorConversion2.ColorConverter2 Resolver;
+        private static readonly ColorConversion.ColorConverterBase Resolver;
         private static readonly Dictionary<string, Dictionary<string, string>> NestedStringMap = new Dictionary<string, Dictionary<string, string>>();
 
         private static readonly Dictionary<string, Dictionary<int, string>> IndexedStringMap = new Dictionary<string, Dictionary<int, string>>();
