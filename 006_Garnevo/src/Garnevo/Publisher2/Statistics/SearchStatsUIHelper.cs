@@ -2,9 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Garnevo.Publisher2.Tools.Plugins.Statistics;
-using Garnevo.Publisher2.Utils;
 using TextBatch;
+using EventInfo = Events3.EventBuilder;
 
 namespace Garnevo.Publisher2.Statistics
 {
