@@ -146,7 +146,9 @@ namespace Desktop.Shell
         protected override ClosingDecision confirmClosing()
         {
             Logout();
-            return CurrentPage == null || CurrentPage.ConfirmClose() ? ClosingDecision.Confirm : ClosingDecision.Cancel;
+            bool confirmed = CurrentPage == null || CurrentPage.ConfirmClose();
+            Garnevo.Publisher2.ApplicationShell.Instance.Value.IsApplicationClosing = confirmed;
+            return confirmed ? ClosingDecision.Confirm : ClosingDecision.Cancel;
         }
 
         protected override void onClosingCanceled(ClosingDecision ccr)
