@@ -2,16 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Garnevo.Features.VisitedPublicationPages.Entities.Contract;
-using Garnevo.Features.VisitedPublicationPages.Services.Contract;
-using Garnevo.Publisher2.BusinessLogic.Entities;
 using Garnevo.Publisher2.View;
-using Translations.Entities;
-using Translations.Services;
 using UITools;
-using UITools.Security;
-using Garnevo.Publisher2.Translations.Resources;
-using Garnevo.Publisher2.Framework.Notification.Contract;
 
 namespace Garnevo.Publisher2.DragDropLogic
 {
