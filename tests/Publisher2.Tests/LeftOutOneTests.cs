@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.IO;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using TableOfContents;
 using Xunit;
 
@@ -26,6 +28,22 @@ namespace Publisher2.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void AfterThePagesChangeAnEntryIsBrokenWhenItsPageIsNotInTheBook()
+        {
+            var book = new Book();
+            var schema = new DataSchema { Project = book };
+            var keptEntry = new TocItem(1) { Page = book.AddPage(new StubSource(new Size(10, 10))) };
+            var strayEntry = new TocItem(2) { Page = new Book().AddPage(new StubSource(new Size(10, 10))), IsBroken = false };
+            schema.Root.Attach(keptEntry);
+            schema.Root.Attach(strayEntry);
+
+            book.AddPage(new StubSource(new Size(10, 10)));
+
+            Assert.False(keptEntry.IsBroken);
+            Assert.True(strayEntry.IsBroken);
         }
     }
 }
