@@ -69,6 +69,26 @@ namespace Publisher2.Tests
         }
 
         [Fact]
+        public void RemovedPagesLeaveTheBookAndItsSavedProject()
+        {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            CreateProjectWithPages(path, 3);
+            var commands = new ProjectCommands();
+            commands.OpenProject(path);
+            Book book = commands.Project.Book;
+            int changes = 0;
+            book.PagesChanged += (sender, e) => changes++;
+
+            commands.RemovePages(new[] { book.Pages.ElementAt(1) });
+            Assert.True(changes > 0);
+            Assert.Equal(new[] { 1, 3 }, book.Pages.Select(page => page.PageNumber));
+            commands.SaveProject(path);
+
+            commands.OpenProject(path);
+            Assert.Equal(2, commands.Project.Book.PagesCount);
+        }
+
+        [Fact]
         public void AMissingOrDamagedProjectFileOpensNothing()
         {
             var commands = new ProjectCommands();

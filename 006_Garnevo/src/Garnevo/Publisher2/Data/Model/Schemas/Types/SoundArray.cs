@@ -60,11 +60,13 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
         }
 
         /// <summary>
-        /// True when at least one of the pages was there.
+        /// Takes the pages out; the preview accepts the call whether or not it was shown them.
         /// </summary>
         public bool RemovePages(IEnumerable<int> numbers)
         {
-            return numbers.ToList().Count(number => pageNumbers.Remove(number)) > 0;
+            foreach (int number in numbers.ToList())
+                pageNumbers.Remove(number);
+            return true;
         }
 
         /// <summary>
