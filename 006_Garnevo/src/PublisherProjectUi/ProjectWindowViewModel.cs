@@ -617,6 +617,8 @@ namespace PublisherProjectUi
             _PageBrowserVm.AddCommandBindings(commandBindings);
             _FlashTunerVm.AddCommandBindings(commandBindings);
             commandBindings.Add(new CommandBinding(ApplicationCommands.Properties, OnShowOptionsExecuted));
+            commandBindings.Add(new CommandBinding(ApplicationCommands.Help, OnShowHelpExecuted));
+            commandBindings.Add(new CommandBinding(Garnevo.Publisher2.Commands.ProjectWindowCommands.About, OnShowAboutExecuted));
         }
 
         public override void InitializeUI()
@@ -804,12 +806,21 @@ namespace PublisherProjectUi
             e.CanExecute = HasOpenProject();
         }
 
+        /// <summary>
+        /// Shows the user guide at its start.
+        /// </summary>
         private static void OnShowHelpExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            var window = new Garnevo.Publisher2.UI.Help.UserGuideWindow(Garnevo.Publisher2.UITools.HelpTopic.Generic) { Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            window.ShowDialog();
         }
 
+        /// <summary>
+        /// Shows the About text with the program's version.
+        /// </summary>
         private static void OnShowAboutExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            MessageBox.Show(string.Format(Garnevo.Publisher2.Translations.UI.Main.MainWindow.AboutTemplate, Garnevo.Publisher2.Globals.ProductVersion), Garnevo.Publisher2.Globals.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
         private void CanExecuteWhenNotBusy(object sender, CanExecuteRoutedEventArgs e)

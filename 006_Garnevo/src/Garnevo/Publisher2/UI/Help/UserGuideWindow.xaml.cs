@@ -12,6 +12,21 @@ namespace Garnevo.Publisher2.UI.Help
         private WebKit.WebKitBrowser webBrowser;
         private HelpTopic helpTopic;
 
+        /// <summary>
+        /// Shows the user guide at the topic's section: the browser is made and hosted here, and
+        /// goes to the guide's link once the window is loaded.
+        /// </summary>
+        internal UserGuideWindow(HelpTopic helpTopic)
+        {
+            this.InitializeComponent();
+            this.helpTopic = helpTopic;
+            this.webBrowser = new WebKit.WebKitBrowser();
+            this.webBrowser.Navigating += WebBrowser_Navigating;
+            this.webBrowser.Navigated += WebBrowser_Navigated;
+            this.wfWebBrowserHierarchy.Child = this.webBrowser;
+            this.Loaded += (sender, e) => Navigate();
+        }
+
         private void WebBrowser_Navigating(object sender, System.Windows.Forms.WebBrowserNavigatingEventArgs e)
         {
             string url = e.Url.ToString();
