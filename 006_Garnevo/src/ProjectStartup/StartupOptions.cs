@@ -1,21 +1,27 @@
 using System.Runtime.CompilerServices;
 namespace ProjectStartup
 {
+	/// <summary>
+	/// The choice of the startup dialog (ProjectWindowViewModel.ShowStartupDialog): a new project or
+	/// an existing one, and the project's path (null until one is chosen).
+	/// </summary>
 	internal class StartupOptions
 	{
-		/// <summary>
-		/// Reads always return true, the same as OpenProject, so both choices report selected.
-		/// </summary>
+		private bool createNewProject;
+		private bool openProject;
+		private string projectPath;
+
 		public bool CreateNewProject
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return createNewProject;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				createNewProject = value;
 			}
 		}
 
@@ -24,26 +30,25 @@ namespace ProjectStartup
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return openProject;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				openProject = value;
 			}
 		}
 
-		/// <summary>
-		/// Returns null, so callers must handle a missing path.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetProjectPath()
 		{
-			return null;
+			return projectPath;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetProjectPath(string value)
 		{
+			projectPath = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -178,6 +178,8 @@ namespace ProjectWizard
             // change on the selector reruns validation and refreshes OKCommand's can-execute
             // state.
             HtmlOrFlashSelectorVm.PropertyChanged += (a, b) => ValidateAll();
+            // The types a new project can be of, none chosen yet (as SelectedProjectType).
+            ProjectTypeSelectorVm = new ProjectTypePicker(ProjectType.None);
 
             var badLocationMessage = GetBadLocationSpecifiedMessage();
             // The folder rule checks the combined folder and name path, not the folder alone, so a
@@ -192,9 +194,9 @@ namespace ProjectWizard
             // Browse writes the chosen folder back into ProjectFolderPath and starts from its
             // current value.
             BrowseCommand = new RelayCommand(a => { var dialog = new System.Windows.Forms.FolderBrowserDialog { SelectedPath = ProjectFolderPath }; if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) this.ProjectFolderPath = dialog.SelectedPath; });
-            // OK does nothing itself; it only enables while IsValid holds, and the dialog result
-            // is read by whoever owns this view model.
-            OKCommand = new RelayCommand(a => { }, a => IsValid);
+            // OK ends the dialog with the result OK while IsValid holds; whoever owns this view
+            // model reads the result and the choices.
+            OKCommand = new RelayCommand(a => OperationCompleted(), a => IsValid);
         }
 
 
@@ -250,12 +252,16 @@ namespace ProjectWizard
         
 
         /// <summary>
-        /// Per-property on-demand checks always pass; real checks come from the rules added in the
-        /// constructor.
+        /// The folder rule registered in the constructor: the folder and the name together must make
+        /// a path the project's folder can have; other checks pass.
         /// </summary>
         protected override bool validatePropertyOnDemand(PropertyChangedEventArgs args, IList<string> errorMessages)
         {
-            return true;
+            if (args != ProjectFolderPathChangedArgs || (!string.IsNullOrWhiteSpace(ProjectFolderPath) && !string.IsNullOrWhiteSpace(ProjectName)
+                && ProjectFolderPath.IndexOfAny(System.IO.Path.GetInvalidPathChars()) < 0 && ProjectName.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0))
+                return true;
+            errorMessages.Add(GetBadLocationSpecifiedMessage().MessageText);
+            return false;
         }
 
 

@@ -619,6 +619,7 @@ namespace PublisherProjectUi
             commandBindings.Add(new CommandBinding(ApplicationCommands.Properties, OnShowOptionsExecuted));
             commandBindings.Add(new CommandBinding(ApplicationCommands.Help, OnShowHelpExecuted));
             commandBindings.Add(new CommandBinding(Garnevo.Publisher2.Commands.ProjectWindowCommands.About, OnShowAboutExecuted));
+            commandBindings.Add(new CommandBinding(ApplicationCommands.New, (sender, e) => ShowStartupDialog(), CanExecuteWhenNotBusy));
         }
 
         public override void InitializeUI()
@@ -671,8 +672,23 @@ namespace PublisherProjectUi
             return CloseProject(true, ProjectCloseOptions.Close);
         }
 
+        /// <summary>
+        /// Makes a book of the type at the path (its folder beside it) and opens it in this window;
+        /// a project that cannot be made is told to the user.
+        /// </summary>
         protected override void CreateProject(ProjectType projectType, string path, bool runThroughConfigDialog)
         {
+            try
+            {
+                Commands.ProjectFilePath = path;
+                _ProjectCommands.CreateProject(projectType, false);
+            }
+            catch (Exception e)
+            {
+                new Message(MessageBoxIcon.Error, string.Format(Garnevo.Publisher2.Translations.UI.Main.NewProjectDialog.DirectoryCreationFailed, e.Message, path), Title).Show();
+                return;
+            }
+            OpenProjectFromPath(path);
         }
 
         /// <summary>
@@ -784,8 +800,28 @@ namespace PublisherProjectUi
             return saved;
         }
 
+        /// <summary>
+        /// The new-project wizard, joined to its window as the start joins the main window. On its
+        /// OK the open project is closed (a changed one asks to be saved first) and a project of the
+        /// chosen type, at the chosen folder and name, is made and opens here. The options take the
+        /// choice: a new project and its path.
+        /// </summary>
         private void ShowStartupDialog(StartupOptions options = null)
         {
+            options = options ?? new StartupOptions();
+            var wizard = new ProjectWizard.ProjectWizardViewModel { ProjectFolderPath = Current.Paths.CreateProjectPath ?? Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) };
+            var window = new ProjectWizard.ProjectWizardWindow { DataContext = wizard, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            wizard.BindWindow(window);
+            wizard.AddCommandBindings(window.CommandBindings);
+            wizard.RequestClose += (sender, e) => window.Close();
+            window.ShowDialog();
+            wizard.Dispose();
+            if (wizard.GetDialogResult() != Dialogs3.ButtonResult.OK || !CloseProject(true, ProjectCloseOptions.NewProject))
+                return;
+            options.CreateNewProject = true;
+            options.SetProjectPath(System.IO.Path.Combine(wizard.ProjectFolderPath, wizard.ProjectName + Garnevo.Publisher2.Projects.PublicationProject.FileExtension));
+            Current.Paths.CreateProjectPath = wizard.ProjectFolderPath;
+            CreateProject(wizard.SelectedProjectType.GetValueOrDefault(), options.GetProjectPath(), false);
         }
 
         protected override bool HasOpenProject()
