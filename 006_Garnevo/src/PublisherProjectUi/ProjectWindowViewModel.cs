@@ -620,6 +620,7 @@ namespace PublisherProjectUi
             commandBindings.Add(new CommandBinding(ApplicationCommands.Help, OnShowHelpExecuted));
             commandBindings.Add(new CommandBinding(Garnevo.Publisher2.Commands.ProjectWindowCommands.About, OnShowAboutExecuted));
             commandBindings.Add(new CommandBinding(ApplicationCommands.New, (sender, e) => ShowStartupDialog(), CanExecuteWhenNotBusy));
+            commandBindings.Add(new CommandBinding(Garnevo.Publisher2.Commands.ProjectWindowCommands.ExportProject, OnExportExecuted, CanExecuteWhenProjectOpen));
         }
 
         public override void InitializeUI()
@@ -872,8 +873,17 @@ namespace PublisherProjectUi
         {
         }
 
+        /// <summary>
+        /// Exports the project as a project archive (.p2bpa) that the start page opens again; a
+        /// changed project asks to be saved first.
+        /// </summary>
         private void OnExportExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            string extension = ProjectBase.ArchiveFileExtension;
+            var dialog = new Microsoft.Win32.SaveFileDialog { Filter = "Project archives (*" + extension + ")|*" + extension, FileName = System.IO.Path.GetFileNameWithoutExtension(Commands.ProjectFilePath) + extension };
+            if (dialog.ShowDialog() != true)
+                return;
+            RunCommandIfNotBusyInBox(sender, e, args => RunAfterSaveCheck(() => Commands.ExportProject(dialog.FileName)));
         }
 
         private void OnSyncExecuted(object sender, ExecutedRoutedEventArgs e)

@@ -137,6 +137,20 @@ namespace App.ProjectCommands
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Packs the project's file and its folder into a project archive (.p2bpa), which the start
+        /// page unpacks and opens again.
+        /// </summary>
+        public void ExportProject(string archivePath)
+        {
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddFile(ProjectFilePath, string.Empty);
+                zip.AddDirectory(GetProjectFolder(ProjectFilePath), Path.GetFileNameWithoutExtension(ProjectFilePath));
+                zip.Save(archivePath);
+            }
+        }
+
         public void RunAction(Publishing.Html.HtmlPublicationInfo publicationInfo, object initializer)
         {
             throw new NotSupportedException();
