@@ -5,8 +5,7 @@ using VideoFormats;
 namespace FileSources2
 {
 	/// <summary>
-	/// SourceFiles has a private setter and this constructor does not assign it, so it is null on a
-	/// new instance.
+	/// The files an import takes (dropped files, for one); a new catalog starts with none.
 	/// </summary>
 	internal class SourceFileCatalog : PublicationSources.PublicationSourceBase
 	{
@@ -21,6 +20,7 @@ namespace FileSources2
 			VideoFormat pubType)
 			: base(profile, pubType)
 		{
+			SourceFiles = new RangeObservableCollection<System.IO.FileInfo>();
 		}
 	}
 }

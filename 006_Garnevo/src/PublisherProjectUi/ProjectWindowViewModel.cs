@@ -834,8 +834,37 @@ namespace PublisherProjectUi
         {
         }
 
+        /// <summary>
+        /// The files last dropped on the project window (the main window sets them); they go to the
+        /// page import.
+        /// </summary>
+        public List<string> Files
+        {
+            get { return _Files; }
+            set { _Files = value; OnFilesDropped(value, GetCurrentProject()); }
+        }
+
+        private List<string> _Files;
+
+        /// <summary>
+        /// Dropped files go to the open book's page import; an import that stops (past its page
+        /// cap) is told to the user with its error.
+        /// </summary>
         protected override void OnFilesDropped(List<string> files, VideoFormat format)
         {
+            if (!HasOpenProject())
+                return;
+            var source = new FileSources2.SourceFileCatalog(null, format);
+            foreach (string file in files)
+                source.SourceFiles.Add(new System.IO.FileInfo(file));
+            try
+            {
+                _ProjectCommands.Import(source);
+            }
+            catch (Exception e)
+            {
+                Message.FromException(e).Show();
+            }
         }
 
         private void CanExecuteWhenProjectOpen(object sender, CanExecuteRoutedEventArgs e)

@@ -132,9 +132,15 @@ namespace App.ProjectCommands
             Project = null;
         }
 
+        /// <summary>
+        /// Imports the source's files into the open book as pages (ImportOperation); past its page
+        /// cap the import stops with its error.
+        /// </summary>
         public void Import(PublicationSources.PublicationSourceBase importInfo, object initializer = null)
         {
-            throw new NotSupportedException();
+            var info = new ImportInfo();
+            info.SourceFiles.AddRange(((FileSources2.SourceFileCatalog)importInfo).SourceFiles.Select(file => file.FullName));
+            new OperationRunner(new ImportOperation(Project, info)).Run();
         }
 
         /// <summary>

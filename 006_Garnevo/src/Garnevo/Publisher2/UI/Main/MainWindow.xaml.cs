@@ -15,6 +15,18 @@ namespace Garnevo.Publisher2.UI.Main
         }
 
         /// <summary>
+        /// Files dropped on a project window are handed to it (ProjectWindowViewModel.Files); the
+        /// start page takes its own drops.
+        /// </summary>
+        private void OnPageDrop(object sender, System.Windows.DragEventArgs e)
+        {
+            var page = (DataContext as Desktop.Shell.ShellWindow)?.CurrentPage as PublisherProjectUi.ProjectWindowViewModel;
+            var files = e.Data.GetData(System.Windows.DataFormats.FileDrop, true) as string[];
+            if (page != null && files != null && files.Length > 0)
+                page.Files = new System.Collections.Generic.List<string>(files);
+        }
+
+        /// <summary>
         /// The start page's restore (StartPageViewModel): the publisher's template is older than
         /// the installed one; asks whether to download the new template first. True when the user
         /// wants it, and the restore then stops.
