@@ -1,0 +1,100 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using App.ProjectCommands;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using Garnevo.Publisher2.Repository;
+using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
+using Xunit;
+
+namespace Publisher2.Tests
+{
+    /// <summary>
+    /// The work beneath the project window's new project, export and file drop (the windows are
+    /// WPF, which Mono cannot run).
+    /// </summary>
+    [Collection("ServiceRegistry")]
+    public class ProjectScreensTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "p2screens" + Guid.NewGuid().ToString("N"));
+
+        public ProjectScreensTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            ___codefort.ServiceLocator.Unregister<___codefort.AppState>();
+            Directory.Delete(folder, true);
+        }
+
+        private string Image(string name)
+        {
+            string image = Path.Combine(folder, name + ".png");
+            using (var bitmap = new Bitmap(40, 60))
+                bitmap.Save(image, ImageFormat.Png);
+            return image;
+        }
+
+        private ProjectCommands CreateProject(string name, ProjectType type, int pages)
+        {
+            string path = Path.Combine(folder, name + ".p2bp");
+            var commands = new ProjectCommands { ProjectFilePath = path };
+            commands.CreateProject(type, true);
+            for (int i = 0; i < pages; i++)
+                commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = Image(name + i) });
+            commands.SaveProject(path);
+            return commands;
+        }
+
+        [Fact]
+        public void ANewProjectReopensWithItsTypesSettings()
+        {
+            CreateProject("Album", ProjectType.PhotoAlbum, 0);
+            CreateProject("Magazine", ProjectType.Magazine, 0);
+
+            var album = new ProjectCommands();
+            album.OpenProject(Path.Combine(folder, "Album.p2bp"));
+            Assert.True(album.Project.Book.IsSinglePageMode);
+            var magazine = new ProjectCommands();
+            magazine.OpenProject(Path.Combine(folder, "Magazine.p2bp"));
+            Assert.False(magazine.Project.Book.IsSinglePageMode);
+        }
+
+        [Fact]
+        public void AnExportedArchiveOpensFromTheStartPageAsTheSameProject()
+        {
+            var commands = CreateProject("Atlas", ProjectType.Magazine, 2);
+            commands.Project.Book.Pages.Last().DisplayNumber = "back";
+            commands.SaveProject(commands.ProjectFilePath);
+            string archive = Path.Combine(folder, "shared", "Atlas.p2bpa");
+            Directory.CreateDirectory(Path.GetDirectoryName(archive));
+            commands.ExportProject(archive);
+
+            // What the start page does with an archive it opens: unpack it beside it, open its project.
+            MethodInfo store = typeof(FileStoragePath).GetMethod("Store", BindingFlags.Instance | BindingFlags.NonPublic);
+            string project = (string)store.Invoke(new FileStoragePath(archive), null);
+            Assert.Equal(Path.Combine(folder, "shared", "Atlas", "Atlas.p2bp"), project);
+            var opened = new ProjectCommands();
+            opened.OpenProject(project);
+            Assert.Equal(2, opened.Project.Book.PagesCount);
+            Assert.Equal("back", opened.Project.Book.Pages.Last().DisplayNumber);
+        }
+
+        [Fact]
+        public void DroppedFilesStopAtTheImportsPageCapWithItsError()
+        {
+            var commands = CreateProject("Atlas", ProjectType.Magazine, 1);
+            var dropped = new FileSources2.SourceFileCatalog(null, VideoFormats.VideoFormat.Html5);
+            dropped.SourceFiles.Add(new FileInfo(Image("dropped")));
+
+            // The cap is a hidden number, so reading it fails: the import stops there, adding nothing.
+            Assert.Throws<FormatException>(() => commands.Import(dropped));
+            Assert.Equal(1, commands.Project.Book.PagesCount);
+        }
+    }
+}
