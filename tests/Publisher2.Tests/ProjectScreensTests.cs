@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using App.ProjectCommands;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using Garnevo.Publisher2.Repository;
@@ -76,8 +75,7 @@ namespace Publisher2.Tests
             commands.ExportProject(archive);
 
             // What the start page does with an archive it opens: unpack it beside it, open its project.
-            MethodInfo store = typeof(FileStoragePath).GetMethod("Store", BindingFlags.Instance | BindingFlags.NonPublic);
-            string project = (string)store.Invoke(new FileStoragePath(archive), null);
+            string project = new FileStoragePath(archive).Store();
             Assert.Equal(Path.Combine(folder, "shared", "Atlas", "Atlas.p2bp"), project);
             var opened = new ProjectCommands();
             opened.OpenProject(project);

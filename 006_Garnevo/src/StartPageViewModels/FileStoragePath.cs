@@ -59,7 +59,7 @@ namespace Garnevo.Publisher2.Repository
                 shell.OpenProject(project);
         }
 
-        private string Store()
+        internal string Store()
         {
             var folder = Path.Combine(Path.GetDirectoryName(FullPath), Path.GetFileNameWithoutExtension(FullPath));
             using (var zip = ZipFile.Read(FullPath))
