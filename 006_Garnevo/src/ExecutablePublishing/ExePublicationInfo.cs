@@ -9,5 +9,20 @@ namespace ExecutablePublishing
     internal class ExePublicationInfo : ExportItem
     {
         public override PublicationType Type => PublicationType.ToExe;
+
+        /// <summary>
+        /// The package's file name, without its extension.
+        /// </summary>
+        public string ExeFileName { get; set; }
+
+        /// <summary>
+        /// Whether the self-extracting executable is written.
+        /// </summary>
+        public bool MakeSfx { get; set; }
+
+        /// <summary>
+        /// Whether a zip archive is written besides.
+        /// </summary>
+        public bool PackToZip { get; set; }
     }
 }

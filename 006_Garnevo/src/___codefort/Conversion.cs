@@ -162,11 +162,14 @@ namespace ___codefort
 namespace ___codefort
 {
     /// <summary>
-    /// The head of a project file: the "ProjectInfo" node, read for its edition only.
+    /// The head of a project file: the "ProjectInfo" node, with its edition and the folder the
+    /// project was last published to.
     /// </summary>
     [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "ProjectInfo")]
     internal class ProjectFileHeader : EditionBase
     {
+        [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "PublicationFolder")]
+        public string PublicationFolder { get; set; }
     }
 
     /// <summary>

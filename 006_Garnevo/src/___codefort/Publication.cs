@@ -13,6 +13,27 @@ namespace ___codefort
         /// Whether a self-extracting archive is built besides the publication.
         /// </summary>
         public bool MakeSfx { get; set; }
+
+        /// <summary>
+        /// The folder the publication is written to; an offline package is made from its files.
+        /// </summary>
+        public string OutputFolder { get; set; }
+
+        /// <summary>
+        /// The settings of the HTML publication (its files folder and index encoding).
+        /// </summary>
+        public Publishing.Html.HtmlPublicationInfo Html { get; set; }
+
+        /// <summary>
+        /// The offline package's file, without its extension (".exe" for the self-extracting
+        /// archive, ".zip" for the archive).
+        /// </summary>
+        public string PackagePath { get; set; }
+
+        /// <summary>
+        /// Whether a zip archive of the publication is written besides.
+        /// </summary>
+        public bool PackToZip { get; set; }
     }
 
     /// <summary>

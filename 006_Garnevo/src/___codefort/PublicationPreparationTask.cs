@@ -1,3 +1,12 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using Garnevo.Features.PublicationExporting.DAL.Razor;
+using Garnevo.Features.PublicationExporting.DAL.Razor.PageContent;
+using Garnevo.Features.PublicationExporting.DAL.Razor.Settings;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
+
 namespace ___codefort
 {
 	internal partial class PublicationPreparationTask : CancellableOperation
@@ -52,6 +61,76 @@ namespace ___codefort
 			CurrentProgressManager.AddStep(TransferStep);
 			CurrentProgressManager.AddStep(CleanupStep);
 		}
+
+		/// <summary>
+		/// Builds the publication model from the open book (the ExecutionResult): the book's settings
+		/// and a page for each of its pages, whose image is copied into the output folder's files
+		/// folder.
+		/// </summary>
+		protected override void PerformExecution()
+		{
+			publicationState.State = PublicationStateKind.Publishing;
+			Book book = HostProject.Book;
+			var model = new RazorProjectModel
+			{
+				IsHtml5Publication = true,
+				PublicationName = string.IsNullOrEmpty(book.PublicationName) ? HostProject.Name : book.PublicationName,
+				PublicationType = (RazorPublicationType)HostProject.Type,
+				Settings = new RazorSettings
+				{
+					PublisherVersion = GetType().Assembly.GetName().Version,
+					IsMobileVersionCompatibilityOn = book.IsMobileVersionEnabled,
+					CharSet = publicationInfo.Html != null && publicationInfo.Html.IndexFileEncoding != null ? publicationInfo.Html.IndexFileEncoding.GetEncoding() : null
+				},
+				Styles = new RazorStyles { BookSize = new Size(book.Width, book.Height), NumerationOffset = book.NumerationOffset, FavIcon = book.IconUri }
+			};
+			model.initvars();
+			ReportProgress(GetProgressInfo(ReadStep).Complete());
+
+			string filesFolderName = publicationInfo.Html != null && !string.IsNullOrEmpty(publicationInfo.Html.AssetsFolderName) ? publicationInfo.Html.AssetsFolderName : "files";
+			Directory.CreateDirectory(Path.Combine(publicationInfo.OutputFolder, filesFolderName));
+			BookPage[] pages = book.Pages.ToArray();
+			var pageModels = new List<RazorPageModel>();
+			for (int i = 0; i < pages.Length; i++)
+			{
+				pageModels.Add(CreatePage(pages[i], filesFolderName));
+				ReportProgress(GetProgressInfo(TransferStep).At((i + 1) / (double)pages.Length));
+			}
+			model.Pages = pageModels;
+			ExecutionResult = model;
+			publicationState.State = PublicationStateKind.Published;
+			ReportProgress(GetProgressInfo(CleanupStep).Complete());
+			HandleExecutionResult();
+		}
+
+		/// <summary>
+		/// A page of the model: its number, name and size, and its image (the page's image file, else
+		/// its source when that is an image) copied as files/&lt;page number&gt;.&lt;extension&gt;.
+		/// </summary>
+		private RazorPageModel CreatePage(BookPage page, string filesFolderName)
+		{
+			var pageModel = new RazorPageModel
+			{
+				Id = page.PageNumber,
+				Name = string.IsNullOrEmpty(page.DisplayNumber) ? page.PageNumber.ToString() : page.DisplayNumber,
+				UrlHeader = page.Header,
+				Size = page.Size,
+				SubstrateBackgroundColor = page.BackgroundColor,
+				Content = new RazorContentItemBase[0]
+			};
+			string image = page.PageFiles.Normal.Exists ? page.PageFiles.Normal.Path : page.PageFiles.SourceFile.Path;
+			string extension = image == null ? null : Path.GetExtension(image).ToLowerInvariant();
+			if (!File.Exists(image) || !new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(extension))
+				return pageModel;
+
+			string name = filesFolderName + "/" + page.PageNumber + extension;
+			File.Copy(image, Path.Combine(publicationInfo.OutputFolder, name), true);
+			var address = new System.Uri(name, System.UriKind.Relative);
+			pageModel.SubstrateImageType = extension == ".png" ? RazorImageFormatType.Png : RazorImageFormatType.Jpeg;
+			pageModel.Content = new RazorContentItemBase[] { new RazorImage { PreviewImage = address, Images = new[] { address }, Width = page.Size.Width, Height = page.Size.Height } };
+			return pageModel;
+		}
+
 	    private ProgressStep StartStep, ReadStep, MergeStep, ConvertStep, CheckStep, SignStep, TransferStep, CleanupStep;
 	    private PublicationInfo publicationInfo;
 	    private PublicationState2 publicationState;

@@ -45,6 +45,25 @@ namespace ___codefort
             if (cancelTarget != null)
                 cancelTarget.__n241071d88857a4c40c7386a2();
         }
+        /// <summary>
+        /// Publishes the open book to the output folder (the ExecutionResult): the preparation
+        /// builds the publication model and copies the page images, then the engine writes the
+        /// publication from the model.
+        /// </summary>
+        protected override void PerformExecution()
+        {
+            System.IO.Directory.CreateDirectory(publicationInfo.OutputFolder);
+            var preparation = new ProgressInfo(GetProgressInfo(prepareStep).Start(), GetProgressInfo(copyStep).Complete());
+            runningTask = new PublicationPreparationTask(HostProject, publicationInfo);
+            runningTask.ProgressChanged += (sender, e) => ReportProgress(preparation.At(e.Percent / 100));
+            runningTask.Execute();
+            new PublicationExport5.PageExporter().RenderPublication((Garnevo.Features.PublicationExporting.DAL.Razor.RazorProjectModel)runningTask.ExecutionResult, new System.Uri(publicationInfo.OutputFolder));
+            ReportProgress(GetProgressInfo(renderStep).Complete());
+            ExecutionResult = publicationInfo.OutputFolder;
+            ReportProgress(GetProgressInfo(finalStep).Complete());
+            HandleExecutionResult();
+        }
+
         private ExecutableOperation runningTask;
         private PublicationTask cancelTarget;
 

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using ___codefort;
 using Garnevo.Publisher2.Data.Model.DataPropertyTypes;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
@@ -38,6 +41,30 @@ namespace App.ProjectCommands
         public ProgressWorkerBase Reporter { get; set; } = new ProgressReporter();
 
         /// <summary>
+        /// Opens a page in the user's browser (a previewed PDF).
+        /// </summary>
+        public Action<Uri> ShowInBrowser { get; set; } = address => PublicationPreview.Link.FromURL(address).OpenInTheBrowser();
+
+        /// <summary>
+        /// The folder the open project was last published to, kept in its project file; at first the
+        /// project's Publication folder.
+        /// </summary>
+        public string PublicationFolder
+        {
+            get { return string.IsNullOrEmpty(header.PublicationFolder) ? DefaultPublicationFolder : header.PublicationFolder; }
+        }
+
+        private string DefaultPublicationFolder
+        {
+            get { return Path.Combine(GetProjectFolder(Project.FilePath), FolderNames[1]); }
+        }
+
+        /// <summary>
+        /// The open project's file header.
+        /// </summary>
+        private ProjectFileHeader header;
+
+        /// <summary>
         /// The editing session of the open project; disposing it closes the project.
         /// </summary>
         public Collections5.IEditorSession Data
@@ -58,7 +85,7 @@ namespace App.ProjectCommands
             string path = ProjectFilePath;
             Book book = CreateBook(path);
             book.ApplyProjectType(projectType);
-            Save(book, path, Reporter);
+            Save(book, path, Reporter, new ProjectFileHeader());
             book.Dispose();
             if (openAfterCreate)
                 OpenProject(path);
@@ -82,7 +109,7 @@ namespace App.ProjectCommands
                 book.Initialize(CreatePageUpdate(projectFilePath), book.DownloadFileFactory, new BooleanDataProperty());
                 Project.FilePath = ProjectFilePath = projectFilePath;
             }
-            Save(book, projectFilePath, Reporter);
+            Save(book, projectFilePath, Reporter, header);
             Project.HasUnsavedChanges = false;
             ProjectSaved?.Invoke(this, EventArgs.Empty);
         }
@@ -95,9 +122,10 @@ namespace App.ProjectCommands
         {
             if (!File.Exists(projectFilePath))
                 throw new FileNotFoundException(projectFilePath, projectFilePath);
-            XmlStore.Load<ProjectFileHeader>(projectFilePath, null);
+            ProjectFileHeader loaded = XmlStore.Load<ProjectFileHeader>(projectFilePath, null);
 
             CloseProject();
+            header = loaded;
             Book book = CreateBook(projectFilePath);
             ProjectFilePath = projectFilePath;
             Project = new AppState { FilePath = projectFilePath, Book = book };
@@ -137,9 +165,18 @@ namespace App.ProjectCommands
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Publishes the open project to HTML5 in the folder given (the initializer; else its
+        /// publication folder), its progress told to the Reporter. The folder is kept as the
+        /// project's publication folder, and the preview looks there.
+        /// </summary>
         public void RunAction(Publishing.Html.HtmlPublicationInfo publicationInfo, object initializer)
         {
-            throw new NotSupportedException();
+            string folder = Path.GetFullPath(initializer as string ?? PublicationFolder);
+            Run(new PublicationTask(Project, new PublicationInfoData { OutputFolder = folder, Html = publicationInfo }));
+            PublicationPreview.ApplicationSessionContext.Instance.ProjectSessionContext.OutputFolderPath = folder;
+            header.PublicationFolder = folder == DefaultPublicationFolder ? null : folder;
+            XmlStore.Save(header, Project.FilePath, null);
         }
 
         public void SetOptions(PublicationPortal.PortalPublication publication)
@@ -147,9 +184,18 @@ namespace App.ProjectCommands
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Writes the offline package (named by ExeFileName) into the folder given (the initializer;
+        /// else the project's folder) from the files published to the project's publication folder;
+        /// the project is published there first when it was not.
+        /// </summary>
         public void ApplyAction(ExecutablePublishing.ExePublicationInfo publicationInfo, object initializer)
         {
-            throw new NotSupportedException();
+            string source = PublicationFolder;
+            if (!File.Exists(Path.Combine(source, "Html5", "index.html")))
+                RunAction(new Publishing.Html.HtmlPublicationInfo(null, false), source);
+            string packagePath = Path.Combine(initializer as string ?? GetProjectFolder(Project.FilePath), publicationInfo.ExeFileName ?? Project.Name);
+            Run(new SfxProgressTask(Project, new PublicationInfo { OutputFolder = source, PackagePath = packagePath, MakeSfx = publicationInfo.MakeSfx, PackToZip = publicationInfo.PackToZip }));
         }
 
         public void PublishToMac(MacPublicationModels.MacPublication publicationInfo, object initializer)
@@ -162,9 +208,33 @@ namespace App.ProjectCommands
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Shows the PDF file as the PDF library reads it: the images of each of its pages, written to
+        /// a folder with a page that lists the pages, which opens in the browser.
+        /// </summary>
         public void PreviewPdf(string path)
         {
-            throw new NotSupportedException();
+            string folder = Path.Combine(Path.GetTempPath(), "Publisher2 PDF preview", Path.GetFileNameWithoutExtension(path));
+            Directory.CreateDirectory(folder);
+            TallComponents.PDF.Rasterizer.Document document;
+            using (FileStream stream = File.OpenRead(path))
+                document = new TallComponents.PDF.Rasterizer.Document(stream);
+            var html = new StringBuilder("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(Path.GetFileName(path)) + "</title></head>\n<body><ol>\n");
+            for (int page = 1; page <= document.Pages.Count; page++)
+            {
+                html.Append("<li>Page ").Append(page);
+                int number = 0;
+                foreach (TallComponents.PDF.Rasterizer.ExtractedImageInfo image in document.Pages[page - 1].ExtractImages())
+                {
+                    string name = "page" + page + "-" + ++number + ".png";
+                    image.Bitmap.Save(Path.Combine(folder, name), ImageFormat.Png);
+                    html.Append(" <img src=\"").Append(name).Append("\">");
+                }
+                html.Append("</li>\n");
+            }
+            string index = Path.Combine(folder, "index.html");
+            File.WriteAllText(index, html.Append("</ol></body></html>\n").ToString());
+            ShowInBrowser(new Uri(index));
         }
 
         public void ApplyTemplate(Fonts.Metadata.SwfFontInfo fontInfo)
@@ -226,11 +296,20 @@ namespace App.ProjectCommands
             OnBookChanged(sender, e);
         }
 
-        private static void Save(Book book, string projectFilePath, ProgressWorkerBase reporter)
+        private static void Save(Book book, string projectFilePath, ProgressWorkerBase reporter, ProjectFileHeader header)
         {
             book.SaveProject(reporter);
             book.SaveBookPages();
-            XmlStore.Save(new ProjectFileHeader(), projectFilePath, null);
+            XmlStore.Save(header, projectFilePath, null);
+        }
+
+        /// <summary>
+        /// Runs the task to its end, its progress told to the Reporter in percent.
+        /// </summary>
+        private void Run(ExecutableOperation task)
+        {
+            task.ProgressChanged += (sender, e) => Reporter.ReportProgress((int)e.Percent, 100);
+            new OperationRunner(task).Run();
         }
 
         private static Book CreateBook(string projectFilePath)

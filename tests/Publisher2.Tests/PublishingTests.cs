@@ -1,0 +1,125 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.IO.Abstractions;
+using System.Linq;
+using App.ProjectCommands;
+using ExecutablePublishing;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using Ionic.Zip;
+using PublicationPreview;
+using Publishing.Html;
+using SiteTypes;
+using UglyToad.PdfPig.Writer;
+using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
+using Xunit;
+
+namespace Publisher2.Tests
+{
+    /// <summary>
+    /// Publishing and preview from the project window (its panels and preview window are WPF): the
+    /// project commands, tasks and preview support beneath them, on a book of the program's making.
+    /// </summary>
+    [Collection("ServiceRegistry")]
+    public class PublishingTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "p2publish" + Guid.NewGuid().ToString("N"));
+        private readonly ProjectCommands commands;
+
+        public PublishingTests()
+        {
+            Directory.CreateDirectory(folder);
+            commands = new ProjectCommands { ProjectFilePath = Path.Combine(folder, "Atlas.p2bp") };
+            commands.CreateProject(ProjectType.Magazine, true);
+            for (int i = 0; i < 2; i++)
+            {
+                string image = Path.Combine(folder, "page" + i + ".png");
+                using (var bitmap = new Bitmap(40, 60))
+                    bitmap.Save(image, ImageFormat.Png);
+                commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
+            }
+            commands.SaveProject(commands.ProjectFilePath);
+        }
+
+        public void Dispose()
+        {
+            commands.CloseProject();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AProjectIsPublishedToTheChosenFolderAndPreviewedThere()
+        {
+            string output = Path.Combine(folder, "out");
+            double progress = 0;
+            commands.Reporter = new ___codefort.ProgressCallback((current, total) => progress = current);
+            commands.RunAction(new HtmlPublicationInfo(null, false), output);
+            Assert.Equal(100, progress);
+
+            // The preview view's way: the output folder's version page, through the preview controller.
+            var controller = new ProjectPreviewController(new System.IO.Abstractions.FileSystem().DirectoryInfo.FromDirectoryName(ApplicationSessionContext.Instance.ProjectSessionContext.OutputFolderPath));
+            SiteType.Html5.Preview(controller, false, "Atlas");
+            string page = File.ReadAllText(controller.NavigatedTo.LocalPath);
+            Assert.Equal(Path.Combine(output, "Html5", "index.html"), controller.NavigatedTo.LocalPath);
+            Assert.Contains("id=\"page1\"", page);
+            Assert.Contains("id=\"page2\"", page);
+            Assert.Contains("src=\"../files/2.png\"", page);
+            Assert.True(File.Exists(Path.Combine(output, "files", "2.png")));
+
+            // The project keeps the folder it was published to.
+            var reopened = new ProjectCommands();
+            reopened.OpenProject(commands.ProjectFilePath);
+            Assert.Equal(output, reopened.PublicationFolder);
+            reopened.CloseProject();
+        }
+
+        [Fact]
+        public void TheModelIsBuiltFromTheBookAndWrittenBeside()
+        {
+            Assert.Equal(Path.Combine(folder, "Atlas", "Publication"), commands.PublicationFolder);
+            commands.RunAction(new HtmlPublicationInfo("assets", false), null);
+
+            var model = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(commands.PublicationFolder, "publication.json")));
+            Assert.Equal("Atlas", (string)model["PublicationName"]);
+            Assert.True((bool)model["IsHtml5Publication"]);
+            Assert.Equal(new[] { 1, 2 }, model["Pages"].Select(page => (int)page["Id"]));
+            Assert.Equal(new[] { "1", "2" }, model["Pages"].Select(page => (string)page["Name"]));
+            Assert.Equal("assets/1.png", (string)model["Pages"][0]["Content"][0]["PreviewImage"]);
+            Assert.True(File.Exists(Path.Combine(commands.PublicationFolder, "assets", "1.png")));
+        }
+
+        [Fact]
+        public void TheOfflinePackageIsMadeFromThePublishedFiles()
+        {
+            string packages = Path.Combine(folder, "packages");
+            commands.ApplyAction(new ExePublicationInfo { ExeFileName = "Atlas offline", MakeSfx = true, PackToZip = true }, packages);
+
+            // Nothing was published before, so the project's publication folder was published first.
+            Assert.True(File.Exists(Path.Combine(commands.PublicationFolder, "Html5", "index.html")));
+            foreach (string package in new[] { "Atlas offline.exe", "Atlas offline.zip" })
+                using (ZipFile zip = ZipFile.Read(Path.Combine(packages, package)))
+                    Assert.Contains("Html5/index.html", zip.EntryFileNames);
+        }
+
+        [Fact]
+        public void APdfIsPreviewedWithTheImagesOfItsPages()
+        {
+            var builder = new PdfDocumentBuilder();
+            string image = Path.Combine(folder, "page0.png");
+            builder.AddPage(200, 200).AddPng(File.ReadAllBytes(image), new UglyToad.PdfPig.Core.PdfRectangle(10, 10, 50, 70));
+            builder.AddPage(200, 200);
+            string pdf = Path.Combine(folder, "Report.pdf");
+            File.WriteAllBytes(pdf, builder.Build());
+
+            Uri shown = null;
+            commands.ShowInBrowser = address => shown = address;
+            commands.PreviewPdf(pdf);
+            string page = File.ReadAllText(shown.LocalPath);
+            Assert.Contains("Page 1 <img src=\"page1-1.png\">", page);
+            Assert.Contains("Page 2</li>", page);
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(shown.LocalPath), "page1-1.png")));
+            Directory.Delete(Path.GetDirectoryName(shown.LocalPath), true);
+        }
+    }
+}
