@@ -17,6 +17,16 @@ namespace HtmlExport
     /// </summary>
     internal class HtmlExportSettings : PublishPanelBase
     {
+        /// <summary>
+        /// The panel of an HTML publication through the project commands; its files go to a
+        /// "files" folder until the user names another.
+        /// </summary>
+        public HtmlExportSettings(App.ProjectCommands.IProjectCommands publishContext)
+            : base(publishContext)
+        {
+            publicationInfo = new HtmlPublicationInfo("files", false);
+        }
+
         #region Property: DestinationPath
 
         /// <summary>
@@ -27,12 +37,15 @@ namespace HtmlExport
         {
             get
             {
-                return null;
+                return destinationPath;
             }
             set
             {
+                destinationPath = value;
             }
         }
+
+        private string destinationPath;
 
         /// <summary>
         /// Notification args for FilesFolderName, not DestinationPath. It is built from a lambda,
@@ -47,8 +60,12 @@ namespace HtmlExport
         private HtmlPublicationInfo publicationInfo;
         private PreviewCatalogView previewCatalogView;
 
+        /// <summary>
+        /// Publishes the open project to the destination folder.
+        /// </summary>
         public override void Publish()
         {
+            publishContext.RunAction(GetPublicationInfo(), DestinationPath);
         }
 
         #region Property: FilesFolderName
@@ -132,10 +149,12 @@ namespace HtmlExport
         {
             get
             {
-                return null;
+                return publicationInfo.AssetsFolderName;
             }
             set
             {
+                publicationInfo.AssetsFolderName = value;
+                OnPropertyChanged(AssetsFolderNameArgs);
             }
         }
 
@@ -211,7 +230,7 @@ namespace HtmlExport
 
         private HtmlPublicationInfo GetPublicationInfo()
         {
-            return null;
+            return publicationInfo;
         }
 
         #endregion
@@ -318,6 +337,15 @@ namespace HtmlExport
         }
 
         #endregion
+
+        /// <summary>
+        /// What was published: the HTML5 version's page in the destination folder.
+        /// </summary>
+        protected override bool TryGetResultPath(out string destinationPath)
+        {
+            destinationPath = System.IO.Path.Combine(DestinationPath, "Html5", "index.html");
+            return true;
+        }
 
         #region Method: OnResultFolderOpened
 

@@ -13,11 +13,11 @@ namespace ObjectFactories
         }
 
         /// <summary>
-        /// An interface's default is null, so callers get null here.
+        /// The resolver of the open project's publication.
         /// </summary>
         public Abstractions2.IUriResolver Create()
         {
-            return default(Abstractions2.IUriResolver);
+            return new Abstractions2.PublicationUriResolver();
         }
     }  
 }

@@ -617,6 +617,14 @@ namespace PublisherProjectUi
             _PageBrowserVm.AddCommandBindings(commandBindings);
             _FlashTunerVm.AddCommandBindings(commandBindings);
             commandBindings.Add(new CommandBinding(ApplicationCommands.Properties, OnShowOptionsExecuted));
+            commandBindings.Add(new CommandBinding(PublishDropDownCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(PublishToHtmlCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(PublishToOfflineCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(PublishToWordPressCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(PublishToMobileSolutionsCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(FlashProjectNotificationCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(PreviewPdfCommand, OnPreviewExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(PreviewPublicationCommand, OnPreviewExecuted, CanExecuteWhenProjectOpen));
         }
 
         public override void InitializeUI()
@@ -817,12 +825,59 @@ namespace PublisherProjectUi
             OnOpen_CanExecute(sender, e);
         }
 
+        /// <summary>
+        /// Publishes the open project in the panel of the publication, joined to its window as the
+        /// start joins the main window: Offline in the offline package's panel; HTML, the publish
+        /// button's drop-down, WordPress and Mobile Solutions in the HTML panel (the latter two take
+        /// the HTML publication's files to their site). The Flash project notification tells that
+        /// the project is published in HTML5.
+        /// </summary>
         private void OnPublishExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            if (e.Command == FlashProjectNotificationCommand)
+            {
+                new Message(MessageBoxIcon.Information, Commands.Project.Name + " is published in HTML5; Flash (10.3) publications are not made.", Title).Show();
+                return;
+            }
+            Publishing.Panels.PublishPanelBase panel;
+            if (e.Command == PublishToOfflineCommand)
+                panel = new Publishing.Settings3.SfxPublishSettings(_ProjectCommands) { DestinationPath = ProjectCommands.GetProjectFolder(Commands.ProjectFilePath), ExeFileName = Commands.Project.Name };
+            else
+                panel = new HtmlExport.HtmlExportSettings(_ProjectCommands) { DestinationPath = Commands.PublicationFolder };
+            var window = new ComponentPanels.SimplePage { Content = panel, DataContext = panel, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            panel.BindWindow(window);
+            panel.AddCommandBindings(window.CommandBindings);
+            panel.RequestClose += (s, a) => window.Close();
+            window.ShowDialog();
+            panel.Dispose();
         }
 
+        /// <summary>
+        /// Preview PDF shows a PDF file the user chooses as the PDF library reads it. Preview
+        /// publication publishes the open project to its publication folder and shows what was
+        /// published in the preview window, which opens it in the user's browser.
+        /// </summary>
         private void OnPreviewExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            if (e.Command == PreviewPdfCommand)
+            {
+                var dialog = new Microsoft.Win32.OpenFileDialog { Filter = "PDF (*.pdf)|*.pdf" };
+                if (dialog.ShowDialog() == true)
+                    _ProjectCommands.PreviewPdf(dialog.FileName);
+                return;
+            }
+            _ProjectCommands.RunAction(new Publishing.Html.HtmlPublicationInfo(null, false) { IsForPreview = true }, null);
+            var version = SiteTypes.SiteType.Html5;
+            var target = new PreviewCatalog.PreviewCatalogView(new Dictionary<SiteTypes.SiteType, Uri> { { version, new Uri(PublicationPreview.SiteTypePreview.GetPreviewIndexFile(version)) } }, version, false);
+            target.Heading.SiteTitle = Commands.Project.Name;
+            var preview = new PublicationPreview.PublicationPreviewView(Commands.Project, target) { SelectedPreviewVersion = version };
+            var window = new ComponentPanels.SimplePage { Content = preview, DataContext = preview, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            preview.BindWindow(window);
+            preview.AddCommandBindings(window.CommandBindings);
+            preview.RequestClose += (s, a) => window.Close();
+            PublicationPreview.ApplicationSessionContext.Instance.State = PublicationPreview.ProjectState.Preview;
+            window.ShowDialog();
+            PublicationPreview.ApplicationSessionContext.Instance.State = PublicationPreview.ProjectState.None;
         }
 
         private void OnExportExecuted(object sender, ExecutedRoutedEventArgs e)

@@ -9,7 +9,7 @@ namespace ___codefort
     /// The open project: the book being edited and its settings. Registered in the ServiceLocator
     /// while a project is open.
     /// </summary>
-    internal partial class AppState : Collections5.IEditorSession
+    internal partial class AppState : Collections5.IEditorSession, PublicationPreview.IBrowserNavigationHost
     {
         /// <summary>
         /// The project's type (read by the publisher modules, ModuleBase.ProjectType).

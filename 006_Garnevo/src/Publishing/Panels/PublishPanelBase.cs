@@ -104,6 +104,18 @@ namespace Publishing.Panels
         }
         protected PublishPanelBase()
         {
+            BrowseCommand = new RoutedCommand();
+            PublishCommand = new RoutedCommand();
+            ViewResultCommand = new RoutedCommand();
+        }
+
+        /// <summary>
+        /// A panel that publishes through the project commands.
+        /// </summary>
+        protected PublishPanelBase(IProjectCommands publishContext)
+            : this()
+        {
+            this.publishContext = publishContext;
         }
         protected virtual OperationViewModel CreateOperationObserver()
         {
@@ -111,9 +123,19 @@ namespace Publishing.Panels
         }
         public override void AddCommandBindings(CommandBindingCollection commandBindings)
         {
+            base.AddCommandBindings(commandBindings);
+            commandBindings.Add(new CommandBinding(BrowseCommand, OnBrowseCommand));
+            commandBindings.Add(new CommandBinding(PublishCommand, OnPublishingCommand, OnPublishingCommandCanExecute));
+            commandBindings.Add(new CommandBinding(ViewResultCommand, OnViewResultCommand, OnViewResultCommandCanExecute));
         }
+        /// <summary>
+        /// The user chooses the destination folder.
+        /// </summary>
         private void OnBrowseCommand(object sender, ExecutedRoutedEventArgs e)
         {
+            using (var dialog = new System.Windows.Forms.FolderBrowserDialog { SelectedPath = DestinationPath })
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    SetDestinationPath(dialog.SelectedPath);
         }
         private void OnViewResultFolderCommand(object sender, ExecutedRoutedEventArgs e)
         {
@@ -190,15 +212,27 @@ namespace Publishing.Panels
         }
         private void OnPublishingCommand(object sender, ExecutedRoutedEventArgs e)
         {
+            Publish();
+            IsPublished = true;
+            OnPropertyChanged(IsPublishedChangedArgs);
+            OnPropertyChanged(IsPublishingOrPublishedChangedArgs);
         }
         private void OnPublishingCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
+            e.CanExecute = CanPublish();
         }
+        /// <summary>
+        /// Opens what was published (TryGetResultPath) in the user's browser.
+        /// </summary>
         private void OnViewResultCommand(object sender, ExecutedRoutedEventArgs e)
         {
+            string path;
+            if (TryGetResultPath(out path) && path != null)
+                PublicationPreview.Link.FromURL(new System.Uri(path)).OpenInTheBrowser();
         }
         private void OnViewResultCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
+            e.CanExecute = IsPublished;
         }
         /// <summary>
         /// CanPublish, CanOpenResultFolder and CanReset are the override points for command
@@ -251,6 +285,8 @@ namespace Publishing.Panels
         }
         protected void SetDestinationPath(string path)
         {
+            DestinationPath = path;
+            OnPropertyChanged(DestinationPathChangedArgs);
         }
         /// <summary>
         /// Calls to this method are dropped by the compiler unless the TRIAL symbol is defined, so

@@ -69,14 +69,24 @@ namespace Publishing.Settings3
 		{
 		}
 
-		public override string DestinationPath
+		/// <summary>
+		/// The panel of the offline package through the project commands: a self-extracting
+		/// executable and a zip archive until the user chooses otherwise.
+		/// </summary>
+		public SfxPublishSettings(App.ProjectCommands.IProjectCommands publishContext)
+			: base(publishContext)
 		{
-			get => null;
-			set { }
+			exePublicationInfo = new ExePublicationInfo { MakeSfx = true, PackToZip = true };
 		}
 
+		public override string DestinationPath { get; set; }
+
+		/// <summary>
+		/// Writes the offline package into the destination folder.
+		/// </summary>
 		public override void Publish()
 		{
+			publishContext.ApplyAction(CreateExePublicationInfo(), DestinationPath);
 		}
 
 		/// <summary>
@@ -96,14 +106,14 @@ namespace Publishing.Settings3
 
 		public bool MakeSfx
 		{
-			get => true;
-			set { }
+			get => exePublicationInfo.MakeSfx;
+			set { exePublicationInfo.MakeSfx = value; OnPropertyChanged(MakeSfxArgs); }
 		}
 
 		public string ExeFileName
 		{
-			get => null;
-			set { }
+			get => exePublicationInfo.ExeFileName;
+			set { exePublicationInfo.ExeFileName = value; OnPropertyChanged(ExeFileNameArgs); }
 		}
 
 		public bool CreateAutorunFile
@@ -114,8 +124,8 @@ namespace Publishing.Settings3
 
 		public bool PackToZip
 		{
-			get => true;
-			set { }
+			get => exePublicationInfo.PackToZip;
+			set { exePublicationInfo.PackToZip = value; OnPropertyChanged(PackToZipArgs); }
 		}
 
 		public Uri SfxIconSource
@@ -172,7 +182,7 @@ namespace Publishing.Settings3
 		/// </summary>
 		private ExePublicationInfo CreateExePublicationInfo()
 		{
-			return null;
+			return exePublicationInfo;
 		}
 
 		/// <summary>
@@ -243,6 +253,15 @@ namespace Publishing.Settings3
 		protected override bool TryGetPublishPaths(out string data, out string errorMessage)
 		{
 			return base.TryGetPublishPaths(out data, out errorMessage);
+		}
+
+		/// <summary>
+		/// What was published: the destination folder that holds the package.
+		/// </summary>
+		protected override bool TryGetResultPath(out string destinationPath)
+		{
+			destinationPath = DestinationPath;
+			return true;
 		}
 	}
 }
