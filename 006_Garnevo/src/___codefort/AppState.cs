@@ -7,7 +7,7 @@ namespace ___codefort
 {
     /// <summary>
     /// The open project: the book being edited and its settings. Registered in the ServiceLocator
-    /// while a project is open.
+    /// while a project is open; its publication's preview is hosted by it.
     /// </summary>
     internal partial class AppState : Collections5.IEditorSession, PublicationPreview.IBrowserNavigationHost
     {
