@@ -59,6 +59,7 @@ namespace Publisher2.Tests
             var album = new ProjectCommands();
             album.OpenProject(Path.Combine(folder, "Album.p2bp"));
             Assert.True(album.Project.Book.IsSinglePageMode);
+            Assert.Equal(ProjectType.PhotoAlbum, album.Project.Type);
             var magazine = new ProjectCommands();
             magazine.OpenProject(Path.Combine(folder, "Magazine.p2bp"));
             Assert.False(magazine.Project.Book.IsSinglePageMode);

@@ -170,6 +170,12 @@ namespace ___codefort
     {
         [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "PublicationFolder")]
         public string PublicationFolder { get; set; }
+
+        /// <summary>
+        /// The project's type, which its book was made for (AppState.Type).
+        /// </summary>
+        [Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ProjectType")]
+        public Garnevo.Publisher2.Projects.ProjectBase.ProjectType ProjectType { get; set; }
     }
 
     /// <summary>

@@ -85,7 +85,7 @@ namespace App.ProjectCommands
             string path = ProjectFilePath;
             Book book = CreateBook(path);
             book.ApplyProjectType(projectType);
-            Save(book, path, Reporter, new ProjectFileHeader());
+            Save(book, path, Reporter, new ProjectFileHeader { ProjectType = projectType });
             book.Dispose();
             if (openAfterCreate)
                 OpenProject(path);
@@ -128,7 +128,7 @@ namespace App.ProjectCommands
             header = loaded;
             Book book = CreateBook(projectFilePath);
             ProjectFilePath = projectFilePath;
-            Project = new AppState { FilePath = projectFilePath, Book = book };
+            Project = new AppState { FilePath = projectFilePath, Book = book, Type = loaded.ProjectType };
             // The pages read the open project's book while they load.
             ServiceLocator.Register(Project);
             try
