@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce;
 
 /// <summary>
@@ -7,7 +9,12 @@ using Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce;
 /// </summary>
 internal partial class DataSchema
 {
-    private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+    // A new shop's checkout: the mail provider, no embedded cart (CheckoutViewModel reads these
+    // cast to their types).
+    private readonly Dictionary<string, object> values = new Dictionary<string, object>
+    {
+        { "StoreAndCart", false }, { "MemberShop", false }, { "CheckoutProviderType", ProviderType.Mail }
+    };
 
     private readonly Dictionary<ProviderType, ComponentBase> components = new Dictionary<ProviderType, ComponentBase>();
 
@@ -34,5 +41,40 @@ internal partial class DataSchema
         ComponentBase component;
         components.TryGetValue(type, out component);
         return component;
+    }
+
+    /// <summary>
+    /// Takes the checkout settings of another schema, replacing its own.
+    /// </summary>
+    public void CopyCheckoutFrom(DataSchema source)
+    {
+        values.Clear();
+        foreach (KeyValuePair<string, object> entry in source.values)
+            values[entry.Key] = entry.Value;
+    }
+
+    /// <summary>
+    /// Writes the settings that have a text form (flags, choices, texts) into the store.
+    /// </summary>
+    public void WriteCheckout(SchemaStoreBase store)
+    {
+        foreach (KeyValuePair<string, object> entry in values.Where(entry => entry.Value != null))
+        {
+            TypeConverter converter = TypeDescriptor.GetConverter(entry.Value.GetType());
+            if (converter.CanConvertFrom(typeof(string)))
+                store.SetValue(entry.Key, converter.ConvertToInvariantString(entry.Value));
+        }
+    }
+
+    /// <summary>
+    /// Reads back what WriteCheckout wrote, each value as the type of the setting it replaces.
+    /// </summary>
+    public void ReadCheckout(SchemaStoreBase store)
+    {
+        foreach (SchemaStoreBase.Entry entry in store.Entries)
+        {
+            object current = GetValue(entry.Name);
+            values[entry.Name] = current == null ? entry.Value : TypeDescriptor.GetConverter(current.GetType()).ConvertFromInvariantString(entry.Value);
+        }
     }
 }

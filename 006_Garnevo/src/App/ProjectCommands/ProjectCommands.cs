@@ -17,7 +17,7 @@ namespace App.ProjectCommands
     /// "ProjectInfo" node) and, in the folder of its name beside it, its book's data and files. The
     /// open project is registered as AppState.
     /// </summary>
-    internal class ProjectCommands : IProjectCommands, App.DataSessions.IDataSession
+    internal partial class ProjectCommands : IProjectCommands, App.DataSessions.IDataSession
     {
         private static readonly string[] FolderNames = { "Data", "Publication", "Search", "Scripts", "Resources", "Images", "Vector", "Pages", "Text", "Labels", "Masks", "Auxiliary" };
 
@@ -110,6 +110,7 @@ namespace App.ProjectCommands
                 Project.FilePath = ProjectFilePath = projectFilePath;
             }
             Save(book, projectFilePath, Reporter, header);
+            SaveShop(Project, projectFilePath);
             Project.HasUnsavedChanges = false;
             ProjectSaved?.Invoke(this, EventArgs.Empty);
         }
@@ -135,6 +136,7 @@ namespace App.ProjectCommands
             {
                 book.LoadSettings();
                 book.LoadBookPages();
+                LoadShop(Project);
             }
             catch
             {

@@ -65,10 +65,12 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				_changed += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				_changed -= value;
 			}
 		}
 
@@ -78,11 +80,13 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _id;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_id = value;
+				OnChanged();
 			}
 		}
 
@@ -92,11 +96,13 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _name;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_name = value;
+				OnChanged();
 			}
 		}
 
@@ -110,11 +116,13 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _description;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_description = value;
+				OnChanged();
 			}
 		}
 
@@ -124,11 +132,13 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _sku;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_sku = value;
+				OnChanged();
 			}
 		}
 
@@ -138,11 +148,13 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _url;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_url = value;
+				OnChanged();
 			}
 		}
 
@@ -156,11 +168,13 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0m;
+				return _price;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_price = value;
+				OnChanged();
 			}
 		}
 
@@ -174,11 +188,12 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _media;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				_media = value;
 			}
 		}
 
@@ -192,17 +207,20 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _options;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				_options = value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Item()
 		{
+			_media = new List<Media>();
+			_options = new List<ProductOption>();
 		}
 
 		/// <summary>
@@ -212,6 +230,20 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void CopyFrom(Item item)
 		{
+			_id = item._id;
+			_name = item._name;
+			_description = item._description;
+			_sku = item._sku;
+			_url = item._url;
+			_price = item._price;
+			_media = new List<Media>(item._media);
+			_options = new List<ProductOption>(item._options);
+			OnChanged();
+		}
+
+		private void OnChanged()
+		{
+			_changed?.Invoke(this, EventArgs.Empty);
 		}
 
 		// What the product editor copies into a product it edits (ContentServices.ProductEditorWindow.EditProduct).

@@ -20,11 +20,12 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(MediaKind);
+				return _type;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_type = value;
 			}
 		}
 
@@ -34,11 +35,12 @@ namespace Garnevo.Publisher2.Projects.ProjectData.ECommerce
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _url;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_url = value;
 			}
 		}
 
