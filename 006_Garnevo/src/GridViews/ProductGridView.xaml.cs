@@ -43,17 +43,36 @@ namespace GridViews
       // modifiers must equal Control exactly.
       if (grid.ActiveRow != null && e.Key == System.Windows.Input.Key.Delete && Keyboard.Modifiers == System.Windows.Input.ModifierKeys.Control)
       {
+        ViewModel.Remove((ItemViewModel)grid.ActiveRow.Data);
+        grid.ActiveRow = null;
       }
     }
 
+    /// <summary>
+    /// Opens the product card on the active row's item, or on a new item when no row is active;
+    /// the item the card confirms goes back to the list.
+    /// </summary>
     private void grid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
     {
-
+      ItemViewModel active = grid.ActiveRow == null ? null : grid.ActiveRow.Data as ItemViewModel;
+      var card = new ItemEditing.ItemEditViewModel(active == null ? new Item() : active.Item);
+      var window = new ProductCard { DataContext = card, Owner = Window.GetWindow(this) };
+      card.BindWindow(window);
+      card.AddCommandBindings(window.CommandBindings);
+      card.RequestClose += (s, a) => window.Close();
+      window.ShowDialog();
+      card.Dispose();
+      if (card.GetDialogResult() == Dialogs3.ButtonResult.OK)
+        ViewModel.Commit(card.Item);
     }
 
+    /// <summary>
+    /// A click on a row's cell selects the row's item.
+    /// </summary>
     private void grid_CellClicked(object sender, CellClickedEventArgs e)
     {
-
+      if (grid.ActiveRow != null)
+        ViewModel.Select(grid.ActiveRow.Data as ItemViewModel);
     }
 
     private void updateProductInRow(Item item)

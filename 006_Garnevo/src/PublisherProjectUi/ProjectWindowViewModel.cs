@@ -629,6 +629,8 @@ namespace PublisherProjectUi
             commandBindings.Add(new CommandBinding(FlashProjectNotificationCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(PreviewPdfCommand, OnPreviewExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(PreviewPublicationCommand, OnPreviewExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(ShowECommerceItemsEditorCommand, OnShowShopItemsExecuted, CanShowShop));
+            commandBindings.Add(new CommandBinding(ShowECommerceShopEditorCommand, OnShowShopExecuted, CanShowShop));
         }
 
         public override void InitializeUI()
@@ -1032,12 +1034,27 @@ namespace PublisherProjectUi
         {
         }
 
+        /// <summary>
+        /// The items editor on the open project's products, their prices in the shop's currency; a
+        /// change to them is a change of the project.
+        /// </summary>
         private void OnShowShopItemsExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            AppState project = Commands.Project;
+            var viewModel = new SelectionControls.SelectableItemsViewModel(project.Products, (Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce.Currency)project.Shop.GetValue("Currency") ?? new Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce.Currency());
+            viewModel.ItemChanged += (s, a) => project.HasUnsavedChanges = true;
+            Garnevo.Publisher2.UI.ECommerce.ECommerceEditorWindow.ShowEditor(viewModel);
         }
 
+        /// <summary>
+        /// The shop editor on the open project's checkout settings; its OK changes the project.
+        /// </summary>
         private void OnShowShopExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            var viewModel = new ShopEditorViewModels.ShopEditorViewModel(Commands.Project.Shop, new CurrencyModels.CurrencyCollection());
+            Garnevo.Publisher2.UI.ECommerce.ECommerceEditorWindow.ShowEditor(viewModel);
+            if (viewModel.GetDialogResult() == Dialogs3.ButtonResult.OK)
+                Commands.Project.HasUnsavedChanges = true;
         }
 
         /// <summary>
@@ -1049,8 +1066,12 @@ namespace PublisherProjectUi
             Current.Save();
         }
 
+        /// <summary>
+        /// The shop is the open project's.
+        /// </summary>
         private void CanShowShop(object sender, CanExecuteRoutedEventArgs e)
         {
+            e.CanExecute = HasOpenProject();
         }
 
         private void OnTrialAccountExecuted(object sender, ExecutedRoutedEventArgs e)

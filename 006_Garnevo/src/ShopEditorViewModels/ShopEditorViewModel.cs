@@ -77,6 +77,9 @@ namespace ShopEditorViewModels
             // The checkout editor reads and writes the schema passed in here, so both view models
             // see the same data.
             this.ShopEditorVM = new CheckoutViewModel(schema, currencyList);
+            // The settings as the dialog found them; any end but OK goes back to them.
+            this.editedSchema = new DataSchema();
+            this.editedSchema.CopyCheckoutFrom(schema);
         }
 
         public override void AddCommandBindings(CommandBindingCollection CommandData)
@@ -101,15 +104,26 @@ namespace ShopEditorViewModels
         }
 
         /// <summary>
-        /// Both handlers are empty, so confirming or cancelling leaves the schema as the checkout
-        /// editor left it.
+        /// OK keeps the settings as the checkout editor left them; Cancel, like closing the window,
+        /// puts back those the dialog found (confirmClosing).
         /// </summary>
         private void OkCommandExecutedRoutedEventHandler(object sender, ExecutedRoutedEventArgs e)
         {
+            m_dialogResult = Dialogs3.ButtonResult.OK;
+            Close();
         }
 
         private void CancelCommandExecutedRoutedEventHandler(object sender, ExecutedRoutedEventArgs e)
         {
+            m_dialogResult = Dialogs3.ButtonResult.Cancel;
+            Close();
+        }
+
+        protected override ClosingDecision confirmClosing()
+        {
+            if (m_dialogResult != Dialogs3.ButtonResult.OK)
+                this.schema.CopyCheckoutFrom(this.editedSchema);
+            return base.confirmClosing();
         }
 
         protected override void onDispose(bool disposing)
