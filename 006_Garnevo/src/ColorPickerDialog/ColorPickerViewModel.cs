@@ -175,6 +175,7 @@ namespace ColorPickerDialog
             // IsConfirmed has to be set before the closing request, because prepareForClosing
             // reads it to decide between keeping and restoring.
             IsConfirmed = true;
+            m_dialogResult = Dialogs3.ButtonResult.OK;
             prepareForClosing(ClosingDecision.Confirm);
             Close();
         }

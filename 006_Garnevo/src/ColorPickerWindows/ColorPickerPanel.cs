@@ -23,6 +23,8 @@ namespace ColorPickerWindows
 
         public ColorPickerPanel()
         {
+            // The strip's colour is the dialog's SelectedColor (ColorPickerDialog.ColorPickerViewModel).
+            ColorStrip.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedItemProperty, new System.Windows.Data.Binding("SelectedColor") { Converter = new Garnevo.Publisher2.UI.CustomControls.ColorPicker.Converters.WinFormsColorToWPFColorConverter() });
             var panel = new StackPanel();
             panel.Children.Add(ColorStrip);
             panel.Children.Add(tbl);

@@ -59,6 +59,7 @@ namespace Controls5
         {
             SetItems(items);
             ContentEditor = contentEditor;
+            BrowseColorCommand = new RelayCommand(browseColor);
         }
 
         /// <summary>

@@ -1095,8 +1095,22 @@ namespace PublisherProjectUi
             RunAfterSaveCheck(() => OpenProjectFromPath(path));
         }
 
+        /// <summary>
+        /// Opens a project's page in the content editor: the project at the path is opened in this
+        /// window first when another one is open (once that one was saved or its changes dropped),
+        /// then the page the page list shows selected, else its first, is edited. The id is the
+        /// project's as the publication manager keeps it with the path (UserPreferences'
+        /// ProjectItem); the open project holds none to match it with.
+        /// </summary>
         private void OpenProjectPage(string path, Guid id)
         {
+            if (!HasOpenProject() || !string.Equals(System.IO.Path.GetFullPath(path), System.IO.Path.GetFullPath(Commands.ProjectFilePath), StringComparison.OrdinalIgnoreCase))
+                OpenRecentProject(path);
+            List<BookPage> pages = HasOpenProject() ? new List<BookPage>(Commands.Project.Book.Pages) : new List<BookPage>();
+            if (pages.Count == 0)
+                return;
+            BookPage page = _PageBrowserVm.SelectedPage != null ? _PageBrowserVm.SelectedPage.Data : pages[0];
+            new PageEditDlg(page, pages) { Owner = Application.Current != null ? Application.Current.MainWindow : null }.ShowDialog();
         }
 
         private void RefreshTitle()

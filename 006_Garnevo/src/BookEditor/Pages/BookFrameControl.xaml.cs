@@ -1,4 +1,5 @@
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using Page = Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -495,7 +496,7 @@ namespace BookEditor.Pages
 
         void EditPage_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = true;
+            e.CanExecute = SelectedPage != null;
         }
 
         void InsertProduct_Executed(object sender, ExecutedRoutedEventArgs e)

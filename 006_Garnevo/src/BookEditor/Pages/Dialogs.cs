@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using Page = Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage;
 
 namespace BookEditor.Pages
 {
@@ -57,15 +58,21 @@ namespace BookEditor.Pages
     }
 
     /// <summary>
-    /// Edits a plain page among the pages of its list.
+    /// Edits a plain page among the pages of its list: the content editor on the page, joined to
+    /// its ContentEditorVM as the start joins the main window.
     /// </summary>
-    internal class PageEditDlg : Window
+    internal class PageEditDlg : Garnevo.Publisher2.UI.ContentEditor.ContentEditorWindow
     {
         public PageEditDlg(Page page, List<BookPage> pages)
         {
             EditedPage = page;
             Pages = pages;
             Title = page.DisplayNumber;
+            var editor = new Garnevo.Publisher2.ViewModels.ContentEditor.ContentEditorVM(page, pages);
+            DataContext = editor;
+            editor.AttachView(activeEditor);
+            editor.AddCommandBindings(CommandBindings);
+            Closed += (sender, e) => editor.Dispose();
         }
 
         public Page EditedPage { get; private set; }

@@ -1,4 +1,6 @@
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
+// A plain page of a book (PageLayoutType.Page), as the page editor takes it.
+using Page = Garnevo.Publisher2.Data.Model.Schemas.Types.BookPage;
 
 namespace BookEditor.Pages
 {
@@ -18,13 +20,6 @@ namespace BookEditor.Pages
             /// </summary>
             public string BackTemplateRef { get; set; }
         }
-    }
-
-    /// <summary>
-    /// A plain page of a book (PageLayoutType.Page), as the page editor takes it.
-    /// </summary>
-    internal class Page : BookPage
-    {
     }
 
     /// <summary>

@@ -35,17 +35,12 @@ namespace Garnevo.Publisher2.UI.ContentEditor
     }
 
     /// <summary>
-    /// A page panel of the content editor window: it takes files dropped on it, with its editing
-    /// (properties) view open.
+    /// A page panel of the content editor window (its page browser shows one per page): it takes
+    /// files dropped on it, with its editing (properties) view open.
     /// </summary>
     internal class ContentEditorGridPanel : Grid
     {
         private bool isEditingViewOpen;
-
-        /// <summary>
-        /// Raised when files are dropped on the panel.
-        /// </summary>
-        public event DragEventHandler FilesDropped;
 
         public bool isEditingWindowAvail()
         {
@@ -57,10 +52,18 @@ namespace Garnevo.Publisher2.UI.ContentEditor
             isEditingViewOpen = true;
         }
 
+        /// <summary>
+        /// The dropped files go to the window's content editor, onto the panel's page.
+        /// </summary>
         public void dropFile(DragEventArgs e)
         {
-            if (FilesDropped != null)
-                FilesDropped(this, e);
+            var editor = Window.GetWindow(this).DataContext as Garnevo.Publisher2.ViewModels.ContentEditor.ContentEditorVM;
+            var page = DataContext as Garnevo.Publisher2.BookLayout.BookPageLayoutViewModel;
+            var files = e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (editor == null || page == null || files == null)
+                return;
+            editor.SetCurrentPage(page.BookPage.Data);
+            editor.HandleFileDrop(files);
         }
     }
 

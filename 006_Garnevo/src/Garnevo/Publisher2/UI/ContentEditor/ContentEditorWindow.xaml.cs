@@ -120,8 +120,13 @@ namespace Garnevo.Publisher2.UI.ContentEditor
 		}
 
 		#region Drag and drop files
+		/// <summary>
+		/// Files may be dropped (OnWindowDrop takes them); nothing else.
+		/// </summary>
 		private void OnWindowDragOver(object sender, DragEventArgs e)
 		{
+			e.Effects = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
+			e.Handled = true;
 		}
         
 		private void OnWindowQueryContinueDrag(object sender, QueryContinueDragEventArgs e) {

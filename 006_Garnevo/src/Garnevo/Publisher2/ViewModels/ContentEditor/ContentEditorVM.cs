@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Input;
@@ -93,22 +95,24 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 		public void SetPageList(List<BookPageLayoutViewModel> value)
 		{
 			pageList = value;
+			Pages = value;
+			RaisePropertyChanged(PagesChangedEventArgs);
 		}
 
 		/// <summary>
-		/// Returns null, so callers must handle a missing page.
+		/// The page that holds the item; null for an item on none of the editor's pages.
 		/// </summary>
 		public BookPageLayoutViewModel PageOf(ContentEditorItemVM a)
 		{
-			return null;
+			return pageList.FirstOrDefault(page => page.Items.Contains(a));
 		}
 
 		/// <summary>
-		/// Returns null, so callers must handle a missing page.
+		/// The page that holds the item of the element; null for an element on none of them.
 		/// </summary>
 		public BookPageLayoutViewModel PageOfKey(SchemaElement a)
 		{
-			return null;
+			return pageList.FirstOrDefault(page => page.Items.Any(item => item.DataItem == a));
 		}
 
 		public CommandHistory GetHistory()
@@ -163,24 +167,76 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 		{
 		}
 
+		/// <summary>
+		/// Puts the elements on the page being edited, as its items, and selects them.
+		/// </summary>
 		public void AddItems(IEnumerable<SchemaElement> newItems)
 		{
+			BookPageLayoutViewModel page = pageList.First(layout => layout.BookPage.Data == currentPage);
+			string folder = string.IsNullOrEmpty(currentPage.FilePath) ? null : Path.GetDirectoryName(currentPage.FilePath);
+			var added = new List<ContentEditorItemVM>();
+			foreach (SchemaElement element in newItems)
+			{
+				var item = new Images.EditorObjects.DefaultContentItemVM(element, folder);
+				item.Page = page;
+				page.AddItemAt(item);
+				added.Add(item);
+			}
+			SetItems(added);
 		}
 
+		/// <summary>
+		/// The editing surface shows this editor.
+		/// </summary>
 		internal void AttachView(Garnevo.Publisher2.UI.ContentEditor.ContentEditor a)
 		{
+			a.DataContext = this;
 		}
 
 		internal void SelectItem(ContentEditorItemVM a)
 		{
+			SetItems(new[] { a });
 		}
 
+		/// <summary>
+		/// Selects the items alone; the properties popup edits them.
+		/// </summary>
 		public void SetItems(IEnumerable<ContentEditorItemVM> vms)
 		{
+			foreach (ContentEditorItemVM item in SelectedItems)
+				item.IsSelected = false;
+			SelectedItems.Clear();
+			foreach (ContentEditorItemVM item in vms)
+			{
+				item.IsSelected = true;
+				SelectedItems.Add(item);
+			}
+			ContentEditorItemPropertiesPopupWindowVM.SelectedContentItems = SelectedItems.Count == 0 ? null : new Controls5.ContentItemsEditor(SelectedItems.ToArray(), this);
 		}
 
+		/// <summary>
+		/// The dropped images go on the page being edited, each at its own size; other files are
+		/// left out.
+		/// </summary>
 		public void HandleFileDrop(IEnumerable<string> droppedFiles)
 		{
+			var images = new List<SchemaElement>();
+			foreach (string file in droppedFiles)
+			{
+				System.Drawing.Size size;
+				try
+				{
+					using (var image = System.Drawing.Image.FromFile(file))
+						size = image.Size;
+				}
+				catch (System.Exception e) when (e is System.OutOfMemoryException || e is System.ArgumentException || e is IOException)
+				{
+					continue;
+				}
+				images.Add(new ImageSchema { FilePath = file, Width = size.Width, Height = size.Height });
+			}
+			if (images.Count > 0)
+				AddItems(images);
 		}
 
 		/// <summary>
@@ -240,16 +296,41 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 			history?.PushCommand(new CompositeTransactions.CompositeCommand(changes));
 		}
 
+		/// <summary>
+		/// The colour picker, joined to its view model as the start joins the main window, starting
+		/// from the colour; done gets the colour confirmed in it, or null.
+		/// </summary>
 		public void BrowseForColor(System.Drawing.Color? color, System.Action<System.Drawing.Color?> done)
 		{
-			var dialog = new ColorPickerWindows.ColorPickerDialog();
-			if (dialog.ShowDialog() != true)
-			{
-				done(null);
-				return;
-			}
-			var picked = dialog.colorPicker.ColorStrip.SelectedColor;
-			done(System.Drawing.Color.FromArgb(picked.A, picked.R, picked.G, picked.B));
+			var picker = new ColorPickerDialog.ColorPickerViewModel(new ColorPicking2.ColorEditorModel(color ?? System.Drawing.Color.Empty, new ColorSelections.ColorSelection(), true, false)) { SelectedColor = color };
+			var dialog = new ColorPickerWindows.ColorPickerDialog { DataContext = picker };
+			picker.BindWindow(dialog);
+			picker.AddCommandBindings(dialog.CommandBindings);
+			picker.RequestClose += (sender, e) => dialog.Close();
+			dialog.ShowDialog();
+			picker.Dispose();
+			done(picker.GetDialogResult() == Dialogs3.ButtonResult.OK ? picker.SelectedColor : null);
+		}
+
+		/// <summary>
+		/// The page the editor edits, of those it shows; its items take what is added or dropped.
+		/// </summary>
+		internal void SetCurrentPage(BookPage page)
+		{
+			currentPage = page;
+			_DisplayNumber = page.DisplayNumber;
+			RaisePropertyChanged(() => DisplayNumber);
+		}
+
+		// What the page editor (BookEditor.Pages.PageEditDlg) opens the editor with: the pages of
+		// the book in its page browser, the page to edit among them.
+		public ContentEditorVM(BookPage page, IEnumerable<BookPage> pages)
+		{
+			SelectedItems = new ObservableCollection<ContentEditorItemVM>();
+			ContentEditorItemPropertiesPopupWindowVM = new ContentEditorItemPropertiesPopupWindowVM(this);
+			SetHistory(new CommandHistory());
+			SetPageList(pages.Select(each => new BookPageLayoutViewModel(new PageThumbnails.PageThumbnailViewModel(each))).ToList());
+			SetCurrentPage(page);
 		}
 
 		public Controls5.ContentEditorChild CurrentChild { get { return new Controls5.ContentEditorChild(pageList); } }

@@ -28,6 +28,17 @@ namespace Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim
         {
         }
 
+        /// <summary>
+        /// An item picked on a page is the content editor's selection.
+        /// </summary>
+        private void OnItemSelected(object sender, SelectionChangedEventArgs e)
+        {
+            var item = ((ListBox)sender).SelectedItem as Garnevo.Publisher2.ViewModels.ContentEditor.ContentEditorItemVM;
+            var editor = DataContext as Garnevo.Publisher2.ViewModels.ContentEditor.ContentEditorVM;
+            if (item != null && editor != null)
+                editor.SelectItem(item);
+        }
+
         // The size the browser has for showing pages; none while it is hidden (ContentEditorWindow).
         public Size getDisplayableSize()
         {

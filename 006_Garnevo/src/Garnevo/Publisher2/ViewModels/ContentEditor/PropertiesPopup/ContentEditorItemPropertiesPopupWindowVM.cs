@@ -22,12 +22,16 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.PropertiesPopup
     bool _ShowWindow;
 
     /// <summary>
-    /// Always reads as null, and assignments are ignored, so bindings see no selection.
+    /// The editor of the content editor's selected items; null while none is selected.
     /// </summary>
     public CommandBindingHostBase SelectedContentItems 
     {
-      get { return null; } 
-      set { }
+      get { return _SelectedContentItems; } 
+      set
+      {
+        _SelectedContentItems = value;
+        OnPropertyChanged(new PropertyChangedEventArgs("SelectedContentItems"));
+      }
     }
 
     CommandBindingHostBase _SelectedContentItems;

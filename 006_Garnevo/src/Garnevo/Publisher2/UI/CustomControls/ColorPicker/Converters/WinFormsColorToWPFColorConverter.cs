@@ -10,18 +10,24 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker.Converters
 {
     /// <summary>
     /// No access modifier is given, so the class is internal. XAML in this assembly can still use
-    /// it as a resource. Both directions currently yield null.
+    /// it as a resource. A Windows Forms colour (or none) to the WPF colour, and back.
     /// </summary>
     class WinFormsColorToWPFColorConverter : IValueConverter
     {
         public object Convert(object a, Type b, object c, CultureInfo d)
         {
-            return (object) null;
+            if (!(a is WinFormsColor))
+                return null;
+            var color = (WinFormsColor)a;
+            return Color.FromArgb(color.A, color.R, color.G, color.B);
         }
 
         public object ConvertBack(object a, Type b, object c, CultureInfo d)
         {
-            return (object) null;
+            if (!(a is Color))
+                return null;
+            var color = (Color)a;
+            return WinFormsColor.FromArgb(color.A, color.R, color.G, color.B);
         }
     }
 }
