@@ -629,6 +629,8 @@ namespace PublisherProjectUi
             commandBindings.Add(new CommandBinding(FlashProjectNotificationCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(PreviewPdfCommand, OnPreviewExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(PreviewPublicationCommand, OnPreviewExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(ShowECommerceItemsEditorCommand, OnShowShopItemsExecuted, CanShowShop));
+            commandBindings.Add(new CommandBinding(ShowECommerceShopEditorCommand, OnShowShopExecuted, CanShowShop));
         }
 
         public override void InitializeUI()
@@ -1032,12 +1034,27 @@ namespace PublisherProjectUi
         {
         }
 
+        /// <summary>
+        /// The items editor on the open project's products, their prices in the shop's currency; a
+        /// change to them is a change of the project.
+        /// </summary>
         private void OnShowShopItemsExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            AppState project = Commands.Project;
+            var viewModel = new SelectionControls.SelectableItemsViewModel(project.Products, (Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce.Currency)project.Shop.GetValue("Currency") ?? new Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce.Currency());
+            viewModel.ItemChanged += (s, a) => project.HasUnsavedChanges = true;
+            Garnevo.Publisher2.UI.ECommerce.ECommerceEditorWindow.ShowEditor(viewModel);
         }
 
+        /// <summary>
+        /// The shop editor on the open project's checkout settings; its OK changes the project.
+        /// </summary>
         private void OnShowShopExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            var viewModel = new ShopEditorViewModels.ShopEditorViewModel(Commands.Project.Shop, new CurrencyModels.CurrencyCollection());
+            Garnevo.Publisher2.UI.ECommerce.ECommerceEditorWindow.ShowEditor(viewModel);
+            if (viewModel.GetDialogResult() == Dialogs3.ButtonResult.OK)
+                Commands.Project.HasUnsavedChanges = true;
         }
 
         /// <summary>
@@ -1049,8 +1066,12 @@ namespace PublisherProjectUi
             Current.Save();
         }
 
+        /// <summary>
+        /// The shop is the open project's.
+        /// </summary>
         private void CanShowShop(object sender, CanExecuteRoutedEventArgs e)
         {
+            e.CanExecute = HasOpenProject();
         }
 
         private void OnTrialAccountExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -1074,8 +1095,22 @@ namespace PublisherProjectUi
             RunAfterSaveCheck(() => OpenProjectFromPath(path));
         }
 
+        /// <summary>
+        /// Opens a project's page in the content editor: the project at the path is opened in this
+        /// window first when another one is open (once that one was saved or its changes dropped),
+        /// then the page the page list shows selected, else its first, is edited. The id is the
+        /// project's as the publication manager keeps it with the path (UserPreferences'
+        /// ProjectItem); the open project holds none to match it with.
+        /// </summary>
         private void OpenProjectPage(string path, Guid id)
         {
+            if (!HasOpenProject() || !string.Equals(System.IO.Path.GetFullPath(path), System.IO.Path.GetFullPath(Commands.ProjectFilePath), StringComparison.OrdinalIgnoreCase))
+                OpenRecentProject(path);
+            List<BookPage> pages = HasOpenProject() ? new List<BookPage>(Commands.Project.Book.Pages) : new List<BookPage>();
+            if (pages.Count == 0)
+                return;
+            BookPage page = _PageBrowserVm.SelectedPage != null ? _PageBrowserVm.SelectedPage.Data : pages[0];
+            new PageEditDlg(page, pages) { Owner = Application.Current != null ? Application.Current.MainWindow : null }.ShowDialog();
         }
 
         private void RefreshTitle()
