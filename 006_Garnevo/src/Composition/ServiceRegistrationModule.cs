@@ -1,7 +1,11 @@
 namespace Composition {
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
+    using App.Startup2;
+    using App.Updates;
     using Autofac;
+    using Shutdown;
+    using WebNotices3;
 
     /// <summary>
     /// Autofac messages module
@@ -16,6 +20,10 @@ namespace Composition {
         [MethodImpl(
          MethodImplOptions.NoInlining)] override protected void Load(ContainerBuilder builder)
         {
+            // The update notice starts with the program and stops at its exit. Its update is none
+            // until the update check finds one (the check's stand-in finds none).
+            builder.RegisterType<UpdateInfo>();
+            builder.RegisterType<WebNotice>().AsSelf().As<IStartup>().As<IShutdownHandler>().SingleInstance();
         }
         /// <summary>
         /// Autofac discovers and builds modules like this through a public parameterless

@@ -75,9 +75,21 @@ namespace WebNotices3
 
         static WebNotice()
         {
-            // Runs once, before the first use of WebNotice. If the resource lookup or the read
-            // throws, the type initializer fails and WebNotice stays unusable for the rest of the
-            // process.
+            // Runs once, before the first use of WebNotice. The icon's address is a hidden string
+            // (a placeholder in this build), so its lookup fails: the notice then has no icon and
+            // stays usable (under Mono WPF itself is missing).
+            try
+            {
+                ProfessorIcon = ReadProfessorIcon();
+            }
+            catch (Exception)
+            {
+                ProfessorIcon = new byte[0];
+            }
+        }
+
+        private static byte[] ReadProfessorIcon()
+        {
             var resourceInfo = Application.GetResourceStream(new Uri(Runtime2.Bootstrapper.GetResource(408924)));
             using (var stream = resourceInfo.Stream)
             using (var buffer = new MemoryStream())
@@ -85,7 +97,7 @@ namespace WebNotices3
                 // The bytes are copied into memory so that ProfessorIcon still holds them after
                 // both streams are disposed.
                 stream.CopyTo(buffer);
-                ProfessorIcon = buffer.ToArray();
+                return buffer.ToArray();
             }
         }
 
@@ -93,15 +105,21 @@ namespace WebNotices3
 
         #region Properties
 
-        public UpdateInfo Update { get { return null; } private set { } }
+        public UpdateInfo Update { get { return update_; } private set { update_ = value; } }
 
         public bool IsReady { get { return true; } }
 
-        public bool IsEnabled { get { return true; } set { } }
+        /// <summary>
+        /// A notice turned off (its saved Canceled flag) is not shown.
+        /// </summary>
+        public bool IsEnabled { get { return !isCanceled_; } set { isCanceled_ = !value; } }
 
         private NoticeSchedule Schedule { get { return null; } }
 
-        public event EventHandler IsShowedChanged { add { } remove { } }
+        /// <summary>
+        /// Raised when the notice is shown to the user (the notices' view shows it then).
+        /// </summary>
+        public event EventHandler IsShowedChanged { add { showedChanged_ += value; } remove { showedChanged_ -= value; } }
 
         public event EventHandler<Execution2.ErrorArgs> ErrorOccurred { add { } remove { } }
 
@@ -140,9 +158,13 @@ namespace WebNotices3
             return 0;
         }
 
+        /// <summary>
+        /// Only an update that applies to this installation is shown, and only while the user
+        /// has not turned the notice off.
+        /// </summary>
         public override bool CanShow()
         {
-            return true;
+            return IsEnabled && update_ != null && update_.IsApplicable;
         }
 
         public override bool CanRemove()
@@ -173,8 +195,8 @@ namespace WebNotices3
 
         public DownloadState State
         {
-            get { return default(DownloadState); }
-            private set { }
+            get { return state_; }
+            private set { state_ = value; }
         }
 
         private bool? EvaluateState()
@@ -190,20 +212,34 @@ namespace WebNotices3
 
         #region Constructor
 
+        /// <summary>
+        /// The notice of the given update, not yet downloaded.
+        /// </summary>
         public WebNotice(UpdateInfo update)
         {
+            ReplaceUpdate(update);
         }
 
         #endregion
 
         #region Public Methods
 
+        /// <summary>
+        /// At exit the notice stops: nothing more is shown.
+        /// </summary>
         public void Shutdown()
         {
+            isRunning_ = false;
         }
 
+        /// <summary>
+        /// At start the notice runs: its update is shown to the user when it can be.
+        /// </summary>
         public void Start()
         {
+            isRunning_ = true;
+            if (CanShow())
+                MarkAsShowed();
         }
 
         #endregion
@@ -212,14 +248,24 @@ namespace WebNotices3
 
         public void MarkAsShowed()
         {
+            if (showedChanged_ != null)
+                showedChanged_(this, EventArgs.Empty);
         }
 
         public void ResetAsShowed(bool b)
         {
         }
 
+        /// <summary>
+        /// A newer update replaces the one the notice was about: its download starts over, and a
+        /// running notice shows it at once.
+        /// </summary>
         public void ReplaceUpdate(UpdateInfo update)
         {
+            Update = update;
+            State = DownloadState.Waiting;
+            if (isRunning_ && CanShow())
+                MarkAsShowed();
         }
 
         #region Work Processes and Event Handlers
