@@ -175,9 +175,9 @@ namespace ReportSending
         public void AddSessionEntries(IEnumerable<LogEntry> sessionEntries)
         {
             // Only entries whose message matches this exact text become actions; any other log
-            // entry is dropped. The query is deferred, so it runs each time UserActions is
-            // enumerated, for example during serialization. Every matching entry must carry an
-            // "Action" extended property or the indexer throws at that point.
+            // entry is dropped. The actions are listed at once (the serializer writes a list).
+            // Every matching entry must carry an "Action" extended property or the indexer throws
+            // here.
             UserActions = sessionEntries.Where(entry => entry.Message == "User Session Management(UserAction")
                                         .OrderBy(entry => entry.TimeStamp)
                                         .Select(entry =>
@@ -195,7 +195,7 @@ namespace ReportSending
                                                 action.AddProperty(new UserActionProperty(property.Key, property.Value.ToString()));
                                             }
                                             return action;
-                                        });
+                                        }).ToList();
         }
 
         /// <summary>
