@@ -1,17 +1,34 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using System.Threading.Tasks;
 using App.Startup2;
 using App.Updates;
 using Autofac;
+using BuildConfigurations;
+using ErrorHandling6;
+using ErrorReporting2;
+using ErrorReporting3;
+using ErrorReporting4;
+using ExceptionHandling2;
+using Garnevo.Utilities.Reporting.ErrorProcessing;
 using Launcher;
+using Logging2;
+using ReportSending;
+using Runtime2;
 using Shutdown;
+using Stubs.ReportServer;
 using WebNotices3;
 using Xunit;
 
 namespace Publisher2.Tests
 {
     /// <summary>
-    /// The start-up services the start runs (the update notice).
+    /// The start-up services the start runs (the update notice) and the crash report a reported
+    /// exception gives. The dialog is WPF, which Mono lacks: the handler's action (ApplyAction, the
+    /// dialog's opening) is replaced here, and the report it receives is what the dialog's view
+    /// model is built on; the dialog's OK is followed from there.
     /// </summary>
     [Collection("ServiceRegistry")]
     public class StartupServicesTests
@@ -40,6 +57,125 @@ namespace Publisher2.Tests
                 Assert.Equal(1, shown);
                 notice.Start();
                 Assert.Equal(2, shown);
+            }
+        }
+
+        /// <summary>The program's handler with the dialog's opening replaced: it keeps what the dialog is given.</summary>
+        private class DialogRecordingHost : ErrorReportHost
+        {
+            public readonly List<ICrashReportOptions> Shown = new List<ICrashReportOptions>();
+            public bool Fail;
+
+            public DialogRecordingHost(ExceptionReporter reporter) : base(reporter) { }
+
+            protected override void ApplyAction(ICrashReportOptions options)
+            {
+                if (Fail) throw new InvalidOperationException("no window");
+                Shown.Add(options);
+            }
+        }
+
+        private static int ReportServerPort => new Uri(ConfigurationManager.AppSettings["ErrorReportUrl"]).Port;
+
+        private static DialogRecordingHost RegisterHandler(ExceptionReporter sink, bool withReporter = true)
+        {
+            ServiceRegistry.ANXkoKdcSBK<ILogSink>(sink);
+            if (withReporter)
+                ServiceRegistry.ANXkoKdcSBK<IErrorReporter>(new ReportSender(sink));
+            var host = new DialogRecordingHost(sink);
+            ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(host);
+            return host;
+        }
+
+        [Fact]
+        public async Task HandledExceptionReachesTheReportDialogAndTheReportServer()
+        {
+            using (var server = new ErrorReportServer(ReportServerPort))
+            {
+                try
+                {
+                    var sink = new ExceptionReporter(BuildConfiguration.Default);
+                    var host = RegisterHandler(sink);
+                    var error = new InvalidOperationException("disk gone", new System.IO.IOException("sector 7"));
+
+                    Program.OnHandledException(error);
+
+                    var report = Assert.IsType<ErrorReport2>(Assert.Single(host.Shown));
+                    Assert.Same(error, report.Error);
+                    Assert.Equal(ErrorType.Fatal, report.ActualErrorType);
+                    Assert.False(report.DoNotAskUserSendErrorsOption);
+                    Assert.True(report.CollectInfoFromUser);
+
+                    // The dialog's OK with the user's entries.
+                    report.SetUserEntries("Ann", "ann@example.org", "while saving", true);
+                    await report.RereportErrorAsync(null);
+
+                    string sent = Assert.Single(server.Reports);
+                    Assert.StartsWith("<ReportSendInfo>", sent);
+                    Assert.Contains("System.InvalidOperationException: disk gone", sent);
+                    Assert.Contains("System.IO.IOException: sector 7", sent);
+                    Assert.Contains("Ann", sent);
+                    Assert.Contains("ann@example.org", sent);
+                    Assert.Contains("while saving", sent);
+                }
+                finally
+                {
+                    ServiceRegistry.WWBkoLrBxV9();
+                }
+            }
+        }
+
+        [Fact]
+        public async Task ReportIsSentOnlyWhenTheUserChoosesAndCanSend()
+        {
+            using (var server = new ErrorReportServer(ReportServerPort))
+            {
+                try
+                {
+                    var host = RegisterHandler(new ExceptionReporter(BuildConfiguration.Default));
+                    Program.OnHandledException(new InvalidOperationException("declined"));
+                    var declined = (ErrorReport2)host.Shown.Single();
+                    declined.SetUserEntries(null, null, null, false);
+                    await declined.RereportErrorAsync(null);
+                    Assert.Empty(server.Reports);
+                    ServiceRegistry.WWBkoLrBxV9();
+
+                    // Without a reporter the user is not asked to send nor for their details.
+                    host = RegisterHandler(new ExceptionReporter(BuildConfiguration.Default), withReporter: false);
+                    Program.OnHandledException(new InvalidOperationException("nowhere to send"));
+                    var unsendable = (ErrorReport2)host.Shown.Single();
+                    Assert.True(unsendable.DoNotAskUserSendErrorsOption);
+                    Assert.False(unsendable.CollectInfoFromUser);
+                    unsendable.SetUserEntries(null, null, null, true);
+                    await unsendable.RereportErrorAsync(null);
+                    Assert.Empty(server.Reports);
+                }
+                finally
+                {
+                    ServiceRegistry.WWBkoLrBxV9();
+                }
+            }
+        }
+
+        [Fact]
+        public void CancelledWorkIsIgnoredAndAFailingDialogIsLogged()
+        {
+            try
+            {
+                var sink = new ExceptionReporter(BuildConfiguration.Default);
+                var host = RegisterHandler(sink);
+
+                host.ReportException(new OperationCanceledException());
+                host.ReportException(null);
+                Assert.Empty(host.Shown);
+
+                host.Fail = true;
+                host.ReportException(new InvalidOperationException("shown nowhere"));
+                Assert.Contains(sink.GetEntries(), entry => entry.Message.Contains("no window"));
+            }
+            finally
+            {
+                ServiceRegistry.WWBkoLrBxV9();
             }
         }
     }

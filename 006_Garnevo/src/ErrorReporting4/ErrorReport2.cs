@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using ErrorHandling6;
+using ErrorReporting2;
 using Garnevo.Utilities.Reporting.ErrorProcessing;
 using ContentMetadata;
 
@@ -8,7 +11,7 @@ namespace ErrorReporting4
     /// Pairs an error type with the exception it describes, plus optional content metadata as
     /// context.
     /// </summary>
-    public class ErrorReport2
+    public class ErrorReport2 : ICrashReportOptions
     {
         public ErrorType Type { get; private set; }
         public Exception Error { get; private set; }
@@ -61,13 +64,45 @@ namespace ErrorReporting4
             return System.Threading.Tasks.Task.FromResult(createDocument());
         }
 
+        // Where the report is sent (the reporters that take it, ErrorHandlerBase) and what the user
+        // added in the dialog.
+        private IList<IErrorReporter> reporters = new IErrorReporter[0];
+
+        public string UserName { get; private set; }
+
+        public string UserEmail { get; private set; }
+
+        public string UserComment { get; private set; }
+
+        public bool SentByUser { get; private set; }
+
+        public void SetReporters(IList<IErrorReporter> value) { reporters = value; }
+
+        public bool CanBeSent() { return reporters.Count > 0; }
+
         /// <summary>
-        /// Reports the same error again.
+        /// The user's name, e-mail and comment, and whether they chose to send the report.
+        /// </summary>
+        public void SetUserEntries(string name, string email, string comment, bool send)
+        {
+            UserName = name;
+            UserEmail = email;
+            UserComment = comment;
+            SentByUser = send;
+        }
+
+        /// <summary>
+        /// Reports the same error again, now to its reporters, when the user chose to send it.
         /// </summary>
         public System.Threading.Tasks.Task RereportErrorAsync(object view)
         {
-            Report(Type, Error);
-            return System.Threading.Tasks.Task.FromResult(0);
+            if (!SentByUser)
+                return System.Threading.Tasks.Task.FromResult(0);
+            return System.Threading.Tasks.Task.Run(() =>
+            {
+                foreach (IErrorReporter reporter in reporters)
+                    reporter.Report(this);
+            });
         }
     }
 }

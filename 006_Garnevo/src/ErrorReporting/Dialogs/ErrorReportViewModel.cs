@@ -177,6 +177,8 @@ namespace ErrorReporting.Dialogs
             // raises a change notification, so a binding that read Document earlier is not
             // refreshed.
             this._document = _errorProcessor.CreateDocument();
+            // The document is ready: the progress goes and the report can be sent.
+            SetReportSession(ReportSubmission.Hidden);
             return Document;
         }
 
@@ -189,12 +191,13 @@ namespace ErrorReporting.Dialogs
                 _ =>
                {
                    // The task is not awaited, so the command returns before re-reporting finishes.
+                   _errorProcessor.SetUserEntries(Name, Email, Comment, SendReport);
                    Task saveTask = _errorProcessor.RereportErrorAsync(this);
                }
                , _ =>
                {
                    // OK can run only while the session is not Visible. The constructor sets
-                   // Visible, so the button starts disabled.
+                   // Visible, so the button stays disabled until the document is created.
                    return !GetReportSession().Equals(ReportSubmission.Visible);
                });
 
