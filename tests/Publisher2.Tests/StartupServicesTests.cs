@@ -75,7 +75,8 @@ namespace Publisher2.Tests
             }
         }
 
-        private static int ReportServerPort => new Uri(ConfigurationManager.AppSettings["ErrorReportUrl"]).Port;
+        private static int ReportServerPort =>
+            new Uri(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["ErrorReportUrl"].Value).Port;
 
         private static DialogRecordingHost RegisterHandler(ExceptionReporter sink, bool withReporter = true)
         {

@@ -26,9 +26,17 @@ namespace ReportSending
             this.log = log;
         }
 
+        /// <summary>
+        /// Read from the program's configuration file itself: under Mono, once a web service client
+        /// has run, ConfigurationManager.AppSettings gives System.Web's settings instead.
+        /// </summary>
         private static string Url
         {
-            get { return ConfigurationManager.AppSettings["ErrorReportUrl"]; }
+            get
+            {
+                KeyValueConfigurationElement setting = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["ErrorReportUrl"];
+                return setting == null ? null : setting.Value;
+            }
         }
 
         public bool IsReportingEnabled()
