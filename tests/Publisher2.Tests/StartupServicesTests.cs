@@ -88,6 +88,14 @@ namespace Publisher2.Tests
             return host;
         }
 
+        /// <summary>Only these services are dropped: releasing all would take others' from tests running beside.</summary>
+        private static void ReleaseHandler()
+        {
+            ServiceRegistry.ANXkoKdcSBK<ILogSink>(null);
+            ServiceRegistry.ANXkoKdcSBK<IErrorReporter>(null);
+            ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(null);
+        }
+
         [Fact]
         public async Task HandledExceptionReachesTheReportDialogAndTheReportServer()
         {
@@ -121,7 +129,7 @@ namespace Publisher2.Tests
                 }
                 finally
                 {
-                    ServiceRegistry.WWBkoLrBxV9();
+                    ReleaseHandler();
                 }
             }
         }
@@ -139,7 +147,7 @@ namespace Publisher2.Tests
                     declined.SetUserEntries(null, null, null, false);
                     await declined.RereportErrorAsync(null);
                     Assert.Empty(server.Reports);
-                    ServiceRegistry.WWBkoLrBxV9();
+                    ReleaseHandler();
 
                     // Without a reporter the user is not asked to send nor for their details.
                     host = RegisterHandler(new ExceptionReporter(BuildConfiguration.Default), withReporter: false);
@@ -153,7 +161,7 @@ namespace Publisher2.Tests
                 }
                 finally
                 {
-                    ServiceRegistry.WWBkoLrBxV9();
+                    ReleaseHandler();
                 }
             }
         }
@@ -176,7 +184,7 @@ namespace Publisher2.Tests
             }
             finally
             {
-                ServiceRegistry.WWBkoLrBxV9();
+                ReleaseHandler();
             }
         }
     }
