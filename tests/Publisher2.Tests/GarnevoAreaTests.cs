@@ -19,6 +19,7 @@ namespace Publisher2.Tests
     /// <summary>
     /// The preferences, paths and operations of 006/src/Garnevo.
     /// </summary>
+    [Collection("Settings")]
     public class GarnevoAreaTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "garnevo-area-" + Guid.NewGuid().ToString("N"));

@@ -12,6 +12,7 @@ namespace Publisher2.Tests
     /// run; these tests run the preferences work beneath it: what OK stores and Cancel drops, the
     /// per-tab reset and the folder check.
     /// </summary>
+    [Collection("Settings")]
     public class SettingsTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
