@@ -13,6 +13,14 @@ namespace BookPages
 
         protected abstract void Execute();
 
+        /// <summary>
+        /// Runs the step (IProjectCommands.SetOptions runs the portal step).
+        /// </summary>
+        public void Run()
+        {
+            Execute();
+        }
+
         protected virtual void OnChanged(BookPageHandlerBase handler, object state)
         {
         }

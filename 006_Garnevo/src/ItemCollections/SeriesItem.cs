@@ -14,6 +14,16 @@ namespace SeriesCatalog
 
         public int[] EditorIds { get; private set; }
 
+        // The series changed (none: a new one is made), its names and the publications it gets
+        // (the publication manager's collections).
+        public int? Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string UrlName { get; set; }
+
+        public int[] BookIds { get; set; }
+
         public void Serialize(IEnumerable<Member> readers)
         {
             this.Readers = readers.ToArray();

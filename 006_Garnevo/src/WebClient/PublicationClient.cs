@@ -22,9 +22,18 @@ namespace WebClient
             this.service = service;
         }
 
+        /// <summary>
+        /// The file or files of the publication (bitFlag, its id) under urlPart: read, or, with
+        /// uploadBegunOnly false, written, the written zip becoming the publication's files when
+        /// the stream is closed.
+        /// </summary>
         public Stream OpenStream(int bitFlag, string urlPart, bool uploadBegunOnly = true)
         {
-            return null;
+            if (!uploadBegunOnly)
+                return new System.Net.WebClient().OpenWrite(GetLink(bitFlag, new[] { urlPart }, null), "PUT");
+            var tags = new TagSet();
+            tags.GetTags().Add(urlPart);
+            return OpenStream(bitFlag, tags);
         }
 
         /// <summary>
@@ -45,7 +54,19 @@ namespace WebClient
             // Assigned first because an out parameter must be set on every return path.
             filesize = 0;
 
-            return null;
+            // The tags are the prefixes of the files to read, the aliases those left out; they
+            // come as one zip.
+            var response = System.Net.WebRequest.Create(GetLink(bitFlag, inputParams.GetTags().ToArray(), inputParams.GetAliases().ToArray())).GetResponse();
+            filesize = response.ContentLength;
+            return response.GetResponseStream();
+        }
+
+        private string GetLink(int book, string[] includePrefixes, string[] excludePrefixes)
+        {
+            DownloadLinkResponse link = service.GetFiles(book, includePrefixes, excludePrefixes);
+            if (link.Error != null && IsRelevantError(link.Error))
+                throw Garnevo.Publisher2.Publ.Client.Exceptions.PublServerException.CreateGeneralExceptionFromErrors(new[] { link.Error });
+            return link.Url;
         }
 
         static bool IsRelevantError(ErrorInfo error)

@@ -47,6 +47,11 @@ namespace Garnevo.Utilities.WebRefs.Publ {
 
     public class UpdateSeriesRequest : SecureRequest {
         public int[] EditorIds { get; set; }
+        // A series without Id is made; its publications are added (the publication manager's collections).
+        public int? Id { get; set; }
+        public string Name { get; set; }
+        public string UrlName { get; set; }
+        public int[] BookIds { get; set; }
     }
 
     public class BooksToSeriesRequest : SecureRequest {
@@ -108,18 +113,24 @@ namespace Garnevo.Utilities.WebRefs.Publ {
     }
 
     public class DownloadLinkResponse : ServiceResponse {
+        // Where the files asked for are read, and a publication's files are uploaded (PublicationClient).
+        public string Url { get; set; }
     }
 
     public class BookSetResponse : ServiceResponse {
+        public BookInfo[] Books { get; set; }
     }
 
     public class UpdateResponse : ServiceResponse {
+        // The id of the publication or series made or changed.
+        public int Id { get; set; }
     }
 
     public class MultiUpdateResponse : ServiceResponse {
     }
 
     public class SeriesSetResponse : ServiceResponse {
+        public SeriesInfo[] Series { get; set; }
     }
 
     public class SessionTokenResponse : ServiceResponse {
@@ -132,6 +143,7 @@ namespace Garnevo.Utilities.WebRefs.Publ {
     public class CreateTrialUserResponse : ServiceResponse {
         // Read by PublisherServiceClient.GetBookTitle (helper-10).
         public string Email { get; set; }
+        public string Password { get; set; }
     }
 
     public class AccountInfoResponse : ServiceResponse {

@@ -5,6 +5,11 @@ namespace Garnevo.Utilities.WebRefs.Publ
     /// </summary>
     public class PermissionChange
     {
+        // For the web reference's XML serializer, which builds a request's types before any call.
+        public PermissionChange()
+        {
+        }
+
         public PermissionChange(int bookId, int[] permissions)
         {
             BookId = bookId;

@@ -63,12 +63,20 @@ namespace Garnevo.Utilities.WebRefs.Publ {
     public class ReaderInfo : ReaderBaseInfo {
     }
 
-    /// <summary>A publication on the portal.</summary>
+    /// <summary>A publication on the portal: its id, names, address and the size of its files.</summary>
     public class BookInfo {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string UrlName { get; set; }
+        public string Url { get; set; }
+        public long Size { get; set; }
     }
 
-    /// <summary>Publication data sent to the portal.</summary>
+    /// <summary>Publication data sent to the portal; Id is that of the publication changed.</summary>
     public class Book2 {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string UrlName { get; set; }
     }
 
     /// <summary>Parts of an item the portal returns.</summary>
@@ -79,9 +87,14 @@ namespace Garnevo.Utilities.WebRefs.Publ {
 
     /// <summary>Which items a request covers.</summary>
     public enum ObjectScope {
+        All,
+        // The recycle bin: the publications moved to the trash.
+        Trash
     }
 
     public enum EmailType {
+        // An enum the XML serializer takes needs a member.
+        Invitation
     }
 
     /// <summary>State of a portal task.</summary>

@@ -201,9 +201,14 @@ namespace App.ProjectCommands
             XmlStore.Save(header, Project.FilePath, null);
         }
 
+        /// <summary>
+        /// Puts the open project's published book on the portal with its client; the publication
+        /// then holds its portal id and address, which are kept with the project.
+        /// </summary>
         public void SetOptions(PublicationPortal.PortalPublication publication)
         {
-            throw new NotSupportedException();
+            publication.ProjectFilePath = ProjectFilePath;
+            new FiRkT8efxn7viLUimEV.PublishToPortalStep(publication).Run();
         }
 
         /// <summary>

@@ -64,12 +64,13 @@ namespace PublisherApi.Client
             }
         }
         /// <summary>
-        /// This overload creates no API2 instance and never signs in, so every call that uses apiw
-        /// fails with a NullReferenceException until that is set up elsewhere.
+        /// This overload never signs in: its API2 goes to the portal address of the settings, for
+        /// the calls that need no session (CreateTrialUser).
         /// </summary>
         public PublisherServiceClient(Version clientVersion)
         {
             this.clientVersion = clientVersion;
+            apiw = new API2();
         }
 
         /// <summary>
@@ -215,7 +216,7 @@ namespace PublisherApi.Client
         {
             return
                 API2WithRetry(
-                    () => apiw.UpdateSeries(new UpdateSeriesRequest { AuthToken = authToken, EditorIds = metadata.EditorIds }));
+                    () => apiw.UpdateSeries(new UpdateSeriesRequest { AuthToken = authToken, EditorIds = metadata.EditorIds, Id = metadata.Id, Name = metadata.Name, UrlName = metadata.UrlName, BookIds = metadata.BookIds }));
         }
 
         public MultiUpdateResponse DeleteObjects(int[] pubIds)

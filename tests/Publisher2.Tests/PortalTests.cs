@@ -1,0 +1,84 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using App.ProjectCommands;
+using Garnevo.Publisher2.Data.Model.Schemas;
+using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using Garnevo.Utilities.WebRefs.Publ;
+using PublicationPortal;
+using PublisherApi.Client;
+using Stubs.PublPortal;
+using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
+using Xunit;
+
+namespace Publisher2.Tests
+{
+    [Collection("ServiceRegistry")]
+    public class PortalTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "p2portal" + Guid.NewGuid().ToString("N"));
+        private readonly PortalServer portal;
+
+        public PortalTests()
+        {
+            Directory.CreateDirectory(folder);
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            portal = new PortalServer(port);
+            // The program finds the portal by its setting.
+            Garnevo.Utilities.WebRefs.Properties.Settings.Default["Garnevo_Utilities_WebRefs_Publ_API2"] = portal.Url;
+        }
+
+        public void Dispose()
+        {
+            PortalSession.Logout();
+            portal.Dispose();
+            ___codefort.ServiceLocator.Unregister<___codefort.AppState>();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A saved project with a page and a published book in its Publication folder.
+        /// </summary>
+        private ProjectCommands CreatePublishedProject(string name)
+        {
+            string path = Path.Combine(folder, name + ".p2bp");
+            var commands = new ProjectCommands { ProjectFilePath = path };
+            commands.CreateProject(ProjectType.Magazine, true);
+            string image = Path.Combine(folder, "page.png");
+            using (var bitmap = new Bitmap(40, 60))
+                bitmap.Save(image, ImageFormat.Png);
+            commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
+            commands.SaveProject(path);
+            File.WriteAllText(Path.Combine(ProjectCommands.GetProjectFolder(path), "Publication", "index.html"), "<html>" + name + "</html>");
+            return commands;
+        }
+
+        [Fact]
+        public void PublishingPutsTheBookOnThePortalAndKeepsItsIdWithTheProject()
+        {
+            PortalSession.SignIn("ann", "secret");
+            var commands = CreatePublishedProject("Atlas");
+
+            commands.SetOptions(new PortalPublication { Client = PortalSession.Client });
+
+            PortalPublication kept = PortalPublication.Load(commands.ProjectFilePath);
+            Assert.NotEqual(0, kept.BookId);
+            Assert.Equal("<html>Atlas</html>", new System.Net.WebClient().DownloadString(kept.Url));
+
+            // Published again, the same publication is updated.
+            File.WriteAllText(Path.Combine(ProjectCommands.GetProjectFolder(commands.ProjectFilePath), "Publication", "index.html"), "<html>Atlas 2</html>");
+            kept.Client = PortalSession.Client;
+            commands.SetOptions(kept);
+            Assert.Equal(kept.BookId, PortalPublication.Load(commands.ProjectFilePath).BookId);
+            Assert.Equal("<html>Atlas 2</html>", new System.Net.WebClient().DownloadString(kept.Url));
+            Assert.Single(PortalSession.Client.GetBookSets(ObjectScope.All, DataParts.Content, null).Books);
+        }
+    }
+}
