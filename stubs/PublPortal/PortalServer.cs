@@ -145,7 +145,7 @@ namespace Stubs.PublPortal
                         : books.Keys.Where(id => books[id].Trashed == (Text(request, "Scope") == "Trash"));
                     return new object[] { new XElement(Api + "Books", found.Select(id => new XElement(Api + "BookInfo",
                         new XElement(Api + "Id", id), new XElement(Api + "Name", books[id].Name), new XElement(Api + "UrlName", books[id].UrlName),
-                        new XElement(Api + "Url", root + "books/" + id + "/"), new XElement(Api + "Size", books[id].Files.Values.Sum(f => (long)f.Length))))) };
+                        new XElement(Api + "Url", root + "books/" + id + "/" + Entry(books[id])), new XElement(Api + "Size", books[id].Files.Values.Sum(f => (long)f.Length))))) };
                 case "UpdateBook":
                     XElement sent = request.Element(Api + "Book");
                     int bookId = Text(request, "Create") == "true" ? ++lastId : int.Parse(Text(sent, "Id"));
@@ -187,6 +187,15 @@ namespace Stubs.PublPortal
                     return new object[0];
             }
             return Error("InvalidOperation", "The portal stand-in does not serve " + name + ".");
+        }
+
+        /// <summary>
+        /// The page a publication opens at: its index.html, the first one in its folders when it
+        /// has none at the top.
+        /// </summary>
+        private static string Entry(Book book)
+        {
+            return book.Files.ContainsKey("index.html") ? "" : book.Files.Keys.FirstOrDefault(name => name.EndsWith("/index.html")) ?? "";
         }
 
         private static object[] Error(string number, string message)

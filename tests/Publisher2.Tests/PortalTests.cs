@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reactive.Linq;
 using App.ProjectCommands;
 using Garnevo.Publisher2.Data.Model.Schemas;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
@@ -79,6 +80,67 @@ namespace Publisher2.Tests
             Assert.Equal(kept.BookId, PortalPublication.Load(commands.ProjectFilePath).BookId);
             Assert.Equal("<html>Atlas 2</html>", new System.Net.WebClient().DownloadString(kept.Url));
             Assert.Single(PortalSession.Client.GetBookSets(ObjectScope.All, DataParts.Content, null).Books);
+        }
+
+        [Fact]
+        public void TheManagerListsThePortalsPublicationsThroughTheRecycleBinAndCollections()
+        {
+            PortalSession.SignIn("ann", "secret");
+            foreach (string name in new[] { "Atlas", "Globe" })
+                PortalSession.Client.UpdateObject(new Book2 { Name = name });
+            var library = new App.Library.LibraryService(PortalSession.Client);
+            var scopes = library.GetScopes().ToList();
+            Func<Media3.MediaItem, string[]> names = scope => library.GetCollections(scope).Wait().Select(book => book.Name).ToArray();
+            Assert.Equal(new[] { "Atlas", "Globe" }, names(scopes[0]));
+            var atlas = library.GetCollections(scopes[0]).Wait().First();
+
+            library.Remove(new[] { atlas }, false).Wait();
+            Assert.Equal(new[] { "Globe" }, names(scopes[0]));
+            Assert.Equal(new[] { "Atlas" }, names(scopes[1]));
+            library.Restore(new[] { atlas }).Wait();
+            Assert.Empty(names(scopes[1]));
+            library.GetItemInfo(new Book2 { Id = atlas.TemplateId, Name = "Atlas 2" }).Wait();
+            Assert.Equal(new[] { "Atlas 2", "Globe" }, names(scopes[0]));
+
+            int maps = library.SaveCollection(new SeriesCatalog.SeriesItem { Name = "Maps" });
+            library.AddToCollection(new[] { atlas }, maps).Wait();
+            var collection = library.GetScopes().Last();
+            Assert.Equal("Maps", collection.Name);
+            Assert.Equal(new[] { "Atlas 2" }, names(collection));
+            library.RemoveFromCollection(new[] { atlas }, maps);
+            Assert.Empty(names(collection));
+        }
+
+        [Fact]
+        public void AProjectIsRestoredFromItsPublicationOnThePortal()
+        {
+            PortalSession.SignIn("ann", "secret");
+            CreatePublishedProject("Atlas").SetOptions(new PortalPublication { Client = PortalSession.Client });
+            var manager = new Garnevo.Publisher2.ViewModels.PublicationManager.PublisherManager();
+            Assert.True(manager.CheckIfWeCanRestore(null).Cancelled);
+            var publication = new App.Library.LibraryService(PortalSession.Client).GetCollections(new Gallery.Ui.IconEntry("Publications", ObjectScope.All)).Wait().Single();
+
+            string restored = manager.RestoreProject(publication, Path.Combine(folder, "work"));
+
+            var commands = new ProjectCommands();
+            commands.OpenProject(restored);
+            Assert.Equal("Atlas", commands.Project.Name);
+            Assert.Equal(1, commands.Project.Book.PagesCount);
+        }
+
+        [Fact]
+        public void ATrialAccountSignsInAndLogoutEndsTheSession()
+        {
+            CreateTrialUserResponse account = PortalSession.CreateTrialAccount();
+            Assert.False(string.IsNullOrEmpty(account.Email));
+            PublisherServiceClient client = PortalSession.Client;
+            Assert.Null(client.GetBookSets(ObjectScope.All, DataParts.Content, null).Error);
+
+            PortalSession.Logout();
+            Assert.Null(PortalSession.Client);
+            Assert.Equal(KnownError.SessionIsNotAuthorized, client.GetBookSets(ObjectScope.All, DataParts.Content, null).Error.Number);
+            Assert.ThrowsAny<Exception>(() => PortalSession.SignIn("", "secret"));
+            Assert.Null(PortalSession.Client);
         }
     }
 }

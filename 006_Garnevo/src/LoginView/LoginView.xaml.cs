@@ -65,6 +65,14 @@ namespace LoginView
                 this.txbLogin.Focus();
             }
         }
+
+        /// <summary>
+        /// A password box cannot be bound: the password goes to the view model as it is typed.
+        /// </summary>
+        private void passwordBox_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((Publisher2.Account.LoginViewModel)this.DataContext).PasswordString = this.passwordBox.Password;
+        }
         #endregion
     }
 }

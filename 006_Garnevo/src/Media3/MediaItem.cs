@@ -31,61 +31,68 @@ namespace Media3
         {
             get
             {
-                return null;
+                return _name;
             }
             set
             {
+                _name = value;
+                onPropertyChanged(NameChangedArgs);
             }
         }
         public FeatureFlags Settings
         {
             get
             {
-                return null;
+                return _settings;
             }
             set
             {
+                _settings = value;
             }
         }
         protected MediaItem(string name)
         {
+            _name = name;
         }
         public ObjectScope Scope
         {
             get
             {
-                return default(ObjectScope);
+                return _scope;
             }
             // Only MediaItem and its subclasses may change the scope.
             protected set
             {
+                _scope = value;
             }
         }
         public DataParts Parts
         {
             get
             {
-                return default(DataParts);
+                return _parts;
             }
             set
             {
+                _parts = value;
             }
         }
         public int? Count
         {
             get
             {
-                return null;
+                return _count;
             }
             set
             {
+                _count = value;
             }
         }
         public string Caption
         {
             get
             {
-                return null;
+                return _name;
             }
         }
         public virtual Uri IconUri

@@ -18,6 +18,8 @@ using ServiceLifetimes;
 using DocumentVersions;
 using BookPublisher.Schemas;
 using BookEditor.Pages;
+using PublicationPortal;
+using PublisherApi.Client;
 using ProjectStartup;
 using DialogOptions;
 using NodeEvents;
@@ -249,13 +251,14 @@ namespace PublisherProjectUi
         }
 
         /// <summary>
-        /// Always true, so anything bound to this sees a PUBL book id whether or not the project
-        /// has one.
+        /// Whether the open project's book was put on the portal (PublishToPublCommand), so that
+        /// it has a portal id and address.
         /// </summary>
-        public bool HasProjectPublBookId { get { return true; } }
+        public bool HasProjectPublBookId { get { return HasOpenProject() && PortalPublication.Load(Commands.ProjectFilePath).BookId != 0; } }
 
         /// <summary>
-        /// Always true, in the same way as HasProjectPublBookId.
+        /// Always true, so anything bound to this sees a Mobile Solutions id whether or not the
+        /// project has one.
         /// </summary>
         public bool HasProjectMobileSolutionsId { get { return true; } }
 
@@ -631,6 +634,10 @@ namespace PublisherProjectUi
             commandBindings.Add(new CommandBinding(PreviewPublicationCommand, OnPreviewExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(ShowECommerceItemsEditorCommand, OnShowShopItemsExecuted, CanShowShop));
             commandBindings.Add(new CommandBinding(ShowECommerceShopEditorCommand, OnShowShopExecuted, CanShowShop));
+            commandBindings.Add(new CommandBinding(PublishToPublCommand, OnPublishToPublExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(OpenPublicationOnPublComCommand, OnOpenOnPublComExecuted, CanOpenOnPublCom));
+            commandBindings.Add(new CommandBinding(ShowPublTrialAccountCommand, OnTrialAccountExecuted));
+            commandBindings.Add(new CommandBinding(ShowPublManagerCommand, OnManagerExecuted));
         }
 
         public override void InitializeUI()
@@ -1074,12 +1081,80 @@ namespace PublisherProjectUi
             e.CanExecute = HasOpenProject();
         }
 
+        /// <summary>
+        /// Makes a trial account on the portal and signs in with it; the user is told its name and
+        /// password.
+        /// </summary>
         private void OnTrialAccountExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            try
+            {
+                Garnevo.Utilities.WebRefs.Publ.CreateTrialUserResponse account = PortalSession.CreateTrialAccount();
+                new Message(MessageBoxIcon.Information, "Your trial account on the portal is " + account.Email + ", its password " + account.Password + ".", Title).Show();
+            }
+            catch (Exception error)
+            {
+                Message.FromException(error).Show();
+            }
         }
 
+        /// <summary>
+        /// The publication manager on the account signed in (the user signs in first), in a
+        /// window of its own.
+        /// </summary>
         private void OnManagerExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            if (!Publisher2.Account.LoginViewModel.EnsureSignedIn())
+                return;
+            var manager = new App.Shell.ShellViewModel();
+            var window = new DefaultWindow { Title = "Publication manager", Content = manager, DataContext = manager, Width = 800, Height = 600, Owner = System.Windows.Application.Current.MainWindow };
+            manager.BindWindow(window);
+            manager.AddCommandBindings(window.CommandBindings);
+            manager.RequestClose += (s, args) => window.Close();
+            window.ShowDialog();
+            manager.Dispose();
+            Garnevo.Publisher2.Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// Puts the project's published book on the portal (the user signs in first, and a changed
+        /// project is saved first as the user answers); its portal id and address stay with the
+        /// project, and a book put there before is updated.
+        /// </summary>
+        private void OnPublishToPublExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            if (!Publisher2.Account.LoginViewModel.EnsureSignedIn())
+                return;
+            RunAfterSaveCheck(() =>
+            {
+                PortalPublication publication = PortalPublication.Load(Commands.ProjectFilePath);
+                publication.Client = PortalSession.Client;
+                try
+                {
+                    _ProjectCommands.SetOptions(publication);
+                    new Message(MessageBoxIcon.Information, Commands.Project.Name + " is on the portal at " + publication.Url, Title).Show();
+                }
+                catch (Exception error)
+                {
+                    Message.FromException(error).Show();
+                }
+                RaisePropertyChanged(() => this.HasProjectPublBookId);
+                UpdateCommandStates();
+            });
+        }
+
+        /// <summary>
+        /// Shows the project's publication on the portal, at the address the portal gave it, in
+        /// the user's browser.
+        /// </summary>
+        private void OnOpenOnPublComExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            new Garnevo.Publisher2.UITools.LinkOpener(PortalPublication.Load(Commands.ProjectFilePath).Url).CreateService().Navigate();
+        }
+
+        private void CanOpenOnPublCom(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = HasProjectPublBookId;
         }
 
         private void OnFtpSyncExecuted(object sender, ExecutedRoutedEventArgs e)

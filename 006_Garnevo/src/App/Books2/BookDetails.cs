@@ -5,7 +5,13 @@ namespace App.Books2
     /// </summary>
     public class BookDetails
     {
+        // The publication's id on the portal (PublicationRepository.Get finds a publication by it).
         public int TemplateId { get; set; }
+
+        // The publication's address on the portal and the size of its files in bytes.
+        public string Url { get; set; }
+
+        public long Size { get; set; }
 
         // The publication's XML file, kept beside it by the publication repository.
         public string XmlFilePath { get; set; }

@@ -14,6 +14,12 @@ namespace Publisher2.ViewModels.MainBrowserVMs
 
         public event EventHandler SelectedScopeChanged;
 
+        /// <summary>
+        /// The scopes to pick from: the account's publications, its recycle bin and its
+        /// collections (ShellViewModel, as the portal gives them).
+        /// </summary>
+        public System.Collections.Generic.List<MediaItem> Scopes { get; set; }
+
         public MediaItem SelectedScope
         {
             get { return this.selectedScope; }

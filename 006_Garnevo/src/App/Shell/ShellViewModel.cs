@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace App.Shell
 {
@@ -100,10 +101,19 @@ namespace App.Shell
         private ICommand m_closeIntroCommand;
 
         /// <summary>
-        /// Initializes a new instance of the ShellViewModel class.
+        /// The library of the account signed in to the portal; none while nobody is.
+        /// </summary>
+        private App.Library.LibraryService library;
+
+        /// <summary>
+        /// Initializes a new instance of the ShellViewModel class: the intro's choices are kept in
+        /// the program's settings, and the publications of the account signed in are listed.
         /// </summary>
         public ShellViewModel()
         {
+            this.settings = Garnevo.Publisher2.Properties.Settings.Default;
+            this.BindVMRelays();
+            this.Reload();
         }
 
         //
@@ -539,9 +549,15 @@ namespace App.Shell
             this.closeIntroExecute(obj);
         }
 
+        /// <summary>
+        /// Starting with the portal: the user signs in (unless signed in already) and the
+        /// account's publications are listed.
+        /// </summary>
         private void startExecute(object obj = null)
         {
             this.closeIntroExecute(obj);
+            if (global::Publisher2.Account.LoginViewModel.EnsureSignedIn())
+                this.ReloadScopes();
         }
 
         private void closeIntroExecute(object obj = null)
@@ -570,6 +586,123 @@ namespace App.Shell
             // The publication list and this view model end up holding the same state instance,
             // which is how the list gets filtered to the selected scope.
             this.PublicationsVM.State = this.state;
+
+            // The scope's publications as the portal gives them to the account signed in (the
+            // account's publications until a scope is picked), and the commands on them.
+            this.PublicationsVM.Clear();
+            this.library = PublisherApi.Client.PortalSession.Client == null ? null : new App.Library.LibraryService(PublisherApi.Client.PortalSession.Client);
+            if (this.library == null)
+            {
+                this.ShowMessage("Sign in to the portal to see your publications.");
+                return;
+            }
+            try
+            {
+                var navigation = (NavigationVM)this.NavigationVM;
+                if (navigation.Scopes == null)
+                    navigation.Scopes = new List<Media3.MediaItem>(this.library.GetScopes());
+                var scope = selectedScopeName ?? navigation.Scopes[0];
+                this.PublicationsVM.SelectedScope = scope;
+                this.PublicationsVM.ContextMenu = this.CreateCommands(scope);
+                this.PublicationsVM.AddRange(this.library.GetCollections(scope).Wait().Select(book => new global::Library.Items.PublicationItemViewModel(book, null, book.Size)));
+                this.OnPropertyChanged(NavigationVMChangedArgs);
+            }
+            catch (Exception error)
+            {
+                this.ShowMessage(error.Message, LogLevel.Fatal);
+            }
+        }
+
+        /// <summary>
+        /// The commands on the publications of a scope: the recycle bin's, a collection's, or
+        /// those of the account's publications. Each works on the publications selected and then
+        /// lists the scope again.
+        /// </summary>
+        private App.Commands.Base.CommandProviderBase CreateCommands(Media3.MediaItem scope)
+        {
+            int[] collection = scope is Gallery.Ui.IconEntry ? ((Gallery.Ui.IconEntry)scope).GetIds() : null;
+            ICommand refresh = this.Command(books => { });
+            if (scope.Scope == Garnevo.Utilities.WebRefs.Publ.ObjectScope.Trash)
+                return new App.Commands.Recycle.RecycleCommandProvider(scope)
+                {
+                    RefreshCommand = refresh,
+                    DeleteCommand = this.Command(books => this.library.Remove(books, true).Wait()),
+                    RestoreCommand = this.Command(books => this.library.Restore(books).Wait())
+                };
+            ICommand open = this.Command(books => books.ForEach(book => new Garnevo.Publisher2.UITools.LinkOpener(book.Url).CreateService().Navigate()));
+            ICommand newCollection = this.Command(this.NewCollectionFromSelected);
+            if (collection != null)
+                return new App.Commands.Collections.CollectionsCommandProvider(scope)
+                {
+                    RefreshCommand = refresh,
+                    OpenCommand = open,
+                    EditSettingsCommand = this.Command(books => this.EditCollectionSettings(scope, collection[0])),
+                    NewCollectionFromSelectedCommand = newCollection,
+                    RemoveFromCollectionCommand = this.Command(books => this.library.RemoveFromCollection(books, collection[0]))
+                };
+            return new App.Commands.Browse.BrowseCommandProvider(scope)
+            {
+                RefreshCommand = refresh,
+                OpenCommand = open,
+                TrashCommand = this.Command(books => this.library.Remove(books, false).Wait()),
+                DeleteCommand = this.Command(books => this.library.Remove(books, true).Wait()),
+                EditSettingsCommand = this.Command(this.EditPublicationSettings),
+                NewCollectionFromSelectedCommand = newCollection
+            };
+        }
+
+        /// <summary>
+        /// Lists the scopes (the collections among them) again, and the publications.
+        /// </summary>
+        private void ReloadScopes()
+        {
+            ((NavigationVM)this.NavigationVM).Scopes = null;
+            this.Reload();
+        }
+
+        private ICommand Command(Action<List<App.Books2.BookDetails>> work)
+        {
+            return new RelayCommand(parameter =>
+            {
+                try
+                {
+                    work(this.PublicationsVM.Items.Where(item => item.IsSelected).Select(item => item.Book).ToList());
+                    this.Reload();
+                }
+                catch (Exception error)
+                {
+                    this.ShowMessage(error.Message, LogLevel.Fatal);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The first publication selected gets the name and address name the user gives it.
+        /// </summary>
+        private void EditPublicationSettings(List<App.Books2.BookDetails> books)
+        {
+            var editor = new Garnevo.Publisher2.ViewModels.Publ.NameEditorVM { Name = books[0].Name };
+            if (editor.ShowIn(new Garnevo.Publisher2.UI.Publ.EditPublicationsWindow()))
+                this.library.GetItemInfo(new Garnevo.Utilities.WebRefs.Publ.Book2 { Id = books[0].TemplateId, Name = editor.Name, UrlName = editor.UrlName }).Wait();
+        }
+
+        private void EditCollectionSettings(Media3.MediaItem scope, int collectionId)
+        {
+            var editor = new Garnevo.Publisher2.ViewModels.Publ.NameEditorVM { Name = scope.Name };
+            if (editor.ShowIn(new Garnevo.Publisher2.UI.Publ.CollectionEditorWindow()))
+                this.library.SaveCollection(new SeriesCatalog.SeriesItem { Id = collectionId, Name = editor.Name, UrlName = editor.UrlName });
+            ((NavigationVM)this.NavigationVM).Scopes = null;
+        }
+
+        /// <summary>
+        /// A collection of the name the user gives, holding the publications selected.
+        /// </summary>
+        private void NewCollectionFromSelected(List<App.Books2.BookDetails> books)
+        {
+            var editor = new Garnevo.Publisher2.ViewModels.Publ.NameEditorVM();
+            if (editor.ShowIn(new Garnevo.Publisher2.UI.Expt.CollectionNameEditor()))
+                this.library.AddToCollection(books, this.library.SaveCollection(new SeriesCatalog.SeriesItem { Name = editor.Name })).Wait();
+            ((NavigationVM)this.NavigationVM).Scopes = null;
         }
 
         /// <summary>

@@ -123,10 +123,16 @@ namespace Desktop.Shell
 
         public void InitializeCommands()
         {
+            LogoutCommand = new RelayCommand(parameter => Logout());
         }
 
+        /// <summary>
+        /// Ends the portal session: the account signed in (the sign-in dialog, the trial account)
+        /// is let go.
+        /// </summary>
         public void Logout()
         {
+            PublisherApi.Client.PortalSession.Logout();
         }
 
         public void NavigateToDefaultPage()

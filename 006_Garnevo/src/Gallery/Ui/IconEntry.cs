@@ -10,6 +10,11 @@ namespace Gallery.Ui
     {
         public IconEntry(string name) : base(name) { }
 
+        /// <summary>
+        /// A scope of the publication manager: the account's publications or its recycle bin.
+        /// </summary>
+        public IconEntry(string name, Garnevo.Utilities.WebRefs.Publ.ObjectScope scope) : base(name) { this.Scope = scope; }
+
         private int[] ids;
 
         public int[] GetIds() => this.ids;

@@ -377,9 +377,45 @@ namespace Publisher2.Account
             e.CanExecute = true;
         }
 
+        /// <summary>
+        /// Signs in to the portal with the login and password; the dialog closes once the portal
+        /// takes them, and a refusal is told to the user.
+        /// </summary>
         private void OK_ApplicationCommandsSave(object sender, ExecutedRoutedEventArgs e)
         {
-           
+            this.ActivityAnimation = true;
+            try
+            {
+                PublisherApi.Client.PortalSession.SignIn(this.Login, this.PasswordString);
+                this._accepted = true;
+                this.Close();
+            }
+            catch (System.Exception error)
+            {
+                Garnevo.Publisher2.UITools.MessageBoxes.Message.FromException(error).Show();
+            }
+            finally
+            {
+                this.ActivityAnimation = false;
+            }
+        }
+
+        /// <summary>
+        /// True once an account is signed in to the portal; when none is, the sign-in dialog asks
+        /// for one first.
+        /// </summary>
+        public static bool EnsureSignedIn()
+        {
+            if (PublisherApi.Client.PortalSession.Client == null)
+            {
+                var viewModel = new LoginViewModel();
+                var window = new DefaultWindow { Title = "Sign in", Content = new LoginView.LoginControl(), DataContext = viewModel, SizeToContent = SizeToContent.WidthAndHeight, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+                viewModel.BindWindow(window);
+                viewModel.AddCommandBindings(window.CommandBindings);
+                viewModel.RequestClose += (sender, e) => window.Close();
+                window.ShowDialog();
+            }
+            return PublisherApi.Client.PortalSession.Client != null;
         }
 
         private void Cancel_ApplicationCommandsClose(object sender, ExecutedRoutedEventArgs e)

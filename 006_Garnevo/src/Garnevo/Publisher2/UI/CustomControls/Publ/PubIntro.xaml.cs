@@ -39,14 +39,14 @@ namespace Garnevo.Publisher2.UI.CustomControls.Publ
 
         public bool DoNotShow
         {
-            get { return true; }
-            set { }
+            get { return (bool)GetValue(DoNotShowProperty); }
+            set { SetValue(DoNotShowProperty, value); }
         }
 
         public ICommand CloseCommand
         {
-            get { return null; }
-            set { }
+            get { return (ICommand)GetValue(CloseCommandProperty); }
+            set { SetValue(CloseCommandProperty, value); }
         }
 
         #endregion Properties
