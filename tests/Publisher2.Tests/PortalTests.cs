@@ -45,9 +45,9 @@ namespace Publisher2.Tests
         }
 
         /// <summary>
-        /// A saved project with a page and a published book in its Publication folder.
+        /// A saved project with a page.
         /// </summary>
-        private ProjectCommands CreatePublishedProject(string name)
+        private ProjectCommands CreateProject(string name)
         {
             string path = Path.Combine(folder, name + ".p2bp");
             var commands = new ProjectCommands { ProjectFilePath = path };
@@ -57,7 +57,6 @@ namespace Publisher2.Tests
                 bitmap.Save(image, ImageFormat.Png);
             commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
             commands.SaveProject(path);
-            File.WriteAllText(Path.Combine(ProjectCommands.GetProjectFolder(path), "Publication", "index.html"), "<html>" + name + "</html>");
             return commands;
         }
 
@@ -65,16 +64,18 @@ namespace Publisher2.Tests
         public void PublishingPutsTheBookOnThePortalAndKeepsItsIdWithTheProject()
         {
             PortalSession.SignIn("ann", "secret");
-            var commands = CreatePublishedProject("Atlas");
+            var commands = CreateProject("Atlas");
 
+            // The book is published first, as it was not.
             commands.SetOptions(new PortalPublication { Client = PortalSession.Client });
 
             PortalPublication kept = PortalPublication.Load(commands.ProjectFilePath);
             Assert.NotEqual(0, kept.BookId);
-            Assert.Equal("<html>Atlas</html>", new System.Net.WebClient().DownloadString(kept.Url));
+            string page = Path.Combine(commands.PublicationFolder, "Html5", "index.html");
+            Assert.Equal(File.ReadAllText(page), new System.Net.WebClient().DownloadString(kept.Url));
 
             // Published again, the same publication is updated.
-            File.WriteAllText(Path.Combine(ProjectCommands.GetProjectFolder(commands.ProjectFilePath), "Publication", "index.html"), "<html>Atlas 2</html>");
+            File.WriteAllText(page, "<html>Atlas 2</html>");
             kept.Client = PortalSession.Client;
             commands.SetOptions(kept);
             Assert.Equal(kept.BookId, PortalPublication.Load(commands.ProjectFilePath).BookId);
@@ -115,7 +116,7 @@ namespace Publisher2.Tests
         public void AProjectIsRestoredFromItsPublicationOnThePortal()
         {
             PortalSession.SignIn("ann", "secret");
-            CreatePublishedProject("Atlas").SetOptions(new PortalPublication { Client = PortalSession.Client });
+            CreateProject("Atlas").SetOptions(new PortalPublication { Client = PortalSession.Client });
             var manager = new Garnevo.Publisher2.ViewModels.PublicationManager.PublisherManager();
             Assert.True(manager.CheckIfWeCanRestore(null).Cancelled);
             var publication = new App.Library.LibraryService(PortalSession.Client).GetCollections(new Gallery.Ui.IconEntry("Publications", ObjectScope.All)).Wait().Single();

@@ -53,16 +53,16 @@ internal class PublishToPortalStep : TSPqnEuHt8DtNEF5WV9
   [MethodImpl(MethodImplOptions.NoInlining)]
   private void BeginPublish()
   {
-    // The published book (the project's Publication folder) at the zip's root, and the project
+    // The published book (the project's publication folder) at the zip's root, and the project
     // itself (its file and its folder but the publication) under Project/, to be restored from.
     string folder = ProjectCommands.GetProjectFolder(_publication.ProjectFilePath);
     string name = Path.GetFileName(folder);
     var upload = new MemoryStream();
     using (var zip = new ZipFile())
     {
-      zip.AddDirectory(Path.Combine(folder, "Publication"));
+      zip.AddDirectory(_publication.PublicationFolder);
       zip.AddFile(_publication.ProjectFilePath, "Project");
-      foreach (string directory in Directory.GetDirectories(folder).Where(d => Path.GetFileName(d) != "Publication"))
+      foreach (string directory in Directory.GetDirectories(folder).Where(d => Path.GetFullPath(d) != Path.GetFullPath(_publication.PublicationFolder)))
         zip.AddDirectory(directory, "Project/" + name + "/" + Path.GetFileName(directory));
       zip.Save(upload);
     }

@@ -5,7 +5,8 @@ namespace PublicationPortal
 /// <summary>
 /// A publication as it is put on the publication portal (IProjectCommands.SetOptions): the portal's
 /// id and address of the project's published book, kept with the project (Data/PortalPublication.xml
-/// in its folder), and, while it is published, the signed-in client and the project's file.
+/// in its folder), and, while it is published, the signed-in client, the project's file and the
+/// folder it was published to.
 /// </summary>
 [SerializeTreeNode(TreeNodeName = "PortalPublication")]
 internal class PortalPublication
@@ -19,6 +20,8 @@ internal class PortalPublication
     public PublisherApi.Client.PublisherServiceClient Client { get; set; }
 
     public string ProjectFilePath { get; set; }
+
+    public string PublicationFolder { get; set; }
 
     /// <summary>
     /// The project's publication on the portal; one with BookId 0 was not put there yet.

@@ -202,13 +202,26 @@ namespace App.ProjectCommands
         }
 
         /// <summary>
-        /// Puts the open project's published book on the portal with its client; the publication
-        /// then holds its portal id and address, which are kept with the project.
+        /// Puts the open project's published book (its publication folder) on the portal with its
+        /// client; the publication then holds its portal id and address, which are kept with the
+        /// project.
         /// </summary>
         public void SetOptions(PublicationPortal.PortalPublication publication)
         {
+            publication.PublicationFolder = GetPublishedFolder();
             publication.ProjectFilePath = ProjectFilePath;
             new FiRkT8efxn7viLUimEV.PublishToPortalStep(publication).Run();
+        }
+
+        /// <summary>
+        /// The project's publication folder; the project is published there first when it was not.
+        /// </summary>
+        private string GetPublishedFolder()
+        {
+            string source = PublicationFolder;
+            if (!File.Exists(Path.Combine(source, "Html5", "index.html")))
+                RunAction(new Publishing.Html.HtmlPublicationInfo(null, false), source);
+            return source;
         }
 
         /// <summary>
@@ -218,9 +231,7 @@ namespace App.ProjectCommands
         /// </summary>
         public void ApplyAction(ExecutablePublishing.ExePublicationInfo publicationInfo, object initializer)
         {
-            string source = PublicationFolder;
-            if (!File.Exists(Path.Combine(source, "Html5", "index.html")))
-                RunAction(new Publishing.Html.HtmlPublicationInfo(null, false), source);
+            string source = GetPublishedFolder();
             string packagePath = Path.Combine(initializer as string ?? GetProjectFolder(Project.FilePath), publicationInfo.ExeFileName ?? Project.Name);
             Run(new SfxProgressTask(Project, new PublicationInfo { OutputFolder = source, PackagePath = packagePath, MakeSfx = publicationInfo.MakeSfx, PackToZip = publicationInfo.PackToZip }));
         }
