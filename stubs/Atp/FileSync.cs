@@ -80,15 +80,19 @@ namespace Atp.IO
     }
 
     /// <summary>
-    /// Progress of a copy.
+    /// Progress of a copy: the bytes sent so far of all that is to be sent.
     /// </summary>
     public class FileSystemProgressEventArgs : EventArgs
     {
+        public long TotalBytesTransferred { get; set; }
+
+        public long TotalBytesToTransfer { get; set; }
     }
 
     /// <summary>
-    /// Tells whether two entries differ; by default files of the same length and last write time
-    /// count as equal.
+    /// Tells whether two entries differ; by default a copy b of a file a is equal when it has a's
+    /// length and was written no earlier than a (to the second), as a copy made after a's last
+    /// change is.
     /// </summary>
     public abstract class FileComparer
     {
@@ -101,7 +105,7 @@ namespace Atp.IO
 
         protected FileComparisonResult CompareFiles(IFileInfo a, IFileInfo b)
         {
-            return a.Length == b.Length && a.LastWriteTimeUtc == b.LastWriteTimeUtc
+            return a.Length == b.Length && b.LastWriteTimeUtc.Ticks / TimeSpan.TicksPerSecond >= a.LastWriteTimeUtc.Ticks / TimeSpan.TicksPerSecond
                 ? FileComparisonResult.Equal
                 : FileComparisonResult.ContentDifference;
         }

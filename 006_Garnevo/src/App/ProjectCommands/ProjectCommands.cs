@@ -241,9 +241,43 @@ namespace App.ProjectCommands
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// The FTP sync: the server's folder named by the connection is made to hold the open
+        /// project's published files (its Publication folder): new and changed files are sent, what
+        /// the server has beyond them is removed. The Reporter hears the percentage sent; a failure
+        /// throws its error.
+        /// </summary>
         public void ConfigureExport(FtpConfiguration.FtpServerConnectionInfo connectionInfo)
         {
-            throw new NotSupportedException();
+            var settings = new FtpPublishing.FtpPublicationSettings(true) { HostName = connectionInfo.Host, Port = connectionInfo.Port, PassiveMode = connectionInfo.PassiveMode };
+            if (!connectionInfo.AnonymousLogin)
+            {
+                settings.UserName = connectionInfo.UserName;
+                settings.Password = connectionInfo.Password;
+            }
+            string published = Path.Combine(GetProjectFolder(Project.FilePath), "Publication");
+            string destination = "/" + (connectionInfo.DefaultFtpFolder ?? string.Empty).Replace('\\', '/').Trim('/');
+            var uploadInfo = new App.Ftp2.FtpUploadInfo();
+            uploadInfo.SetBasePaths(published, destination);
+            FileSystem.IFileSystem2 fileSystem = ServiceLocator.Resolve<FileSystem.IFileSystem2>() ?? new FileSystem.FtpFileSystem();
+            try
+            {
+                ThrowOnFailure(fileSystem.Connect(settings));
+                ThrowOnFailure(fileSystem.CopyDirectory(published, destination, new Sync.Comparison.FileComparer2(new Atp.IO.TransferSession(), uploadInfo), progress =>
+                    Reporter.ReportProgress(progress.ProgressInfo.TotalBytesToTransfer == 0 ? 100 : (int)(progress.BytesCopied * 100 / progress.ProgressInfo.TotalBytesToTransfer), 100)));
+            }
+            finally
+            {
+                fileSystem.Disconnect(settings);
+            }
+        }
+
+        private static void ThrowOnFailure(FileEnumeration.FileEnumerationResult result)
+        {
+            if (result.Type == OperationResults.OperationResult.Cancel)
+                throw new OperationCanceledException();
+            if (result.Type != OperationResults.OperationResult.Success)
+                throw result.ReadPayload() as Exception ?? new IOException(result.ReadPath());
         }
 
         /// <summary>

@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using App.ProjectCommands;
+using FtpConfiguration;
+using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
+using Xunit;
+
+namespace Publisher2.Tests
+{
+    /// <summary>
+    /// The FTP sync against a real FTP server (pyftpdlib, installed by .ci/run) on 127.0.0.1.
+    /// </summary>
+    [Collection("ServiceRegistry")]
+    public class FtpSyncTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "p2ftp" + Guid.NewGuid().ToString("N"));
+        private readonly string serverRoot;
+        private readonly int port;
+        private readonly Process server;
+
+        public FtpSyncTests()
+        {
+            serverRoot = Directory.CreateDirectory(Path.Combine(folder, "server")).FullName;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            server = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
+                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u tester -P secret -d " + serverRoot) { UseShellExecute = false, RedirectStandardError = true });
+            server.ErrorDataReceived += (sender, e) => { };
+            server.BeginErrorReadLine();
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port))
+                        return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+            ___codefort.ServiceLocator.Unregister<___codefort.AppState>();
+            Directory.Delete(folder, true);
+        }
+
+        private FtpServerConnectionInfo Server(string remoteFolder)
+        {
+            return new FtpServerConnectionInfo { Host = "127.0.0.1", Port = port.ToString(), PassiveMode = true, UserName = "tester", Password = "secret", DefaultFtpFolder = remoteFolder };
+        }
+
+        private static void Write(string path, string text, DateTime writtenUtc)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            File.SetLastWriteTimeUtc(path, writtenUtc);
+        }
+
+        [Fact]
+        public void TheSyncSendsNewAndChangedFilesRemovesGoneOnesAndKeepsTheRest()
+        {
+            var commands = new ProjectCommands { ProjectFilePath = Path.Combine(folder, "Site.p2bp") };
+            commands.CreateProject(ProjectType.Magazine, true);
+            string published = Path.Combine(ProjectCommands.GetProjectFolder(commands.ProjectFilePath), "Publication");
+            DateTime past = DateTime.UtcNow.AddHours(-1);
+            Write(Path.Combine(published, "index.html"), "<html>1</html>", past);
+            Write(Path.Combine(published, "files", "page1.jpg"), "jpeg", past);
+            Write(Path.Combine(published, "files", "old.txt"), "old", past);
+            Write(Path.Combine(serverRoot, "site", "stale", "left.txt"), "left over", past);
+            var progress = new List<int>();
+            commands.Reporter = new ___codefort.ProgressCallback((current, total) => progress.Add(current * 100 / total));
+
+            commands.ConfigureExport(Server("site/"));
+
+            string site = Path.Combine(serverRoot, "site");
+            Assert.Equal("<html>1</html>", File.ReadAllText(Path.Combine(site, "index.html")));
+            Assert.Equal("jpeg", File.ReadAllText(Path.Combine(site, "files", "page1.jpg")));
+            Assert.False(Directory.Exists(Path.Combine(site, "stale")));
+            Assert.Equal(100, progress[progress.Count - 1]);
+
+            // The server's copy of an unchanged file is newer and as long: it is left; a changed
+            // file is sent again and a file no longer published is removed.
+            File.WriteAllText(Path.Combine(site, "files", "page1.jpg"), "JPEG");
+            Write(Path.Combine(published, "index.html"), "<html>two</html>", DateTime.UtcNow);
+            File.Delete(Path.Combine(published, "files", "old.txt"));
+            progress.Clear();
+
+            commands.ConfigureExport(Server("/site"));
+
+            Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "index.html")));
+            Assert.Equal("JPEG", File.ReadAllText(Path.Combine(site, "files", "page1.jpg")));
+            Assert.False(File.Exists(Path.Combine(site, "files", "old.txt")));
+            Assert.Equal(new[] { 0, 100 }, progress);
+        }
+
+        [Fact]
+        public void TheFtpFileSystemUploadsAFileAndTellsAFailedLogin()
+        {
+            var fileSystem = new FileSystem.FtpFileSystem();
+            var settings = new FtpPublishing.FtpPublicationSettings(true) { HostName = "127.0.0.1", Port = port.ToString(), PassiveMode = true, UserName = "tester", Password = "wrong" };
+            Assert.Equal(OperationResults.OperationResult.Unknown, fileSystem.Connect(settings).Type);
+
+            settings.Password = "secret";
+            Assert.True(fileSystem.Connect(settings).Yes);
+            string local = Path.Combine(folder, "upload.txt");
+            File.WriteAllText(local, "sent");
+            Assert.True(fileSystem.CopyFile(local, "/upload.txt").Yes);
+            Assert.Equal("sent", File.ReadAllText(Path.Combine(serverRoot, "upload.txt")));
+            Assert.False(fileSystem.CopyFile(local, "/missing/upload.txt").Yes);
+        }
+    }
+}
