@@ -46,10 +46,5 @@ namespace DialogOptions
         void Execute(object parameter);
 
         void Cancel();
-
-        // The FTP servers the task can publish to (FtpDeployment.FtpSettingsViewModel).
-        System.Collections.Generic.IEnumerable<FtpConfiguration.FtpServerConnectionInfo> Hosts { get; }
-
-        void DeleteHost(FtpConfiguration.FtpServerConnectionInfo host);
     }
 }

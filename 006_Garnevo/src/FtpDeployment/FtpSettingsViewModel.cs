@@ -41,7 +41,7 @@ namespace FtpDeployment
         /// <summary>
         /// The task that holds the configured hosts.
         /// </summary>
-        private IExecutableTask executableTask;
+        private Registry.IInfoRegistry executableTask;
 
         /// <summary>
         /// The file system.
@@ -50,6 +50,8 @@ namespace FtpDeployment
 
         public FtpSettingsViewModel(FtpPublishing.FtpPublicationSettings settings) : base(settings)
         {
+            this.CheckConnectionCommand = new RoutedCommand();
+            this.DeleteServerCommand = new RoutedCommand();
         }
 
         /// <summary>
@@ -542,6 +544,9 @@ namespace FtpDeployment
             // The selected server's details are handed to the shared configuration here; nothing
             // is written to disk in this method.
             PublisherConfigurationHandler.GetConfig().AddCredentials(this.SelectedFtp);
+            // The login is kept in the program's credential store when the user asks for it.
+            if (this.RememberSettings)
+                new CredentialVault.CredentialStore().SyncItem(this.Username ?? string.Empty, this.Password ?? string.Empty);
         }
 
         /// <summary>
@@ -552,8 +557,24 @@ namespace FtpDeployment
         /// The <see cref="ExecutedRoutedEventArgs"/>
         /// instance containing the event data.
         /// </param>
-        private static void OnCheckExecuted(object sender, ExecutedRoutedEventArgs e)
+        private void OnCheckExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            // Logs in to the server as entered; the outcome shows in the status area.
+            FtpPublishing.FtpPublicationSettings settings = this.GetWizard();
+            settings.HostName = this.Host;
+            settings.Port = this.Port;
+            settings.PassiveMode = this.PassiveMode;
+            settings.UserName = this.Username;
+            settings.Password = this.Password;
+            FileEnumerationResult result = this.fileSystem.Connect(settings);
+            if (!result.Yes)
+            {
+                this.OnError(this, new ErrorArgs(result.ReadPayload() as Exception ?? new InvalidOperationException(result.ReadPath())));
+                return;
+            }
+            this.IsCheckConnectionStatusVisible = true;
+            this.IsCheckConnectionSuccess = true;
+            this.CheckConnectionResultText = Garnevo.Publisher2.Translations.ViewModels.Ftp.FtpSettingsPageViewModelRes.CheckConnectionSuccessful;
         }
 
         /// <summary>
@@ -572,6 +593,9 @@ namespace FtpDeployment
         /// </param>
         public override void AddCommandBindings(CommandBindingCollection commandBindings)
         {
+            base.AddCommandBindings(commandBindings);
+            commandBindings.Add(new CommandBinding(this.CheckConnectionCommand, this.OnCheckExecuted, (sender, e) => e.CanExecute = !string.IsNullOrWhiteSpace(this.Host)));
+            commandBindings.Add(new CommandBinding(this.DeleteServerCommand, (sender, e) => this.OnDeleteServer(null), (sender, e) => e.CanExecute = this.AvailableHosts.Count > 1));
         }
 
         /// <summary>
@@ -635,6 +659,7 @@ namespace FtpDeployment
         /// </summary>
         internal override void Cancel()
         {
+            this.fileSystem.Cancel();
         }
 
         /// <summary>
@@ -643,6 +668,10 @@ namespace FtpDeployment
         /// <param name="isPublishing">The new publish state.</param>
         internal override void OnPublishStateChanged(bool isPublishing)
         {
+            // Publishing to the server keeps it among the known servers.
+            if (isPublishing)
+                this.OnApplyFtp(this);
+            this.IsPublishing = isPublishing;
         }
 
         /// <summary>
@@ -650,6 +679,20 @@ namespace FtpDeployment
         /// </summary>
         internal override void OnActivated()
         {
+            // The known servers are offered, with a new one when there is none; a server without
+            // a login takes the one kept in the credential store.
+            this.Refresh();
+            if (this.SelectedFtp == null)
+            {
+                this.availableHosts.Add(new FtpServerConnectionInfo { DateAdded = DateTime.Now, PassiveMode = true });
+                this.SelectedFtp = this.availableHosts[0];
+            }
+            Accounts.Credential stored = new CredentialVault.CredentialStore().GetSyncResult();
+            if (string.IsNullOrEmpty(this.Username) && !string.IsNullOrEmpty(stored.Login))
+            {
+                this.Username = stored.Login;
+                this.Password = stored.Password;
+            }
         }
 
         /// <summary>
@@ -726,7 +769,7 @@ namespace FtpDeployment
             // The order matters here: the host is removed from the task before the list is
             // rebuilt, so Refresh cannot re-select the deleted server. The configuration is saved
             // last, so the stored file reflects the removal.
-            this.executableTask.DeleteHost(this.SelectedFtp);
+            this.executableTask.Remove(this.SelectedFtp);
             this.SelectFirstHost();
             this.Refresh();
             PublisherConfigurationHandler.GetConfig().SaveConfig();
@@ -739,7 +782,7 @@ namespace FtpDeployment
         {
             // The task is resolved only once and then reused, so later refreshes keep working
             // against the same host list that DeleteHost changes.
-            this.executableTask = this.executableTask ?? ServiceLocator.Current.GetInstance<IExecutableTask>();
+            this.executableTask = this.executableTask ?? ServiceLocator.Current.GetInstance<Registry.IInfoRegistry>();
 
             this.editorSession = this.fileSystem.SelectedPublication;
 
@@ -747,7 +790,7 @@ namespace FtpDeployment
             // change notification is raised for AvailableHosts, so a bound list only sees the new
             // hosts if something else makes the view re-read it.
             this.availableHosts = new ObservableCollection<FtpServerConnectionInfo>(
-                this.executableTask.Hosts.OrderBy(f => f.DateAdded).ToList());
+                this.executableTask.GetAll().OrderBy(f => f.DateAdded).ToList());
 
             // The current selection is kept only if the same instance is still in the rebuilt
             // list; otherwise the first host is chosen, or null when no hosts remain.
@@ -768,7 +811,7 @@ namespace FtpDeployment
         // Selects the first configured server, or none when there is none.
         private void SelectFirstHost()
         {
-            this.SelectedFtp = this.executableTask == null ? null : this.executableTask.Hosts.OrderBy(f => f.DateAdded).FirstOrDefault();
+            this.SelectedFtp = this.executableTask == null ? null : this.executableTask.GetAll().OrderBy(f => f.DateAdded).FirstOrDefault();
         }
     }
 }

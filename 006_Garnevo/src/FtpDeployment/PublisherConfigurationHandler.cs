@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using FtpConfiguration;
 using Garnevo.Publisher2.AppSettings;
 
@@ -6,9 +7,9 @@ namespace FtpDeployment
 {
     /// <summary>
     /// The program's configuration as the FTP settings page changes it: the servers kept in the
-    /// application preferences' upload section.
+    /// application preferences' upload section, which it offers as the registry of FTP servers.
     /// </summary>
-    internal class PublisherConfigurationHandler
+    internal class PublisherConfigurationHandler : Registry.IInfoRegistry
     {
         private readonly AppPreferences preferences;
 
@@ -33,6 +34,25 @@ namespace FtpDeployment
                 preferences.Upload.FtpServers = new List<string>();
             if (!preferences.Upload.FtpServers.Contains(server.Host))
                 preferences.Upload.FtpServers.Add(server.Host);
+        }
+
+        /// <summary>
+        /// The known servers, in the order they were kept.
+        /// </summary>
+        public IEnumerable<FtpServerConnectionInfo> GetAll()
+        {
+            return (preferences.Upload.FtpServers ?? new string[0]).Select(host => new FtpServerConnectionInfo { Host = host }).ToList();
+        }
+
+        public void Register(FtpServerConnectionInfo server)
+        {
+            AddCredentials(server);
+        }
+
+        public void Remove(FtpServerConnectionInfo server)
+        {
+            if (server != null && preferences.Upload.FtpServers != null)
+                preferences.Upload.FtpServers.Remove(server.Host);
         }
 
         public void SaveConfig()

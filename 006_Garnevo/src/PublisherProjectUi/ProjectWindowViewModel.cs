@@ -638,6 +638,7 @@ namespace PublisherProjectUi
             commandBindings.Add(new CommandBinding(OpenPublicationOnPublComCommand, OnOpenOnPublComExecuted, CanOpenOnPublCom));
             commandBindings.Add(new CommandBinding(ShowPublTrialAccountCommand, OnTrialAccountExecuted));
             commandBindings.Add(new CommandBinding(ShowPublManagerCommand, OnManagerExecuted));
+            commandBindings.Add(new CommandBinding(FtpSyncCommand, OnFtpSyncExecuted, CanExecuteWhenProjectOpen));
         }
 
         public override void InitializeUI()
@@ -979,8 +980,20 @@ namespace PublisherProjectUi
             RunCommandIfNotBusyInBox(sender, e, args => RunAfterSaveCheck(() => Commands.ExportProject(dialog.FileName)));
         }
 
+        /// <summary>
+        /// Syncs the published files to the server the FTP settings (the sender) chose, away from
+        /// the window's thread: the progress shows in the status bar, a failure is told to the user.
+        /// </summary>
         private void OnSyncExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            var settings = (FtpDeployment.FtpSettingsViewModel)sender;
+            settings.OnPublishStateChanged(true);
+            System.Threading.Tasks.Task.Run(() => _ProjectCommands.ConfigureExport(settings.SelectedFtp)).ContinueWith(sync =>
+            {
+                settings.OnPublishStateChanged(false);
+                if (sync.Exception != null)
+                    Message.FromException(sync.Exception.GetBaseException()).Show();
+            }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private void OnOperationCompleted(object sender, OperationEventArgs e)
@@ -1157,8 +1170,21 @@ namespace PublisherProjectUi
             e.CanExecute = HasProjectPublBookId;
         }
 
+        /// <summary>
+        /// The FTP sync: the FTP settings dialog, joined as the start joins the main window, picks
+        /// the server and its folder; its Sync button syncs the published files there.
+        /// </summary>
         private void OnFtpSyncExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            var settings = new FtpDeployment.FtpSettingsViewModel(new FtpPublishing.FtpPublicationSettings(true));
+            var window = new FtpDeployment.FtpSettingsWindow { DataContext = settings, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            settings.BindWindow(window);
+            settings.AddCommandBindings(window.CommandBindings);
+            settings.RequestClose += (s, a) => window.DialogResult = true;
+            settings.OnActivated();
+            if (window.ShowDialog() == true)
+                OnSyncExecuted(settings, e);
+            settings.UnbindWindow(window);
         }
 
         /// <summary>

@@ -19,6 +19,8 @@ namespace DependencyInjection.Modules
             var fileSystem = new FileSystem.FtpFileSystem();
             builder.RegisterInstance(fileSystem).As<FileSystem.IFileSystem2>();
             ServiceLocator.Register<FileSystem.IFileSystem2>(fileSystem);
+            // The FTP settings page's known servers.
+            ServiceLocator.Register<Registry.IInfoRegistry>(FtpDeployment.PublisherConfigurationHandler.GetConfig());
         }
     }
 }
