@@ -1,3 +1,5 @@
+using System;
+using System.Windows.Input;
 using App.Expressions;
 using Garnevo.Publisher2.Logic.Ftp;
 using FtpBase = Garnevo.Publisher2.Logic.Ftp.FtpBase;
@@ -5,7 +7,8 @@ using FtpBase = Garnevo.Publisher2.Logic.Ftp.FtpBase;
 namespace Garnevo.Publisher2.ViewModels.Ftp
 {
     /// <summary>
-    /// Browses the folders of the upload server; the chosen folder is Root.
+    /// Browses the folders of the upload server; the chosen folder is Root, taken by SelectCommand
+    /// once the server has it.
     /// </summary>
     internal class FtpBrowserViewModel : NotifyPropertyBase
     {
@@ -26,11 +29,32 @@ namespace Garnevo.Publisher2.ViewModels.Ftp
         public bool IsOpen { get; private set; }
 
         /// <summary>
+        /// Raised when the user takes the chosen folder.
+        /// </summary>
+        public event EventHandler FolderSelected;
+
+        public ICommand SelectCommand
+        {
+            get { return new RelayCommand(p => SelectFolder()); }
+        }
+
+        private void SelectFolder()
+        {
+            Refresh();
+            if (ConnectionErrorTextVisible)
+                return;
+            Close();
+            EventHandler handler = FolderSelected;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Checks that the chosen folder is on the server.
         /// </summary>
         public void Refresh()
         {
             IsOpen = true;
+            OnPropertyChanged("IsOpen");
             IsConnecting = true;
             FtpBase.FtpResult result = service.CheckFolderStructure(Root.FolderPath, false);
             IsConnecting = false;
@@ -47,6 +71,7 @@ namespace Garnevo.Publisher2.ViewModels.Ftp
         public void Close()
         {
             IsOpen = false;
+            OnPropertyChanged("IsOpen");
         }
 
         internal class FtpFolder
