@@ -204,12 +204,12 @@ namespace FileSystem
         /// <summary>
         /// Throws the error of a failed operation.
         /// </summary>
-        private static void Check(FileEnumerationResult result)
+        internal static void Check(FileEnumerationResult result)
         {
             if (result.Type == OperationResult.Cancel)
                 throw new OperationCanceledException();
             if (result.Type != OperationResult.Success)
-                throw result.ReadPayload() as WebException ?? new WebException(result.ReadPath());
+                throw result.ReadPayload() as Exception ?? new IOException(result.ReadPath());
         }
 
         private FileEnumerationResult Send(string path, string method, Action<FtpWebRequest> write = null, Func<FtpWebResponse, object> read = null)

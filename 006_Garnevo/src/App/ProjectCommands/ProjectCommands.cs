@@ -262,8 +262,8 @@ namespace App.ProjectCommands
             FileSystem.IFileSystem2 fileSystem = ServiceLocator.Resolve<FileSystem.IFileSystem2>() ?? new FileSystem.FtpFileSystem();
             try
             {
-                ThrowOnFailure(fileSystem.Connect(settings));
-                ThrowOnFailure(fileSystem.CopyDirectory(published, destination, new Sync.Comparison.FileComparer2(new Atp.IO.TransferSession(), uploadInfo), progress =>
+                FileSystem.FtpFileSystem.Check(fileSystem.Connect(settings));
+                FileSystem.FtpFileSystem.Check(fileSystem.CopyDirectory(published, destination, new Sync.Comparison.FileComparer2(new Atp.IO.TransferSession(), uploadInfo), progress =>
                     Reporter.ReportProgress(progress.ProgressInfo.TotalBytesToTransfer == 0 ? 100 : (int)(progress.BytesCopied * 100 / progress.ProgressInfo.TotalBytesToTransfer), 100)));
             }
             finally
@@ -272,13 +272,6 @@ namespace App.ProjectCommands
             }
         }
 
-        private static void ThrowOnFailure(FileEnumeration.FileEnumerationResult result)
-        {
-            if (result.Type == OperationResults.OperationResult.Cancel)
-                throw new OperationCanceledException();
-            if (result.Type != OperationResults.OperationResult.Success)
-                throw result.ReadPayload() as Exception ?? new IOException(result.ReadPath());
-        }
 
         /// <summary>
         /// Shows the PDF file as the PDF library reads it: the images of each of its pages, written to
