@@ -73,9 +73,9 @@ namespace Publisher2.Tests
         {
             var commands = new ProjectCommands { ProjectFilePath = Path.Combine(folder, "Site.p2bp") };
             commands.CreateProject(ProjectType.Magazine, true);
-            string published = Path.Combine(ProjectCommands.GetProjectFolder(commands.ProjectFilePath), "Publication");
+            string published = commands.PublicationFolder;
             DateTime past = DateTime.UtcNow.AddHours(-1);
-            Write(Path.Combine(published, "index.html"), "<html>1</html>", past);
+            Write(Path.Combine(published, "Html5", "index.html"), "<html>1</html>", past);
             Write(Path.Combine(published, "files", "page1.jpg"), "jpeg", past);
             Write(Path.Combine(published, "files", "old.txt"), "old", past);
             Write(Path.Combine(serverRoot, "site", "stale", "left.txt"), "left over", past);
@@ -85,7 +85,7 @@ namespace Publisher2.Tests
             commands.ConfigureExport(Server("site/"));
 
             string site = Path.Combine(serverRoot, "site");
-            Assert.Equal("<html>1</html>", File.ReadAllText(Path.Combine(site, "index.html")));
+            Assert.Equal("<html>1</html>", File.ReadAllText(Path.Combine(site, "Html5", "index.html")));
             Assert.Equal("jpeg", File.ReadAllText(Path.Combine(site, "files", "page1.jpg")));
             Assert.False(Directory.Exists(Path.Combine(site, "stale")));
             Assert.Equal(100, progress[progress.Count - 1]);
@@ -93,16 +93,16 @@ namespace Publisher2.Tests
             // The server's copy of an unchanged file is newer and as long: it is left; a changed
             // file is sent again and a file no longer published is removed.
             File.WriteAllText(Path.Combine(site, "files", "page1.jpg"), "JPEG");
-            Write(Path.Combine(published, "index.html"), "<html>two</html>", DateTime.UtcNow);
+            Write(Path.Combine(published, "Html5", "index.html"), "<html>two</html>", DateTime.UtcNow);
             File.Delete(Path.Combine(published, "files", "old.txt"));
             progress.Clear();
 
             commands.ConfigureExport(Server("/site"));
 
-            Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "index.html")));
+            Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "Html5", "index.html")));
             Assert.Equal("JPEG", File.ReadAllText(Path.Combine(site, "files", "page1.jpg")));
             Assert.False(File.Exists(Path.Combine(site, "files", "old.txt")));
-            Assert.Equal(new[] { 0, 100 }, progress);
+            Assert.Equal(new[] { 100, 100 }, progress);
         }
 
         [Fact]

@@ -243,8 +243,8 @@ namespace App.ProjectCommands
 
         /// <summary>
         /// The FTP sync: the server's folder named by the connection is made to hold the open
-        /// project's published files (its Publication folder): new and changed files are sent, what
-        /// the server has beyond them is removed. The Reporter hears the percentage sent; a failure
+        /// project's published files (its publication folder, published first when it was not): new
+        /// and changed files are sent, what the server has beyond them is removed. The Reporter hears the percentage sent; a failure
         /// throws its error.
         /// </summary>
         public void ConfigureExport(FtpConfiguration.FtpServerConnectionInfo connectionInfo)
@@ -255,7 +255,9 @@ namespace App.ProjectCommands
                 settings.UserName = connectionInfo.UserName;
                 settings.Password = connectionInfo.Password;
             }
-            string published = Path.Combine(GetProjectFolder(Project.FilePath), "Publication");
+            string published = PublicationFolder;
+            if (!File.Exists(Path.Combine(published, "Html5", "index.html")))
+                RunAction(new Publishing.Html.HtmlPublicationInfo(null, false), published);
             string destination = "/" + (connectionInfo.DefaultFtpFolder ?? string.Empty).Replace('\\', '/').Trim('/');
             var uploadInfo = new App.Ftp2.FtpUploadInfo();
             uploadInfo.SetBasePaths(published, destination);
