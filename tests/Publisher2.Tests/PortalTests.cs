@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -49,15 +47,7 @@ namespace Publisher2.Tests
         /// </summary>
         private ProjectCommands CreateProject(string name)
         {
-            string path = Path.Combine(folder, name + ".p2bp");
-            var commands = new ProjectCommands { ProjectFilePath = path };
-            commands.CreateProject(ProjectType.Magazine, true);
-            string image = Path.Combine(folder, "page.png");
-            using (var bitmap = new Bitmap(40, 60))
-                bitmap.Save(image, ImageFormat.Png);
-            commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
-            commands.SaveProject(path);
-            return commands;
+            return TestProjects.Create(folder, name, ProjectType.Magazine, 1);
         }
 
         [Fact]

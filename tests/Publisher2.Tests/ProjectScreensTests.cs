@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using App.ProjectCommands;
@@ -31,23 +29,9 @@ namespace Publisher2.Tests
             Directory.Delete(folder, true);
         }
 
-        private string Image(string name)
-        {
-            string image = Path.Combine(folder, name + ".png");
-            using (var bitmap = new Bitmap(40, 60))
-                bitmap.Save(image, ImageFormat.Png);
-            return image;
-        }
-
         private ProjectCommands CreateProject(string name, ProjectType type, int pages)
         {
-            string path = Path.Combine(folder, name + ".p2bp");
-            var commands = new ProjectCommands { ProjectFilePath = path };
-            commands.CreateProject(type, true);
-            for (int i = 0; i < pages; i++)
-                commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = Image(name + i) });
-            commands.SaveProject(path);
-            return commands;
+            return TestProjects.Create(folder, name, type, pages);
         }
 
         [Fact]
@@ -89,7 +73,7 @@ namespace Publisher2.Tests
         {
             var commands = CreateProject("Atlas", ProjectType.Magazine, 1);
             var dropped = new FileSources2.SourceFileCatalog(null, VideoFormats.VideoFormat.Html5);
-            dropped.SourceFiles.Add(new FileInfo(Image("dropped")));
+            dropped.SourceFiles.Add(new FileInfo(Path.Combine(folder, "Atlas-page0.png")));
 
             // The cap is a hidden number, so reading it fails: the import stops there, adding nothing.
             Assert.Throws<FormatException>(() => commands.Import(dropped));

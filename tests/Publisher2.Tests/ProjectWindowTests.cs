@@ -11,6 +11,29 @@ using Xunit;
 
 namespace Publisher2.Tests
 {
+    /// <summary>
+    /// Projects of the program's own making for the tests: a saved book of the type in the folder,
+    /// with a page per image, open in the commands returned.
+    /// </summary>
+    internal static class TestProjects
+    {
+        public static ProjectCommands Create(string folder, string name, ProjectType type, int pages)
+        {
+            string path = Path.Combine(folder, name + ".p2bp");
+            var commands = new ProjectCommands { ProjectFilePath = path };
+            commands.CreateProject(type, true);
+            for (int i = 0; i < pages; i++)
+            {
+                string image = Path.Combine(folder, name + "-page" + i + ".png");
+                using (var bitmap = new Bitmap(40, 60))
+                    bitmap.Save(image, ImageFormat.Png);
+                commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
+            }
+            commands.SaveProject(path);
+            return commands;
+        }
+    }
+
     [Collection("ServiceRegistry")]
     public class ProjectWindowTests : IDisposable
     {
@@ -27,22 +50,9 @@ namespace Publisher2.Tests
             Directory.Delete(folder, true);
         }
 
-        /// <summary>
-        /// A new project of the program's own making, with a page per image.
-        /// </summary>
         private ProjectCommands CreateProjectWithPages(string path, int pages)
         {
-            var commands = new ProjectCommands { ProjectFilePath = path };
-            commands.CreateProject(ProjectType.Magazine, true);
-            for (int i = 0; i < pages; i++)
-            {
-                string image = Path.Combine(folder, "page" + i + ".png");
-                using (var bitmap = new Bitmap(40, 60))
-                    bitmap.Save(image, ImageFormat.Png);
-                commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
-            }
-            commands.SaveProject(path);
-            return commands;
+            return TestProjects.Create(folder, Path.GetFileNameWithoutExtension(path), ProjectType.Magazine, pages);
         }
 
         [Fact]

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Abstractions;
 using System.Linq;
@@ -30,16 +28,7 @@ namespace Publisher2.Tests
         public PublishingTests()
         {
             Directory.CreateDirectory(folder);
-            commands = new ProjectCommands { ProjectFilePath = Path.Combine(folder, "Atlas.p2bp") };
-            commands.CreateProject(ProjectType.Magazine, true);
-            for (int i = 0; i < 2; i++)
-            {
-                string image = Path.Combine(folder, "page" + i + ".png");
-                using (var bitmap = new Bitmap(40, 60))
-                    bitmap.Save(image, ImageFormat.Png);
-                commands.Project.Book.AddPage(new PageSource(new Size(40, 60)), -1, null, new PageImportOptions { SourcePath = image });
-            }
-            commands.SaveProject(commands.ProjectFilePath);
+            commands = TestProjects.Create(folder, "Atlas", ProjectType.Magazine, 2);
         }
 
         public void Dispose()
@@ -106,7 +95,7 @@ namespace Publisher2.Tests
         public void APdfIsPreviewedWithTheImagesOfItsPages()
         {
             var builder = new PdfDocumentBuilder();
-            string image = Path.Combine(folder, "page0.png");
+            string image = Path.Combine(folder, "Atlas-page0.png");
             builder.AddPage(200, 200).AddPng(File.ReadAllBytes(image), new UglyToad.PdfPig.Core.PdfRectangle(10, 10, 50, 70));
             builder.AddPage(200, 200);
             string pdf = Path.Combine(folder, "Report.pdf");
