@@ -322,7 +322,7 @@ namespace PublisherProjectUi
 
         private Message CloseProjectMessage
         {
-            get { return new Message(MessageBoxIcon.Error, "The project could not be opened.", Title); }
+            get { return null; }
         }
 
         #endregion
@@ -745,9 +745,7 @@ namespace PublisherProjectUi
             }
             catch (Exception e)
             {
-                Message message = CloseProjectMessage;
-                message.MessageText += Environment.NewLine + e.Message;
-                message.Show();
+                MessageBoxFactory.ErrorMessage("The project could not be opened." + Environment.NewLine + e.Message).Show();
             }
         }
 
