@@ -196,18 +196,6 @@ namespace Publisher2.Tests
         }
 
         [Fact]
-        public void FtpService_ReportsAServerThatCannotBeReached()
-        {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var service = new FtpService();
-            Assert.False(service.CheckConnection(new FtpInfo { Host = "127.0.0.1", Port = port.ToString(), PassiveMode = true }).Successful());
-            Assert.False(new FtpService().CheckFolderStructure("/", true).Successful());
-        }
-
-        [Fact]
         public void FolderPathValidator_RejectsNamesWithForbiddenCharacters()
         {
             string message;

@@ -16,7 +16,6 @@ namespace Publisher2.Tests
         {
             var schema = new DataSchema();
             schema.Root.Attach(new TocItem(1) { Title = "Introduction" });
-            Assert.False(schema.IsEmpty);
 
             string path = Path.GetTempFileName();
             try

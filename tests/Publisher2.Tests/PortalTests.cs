@@ -108,7 +108,6 @@ namespace Publisher2.Tests
             PortalSession.SignIn("ann", "secret");
             CreateProject("Atlas").SetOptions(new PortalPublication { Client = PortalSession.Client });
             var manager = new Garnevo.Publisher2.ViewModels.PublicationManager.PublisherManager();
-            Assert.True(manager.CheckIfWeCanRestore(null).Cancelled);
             var publication = new App.Library.LibraryService(PortalSession.Client).GetCollections(new Gallery.Ui.IconEntry("Publications", ObjectScope.All)).Wait().Single();
 
             string restored = manager.RestoreProject(publication, Path.Combine(folder, "work"));

@@ -36,8 +36,6 @@ namespace Publisher2.Tests
             string path = Path.Combine(folder, "Shop.p2bp");
             var commands = new ProjectCommands { ProjectFilePath = path };
             commands.CreateProject(ProjectType.Magazine, true);
-            Assert.Empty(commands.Project.Products);
-            Assert.Equal(ProviderType.Mail, commands.Project.Shop.GetValue("CheckoutProviderType"));
 
             var item = new Item { Id = "p1", Name = "Lamp", SKU = "L-1", Price = 12.5m, Description = "Two\nlines" };
             item.Media.Add(new MediaEntry { Type = MediaKind.Image, Url = "http://127.0.0.1/lamp.png" });

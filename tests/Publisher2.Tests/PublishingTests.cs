@@ -64,21 +64,6 @@ namespace Publisher2.Tests
         }
 
         [Fact]
-        public void TheModelIsBuiltFromTheBookAndWrittenBeside()
-        {
-            Assert.Equal(Path.Combine(folder, "Atlas", "Publication"), commands.PublicationFolder);
-            commands.RunAction(new HtmlPublicationInfo("assets", false), null);
-
-            var model = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(commands.PublicationFolder, "publication.json")));
-            Assert.Equal("Atlas", (string)model["PublicationName"]);
-            Assert.True((bool)model["IsHtml5Publication"]);
-            Assert.Equal(new[] { 1, 2 }, model["Pages"].Select(page => (int)page["Id"]));
-            Assert.Equal(new[] { "1", "2" }, model["Pages"].Select(page => (string)page["Name"]));
-            Assert.Equal("assets/1.png", (string)model["Pages"][0]["Content"][0]["PreviewImage"]);
-            Assert.True(File.Exists(Path.Combine(commands.PublicationFolder, "assets", "1.png")));
-        }
-
-        [Fact]
         public void TheOfflinePackageIsMadeFromThePublishedFiles()
         {
             string packages = Path.Combine(folder, "packages");

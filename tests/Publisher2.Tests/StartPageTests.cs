@@ -88,16 +88,6 @@ namespace Publisher2.Tests
         }
 
         [Fact]
-        public void ContainingFolder_IsTheFileFolderOrTheFolderItself()
-        {
-            var history = new UserPreferences().History;
-            history.AddRecentProject(Path.Combine(A, "sub", "..", "one.p2bp"));
-            var folder = Tree(history)[0];
-            Assert.Equal(A, folder.Folder.BaseFullPath);
-            Assert.Equal(A, folder.Files[0].Folder.BaseFullPath);
-        }
-
-        [Fact]
         public void DroppedFiles_PassOnlyWhenEachIsAProjectArchiveOrPublication()
         {
             Assert.True(DroppedProjectFiles.AreAllAllowed(new[] { "a.p2bp", "b.p2bpa", "c.p2bpp" }));

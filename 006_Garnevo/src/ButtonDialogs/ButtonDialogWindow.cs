@@ -109,7 +109,7 @@ namespace ButtonDialogs
 
     }
 
-    // The name the window's position is stored under (ContentEditorWindow, helper-21).
+    // The name the window's position is stored under (ContentEditorWindow).
     public string WindowWithPositionName { get; set; }
   }
 }

@@ -76,7 +76,7 @@ namespace HostBases
             }
         }
 
-        // An entry that starts selected or not (MenuHost, helper-10).
+        // An entry that starts selected or not (MenuHost).
         protected MemberItemBase(bool isSelected)
         {
             this.isSelected = isSelected;

@@ -33,7 +33,7 @@ namespace Inventory
             return _supportedPlatforms;
         }
 
-        // Kinds that only group constants have no name (the setting kinds of PublicationSettings, helper-10).
+        // Kinds that only group constants have no name (the setting kinds of PublicationSettings).
         protected ItemBase()
         {
         }

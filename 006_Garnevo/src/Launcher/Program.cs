@@ -11,7 +11,6 @@ using ErrorReporting3;
 using ExceptionHandling2;
 using Logging2;
 using ReportSending;
-using Garnevo.Publisher2.Logic.Ftp;
 using Garnevo.Statistics.Discovery;
 using MessageDialogs;
 using Runtime2;
@@ -63,8 +62,6 @@ namespace Launcher
             ServiceRegistry.ANXkoKdcSBK<ILogSink>(reporter);
             ServiceRegistry.ANXkoKdcSBK<IErrorReporter>(new ReportSender(reporter));
             ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(new ErrorReportHost(reporter));
-            ServiceRegistry.ANXkoKdcSBK(new FtpService());
-            ServiceRegistry.ANXkoKdcSBK(new SettingsRepository());
             ServiceRegistry.ANXkoKdcSBK(Garnevo.Publisher2.AppSettings.UserPreferences.Current);
 
             CheckTrial();

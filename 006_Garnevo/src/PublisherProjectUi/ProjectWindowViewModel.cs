@@ -34,6 +34,37 @@ using System.Windows;
 using ___codefort;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
 using Garnevo.Publisher2.Interactivity;
+using System.IO;
+using System.Threading.Tasks;
+using System.Reactive.Disposables;
+using Microsoft.Win32;
+using Garnevo.Publisher2;
+using ProjectWindowCommands = Garnevo.Publisher2.Commands.ProjectWindowCommands;
+using Garnevo.Publisher2.Projects;
+using Garnevo.Publisher2.Properties;
+using Garnevo.Publisher2.UITools;
+using Garnevo.Publisher2.UI.Help;
+using Garnevo.Publisher2.UI.ECommerce;
+using Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce;
+using Garnevo.Utilities.WebRefs.Publ;
+using Publisher2.Account;
+using App.Shell;
+using Publishing.Panels;
+using Publishing.Settings3;
+using Publishing.Html;
+using HtmlExport;
+using ComponentPanels;
+using SiteTypes;
+using PreviewCatalog;
+using PublicationPreview;
+using ProjectWizard;
+using Dialogs3;
+using FtpDeployment;
+using FtpPublishing;
+using SelectionControls;
+using ShopEditorViewModels;
+using CurrencyModels;
+using Garnevo.Publisher2.Translations.UI.Main;
 
 namespace PublisherProjectUi
 {
@@ -115,6 +146,8 @@ namespace PublisherProjectUi
         private IViewerFactory _ViewerFactory;
 
         private IToolbar _Toolbar;
+
+        private List<string> _Files;
 
         #endregion
 
@@ -323,6 +356,16 @@ namespace PublisherProjectUi
         private Message CloseProjectMessage
         {
             get { return null; }
+        }
+
+        /// <summary>
+        /// The files last dropped on the project window (the main window sets them); they go to the
+        /// page import.
+        /// </summary>
+        public List<string> Files
+        {
+            get { return _Files; }
+            set { _Files = value; OnFilesDropped(value, GetCurrentProject()); }
         }
 
         #endregion
@@ -621,9 +664,9 @@ namespace PublisherProjectUi
             _FlashTunerVm.AddCommandBindings(commandBindings);
             commandBindings.Add(new CommandBinding(ApplicationCommands.Properties, OnShowOptionsExecuted));
             commandBindings.Add(new CommandBinding(ApplicationCommands.Help, OnShowHelpExecuted));
-            commandBindings.Add(new CommandBinding(Garnevo.Publisher2.Commands.ProjectWindowCommands.About, OnShowAboutExecuted));
+            commandBindings.Add(new CommandBinding(ProjectWindowCommands.About, OnShowAboutExecuted));
             commandBindings.Add(new CommandBinding(ApplicationCommands.New, (sender, e) => ShowStartupDialog(), CanExecuteWhenNotBusy));
-            commandBindings.Add(new CommandBinding(Garnevo.Publisher2.Commands.ProjectWindowCommands.ExportProject, OnExportExecuted, CanExecuteWhenProjectOpen));
+            commandBindings.Add(new CommandBinding(ProjectWindowCommands.ExportProject, OnExportExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(PublishDropDownCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(PublishToHtmlCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
             commandBindings.Add(new CommandBinding(PublishToOfflineCommand, OnPublishExecuted, CanExecuteWhenProjectOpen));
@@ -704,7 +747,7 @@ namespace PublisherProjectUi
             }
             catch (Exception e)
             {
-                new Message(MessageBoxIcon.Error, string.Format(Garnevo.Publisher2.Translations.UI.Main.NewProjectDialog.DirectoryCreationFailed, e.Message, path), Title).Show();
+                new Message(MessageBoxIcon.Error, string.Format(NewProjectDialog.DirectoryCreationFailed, e.Message, path), Title).Show();
                 return;
             }
             OpenProjectFromPath(path);
@@ -745,7 +788,7 @@ namespace PublisherProjectUi
             }
             catch (Exception e)
             {
-                MessageBoxFactory.ErrorMessage("The project could not be opened." + Environment.NewLine + e.Message).Show();
+                new Message(MessageBoxIcon.Error, "The project could not be opened." + Environment.NewLine + e.Message, Title).Show();
             }
         }
 
@@ -759,7 +802,7 @@ namespace PublisherProjectUi
         /// </summary>
         private void SaveProjectAsCommand_Execute(object sender, ExecutedRoutedEventArgs e)
         {
-            var dialog = new Microsoft.Win32.SaveFileDialog { Filter = "Projects (*" + Garnevo.Publisher2.Projects.PublicationProject.FileExtension + ")|*" + Garnevo.Publisher2.Projects.PublicationProject.FileExtension, FileName = UndockedViewProjectFilename };
+            var dialog = new SaveFileDialog { Filter = "Projects (*" + PublicationProject.FileExtension + ")|*" + PublicationProject.FileExtension, FileName = UndockedViewProjectFilename };
             if (dialog.ShowDialog() != true)
                 return;
             _ProjectCommands.SaveProject(dialog.FileName);
@@ -826,17 +869,17 @@ namespace PublisherProjectUi
         private void ShowStartupDialog(StartupOptions options = null)
         {
             options = options ?? new StartupOptions();
-            var wizard = new ProjectWizard.ProjectWizardViewModel { ProjectFolderPath = Current.Paths.CreateProjectPath ?? Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) };
-            var window = new ProjectWizard.ProjectWizardWindow { DataContext = wizard, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            var wizard = new ProjectWizardViewModel { ProjectFolderPath = Current.Paths.CreateProjectPath ?? Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) };
+            var window = new ProjectWizardWindow { DataContext = wizard, Owner = Application.Current != null ? Application.Current.MainWindow : null };
             wizard.BindWindow(window);
             wizard.AddCommandBindings(window.CommandBindings);
             wizard.RequestClose += (sender, e) => window.Close();
             window.ShowDialog();
             wizard.Dispose();
-            if (wizard.GetDialogResult() != Dialogs3.ButtonResult.OK || !CloseProject(true, ProjectCloseOptions.NewProject))
+            if (wizard.GetDialogResult() != ButtonResult.OK || !CloseProject(true, ProjectCloseOptions.NewProject))
                 return;
             options.CreateNewProject = true;
-            options.SetProjectPath(System.IO.Path.Combine(wizard.ProjectFolderPath, wizard.ProjectName + Garnevo.Publisher2.Projects.PublicationProject.FileExtension));
+            options.SetProjectPath(Path.Combine(wizard.ProjectFolderPath, wizard.ProjectName + PublicationProject.FileExtension));
             Current.Paths.CreateProjectPath = wizard.ProjectFolderPath;
             CreateProject(wizard.SelectedProjectType.GetValueOrDefault(), options.GetProjectPath(), false);
         }
@@ -851,18 +894,6 @@ namespace PublisherProjectUi
         }
 
         /// <summary>
-        /// The files last dropped on the project window (the main window sets them); they go to the
-        /// page import.
-        /// </summary>
-        public List<string> Files
-        {
-            get { return _Files; }
-            set { _Files = value; OnFilesDropped(value, GetCurrentProject()); }
-        }
-
-        private List<string> _Files;
-
-        /// <summary>
         /// Dropped files go to the open book's page import; an import that stops (past its page
         /// cap) is told to the user with its error.
         /// </summary>
@@ -872,14 +903,14 @@ namespace PublisherProjectUi
                 return;
             var source = new FileSources2.SourceFileCatalog(null, format);
             foreach (string file in files)
-                source.SourceFiles.Add(new System.IO.FileInfo(file));
+                source.SourceFiles.Add(new FileInfo(file));
             try
             {
                 _ProjectCommands.Import(source);
             }
             catch (Exception e)
             {
-                Message.FromException(e).Show();
+                new Message(MessageBoxIcon.Error, e.Message, Title).Show();
             }
         }
 
@@ -893,7 +924,7 @@ namespace PublisherProjectUi
         /// </summary>
         private static void OnShowHelpExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            var window = new Garnevo.Publisher2.UI.Help.UserGuideWindow(Garnevo.Publisher2.UITools.HelpTopic.Generic) { Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            var window = new UserGuideWindow(HelpTopic.Generic) { Owner = Application.Current != null ? Application.Current.MainWindow : null };
             window.ShowDialog();
         }
 
@@ -902,7 +933,7 @@ namespace PublisherProjectUi
         /// </summary>
         private static void OnShowAboutExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            MessageBox.Show(string.Format(Garnevo.Publisher2.Translations.UI.Main.MainWindow.AboutTemplate, Garnevo.Publisher2.Globals.ProductVersion), Garnevo.Publisher2.Globals.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
+            new Message(MessageBoxIcon.Information, string.Format(MainWindow.AboutTemplate, Globals.ProductVersion), Globals.ProductName).Show();
         }
 
         private void CanExecuteWhenNotBusy(object sender, CanExecuteRoutedEventArgs e)
@@ -913,9 +944,9 @@ namespace PublisherProjectUi
         /// <summary>
         /// Publishes the open project in the panel of the publication, joined to its window as the
         /// start joins the main window: Offline in the offline package's panel; HTML, the publish
-        /// button's drop-down, WordPress and Mobile Solutions in the HTML panel (the latter two take
-        /// the HTML publication's files to their site). The Flash project notification tells that
-        /// the project is published in HTML5.
+        /// button's drop-down, WordPress and Mobile Solutions in the HTML panel, which publishes to a
+        /// local folder (no site is reached). The Flash project notification tells that the project
+        /// is published in HTML5.
         /// </summary>
         private void OnPublishExecuted(object sender, ExecutedRoutedEventArgs e)
         {
@@ -924,12 +955,12 @@ namespace PublisherProjectUi
                 new Message(MessageBoxIcon.Information, Commands.Project.Name + " is published in HTML5; Flash (10.3) publications are not made.", Title).Show();
                 return;
             }
-            Publishing.Panels.PublishPanelBase panel;
+            PublishPanelBase panel;
             if (e.Command == PublishToOfflineCommand)
-                panel = new Publishing.Settings3.SfxPublishSettings(_ProjectCommands) { DestinationPath = ProjectCommands.GetProjectFolder(Commands.ProjectFilePath), ExeFileName = Commands.Project.Name };
+                panel = new SfxPublishSettings(_ProjectCommands) { DestinationPath = ProjectCommands.GetProjectFolder(Commands.ProjectFilePath), ExeFileName = Commands.Project.Name };
             else
-                panel = new HtmlExport.HtmlExportSettings(_ProjectCommands) { DestinationPath = Commands.PublicationFolder };
-            var window = new ComponentPanels.SimplePage { Content = panel, DataContext = panel, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+                panel = new HtmlExportSettings(_ProjectCommands) { DestinationPath = Commands.PublicationFolder };
+            var window = new SimplePage { Content = panel, DataContext = panel, Owner = Application.Current != null ? Application.Current.MainWindow : null };
             panel.BindWindow(window);
             panel.AddCommandBindings(window.CommandBindings);
             panel.RequestClose += (s, a) => window.Close();
@@ -946,23 +977,23 @@ namespace PublisherProjectUi
         {
             if (e.Command == PreviewPdfCommand)
             {
-                var dialog = new Microsoft.Win32.OpenFileDialog { Filter = "PDF (*.pdf)|*.pdf" };
+                var dialog = new OpenFileDialog { Filter = "PDF (*.pdf)|*.pdf" };
                 if (dialog.ShowDialog() == true)
                     _ProjectCommands.PreviewPdf(dialog.FileName);
                 return;
             }
-            _ProjectCommands.RunAction(new Publishing.Html.HtmlPublicationInfo(null, false) { IsForPreview = true }, null);
-            var version = SiteTypes.SiteType.Html5;
-            var target = new PreviewCatalog.PreviewCatalogView(new Dictionary<SiteTypes.SiteType, Uri> { { version, new Uri(PublicationPreview.SiteTypePreview.GetPreviewIndexFile(version)) } }, version, false);
+            _ProjectCommands.RunAction(new HtmlPublicationInfo(null, false) { IsForPreview = true }, null);
+            var version = SiteType.Html5;
+            var target = new PreviewCatalogView(new Dictionary<SiteType, Uri> { { version, new Uri(SiteTypePreview.GetPreviewIndexFile(version)) } }, version, false);
             target.Heading.SiteTitle = Commands.Project.Name;
-            var preview = new PublicationPreview.PublicationPreviewView(Commands.Project, target) { SelectedPreviewVersion = version };
-            var window = new ComponentPanels.SimplePage { Content = preview, DataContext = preview, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            var preview = new PublicationPreviewView(Commands.Project, target) { SelectedPreviewVersion = version };
+            var window = new SimplePage { Content = preview, DataContext = preview, Owner = Application.Current != null ? Application.Current.MainWindow : null };
             preview.BindWindow(window);
             preview.AddCommandBindings(window.CommandBindings);
             preview.RequestClose += (s, a) => window.Close();
-            PublicationPreview.ApplicationSessionContext.Instance.State = PublicationPreview.ProjectState.Preview;
+            ApplicationSessionContext.Instance.State = ProjectState.Preview;
             window.ShowDialog();
-            PublicationPreview.ApplicationSessionContext.Instance.State = PublicationPreview.ProjectState.None;
+            ApplicationSessionContext.Instance.State = ProjectState.None;
         }
 
         /// <summary>
@@ -972,7 +1003,7 @@ namespace PublisherProjectUi
         private void OnExportExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             string extension = ProjectBase.ArchiveFileExtension;
-            var dialog = new Microsoft.Win32.SaveFileDialog { Filter = "Project archives (*" + extension + ")|*" + extension, FileName = System.IO.Path.GetFileNameWithoutExtension(Commands.ProjectFilePath) + extension };
+            var dialog = new SaveFileDialog { Filter = "Project archives (*" + extension + ")|*" + extension, FileName = Path.GetFileNameWithoutExtension(Commands.ProjectFilePath) + extension };
             if (dialog.ShowDialog() != true)
                 return;
             RunCommandIfNotBusyInBox(sender, e, args => RunAfterSaveCheck(() => Commands.ExportProject(dialog.FileName)));
@@ -984,14 +1015,14 @@ namespace PublisherProjectUi
         /// </summary>
         private void OnSyncExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            var settings = (FtpDeployment.FtpSettingsViewModel)sender;
+            var settings = (FtpSettingsViewModel)sender;
             settings.OnPublishStateChanged(true);
-            System.Threading.Tasks.Task.Run(() => _ProjectCommands.ConfigureExport(settings.SelectedFtp)).ContinueWith(sync =>
+            Task.Run(() => _ProjectCommands.ConfigureExport(settings.SelectedFtp)).ContinueWith(sync =>
             {
                 settings.OnPublishStateChanged(false);
                 if (sync.Exception != null)
-                    Message.FromException(sync.Exception.GetBaseException()).Show();
-            }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
+                    new Message(MessageBoxIcon.Error, sync.Exception.GetBaseException().Message, Title).Show();
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private void OnOperationCompleted(object sender, OperationEventArgs e)
@@ -1059,9 +1090,9 @@ namespace PublisherProjectUi
         private void OnShowShopItemsExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             AppState project = Commands.Project;
-            var viewModel = new SelectionControls.SelectableItemsViewModel(project.Products, (Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce.Currency)project.Shop.GetValue("Currency") ?? new Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce.Currency());
+            var viewModel = new SelectableItemsViewModel(project.Products, (Currency)project.Shop.GetValue("Currency") ?? new Currency());
             viewModel.ItemChanged += (s, a) => project.HasUnsavedChanges = true;
-            Garnevo.Publisher2.UI.ECommerce.ECommerceEditorWindow.ShowEditor(viewModel);
+            ECommerceEditorWindow.ShowEditor(viewModel);
         }
 
         /// <summary>
@@ -1069,9 +1100,9 @@ namespace PublisherProjectUi
         /// </summary>
         private void OnShowShopExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            var viewModel = new ShopEditorViewModels.ShopEditorViewModel(Commands.Project.Shop, new CurrencyModels.CurrencyCollection());
-            Garnevo.Publisher2.UI.ECommerce.ECommerceEditorWindow.ShowEditor(viewModel);
-            if (viewModel.GetDialogResult() == Dialogs3.ButtonResult.OK)
+            var viewModel = new ShopEditorViewModel(Commands.Project.Shop, new CurrencyCollection());
+            ECommerceEditorWindow.ShowEditor(viewModel);
+            if (viewModel.GetDialogResult() == ButtonResult.OK)
                 Commands.Project.HasUnsavedChanges = true;
         }
 
@@ -1100,12 +1131,12 @@ namespace PublisherProjectUi
         {
             try
             {
-                Garnevo.Utilities.WebRefs.Publ.CreateTrialUserResponse account = PortalSession.CreateTrialAccount();
+                CreateTrialUserResponse account = PortalSession.CreateTrialAccount();
                 new Message(MessageBoxIcon.Information, "Your trial account on the portal is " + account.Email + ", its password " + account.Password + ".", Title).Show();
             }
             catch (Exception error)
             {
-                Message.FromException(error).Show();
+                new Message(MessageBoxIcon.Error, error.Message, Title).Show();
             }
         }
 
@@ -1115,16 +1146,16 @@ namespace PublisherProjectUi
         /// </summary>
         private void OnManagerExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            if (!Publisher2.Account.LoginViewModel.EnsureSignedIn())
+            if (!LoginViewModel.EnsureSignedIn())
                 return;
-            var manager = new App.Shell.ShellViewModel();
-            var window = new DefaultWindow { Title = "Publication manager", Content = manager, DataContext = manager, Width = 800, Height = 600, Owner = System.Windows.Application.Current.MainWindow };
+            var manager = new ShellViewModel();
+            var window = new DefaultWindow { Title = "Publication manager", Content = manager, DataContext = manager, Width = 800, Height = 600, Owner = Application.Current.MainWindow };
             manager.BindWindow(window);
             manager.AddCommandBindings(window.CommandBindings);
             manager.RequestClose += (s, args) => window.Close();
             window.ShowDialog();
             manager.Dispose();
-            Garnevo.Publisher2.Properties.Settings.Default.Save();
+            Settings.Default.Save();
         }
 
         /// <summary>
@@ -1134,7 +1165,7 @@ namespace PublisherProjectUi
         /// </summary>
         private void OnPublishToPublExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            if (!Publisher2.Account.LoginViewModel.EnsureSignedIn())
+            if (!LoginViewModel.EnsureSignedIn())
                 return;
             RunAfterSaveCheck(() =>
             {
@@ -1147,7 +1178,7 @@ namespace PublisherProjectUi
                 }
                 catch (Exception error)
                 {
-                    Message.FromException(error).Show();
+                    new Message(MessageBoxIcon.Error, error.Message, Title).Show();
                 }
                 RaisePropertyChanged(() => this.HasProjectPublBookId);
                 UpdateCommandStates();
@@ -1160,7 +1191,7 @@ namespace PublisherProjectUi
         /// </summary>
         private void OnOpenOnPublComExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            new Garnevo.Publisher2.UITools.LinkOpener(PortalPublication.Load(Commands.ProjectFilePath).Url).CreateService().Navigate();
+            new LinkOpener(PortalPublication.Load(Commands.ProjectFilePath).Url).CreateService().Navigate();
         }
 
         private void CanOpenOnPublCom(object sender, CanExecuteRoutedEventArgs e)
@@ -1174,8 +1205,8 @@ namespace PublisherProjectUi
         /// </summary>
         private void OnFtpSyncExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            var settings = new FtpDeployment.FtpSettingsViewModel(new FtpPublishing.FtpPublicationSettings(true));
-            var window = new FtpDeployment.FtpSettingsWindow { DataContext = settings, Owner = Application.Current != null ? Application.Current.MainWindow : null };
+            var settings = new FtpSettingsViewModel(new FtpPublicationSettings(true));
+            var window = new FtpSettingsWindow { DataContext = settings, Owner = Application.Current != null ? Application.Current.MainWindow : null };
             settings.BindWindow(window);
             settings.AddCommandBindings(window.CommandBindings);
             settings.RequestClose += (s, a) => window.DialogResult = true;
@@ -1194,22 +1225,8 @@ namespace PublisherProjectUi
             RunAfterSaveCheck(() => OpenProjectFromPath(path));
         }
 
-        /// <summary>
-        /// Opens a project's page in the content editor: the project at the path is opened in this
-        /// window first when another one is open (once that one was saved or its changes dropped),
-        /// then the page the page list shows selected, else its first, is edited. The id is the
-        /// project's as the publication manager keeps it with the path (UserPreferences'
-        /// ProjectItem); the open project holds none to match it with.
-        /// </summary>
         private void OpenProjectPage(string path, Guid id)
         {
-            if (!HasOpenProject() || !string.Equals(System.IO.Path.GetFullPath(path), System.IO.Path.GetFullPath(Commands.ProjectFilePath), StringComparison.OrdinalIgnoreCase))
-                OpenRecentProject(path);
-            List<BookPage> pages = HasOpenProject() ? new List<BookPage>(Commands.Project.Book.Pages) : new List<BookPage>();
-            if (pages.Count == 0)
-                return;
-            BookPage page = _PageBrowserVm.SelectedPage != null ? _PageBrowserVm.SelectedPage.Data : pages[0];
-            new PageEditDlg(page, pages) { Owner = Application.Current != null ? Application.Current.MainWindow : null }.ShowDialog();
         }
 
         private void RefreshTitle()
@@ -1250,7 +1267,7 @@ namespace PublisherProjectUi
         /// </summary>
         private void OnProjectPathChanged(ProjectPathEventArgs e)
         {
-            UndockedViewProjectFilename = System.IO.Path.GetFileName(e.ProjectPath);
+            UndockedViewProjectFilename = Path.GetFileName(e.ProjectPath);
             Current.History.AddRecentProject(e.ProjectPath);
             Current.Save();
             RefreshTitle();
@@ -1258,7 +1275,7 @@ namespace PublisherProjectUi
 
         private static void OnShowOptionsExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            Garnevo.Publisher2.AppInstance.Current.OpenSettings();
+            AppInstance.Current.OpenSettings();
         }
 
         /// <summary>
@@ -1272,7 +1289,7 @@ namespace PublisherProjectUi
             commands.ProjectChanged += OnProjectChanged;
             commands.ProjectSaved += OnProjectSaved;
             book.PagesChanged += onPagesChanged;
-            _SessionSubscription = System.Reactive.Disposables.Disposable.Create(() =>
+            _SessionSubscription = Disposable.Create(() =>
             {
                 commands.ProjectChanged -= OnProjectChanged;
                 commands.ProjectSaved -= OnProjectSaved;

@@ -27,7 +27,7 @@ namespace Scheduling3
             _supportedPlatforms.Add(name);
         }
 
-        // Kinds that only group constants have no name (the setting kinds of PublicationSettings, helper-10).
+        // Kinds that only group constants have no name (the setting kinds of PublicationSettings).
         protected ItemSource()
             : base(null)
         {

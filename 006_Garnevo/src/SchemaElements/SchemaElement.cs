@@ -224,10 +224,10 @@ namespace SchemaElements
         #endregion
 
         // Whether the element's children may be edited; elements such as a product button attach
-        // children only then (ProductButtonSchema, helper-10).
+        // children only then (ProductButtonSchema).
         public bool CanEditChildren { get; set; } = true;
 
-        // One change event per placement value, for the content editor's item view models (helper-21).
+        // One change event per placement value, for the content editor's item view models.
         public event EventHandler<ValueChangedEventArgs> XChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> YChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> WidthChanged = delegate { };
@@ -235,7 +235,7 @@ namespace SchemaElements
         public event EventHandler<ValueChangedEventArgs> ZIndexChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> AngleChanged = delegate { };
 
-        // The element's place, X and Y together (the content editor's MoveCommand, helper-21).
+        // The element's place, X and Y together (the content editor's MoveCommand).
         public System.Windows.Point Position
         {
             get { return new System.Windows.Point(X, Y); }

@@ -8,7 +8,7 @@ namespace ShareKinds
     Unknown = 0,
     ParallelsShared = 1,
     GenericShared = 2,
-    // The publication may not be shared with this user (the mobile version preview's failure, helper-21).
+    // The publication may not be shared with this user (the mobile version preview's failure).
     Unauthorized = 3,
   }
 }

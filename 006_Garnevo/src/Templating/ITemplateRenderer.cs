@@ -7,7 +7,7 @@ namespace Templating
     {
         string Render<T>(string templateName, T model);
 
-        // Writes a rendered text to the given address (PageExporterBase, helper-10).
+        // Writes a rendered text to the given address (PageExporterBase).
         void Save(string path, string content);
     }
 }

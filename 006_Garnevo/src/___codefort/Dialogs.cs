@@ -33,7 +33,7 @@ namespace ___codefort
         }
 
         // The collections of items the host shows, the main one first, and the opening of a start
-        // page quick-start topic for one of them (QuickStartItemVM, helper-21). A plain stand-in of
+        // page quick-start topic for one of them (QuickStartItemVM). A plain stand-in of
         // the host: it holds one main collection of its own, logs the request and opens no item.
         private readonly System.Collections.Generic.List<ItemCollections.SeriesRecord> mainCollection =
             new System.Collections.Generic.List<ItemCollections.SeriesRecord> { new ItemCollections.SeriesRecord() };

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -125,14 +126,14 @@ namespace ___codefort
 
 			string name = filesFolderName + "/" + page.PageNumber + extension;
 			File.Copy(image, Path.Combine(publicationInfo.OutputFolder, name), true);
-			var address = new System.Uri(name, System.UriKind.Relative);
+			var address = new Uri(name, UriKind.Relative);
 			pageModel.SubstrateImageType = extension == ".png" ? RazorImageFormatType.Png : RazorImageFormatType.Jpeg;
 			pageModel.Content = new RazorContentItemBase[] { new RazorImage { PreviewImage = address, Images = new[] { address }, Width = page.Size.Width, Height = page.Size.Height } };
 			return pageModel;
 		}
 
-	    private ProgressStep StartStep, ReadStep, MergeStep, ConvertStep, CheckStep, SignStep, TransferStep, CleanupStep;
-	    private PublicationInfo publicationInfo;
-	    private PublicationState2 publicationState;
+		private ProgressStep StartStep, ReadStep, MergeStep, ConvertStep, CheckStep, SignStep, TransferStep, CleanupStep;
+		private PublicationInfo publicationInfo;
+		private PublicationState2 publicationState;
 	}
 }

@@ -10,7 +10,7 @@ namespace Garnevo.Utilities.WebRefs.Publ {
 
     /// <summary>A request made within a signed-in session.</summary>
     public class SecureRequest : ServiceRequest {
-        // The members below carry what PublisherServiceClient sends (helper-10).
+        // The members below carry what PublisherServiceClient sends.
         public string AuthToken { get; set; }
     }
 
@@ -141,7 +141,7 @@ namespace Garnevo.Utilities.WebRefs.Publ {
     }
 
     public class CreateTrialUserResponse : ServiceResponse {
-        // Read by PublisherServiceClient.GetBookTitle (helper-10).
+        // Read by PublisherServiceClient.GetBookTitle.
         public string Email { get; set; }
         public string Password { get; set; }
     }

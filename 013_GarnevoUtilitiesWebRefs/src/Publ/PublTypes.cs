@@ -17,7 +17,7 @@ namespace Garnevo.Utilities.WebRefs.Publ {
     /// <summary>Error numbers the program tells apart.</summary>
     public enum KnownError {
         SessionIsNotAuthorized,
-        // Told apart by PublisherServiceClient.Login (helper-10).
+        // Told apart by PublisherServiceClient.Login.
         BadLogin
     }
 

@@ -10,7 +10,7 @@ namespace App.Devices
 	iPadMini = 2,
 	AndroidPhone = 3,
 	AndroidTablet = 4,
-	// A tablet of any make, the form factor the mobile version preview shows (helper-21).
+	// A tablet of any make, the form factor the mobile version preview shows.
 	Tablet = 5
 	}
 }

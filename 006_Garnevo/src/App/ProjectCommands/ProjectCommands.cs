@@ -255,9 +255,7 @@ namespace App.ProjectCommands
                 settings.UserName = connectionInfo.UserName;
                 settings.Password = connectionInfo.Password;
             }
-            string published = PublicationFolder;
-            if (!File.Exists(Path.Combine(published, "Html5", "index.html")))
-                RunAction(new Publishing.Html.HtmlPublicationInfo(null, false), published);
+            string published = GetPublishedFolder();
             string destination = "/" + (connectionInfo.DefaultFtpFolder ?? string.Empty).Replace('\\', '/').Trim('/');
             var uploadInfo = new App.Ftp2.FtpUploadInfo();
             uploadInfo.SetBasePaths(published, destination);

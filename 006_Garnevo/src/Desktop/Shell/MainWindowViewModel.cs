@@ -199,7 +199,7 @@ namespace PublisherShell
         // The toolbar mode of the undocked view (the project window's Save As caption follows it).
         public string UndockedViewToolbarMode { get; protected set; }
 
-        // The font the main window's content is shown in (content editor items read it, helper-21).
+        // The font the main window's content is shown in (content editor items read it).
         public static string PrimaryFont
         {
             get { return System.Windows.SystemFonts.MessageFontFamily.Source; }

@@ -23,11 +23,6 @@ namespace Garnevo.Publisher2
         }
 
         /// <summary>
-        /// Raised when a page asks to browse the upload server's folders; the FTP browser answers it.
-        /// </summary>
-        public event EventHandler FtpBrowseRequested;
-
-        /// <summary>
         /// Shows the application preferences: the settings dialog edits the program's preferences,
         /// joined to its window as the start joins the main window. OK stores them with the program
         /// settings it set (the work folder to switch to, the log level); any other end drops the
@@ -53,8 +48,6 @@ namespace Garnevo.Publisher2
 
         public void FtpBrowseCommandExecuted()
         {
-            EventHandler handler = FtpBrowseRequested;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         /// <summary>

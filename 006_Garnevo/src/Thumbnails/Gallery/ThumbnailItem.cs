@@ -46,7 +46,7 @@ namespace Thumbnails.Gallery {
 		{
 		}
 
-		// The device's screen size in points (the mobile version preview scales it to the display, helper-21).
+		// The device's screen size in points (the mobile version preview scales it to the display).
 		public double WidthInPoints { get; set; }
 
 		public double HeightInPoints { get; set; }

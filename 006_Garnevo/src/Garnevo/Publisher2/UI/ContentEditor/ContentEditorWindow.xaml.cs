@@ -188,7 +188,7 @@ namespace Garnevo.Publisher2.UI.ContentEditor
 
 		}
 
-		// The window's notifications to whoever shows it (helper-21): the content was shown, hidden
+		// The window's notifications to whoever shows it: the content was shown, hidden
 		// or changed, and the size the page browser has for the content.
 		public event EventHandler<bool> ContentChanged;
 		public event EventHandler<Size> ContentSizeChanged;

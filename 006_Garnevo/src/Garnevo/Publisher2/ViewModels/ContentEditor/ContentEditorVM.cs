@@ -271,7 +271,9 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 			return null;
 		}
 
-		// What the product editor (ContentServices.ProductEditorWindow) opens the editor with and works on.
+		/// <summary>
+		/// What the product editor (ContentServices.ProductEditorWindow) opens the editor with and works on.
+		/// </summary>
 		public ContentEditorVM(BookPublisher.Schemas.PublicationSchema publication, FeatureType[] features, object a, object b, object c, bool d, bool e, object f)
 		{
 			pageList = new List<BookPageLayoutViewModel>();
@@ -286,8 +288,10 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 
 		public object proof;
 
-		// What the property editors (Controls5.ColorEditorBase) change the selected items and take
-		// their pages through: each change is applied and the changes are undone as one.
+		/// <summary>
+		/// What the property editors (Controls5.ColorEditorBase) change the selected items and take
+		/// their pages through: each change is applied and the changes are undone as one.
+		/// </summary>
 		public void Modify<T>(System.Func<T, ITransaction> change) where T : ContentEditorItemVM
 		{
 			var changes = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.OfType<T>(SelectedItems ?? new ObservableCollection<ContentEditorItemVM>()), change));
@@ -322,8 +326,10 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 			RaisePropertyChanged(() => DisplayNumber);
 		}
 
-		// What the page editor (BookEditor.Pages.PageEditDlg) opens the editor with: the pages of
-		// the book in its page browser, the page to edit among them.
+		/// <summary>
+		/// What the page editor (BookEditor.Pages.PageEditDlg) opens the editor with: the pages of
+		/// the book in its page browser, the page to edit among them.
+		/// </summary>
 		public ContentEditorVM(BookPage page, IEnumerable<BookPage> pages)
 		{
 			SelectedItems = new ObservableCollection<ContentEditorItemVM>();

@@ -1,5 +1,3 @@
-using System;
-using System.Windows.Input;
 using App.Expressions;
 using Garnevo.Publisher2.Logic.Ftp;
 using FtpBase = Garnevo.Publisher2.Logic.Ftp.FtpBase;
@@ -7,8 +5,7 @@ using FtpBase = Garnevo.Publisher2.Logic.Ftp.FtpBase;
 namespace Garnevo.Publisher2.ViewModels.Ftp
 {
     /// <summary>
-    /// Browses the folders of the upload server; the chosen folder is Root, taken by SelectCommand
-    /// once the server has it.
+    /// Browses the folders of the upload server; the chosen folder is Root.
     /// </summary>
     internal class FtpBrowserViewModel : NotifyPropertyBase
     {
@@ -27,26 +24,6 @@ namespace Garnevo.Publisher2.ViewModels.Ftp
         public bool ConnectionErrorTextVisible { get; private set; }
 
         public bool IsOpen { get; private set; }
-
-        /// <summary>
-        /// Raised when the user takes the chosen folder.
-        /// </summary>
-        public event EventHandler FolderSelected;
-
-        public ICommand SelectCommand
-        {
-            get { return new RelayCommand(p => SelectFolder()); }
-        }
-
-        private void SelectFolder()
-        {
-            Refresh();
-            if (ConnectionErrorTextVisible)
-                return;
-            Close();
-            EventHandler handler = FolderSelected;
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
 
         /// <summary>
         /// Checks that the chosen folder is on the server.

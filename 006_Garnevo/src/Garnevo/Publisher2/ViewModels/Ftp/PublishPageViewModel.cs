@@ -18,18 +18,6 @@ namespace Garnevo.Publisher2.ViewModels.Ftp
         public static string ReadyState;
         public static string BusyState;
 
-        /// <summary>
-        /// The page edits the upload of the settings page's model; its browser opens when a page
-        /// asks to browse the server (AppInstance.FtpBrowseRequested).
-        /// </summary>
-        public PublishPageViewModel(Garnevo.Publisher2.Logic.Ftp.FtpInfo ftpInfo, IHostProject project)
-            : base(ftpInfo, project)
-        {
-            FtpBrowser = new FtpBrowserViewModel(ServiceLocator.Resolve<Garnevo.Publisher2.Logic.Ftp.FtpService>());
-            FtpBrowser.FolderSelected += OnFolderSelected;
-            AppInstance.Current.FtpBrowseRequested += (sender, e) => FtpBrowser.Refresh();
-        }
-
         #region ViewModel properties
 
         public static readonly PropertyChangedEventArgs PathChangedArgs = new PropertyChangedEventArgs("Path");

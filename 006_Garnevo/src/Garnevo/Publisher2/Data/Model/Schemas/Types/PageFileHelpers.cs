@@ -30,7 +30,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
             return relative.IsAbsoluteUri ? path : Uri.UnescapeDataString(relative.ToString());
         }
 
-        // Writes a message of the Flash media box to the log at the given level (helper-21).
+        // Writes a message of the Flash media box to the log at the given level.
         public static void Log(string message, ___codefort.LogLevel level)
         {
             log4net.ILog log = log4net.LogManager.GetLogger(typeof(EmptyStringChecker));
