@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using App.Startup2;
 using App.Updates;
@@ -12,7 +16,9 @@ using ErrorReporting2;
 using ErrorReporting3;
 using ErrorReporting4;
 using ExceptionHandling2;
+using Garnevo.Publisher2.ViewModels.Main.Updater;
 using Garnevo.Utilities.Reporting.ErrorProcessing;
+using Garnevo.Utilities.XmlSerialization;
 using Launcher;
 using Logging2;
 using ReportSending;
@@ -57,6 +63,114 @@ namespace Publisher2.Tests
                 Assert.Equal(1, shown);
                 notice.Start();
                 Assert.Equal(2, shown);
+            }
+        }
+
+        /// <summary>
+        /// Serves the update node at the test configuration's UpdateInfoUrl with python3 -m http.server.
+        /// </summary>
+        private sealed class UpdateServer : IDisposable
+        {
+            private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p2update" + Guid.NewGuid().ToString("N"))).FullName;
+            private readonly Process server;
+
+            public UpdateServer(UpdateInfo update)
+            {
+                var url = new Uri(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["UpdateInfoUrl"].Value);
+                File.WriteAllText(Path.Combine(folder, Path.GetFileName(url.LocalPath)), SerializationHelper.Serialize(update));
+                server = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
+                    "-m http.server " + url.Port + " --bind 127.0.0.1 --directory " + folder) { UseShellExecute = false, RedirectStandardError = true });
+                server.ErrorDataReceived += (sender, e) => { };
+                server.BeginErrorReadLine();
+                for (int i = 0; i < 100; i++)
+                {
+                    try
+                    {
+                        using (new TcpClient("127.0.0.1", url.Port))
+                            return;
+                    }
+                    catch (SocketException)
+                    {
+                        Thread.Sleep(100);
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                server.Kill();
+                server.WaitForExit();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// The start page's update check (its state, MainWindowViewModel.UpdateCheckerStaticState, is
+        /// on a WPF view model, which Mono cannot load), with the program's container and log
+        /// registered as the start registers them; returns once the check has ended.
+        /// </summary>
+        private static void RunUpdateCheck(IContainer container, ExceptionReporter sink)
+        {
+            ServiceRegistry.ANXkoKdcSBK<IComponentContext>(container);
+            ServiceRegistry.ANXkoKdcSBK<ILogSink>(sink);
+            try
+            {
+                var state = new UpdateCheckerState();
+                UpdateChecker.StartBgThread(state);
+                while (true)
+                {
+                    lock (state)
+                        if (!state.IsRunning)
+                            return;
+                    Thread.Sleep(50);
+                }
+            }
+            finally
+            {
+                ServiceRegistry.ANXkoKdcSBK<IComponentContext>(null);
+                ServiceRegistry.ANXkoKdcSBK<ILogSink>(null);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckHandsAServedUpdateToTheRegisteredNoticeWhichShowsIt()
+        {
+            using (IContainer container = Program.CreateContainer())
+            using (new UpdateServer(new UpdateInfo { Version = "99.1", IsApplicable = true }))
+            {
+                var notice = (WebNotice)container.Resolve<IEnumerable<IStartup>>().Single();
+                int shown = 0;
+                notice.IsShowedChanged += (sender, e) => shown++;
+                notice.Start();
+
+                RunUpdateCheck(container, new ExceptionReporter(BuildConfiguration.Default));
+
+                Assert.Equal(1, shown);
+                Assert.Equal("99.1", notice.Update.Version);
+            }
+        }
+
+        [Fact]
+        public void UpdateThatDoesNotApplyIsNotShownAndAMissingServerIsLogged()
+        {
+            using (IContainer container = Program.CreateContainer())
+            {
+                var notice = container.Resolve<WebNotice>();
+                int shown = 0;
+                notice.IsShowedChanged += (sender, e) => shown++;
+                notice.Start();
+                var sink = new ExceptionReporter(BuildConfiguration.Default);
+
+                using (new UpdateServer(new UpdateInfo { Version = "99.2", IsApplicable = false }))
+                    RunUpdateCheck(container, sink);
+                Assert.Equal(0, shown);
+                Assert.Equal("99.2", notice.Update.Version);
+                Assert.Empty(sink.GetEntries());
+
+                // No server answers: the notice keeps its update and the failure is in the log.
+                RunUpdateCheck(container, sink);
+                Assert.Equal("99.2", notice.Update.Version);
+                Assert.Contains(sink.GetEntries(), entry => entry.Message.Contains("WebException"));
             }
         }
 

@@ -21,7 +21,7 @@ namespace Composition {
          MethodImplOptions.NoInlining)] override protected void Load(ContainerBuilder builder)
         {
             // The update notice starts with the program and stops at its exit. Its update is none
-            // until the update check finds one (the check's stand-in finds none).
+            // until the update check (StartPageViewModels.UpdateChecker) finds one.
             builder.RegisterType<UpdateInfo>();
             builder.RegisterType<WebNotice>().AsSelf().As<IStartup>().As<IShutdownHandler>().SingleInstance();
         }

@@ -1,5 +1,12 @@
 using System;
+using System.Configuration;
 using System.Threading;
+using App.Updates;
+using Autofac;
+using Garnevo.Utilities.XmlSerialization;
+using Logging2;
+using WebNotices3;
+using ___codefort;
 
 namespace Garnevo.Publisher2.ViewModels.Main.Updater
 {
@@ -14,9 +21,11 @@ namespace Garnevo.Publisher2.ViewModels.Main.Updater
     }
 
     /// <summary>
-    /// Stand-in for the update check: the product's update server is not part of this build, so
-    /// the check on its background thread has nothing to ask and finds no update. It keeps one
-    /// check at a time per state and records when it ended.
+    /// The update check: on its background thread it reads the update's UpdateInfo node from the
+    /// address of the setting UpdateInfoUrl (appSettings) and hands it to the program's update
+    /// notice (WebNotice.ReplaceUpdate), which shows an update that applies. No address, no answer
+    /// or a damaged node leave the notice as it was and are logged. It keeps one check at a time
+    /// per state and records when it ended.
     /// </summary>
     internal static class UpdateChecker
     {
@@ -30,12 +39,38 @@ namespace Garnevo.Publisher2.ViewModels.Main.Updater
             }
             new Thread(() =>
             {
+                Check();
                 lock (state)
                 {
                     state.LastCheck = DateTime.Now;
                     state.IsRunning = false;
                 }
             }) { IsBackground = true, Name = "UpdateChecker" }.Start();
+        }
+
+        /// <summary>
+        /// Reads the update and hands it to the registered notice; the address is read from the
+        /// program's configuration file itself, as ReportSender reads its own.
+        /// </summary>
+        private static void Check()
+        {
+            try
+            {
+                KeyValueConfigurationElement setting = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["UpdateInfoUrl"];
+                if (setting == null || string.IsNullOrEmpty(setting.Value))
+                    throw new ConfigurationErrorsException("No update address (UpdateInfoUrl)");
+                string node;
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                    node = client.DownloadString(setting.Value);
+                UpdateInfo update = SerializationHelper.Deserialize<UpdateInfo>(node);
+                ServiceLocator.Resolve<IComponentContext>().Resolve<WebNotice>().ReplaceUpdate(update);
+            }
+            catch (Exception exception)
+            {
+                ILogSink sink = ServiceLocator.Resolve<ILogSink>();
+                if (sink != null)
+                    sink.WriteException(exception);
+            }
         }
     }
 }
