@@ -1,35 +1,43 @@
-// Stand-in for Infragistics' XamGrid (the data grid control; not served by any registry): a plain
-// control that keeps a row for each item of its ItemsSource, an active row and the cell-click
-// event. It draws no cells.
+// Stand-in for Infragistics' XamGrid (the data grid control; not served by any registry): a list
+// box that shows a row for each item of its ItemsSource (the item's text, no cells); the selected
+// row is the active row, and a click on a row makes it the active row and raises the cell-click
+// event.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace Infragistics.Controls.Grids
 {
-    public class XamGrid : Control
+    public class XamGrid : ListBox
     {
-        public static readonly DependencyProperty ItemsSourceProperty =
-            DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(XamGrid));
-
-        public IEnumerable ItemsSource
-        {
-            get { return (IEnumerable)GetValue(ItemsSourceProperty); }
-            set { SetValue(ItemsSourceProperty, value); }
-        }
-
         /// <summary>One row for each item of ItemsSource, in its order.</summary>
         public IList<Row> Rows
         {
-            get { return (ItemsSource ?? new object[0]).Cast<object>().Select(item => new Row(item)).ToList(); }
+            get { return Items.Cast<object>().Select(item => new Row(item)).ToList(); }
         }
 
-        public RowBase ActiveRow { get; set; }
+        /// <summary>The row of the selected item; setting it selects the row's item.</summary>
+        public RowBase ActiveRow
+        {
+            get { return SelectedItem == null ? null : new Row(SelectedItem); }
+            set { SelectedItem = value == null ? null : value.Data; }
+        }
 
         public event EventHandler<CellClickedEventArgs> CellClicked;
+
+        /// <summary>
+        /// The list box has selected the row pressed on; a click released on a row is the cell
+        /// click.
+        /// </summary>
+        protected override void OnPreviewMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnPreviewMouseLeftButtonUp(e);
+            if (ContainerFromElement((DependencyObject)e.OriginalSource) != null && CellClicked != null)
+                CellClicked(this, new CellClickedEventArgs());
+        }
     }
 
     public abstract class RowBase
