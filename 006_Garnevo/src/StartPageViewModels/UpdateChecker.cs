@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Net;
 using System.Threading;
 using App.Updates;
 using Autofac;
@@ -60,7 +61,7 @@ namespace Garnevo.Publisher2.ViewModels.Main.Updater
                 if (setting == null || string.IsNullOrEmpty(setting.Value))
                     throw new ConfigurationErrorsException("No update address (UpdateInfoUrl)");
                 string node;
-                using (System.Net.WebClient client = new System.Net.WebClient())
+                using (WebClient client = new WebClient())
                     node = client.DownloadString(setting.Value);
                 UpdateInfo update = SerializationHelper.Deserialize<UpdateInfo>(node);
                 ServiceLocator.Resolve<IComponentContext>().Resolve<WebNotice>().ReplaceUpdate(update);
