@@ -9,6 +9,7 @@ namespace SchemaElements
         /// <summary>
         /// The image file.
         /// </summary>
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "FilePath")]
         public string FilePath { get; set; }
 
         protected override SchemaElement CreateCopy()

@@ -72,32 +72,38 @@ namespace SchemaElements
         /// <summary>
         /// Gets or sets the X position of the schema
         /// </summary>
-        public double X { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "X")]
+        public double X { get { return x; } set { x = value; OnChanged(XChanged, value); } }
 
         /// <summary>
         /// Gets or sets the Y position of the schema
         /// </summary>
-        public double Y { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Y")]
+        public double Y { get { return y; } set { y = value; OnChanged(YChanged, value); } }
 
         /// <summary>
         /// Gets or sets the width of the schema
         /// </summary>
-        public double Width { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Width")]
+        public double Width { get { return width; } set { width = value; OnChanged(WidthChanged, value); } }
 
         /// <summary>
         /// Gets or sets the height of the schema
         /// </summary>
-        public double Height { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Height")]
+        public double Height { get { return height; } set { height = value; OnChanged(HeightChanged, value); } }
 
         /// <summary>
         /// Gets or sets the angle of the schema
         /// </summary>
-        public double Angle { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Angle")]
+        public double Angle { get { return angle; } set { angle = value; OnChanged(AngleChanged, value); } }
 
         /// <summary>
         /// Gets or sets the z-index of the schema
         /// </summary>
-        public int ZIndex { get; set; }
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "ZIndex")]
+        public int ZIndex { get { return zIndex; } set { zIndex = value; OnChanged(ZIndexChanged, value); } }
 
         /// <summary>
         /// Gets the bounding box of the schema
@@ -240,6 +246,29 @@ namespace SchemaElements
         {
             get { return new System.Windows.Point(X, Y); }
             set { X = value.X; Y = value.Y; }
+        }
+
+        private double x, y, width, height, angle;
+        private int zIndex;
+        private Color? color;
+
+        // Raised after a placement value or the colour changed (PageStorage.PageStore follows the
+        // items of a page by it).
+        public event EventHandler<ValueChangedEventArgs> Changed = delegate { };
+
+        // The colour set on the element (the content editor's Colour button); null when none is.
+        [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Color")]
+        public Color? Color
+        {
+            get { return color; }
+            set { color = value; Changed(this, ValueChangedEventArgs.CreateHandled(false, value)); }
+        }
+
+        private void OnChanged(EventHandler<ValueChangedEventArgs> valueChanged, object value)
+        {
+            ValueChangedEventArgs args = ValueChangedEventArgs.CreateHandled(false, value);
+            valueChanged(this, args);
+            Changed(this, args);
         }
     }
 }
