@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Garnevo.Utilities.XmlSerialization;
+using SchemaElements;
 
 [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "SchemaStore")]
 internal class SchemaStoreDocument : SchemaStoreBase
@@ -6,6 +8,10 @@ internal class SchemaStoreDocument : SchemaStoreBase
     public SchemaStoreDocument()
     {
     }
+
+    // The items on the page (BookPage.PageStore), saved and loaded with its values.
+    [ReflectionSerializationBase.SerializeChildTreeNodeList(ActualListType = typeof(List<SchemaElement>))]
+    public List<SchemaElement> Items { get; set; } = new List<SchemaElement>();
 
     // Book.LoadBookPages finds the stored values of a page by its number, which a BookPage
     // stores under the name its PageNumberProperty asks for (DataSchemaBase.GetProperty).

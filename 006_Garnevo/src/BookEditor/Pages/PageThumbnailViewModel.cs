@@ -17,6 +17,7 @@ namespace PageThumbnails
         public PageThumbnailViewModel(BookPage data)
         {
             Data = data;
+            PageStore = data.PageStore;
         }
 
         public BookPage Data { get; private set; }

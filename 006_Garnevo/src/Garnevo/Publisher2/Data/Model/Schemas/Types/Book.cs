@@ -1244,6 +1244,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
             BookPage page = (BookPage)sender;
             if (PageCollection.Contains(page))
                 PageCollection.Update(page);
+            ContentChanged(this, EventArgs.Empty);
         }
 
         private void OnPageLinksChanged(object sender, EventArgs e)

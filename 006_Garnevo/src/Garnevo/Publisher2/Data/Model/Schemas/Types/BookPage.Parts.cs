@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using ___codefort;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
 using Garnevo.Publisher2.Data.PdfImport.ImageFormat;
+using PageStorage;
+using SchemaElements;
 
 namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 {
@@ -31,17 +34,25 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
             SoundArray = new SoundArray("SoundArrayInterop");
             SoundArrayElement = new SoundArrayElement(this, true);
             PageFiles = new PageFileSet();
+            PageStore = new PageStore(() => ContentChanged?.Invoke(this, EventArgs.Empty));
         }
 
         public SchemaHost Host { get; private set; }
 
         /// <summary>
-        /// The file the page was made from is kept with its saved values, so that a page of a
-        /// reopened book knows it again (a book takes its cover from its first page's).
+        /// The items on the page (the content editor's); they are saved with its values.
+        /// </summary>
+        public PageStore PageStore { get; private set; }
+
+        /// <summary>
+        /// The file the page was made from and the page's items are kept with its saved values, so
+        /// that a page of a reopened book knows them again (a book takes its cover from its first
+        /// page's file).
         /// </summary>
         protected override void OnExported(SchemaStoreBase data)
         {
             data.SetValue("SourceFile", PageFiles.SourceFile.Path);
+            ((SchemaStoreDocument)data).Items = new List<SchemaElement>(PageStore.Items);
         }
 
         protected override void OnImported(SchemaStoreBase data)
@@ -49,6 +60,9 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
             string path;
             if (data.TryGetValue("SourceFile", out path))
                 PageFiles.SourceFile.Path = path;
+            var stored = data as SchemaStoreDocument;
+            if (stored != null)
+                PageStore.Load(stored.Items);
         }
 
         /// <summary>The links highlighted on the page, each on the node whose properties it navigates to.</summary>
