@@ -10,6 +10,7 @@ namespace Garnevo.Publisher2.BookLayout
     using Garnevo.Publisher2.Framework;
     using Garnevo.Publisher2.ViewModels;
     using Garnevo.Publisher2.ViewModels.ContentEditor;
+    using Garnevo.Publisher2.ViewModels.ContentEditor.Images.EditorObjects;
     using PageStorage;
     using PageThumbnails;
     using SchemaElements;
@@ -107,24 +108,28 @@ namespace Garnevo.Publisher2.BookLayout
             // Items starts as an empty collection rather than null, so the queries below never
             // need a null check.
             this.Items = new System.Collections.ObjectModel.ObservableCollection<ContentEditorItemVM>();
+            // The editor opens on the items the page holds.
+            foreach (SchemaElement element in this.PageStore.Items)
+                this.items.Add(this.CreateItem(element));
         }
 
         public void AddItem(SchemaElement item)
         {
+            this.AddItemAt(this.CreateItem(item));
         }
 
         public void AddItemAt(ContentEditorItemVM item, bool canUndo = true)
         {
             // Appends to the end regardless of the method name; canUndo is ignored, and the item
-            // is not attached for change forwarding here.
+            // is not attached for change forwarding here. The page's store takes its element.
             this.items.Add(item);
+            this.PageStore.Add(item.DataItem);
+            this.OnItemPropertyChanged(item);
         }
 
         public void RemoveItem(SchemaElement item)
         {
-            // getContentItem always returns null here, so this lookup matches only when the given
-            // element is null, and then it takes the first item in the list. Nothing is removed
-            // when the list is empty or no item matches.
+            // Nothing is removed when no item shows the element.
             ContentEditorItemVM match = this.items.FirstOrDefault(v => getContentItem(v) == item);
             if (match != null)
                 this.RemoveItemAt(match);
@@ -133,8 +138,11 @@ namespace Garnevo.Publisher2.BookLayout
         public void RemoveItemAt(ContentEditorItemVM item)
         {
             // Remove does nothing and reports false when the item is not in the collection, so
-            // removing twice is harmless.
-            this.items.Remove(item);
+            // removing twice is harmless. The page's store lets the item's element go.
+            if (!this.items.Remove(item))
+                return;
+            this.PageStore.Remove(item.DataItem);
+            this.OnItemPropertyChanged(item);
         }
 
         private void OnItems_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -161,8 +169,6 @@ namespace Garnevo.Publisher2.BookLayout
 
         private bool ContainsItem(SchemaElement item)
         {
-            // Like RemoveItem, this compares against getContentItem, which always returns null, so
-            // the result is true only for a null element on a non-empty list.
             return this.items.Any(v => getContentItem(v) == item);
         }
 
@@ -327,7 +333,16 @@ namespace Garnevo.Publisher2.BookLayout
 
         private static SchemaElement getContentItem(ContentEditorItemVM item)
         {
-            return null;
+            return item.DataItem;
+        }
+
+        /// <summary>
+        /// The editor's item of an element of the page; its files are looked for beside the page's.
+        /// </summary>
+        private ContentEditorItemVM CreateItem(SchemaElement element)
+        {
+            string file = this.BookPage.Data.FilePath;
+            return new DefaultContentItemVM(element, string.IsNullOrEmpty(file) ? null : System.IO.Path.GetDirectoryName(file)) { Page = this };
         }
 
         /// <summary>

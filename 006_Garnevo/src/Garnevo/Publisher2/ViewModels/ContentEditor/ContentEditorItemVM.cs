@@ -414,8 +414,12 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
             return Math.Abs(a - b) < 0.001;
         }
 
-        // The item's colour and the page it is on (Controls5.ColorEditorBase edits them).
-        public System.Drawing.Color? Color { get; set; }
+        // The item's colour (its element's) and the page it is on (Controls5.ColorEditorBase edits them).
+        public System.Drawing.Color? Color
+        {
+            get { return DataItem.Color; }
+            set { DataItem.Color = value; }
+        }
 
         public Garnevo.Publisher2.BookLayout.BookPageLayoutViewModel Page { get; set; }
     }

@@ -163,8 +163,12 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 		{
 		}
 		
+		/// <summary>
+		/// Delete (its key, the window's shortcut) removes the selected items from their pages.
+		/// </summary>
 		public override void AddCommandBindings(CommandBindingCollection a)
 		{
+			a.Add(new CommandBinding(ApplicationCommands.Delete, OnDeleteExecuted, OnDeleteCanExecute));
 		}
 
 		/// <summary>
@@ -173,14 +177,11 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 		public void AddItems(IEnumerable<SchemaElement> newItems)
 		{
 			BookPageLayoutViewModel page = pageList.First(layout => layout.BookPage.Data == currentPage);
-			string folder = string.IsNullOrEmpty(currentPage.FilePath) ? null : Path.GetDirectoryName(currentPage.FilePath);
 			var added = new List<ContentEditorItemVM>();
 			foreach (SchemaElement element in newItems)
 			{
-				var item = new Images.EditorObjects.DefaultContentItemVM(element, folder);
-				item.Page = page;
-				page.AddItemAt(item);
-				added.Add(item);
+				page.AddItem(element);
+				added.Add(page.Items.Last());
 			}
 			SetItems(added);
 		}
@@ -249,6 +250,7 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 
 		public void OnDeleteCanExecute(object a, CanExecuteRoutedEventArgs b)
 		{
+			b.CanExecute = SelectedItems.Count > 0;
 		}
 
 		public void OnConvertCanExecute(object a, CanExecuteRoutedEventArgs b)
@@ -257,6 +259,9 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor
 
 		public void OnDeleteExecuted(object a, ExecutedRoutedEventArgs b)
 		{
+			foreach (ContentEditorItemVM item in SelectedItems.ToList())
+				PageOf(item).RemoveItemAt(item);
+			SetItems(new ContentEditorItemVM[0]);
 		}
 
 		public void OnChangeZIndexExecuted(object a, ExecutedRoutedEventArgs b)
