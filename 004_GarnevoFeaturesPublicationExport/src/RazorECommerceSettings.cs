@@ -14,5 +14,15 @@ namespace Garnevo.Features.PublicationExporting.DAL.Razor
         /// Shop identifier as supplied; kept as text.
         /// </summary>
         public string ShopId { get; set; }
+
+        /// <summary>
+        /// Whether the shop's cart is embedded in the publication.
+        /// </summary>
+        public bool IsEmbeddedCart { get; set; }
+
+        /// <summary>
+        /// The checkout provider's name.
+        /// </summary>
+        public string CheckoutProvider { get; set; }
     }
 }

@@ -38,7 +38,8 @@ namespace PublicationExport5
 
     /// <summary>
     /// The page of a version: the publication's name and a list item per page, with the page's
-    /// image when it has one (addresses are relative to the output folder, one level up).
+    /// image when it has one and its image items (addresses are relative to the output folder, one
+    /// level up).
     /// </summary>
     private static string RenderIndex(RazorProjectModel model)
     {

@@ -7,6 +7,7 @@ using Garnevo.Features.PublicationExporting.DAL.Razor;
 using Garnevo.Features.PublicationExporting.DAL.Razor.PageContent;
 using Garnevo.Features.PublicationExporting.DAL.Razor.Settings;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using SchemaElements;
 
 namespace ___codefort
 {
@@ -86,6 +87,8 @@ namespace ___codefort
 				Styles = new RazorStyles { BookSize = new Size(book.Width, book.Height), NumerationOffset = book.NumerationOffset, FavIcon = book.IconUri }
 			};
 			model.initvars();
+			if (HostProject.Products.Count > 0)
+				model.ECommerce = new RazorECommerceSettings { IsEmbeddedCart = (bool)HostProject.Shop.GetValue("StoreAndCart"), CheckoutProvider = HostProject.Shop.GetValue("CheckoutProviderType").ToString() };
 			ReportProgress(GetProgressInfo(ReadStep).Complete());
 
 			string filesFolderName = publicationInfo.Html != null && !string.IsNullOrEmpty(publicationInfo.Html.AssetsFolderName) ? publicationInfo.Html.AssetsFolderName : "files";
@@ -105,8 +108,9 @@ namespace ___codefort
 		}
 
 		/// <summary>
-		/// A page of the model: its number, name and size, and its image (the page's image file, else
-		/// its source when that is an image) copied as files/&lt;page number&gt;.&lt;extension&gt;.
+		/// A page of the model: its number, name and size, its image (the page's image file, else
+		/// its source when that is an image) copied as files/&lt;page number&gt;.&lt;extension&gt;, then
+		/// its items.
 		/// </summary>
 		private RazorPageModel CreatePage(BookPage page, string filesFolderName)
 		{
@@ -117,7 +121,7 @@ namespace ___codefort
 				UrlHeader = page.Header,
 				Size = page.Size,
 				SubstrateBackgroundColor = page.BackgroundColor,
-				Content = new RazorContentItemBase[0]
+				Content = page.PageStore.Items.Select((item, index) => CreateItem(item, page.PageNumber + "_" + (index + 1), filesFolderName)).Where(item => item != null).ToArray()
 			};
 			string image = page.PageFiles.Normal.Exists ? page.PageFiles.Normal.Path : page.PageFiles.SourceFile.Path;
 			string extension = image == null ? null : Path.GetExtension(image).ToLowerInvariant();
@@ -128,8 +132,26 @@ namespace ___codefort
 			File.Copy(image, Path.Combine(publicationInfo.OutputFolder, name), true);
 			var address = new Uri(name, UriKind.Relative);
 			pageModel.SubstrateImageType = extension == ".png" ? RazorImageFormatType.Png : RazorImageFormatType.Jpeg;
-			pageModel.Content = new RazorContentItemBase[] { new RazorImage { PreviewImage = address, Images = new[] { address }, Width = page.Size.Width, Height = page.Size.Height } };
+			pageModel.Content = new RazorContentItemBase[] { new RazorImage { PreviewImage = address, Images = new[] { address }, Width = page.Size.Width, Height = page.Size.Height } }.Concat(pageModel.Content).ToArray();
 			return pageModel;
+		}
+
+		/// <summary>
+		/// The model's item for an item of a page, by its kind, at its place and size: an image, its
+		/// file copied as files/&lt;name&gt;.&lt;extension&gt;; null for a kind the model has no place
+		/// for, or an image whose file is gone.
+		/// </summary>
+		private RazorContentItemBase CreateItem(SchemaElement item, string name, string filesFolderName)
+		{
+			var image = item as ImageSchema;
+			if (image == null || !File.Exists(image.FilePath))
+				return null;
+			string file = filesFolderName + "/" + name + Path.GetExtension(image.FilePath).ToLowerInvariant();
+			File.Copy(image.FilePath, Path.Combine(publicationInfo.OutputFolder, file), true);
+			var address = new Uri(file, UriKind.Relative);
+			var content = new RazorImage { PreviewImage = address, Images = new[] { address } };
+			content.SetPosition(item.GetBounds());
+			return content;
 		}
 
 		private ProgressStep StartStep, ReadStep, MergeStep, ConvertStep, CheckStep, SignStep, TransferStep, CleanupStep;
