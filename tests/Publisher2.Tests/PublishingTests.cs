@@ -1,13 +1,18 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.IO.Abstractions;
 using System.Linq;
 using App.ProjectCommands;
 using ExecutablePublishing;
 using Garnevo.Publisher2.Data.Model.Schemas.Types;
+using Garnevo.Publisher2.Data.Model.Schemas.Types.ECommerce;
+using Garnevo.Publisher2.Projects.ProjectData.ECommerce;
 using Ionic.Zip;
+using Newtonsoft.Json.Linq;
 using PublicationPreview;
 using Publishing.Html;
+using SchemaElements;
 using SiteTypes;
 using UglyToad.PdfPig.Writer;
 using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
@@ -61,6 +66,62 @@ namespace Publisher2.Tests
             reopened.OpenProject(commands.ProjectFilePath);
             Assert.Equal(output, reopened.PublicationFolder);
             reopened.CloseProject();
+        }
+
+        [Fact]
+        public void AnItemPutOnAPageIsKeptSavedAndPublishedWithItUntilRemoved()
+        {
+            // The content editor (ContentEditorVM over BookPageLayoutViewModel, WPF) puts a dropped
+            // image on page 2 as an element of its page's store; its move and Colour button set the
+            // element's place and colour.
+            string image = Path.Combine(folder, "Atlas-page0.png");
+            var dropped = new ImageSchema { FilePath = image, Width = 40, Height = 60 };
+            commands.Project.Book.Pages.ElementAt(1).PageStore.Add(dropped);
+            commands.SaveProject(commands.ProjectFilePath);
+            dropped.X = 12;
+            dropped.Y = 30;
+            Assert.True(commands.Project.HasUnsavedChanges);
+            dropped.Color = Color.Red;
+            commands.SaveProject(commands.ProjectFilePath);
+
+            commands.OpenProject(commands.ProjectFilePath);
+            Assert.False(commands.Project.HasUnsavedChanges);
+            var kept = (ImageSchema)commands.Project.Book.Pages.ElementAt(1).PageStore.Items.Single();
+            Assert.Equal(new object[] { image, 12.0, 30.0, 40.0, 60.0, Color.Red.ToArgb() }, new object[] { kept.FilePath, kept.X, kept.Y, kept.Width, kept.Height, kept.Color.Value.ToArgb() });
+            Assert.Empty(commands.Project.Book.Pages.First().PageStore.Items);
+
+            string output = Path.Combine(folder, "out");
+            commands.RunAction(new HtmlPublicationInfo(null, false), output);
+            JToken content = JObject.Parse(File.ReadAllText(Path.Combine(output, "publication.json")))["Pages"][1]["Content"];
+            Assert.Equal(new object[] { "files/2.png", "files/2_1.png", 12, 30, 40, 60 }, new object[] { (string)content[0]["PreviewImage"], (string)content[1]["PreviewImage"], (int)content[1]["Left"], (int)content[1]["Top"], (int)content[1]["Width"], (int)content[1]["Height"] });
+            Assert.True(File.Exists(Path.Combine(output, "files", "2_1.png")));
+            Assert.Contains("<li id=\"page2\">2 <img src=\"../files/2.png\" alt=\"2\"> <img src=\"../files/2_1.png\" alt=\"2\"></li>", File.ReadAllText(Path.Combine(output, "Html5", "index.html")));
+
+            commands.Project.Book.Pages.ElementAt(1).PageStore.Remove(kept);
+            Assert.True(commands.Project.HasUnsavedChanges);
+            commands.SaveProject(commands.ProjectFilePath);
+            commands.OpenProject(commands.ProjectFilePath);
+            Assert.Empty(commands.Project.Book.Pages.ElementAt(1).PageStore.Items);
+            commands.RunAction(new HtmlPublicationInfo(null, false), output);
+            Assert.Single(JObject.Parse(File.ReadAllText(Path.Combine(output, "publication.json")))["Pages"][1]["Content"]);
+            Assert.DoesNotContain("2_1.png", File.ReadAllText(Path.Combine(output, "Html5", "index.html")));
+        }
+
+        [Fact]
+        public void TheCheckoutSettingsArePublishedOnlyForAProjectWithAShop()
+        {
+            string output = Path.Combine(folder, "out");
+            commands.Project.Shop.SetValue("CheckoutProviderType", ProviderType.PayPal);
+            commands.RunAction(new HtmlPublicationInfo(null, false), output);
+            JToken checkout = JObject.Parse(File.ReadAllText(Path.Combine(output, "publication.json")))["ECommerce"];
+            Assert.Equal(JTokenType.Null, checkout["CheckoutProvider"].Type);
+
+            commands.Project.Products.Add(new Item { Id = "p1", Name = "Lamp" });
+            commands.Project.Shop.SetValue("StoreAndCart", true);
+            commands.RunAction(new HtmlPublicationInfo(null, false), output);
+            checkout = JObject.Parse(File.ReadAllText(Path.Combine(output, "publication.json")))["ECommerce"];
+            Assert.Equal("PayPal", (string)checkout["CheckoutProvider"]);
+            Assert.True((bool)checkout["IsEmbeddedCart"]);
         }
 
         [Fact]
