@@ -39,6 +39,9 @@ namespace Garnevo.Publisher2.UI.Main.StartPage
                     vm.Files = new List<string>(files);
                 }
             }
+            // The drop ends here: the main window's OnPageDrop would hand it to the project
+            // window the files just opened.
+            e.Handled = true;
         }
 
         public void SwitchedOn()
