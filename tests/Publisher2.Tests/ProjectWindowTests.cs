@@ -99,6 +99,21 @@ namespace Publisher2.Tests
         }
 
         [Fact]
+        public void AReopenedBookFollowsItsComputedPageNumbers()
+        {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            CreateProjectWithPages(path, 3);
+            var commands = new ProjectCommands();
+            commands.OpenProject(path);
+            Book book = commands.Project.Book;
+
+            commands.RemovePages(new[] { book.Pages.First() });
+            Assert.Equal(new[] { "1", "2" }, book.Pages.Select(page => page.DisplayNumber));
+            book.NumerationOffset = 1;
+            Assert.Equal(new[] { "", "1" }, book.Pages.Select(page => page.DisplayNumber));
+        }
+
+        [Fact]
         public void AMissingOrDamagedProjectFileOpensNothing()
         {
             var commands = new ProjectCommands();

@@ -34,12 +34,13 @@ namespace Garnevo.Publisher2.Data.Model.DataPropertyTypes
         }
 
         /// <summary>
-        /// Takes a stored value without reporting a change, and marks it saved.
+        /// Takes a stored value without reporting a change, and marks it saved; a value is stored
+        /// only when it was set, so null leaves the default.
         /// </summary>
         internal abstract void Load(string text);
 
         /// <summary>
-        /// The value in stored form, marked saved.
+        /// The value in stored form, marked saved; null while it was not set.
         /// </summary>
         internal abstract string Save();
 
@@ -178,15 +179,15 @@ namespace Garnevo.Publisher2.Data.Model.DataPropertyTypes
 
         internal override void Load(string text)
         {
-            value = Parse(text);
+            isOverridden = text != null;
+            value = isOverridden ? Parse(text) : defaultValue;
             savedValue = value;
-            isOverridden = true;
         }
 
         internal override string Save()
         {
             savedValue = value;
-            return Format(value);
+            return isOverridden ? Format(value) : null;
         }
 
         protected override object GetDefaultValueObject()
