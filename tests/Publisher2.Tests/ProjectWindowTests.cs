@@ -114,15 +114,17 @@ namespace Publisher2.Tests
         }
 
         [Fact]
-        public void AMissingOrDamagedProjectFileOpensNothing()
+        public void AMissingOrDamagedProjectFileLeavesTheOpenProjectAsItWas()
         {
-            var commands = new ProjectCommands();
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            var commands = CreateProjectWithPages(path, 2);
             Assert.Throws<FileNotFoundException>(() => commands.OpenProject(Path.Combine(folder, "none.p2bp")));
             string damaged = Path.Combine(folder, "damaged.p2bp");
             File.WriteAllText(damaged, "<ProjectInfo");
             Assert.ThrowsAny<Exception>(() => commands.OpenProject(damaged));
-            Assert.Null(commands.Project);
-            Assert.Null(PublicationInformation.CurrentBook);
+            Assert.Equal(path, commands.Project.FilePath);
+            Assert.Same(commands.Project.Book, PublicationInformation.CurrentBook);
+            Assert.Equal(2, commands.Project.Book.PagesCount);
         }
 
         [Fact]

@@ -755,12 +755,13 @@ namespace PublisherProjectUi
 
         /// <summary>
         /// Loads the project into this window: its book and pages, its session and its place at
-        /// the head of the recent projects. Throws when the file is missing or damaged.
+        /// the head of the recent projects. Throws when the file is missing or damaged, and the
+        /// open project stays as it was.
         /// </summary>
         protected override void LoadProjectFile(string path)
         {
-            DetachDataSession(_DataSession);
             _ProjectCommands.OpenProject(path);
+            UnsubscribeFromSession();
             AttachDataSession(Commands);
             _PageBrowserVm.Load(Commands.Project.Book.Pages);
             OnProjectPathChanged(new ProjectPathEventArgs(path));
