@@ -236,10 +236,11 @@ namespace StartPageViewModels
         {
             var originalPubl = PublManagerVM.GetOriginalSelectedPublication(bySelectionOnModel: true);
             var w = PublisherManager.CheckIfWeCanRestore(originalPubl);
+            if (w.Cancelled)
+                return;
 
-            // Confirmation is asked only for a warning above None that the check did not already
-            // cancel. A cancelled check still falls through to Close and the restore itself.
-            if (!w.Cancelled && w.Gravity > Warnings.Gravity.None)
+            // Confirmation is asked only for a warning above None.
+            if (w.Gravity > Warnings.Gravity.None)
             {
                 if (!YesNoInBox.UserSaysYes(w.Message, Warnings.ResourceManager.GetString(w.BoxTitleTranslationKey)))
                     return;
