@@ -114,6 +114,26 @@ namespace Publisher2.Tests
         }
 
         [Fact]
+        public void RenumberedPagesReachThePageListAndTheSavesProgress()
+        {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            CreateProjectWithPages(path, 3);
+            var commands = new ProjectCommands();
+            commands.OpenProject(path);
+            var thumbnail = new PageThumbnails.PageThumbnailViewModel(commands.Project.Book.Pages.Last());
+            string announced = null;
+            thumbnail.PropertyChanged += (sender, e) => announced = e.PropertyName;
+            commands.Project.Book.NumerationOffset = 1;
+            Assert.Equal("Label", announced);
+            Assert.Equal("2", thumbnail.Label);
+
+            double progress = 0;
+            commands.Reporter = new ___codefort.ProgressCallback((current, total) => progress = (double)current / total);
+            commands.SaveProject(path);
+            Assert.Equal(1, progress);
+        }
+
+        [Fact]
         public void AMissingOrDamagedProjectFileLeavesTheOpenProjectAsItWas()
         {
             string path = Path.Combine(folder, "Atlas.p2bp");

@@ -17,6 +17,8 @@ namespace PageThumbnails
         public PageThumbnailViewModel(BookPage data)
         {
             Data = data;
+            // A renumbered page changes its label.
+            data.PropertyChanged += (sender, e) => OnPropertyChanged(() => Label);
         }
 
         public BookPage Data { get; private set; }

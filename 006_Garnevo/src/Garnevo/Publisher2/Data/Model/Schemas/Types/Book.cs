@@ -1187,7 +1187,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
             bool isRenumbered = false;
             for (int i = 0; i < bookPages.Count; i++)
             {
-                reporter.ReportProgress(i, bookPages.Count);
+                reporter.ReportProgress(i + 1, bookPages.Count);
                 BookPage page = bookPages[i];
                 int expectedNumber = i + 1;
                 if (page.PageNumber == expectedNumber)
