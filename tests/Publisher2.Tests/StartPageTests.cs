@@ -1,16 +1,22 @@
+using System;
 using System.IO;
 using System.Linq;
+using App.ProjectCommands;
 using Garnevo.Publisher2.AppSettings;
 using Garnevo.Publisher2.Projects;
 using Garnevo.Publisher2.Repository;
+using Garnevo.Publisher2.ViewModels.PublicationManager;
+using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
 using Xunit;
 
 namespace Publisher2.Tests
 {
     /// <summary>
     /// The logic beneath the start page (StartPageViewModels): the recent projects tree, its pins,
-    /// removing from the recents, the containing folder and the check of dropped files.
+    /// removing from the recents, the containing folder, the check of dropped files and the merge
+    /// of a master into a new project.
     /// </summary>
+    [Collection("ServiceRegistry")]
     public class StartPageTests
     {
         private static readonly string A = Path.Combine(Path.GetTempPath(), "start-a");
@@ -94,6 +100,29 @@ namespace Publisher2.Tests
             Assert.True(DroppedProjectFiles.AreAllAllowed(new[] { Path.Combine(A, "BOOK.P2BP") }));
             Assert.False(DroppedProjectFiles.AreAllAllowed(new[] { "a.p2bp", "b.pdf" }));
             Assert.False(DroppedProjectFiles.AreAllAllowed(new[] { "p2bp" }));
+        }
+
+        [Fact]
+        public void AMasterMergesIntoANewProjectUnderANameThatDoesNotClash()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p2merge" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var master = TestProjects.Create(folder, "Atlas", ProjectType.Magazine, 2);
+            master.Project.Book.NumerationOffset = 1;
+            master.SaveProject(master.ProjectFilePath);
+            master.CloseProject();
+            string work = Path.Combine(folder, "work");
+            var manager = new PublisherManager();
+
+            Assert.Equal(Path.Combine(work, "Atlas.p2bp"), manager.MergeMaster(master.ProjectFilePath, work));
+            string merged = manager.MergeMaster(master.ProjectFilePath, work);
+            Assert.Equal(Path.Combine(work, "Atlas 2.p2bp"), merged);
+            var commands = new ProjectCommands();
+            commands.OpenProject(merged);
+            Assert.Equal(2, commands.Project.Book.PagesCount);
+            Assert.Equal(1, commands.Project.Book.NumerationOffset);
+            commands.CloseProject();
+            Directory.Delete(folder, true);
         }
     }
 }

@@ -1,27 +1,54 @@
 using System.IO;
 using System.Linq;
 using App.Books2;
-using Garnevo.Publisher2.Publ.Client.Exceptions;
+using App.ProjectCommands;
+using Garnevo.Publisher2.Interactivity;
 using Garnevo.Publisher2.Interfaces;
 using Garnevo.Publisher2.ViewModels.Main.OperationObserver;
 
 namespace Garnevo.Publisher2.ViewModels.PublicationManager
 {
     /// <summary>
-    /// Stand-in for the publisher manager's work with the publication server: merging a master
-    /// into a new project runs against that server, which is not part of this build, and fails with
-    /// the server's error, which the operation's window shows the user. A project is restored from
-    /// a publication as the portal gives it (the project put there with the publication). The
-    /// restore check cancels when no publication is selected and else sees no obstacle; the
-    /// original publisher's template counts as current.
+    /// The start page's work on projects: a master (a local existing project) is merged into a new
+    /// project, and a project is restored from a publication as the portal gives it (the project put
+    /// there with the publication). The restore check cancels when no publication is selected and
+    /// else sees no obstacle; the original publisher's template counts as current.
     /// </summary>
     internal class PublisherManager
     {
         public Publisher OriginalPublisher { get; } = new Publisher();
 
+        /// <summary>
+        /// The user selects the master in the start page's open dialog for projects; a new project
+        /// made from it in the work folder heads the recent projects and opens in the shell's
+        /// project window. False when no master was selected. The operation window runs this off
+        /// the UI thread, so it runs on the UI's.
+        /// </summary>
         public bool GetMergeMasterForNewProject(OperationStep step)
         {
-            throw ServerUnavailable();
+            return System.Windows.Application.Current.Dispatcher.Invoke(() =>
+            {
+                var dialog = new OpenFile_Dialog(Parameters.onlyProjects);
+                return dialog.ShowDialog() == false && Open(MergeMaster(dialog.File.FullPath, Globals.WORK_FOLDER_PATH));
+            });
+        }
+
+        /// <summary>
+        /// A new project in the folder made from the master, its book's settings and pages copied as
+        /// Save As copies them, under the master's name and a number where that name is taken; its
+        /// project file.
+        /// </summary>
+        public string MergeMaster(string master, string folder)
+        {
+            string name = Path.GetFileNameWithoutExtension(master);
+            string project = Path.Combine(folder, name + Projects.PublicationProject.FileExtension);
+            for (int i = 2; File.Exists(project) || Directory.Exists(ProjectCommands.GetProjectFolder(project)); i++)
+                project = Path.Combine(folder, name + " " + i + Projects.PublicationProject.FileExtension);
+            var commands = new ProjectCommands();
+            commands.OpenProject(master);
+            commands.SaveProject(project);
+            commands.CloseProject();
+            return project;
         }
 
         public RestoreCheck CheckIfWeCanRestore(BookDetails publication)
@@ -35,7 +62,15 @@ namespace Garnevo.Publisher2.ViewModels.PublicationManager
         /// </summary>
         public bool ExtractPublication(BookDetails publication)
         {
-            string project = RestoreProject(publication, Globals.WORK_FOLDER_PATH);
+            return Open(RestoreProject(publication, Globals.WORK_FOLDER_PATH));
+        }
+
+        /// <summary>
+        /// The project heads the recent projects and opens in the shell's project window; true once
+        /// it is open.
+        /// </summary>
+        private static bool Open(string project)
+        {
             Garnevo.Publisher2.AppSettings.UserPreferences.Current.History.AddRecentProject(project);
             Garnevo.Publisher2.AppSettings.UserPreferences.Current.Save();
             var shell = System.Windows.Application.Current?.MainWindow?.DataContext as Desktop.Shell.ShellWindow;
@@ -57,11 +92,6 @@ namespace Garnevo.Publisher2.ViewModels.PublicationManager
             using (var archive = Ionic.Zip.ZipFile.Read(zip))
                 archive.ExtractAll(target, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
             return Directory.GetFiles(target, "*" + Projects.PublicationProject.FileExtension, SearchOption.AllDirectories).First();
-        }
-
-        private static PublServerException ServerUnavailable()
-        {
-            return new PublServerException("The publication server cannot be reached.");
         }
     }
 
