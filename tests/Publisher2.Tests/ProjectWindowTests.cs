@@ -99,15 +99,52 @@ namespace Publisher2.Tests
         }
 
         [Fact]
-        public void AMissingOrDamagedProjectFileOpensNothing()
+        public void AReopenedBookFollowsItsComputedPageNumbers()
         {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            CreateProjectWithPages(path, 3);
             var commands = new ProjectCommands();
+            commands.OpenProject(path);
+            Book book = commands.Project.Book;
+
+            commands.RemovePages(new[] { book.Pages.First() });
+            Assert.Equal(new[] { "1", "2" }, book.Pages.Select(page => page.DisplayNumber));
+            book.NumerationOffset = 1;
+            Assert.Equal(new[] { "", "1" }, book.Pages.Select(page => page.DisplayNumber));
+        }
+
+        [Fact]
+        public void RenumberedPagesReachThePageListAndTheSavesProgress()
+        {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            CreateProjectWithPages(path, 3);
+            var commands = new ProjectCommands();
+            commands.OpenProject(path);
+            var thumbnail = new PageThumbnails.PageThumbnailViewModel(commands.Project.Book.Pages.Last());
+            string announced = null;
+            thumbnail.PropertyChanged += (sender, e) => announced = e.PropertyName;
+            commands.Project.Book.NumerationOffset = 1;
+            Assert.Equal("Label", announced);
+            Assert.Equal("2", thumbnail.Label);
+
+            double progress = 0;
+            commands.Reporter = new ___codefort.ProgressCallback((current, total) => progress = (double)current / total);
+            commands.SaveProject(path);
+            Assert.Equal(1, progress);
+        }
+
+        [Fact]
+        public void AMissingOrDamagedProjectFileLeavesTheOpenProjectAsItWas()
+        {
+            string path = Path.Combine(folder, "Atlas.p2bp");
+            var commands = CreateProjectWithPages(path, 2);
             Assert.Throws<FileNotFoundException>(() => commands.OpenProject(Path.Combine(folder, "none.p2bp")));
             string damaged = Path.Combine(folder, "damaged.p2bp");
             File.WriteAllText(damaged, "<ProjectInfo");
             Assert.ThrowsAny<Exception>(() => commands.OpenProject(damaged));
-            Assert.Null(commands.Project);
-            Assert.Null(PublicationInformation.CurrentBook);
+            Assert.Equal(path, commands.Project.FilePath);
+            Assert.Same(commands.Project.Book, PublicationInformation.CurrentBook);
+            Assert.Equal(2, commands.Project.Book.PagesCount);
         }
 
         [Fact]

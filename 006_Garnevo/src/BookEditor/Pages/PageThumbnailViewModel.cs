@@ -18,6 +18,8 @@ namespace PageThumbnails
         {
             Data = data;
             PageStore = data.PageStore;
+            // A renumbered page changes its label.
+            data.PropertyChanged += (sender, e) => OnPropertyChanged(() => Label);
         }
 
         public BookPage Data { get; private set; }
