@@ -141,7 +141,7 @@ namespace Stubs.PublPortal
                 case "GetBooks":
                     int parent;
                     IEnumerable<int> found = ids.Length > 0 ? ids.Where(books.ContainsKey)
-                        : int.TryParse(Text(request, "ParentId"), out parent) ? series[parent].BookIds
+                        : int.TryParse(Text(request, "ParentId"), out parent) ? series[parent].BookIds.Where(books.ContainsKey)
                         : books.Keys.Where(id => books[id].Trashed == (Text(request, "Scope") == "Trash"));
                     return new object[] { new XElement(Api + "Books", found.Select(id => new XElement(Api + "BookInfo",
                         new XElement(Api + "Id", id), new XElement(Api + "Name", books[id].Name), new XElement(Api + "UrlName", books[id].UrlName),

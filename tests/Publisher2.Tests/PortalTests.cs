@@ -100,6 +100,12 @@ namespace Publisher2.Tests
             Assert.Equal(new[] { "Atlas 2" }, names(collection));
             library.RemoveFromCollection(new[] { atlas }, maps);
             Assert.Empty(names(collection));
+
+            // A collection lists those of its publications that are not deleted.
+            var globe = library.GetCollections(scopes[0]).Wait().Last();
+            library.AddToCollection(new[] { atlas, globe }, maps).Wait();
+            library.Remove(new[] { atlas }, true).Wait();
+            Assert.Equal(new[] { "Globe" }, names(collection));
         }
 
         [Fact]
