@@ -74,6 +74,10 @@ namespace Publisher2.Tests
             foreach (string package in new[] { "Atlas offline.exe", "Atlas offline.zip" })
                 using (ZipFile zip = ZipFile.Read(Path.Combine(packages, package)))
                     Assert.Contains("Html5/index.html", zip.EntryFileNames);
+
+            // An empty name takes the project's.
+            commands.ApplyAction(new ExePublicationInfo { ExeFileName = "", PackToZip = true }, packages);
+            Assert.True(File.Exists(Path.Combine(packages, "Atlas.zip")));
         }
 
         [Fact]

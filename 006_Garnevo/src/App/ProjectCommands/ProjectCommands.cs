@@ -232,7 +232,7 @@ namespace App.ProjectCommands
         public void ApplyAction(ExecutablePublishing.ExePublicationInfo publicationInfo, object initializer)
         {
             string source = GetPublishedFolder();
-            string packagePath = Path.Combine(initializer as string ?? GetProjectFolder(Project.FilePath), publicationInfo.ExeFileName ?? Project.Name);
+            string packagePath = Path.Combine(initializer as string ?? GetProjectFolder(Project.FilePath), string.IsNullOrEmpty(publicationInfo.ExeFileName) ? Project.Name : publicationInfo.ExeFileName);
             Run(new SfxProgressTask(Project, new PublicationInfo { OutputFolder = source, PackagePath = packagePath, MakeSfx = publicationInfo.MakeSfx, PackToZip = publicationInfo.PackToZip }));
         }
 
