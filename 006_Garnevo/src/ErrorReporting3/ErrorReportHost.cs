@@ -56,6 +56,7 @@ namespace ErrorReporting3
             ReportWindow window = new ReportWindow();
             viewModel.BindWindow(window);
             viewModel.AddCommandBindings(window.CommandBindings);
+            viewModel.RequestClose += (sender, e) => window.Close();
             window.DataContext = viewModel;
             window.ShowDialog();
         }

@@ -193,6 +193,7 @@ namespace ErrorReporting.Dialogs
                    // The task is not awaited, so the command returns before re-reporting finishes.
                    _errorProcessor.SetUserEntries(Name, Email, Comment, SendReport);
                    Task saveTask = _errorProcessor.RereportErrorAsync(this);
+                   Close();
                }
                , _ =>
                {
