@@ -75,6 +75,8 @@ namespace Ui.SearchableSelection
 
         public static readonly PropertyChangedEventArgs IsNothingFoundChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<SearchableItemList>(x => x.IsNothingFound);
 
+        public static readonly PropertyChangedEventArgs ContextMenuChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<SearchableItemList>(x => x.ContextMenu);
+
         private CommandProviderBase contextMenu;
         private IEnumerable<PublicationItemViewModel> selectedItems;
         private bool isSearchActive;
@@ -337,8 +339,11 @@ namespace Ui.SearchableSelection
         public CommandProviderBase ContextMenu
         {
             get { return contextMenu; }
-            // The setter raises no change notification, so bindings do not see a new provider.
-            set { contextMenu = value; }
+            set
+            {
+                contextMenu = value;
+                onPropertyChanged(ContextMenuChangedArgs);
+            }
         }
 
         /// <summary>
