@@ -7,6 +7,9 @@ using System.Net.Sockets;
 using System.Threading;
 using App.ProjectCommands;
 using FtpConfiguration;
+using FtpDeployment;
+using Garnevo.Publisher2;
+using Garnevo.Publisher2.AppSettings;
 using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
 using Xunit;
 
@@ -103,6 +106,28 @@ namespace Publisher2.Tests
             Assert.Equal("JPEG", File.ReadAllText(Path.Combine(site, "files", "page1.jpg")));
             Assert.False(File.Exists(Path.Combine(site, "files", "old.txt")));
             Assert.Equal(new[] { 100, 100 }, progress);
+        }
+
+        [Fact]
+        public void AServerUsedForASyncIsKnownAfterARestart()
+        {
+            bool existed = File.Exists(Globals.AppPreferencesPath);
+            FtpServerConnectionInfo used = Server("site");
+            try
+            {
+                // What the sync does with the server of the FTP settings dialog.
+                PublisherConfigurationHandler.GetConfig().AddCredentials(used);
+
+                AppPreferences stored;
+                Assert.True(AppPreferences.TryFetch(Globals.AppPreferencesPath, out stored));
+                Assert.Contains(used.Host, stored.Upload.FtpServers);
+            }
+            finally
+            {
+                PublisherConfigurationHandler.GetConfig().Remove(used);
+                PublisherConfigurationHandler.GetConfig().SaveConfig();
+                if (!existed) File.Delete(Globals.AppPreferencesPath);
+            }
         }
 
         [Fact]

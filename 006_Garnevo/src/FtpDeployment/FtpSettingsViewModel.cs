@@ -107,6 +107,8 @@ namespace FtpDeployment
 
         public static readonly PropertyChangedEventArgs IsCheckConnectionStatusVisibleChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<FtpSettingsViewModel>(x => x.IsCheckConnectionStatusVisible);
 
+        public static readonly PropertyChangedEventArgs AvailableHostsChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<FtpSettingsViewModel>(x => x.AvailableHosts);
+
         /// <summary>
         /// Gets or sets the host.
         /// </summary>
@@ -541,8 +543,7 @@ namespace FtpDeployment
             // so an old message does not stay attached to the edited server.
             this.CheckConnectionResultText = string.Empty;
             this.IsCheckConnectionStatusVisible = false;
-            // The selected server's details are handed to the shared configuration here; nothing
-            // is written to disk in this method.
+            // The selected server is kept among the known servers, which are stored.
             PublisherConfigurationHandler.GetConfig().AddCredentials(this.SelectedFtp);
             // The login is kept in the program's credential store when the user asks for it.
             if (this.RememberSettings)
@@ -786,11 +787,10 @@ namespace FtpDeployment
 
             this.editorSession = this.fileSystem.SelectedPublication;
 
-            // A new collection is built on every refresh and assigned to the field directly; no
-            // change notification is raised for AvailableHosts, so a bound list only sees the new
-            // hosts if something else makes the view re-read it.
+            // A new collection is built on every refresh and announced, so a bound list shows it.
             this.availableHosts = new ObservableCollection<FtpServerConnectionInfo>(
                 this.executableTask.GetAll().OrderBy(f => f.DateAdded).ToList());
+            this.OnPropertyChanged(AvailableHostsChangedArgs);
 
             // The current selection is kept only if the same instance is still in the rebuilt
             // list; otherwise the first host is chosen, or null when no hosts remain.

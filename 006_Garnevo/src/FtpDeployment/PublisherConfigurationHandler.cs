@@ -24,7 +24,7 @@ namespace FtpDeployment
         }
 
         /// <summary>
-        /// Keeps the server's host among the known servers, once.
+        /// Keeps the server's host among the known servers, once, and stores them.
         /// </summary>
         public void AddCredentials(FtpServerConnectionInfo server)
         {
@@ -34,6 +34,7 @@ namespace FtpDeployment
                 preferences.Upload.FtpServers = new List<string>();
             if (!preferences.Upload.FtpServers.Contains(server.Host))
                 preferences.Upload.FtpServers.Add(server.Host);
+            preferences.Save();
         }
 
         /// <summary>
