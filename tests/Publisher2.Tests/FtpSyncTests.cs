@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -10,6 +13,7 @@ using FtpConfiguration;
 using FtpDeployment;
 using Garnevo.Publisher2;
 using Garnevo.Publisher2.AppSettings;
+using Publishing.Html;
 using ProjectType = Garnevo.Publisher2.Projects.ProjectBase.ProjectType;
 using Xunit;
 
@@ -106,6 +110,31 @@ namespace Publisher2.Tests
             Assert.Equal("JPEG", File.ReadAllText(Path.Combine(site, "files", "page1.jpg")));
             Assert.False(File.Exists(Path.Combine(site, "files", "old.txt")));
             Assert.Equal(new[] { 100, 100 }, progress);
+        }
+
+        [Fact]
+        public void APageImageRepublishedInPlaceOfAnotherIsSentAgain()
+        {
+            // Two pages of the same size whose images are as long but differ.
+            var commands = TestProjects.Create(folder, "Book", ProjectType.Magazine, 2);
+            for (int i = 0; i < 2; i++)
+                using (var bitmap = new Bitmap(40, 60))
+                {
+                    bitmap.SetPixel(0, 0, i == 0 ? Color.Red : Color.Blue);
+                    bitmap.Save(Path.Combine(folder, "Book-page" + i + ".png"), ImageFormat.Bmp);
+                }
+            commands.ConfigureExport(Server("site"));
+            Thread.Sleep(1000);
+
+            // A second later (the sync compares whole seconds) the first page is removed; reopened,
+            // the second is page 1, and the book is published again.
+            commands.RemovePages(new[] { commands.Project.Book.Pages.First() });
+            commands.SaveProject(commands.ProjectFilePath);
+            commands.OpenProject(commands.ProjectFilePath);
+            commands.RunAction(new HtmlPublicationInfo(null, false), commands.PublicationFolder);
+            commands.ConfigureExport(Server("site"));
+
+            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "Book-page1.png")), File.ReadAllBytes(Path.Combine(serverRoot, "site", "files", "1.png")));
         }
 
         [Fact]

@@ -125,7 +125,11 @@ namespace ___codefort
 				return pageModel;
 
 			string name = filesFolderName + "/" + page.PageNumber + extension;
-			File.Copy(image, Path.Combine(publicationInfo.OutputFolder, name), true);
+			string target = Path.Combine(publicationInfo.OutputFolder, name);
+			bool changed = !File.Exists(target) || !File.ReadAllBytes(target).SequenceEqual(File.ReadAllBytes(image));
+			File.Copy(image, target, true);
+			if (changed)
+				File.SetLastWriteTimeUtc(target, DateTime.UtcNow);
 			var address = new Uri(name, UriKind.Relative);
 			pageModel.SubstrateImageType = extension == ".png" ? RazorImageFormatType.Png : RazorImageFormatType.Jpeg;
 			pageModel.Content = new RazorContentItemBase[] { new RazorImage { PreviewImage = address, Images = new[] { address }, Width = page.Size.Width, Height = page.Size.Height } };
