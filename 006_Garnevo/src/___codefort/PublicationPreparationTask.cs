@@ -129,11 +129,7 @@ namespace ___codefort
 				return pageModel;
 
 			string name = filesFolderName + "/" + page.PageNumber + extension;
-			string target = Path.Combine(publicationInfo.OutputFolder, name);
-			bool changed = !File.Exists(target) || !File.ReadAllBytes(target).SequenceEqual(File.ReadAllBytes(image));
-			File.Copy(image, target, true);
-			if (changed)
-				File.SetLastWriteTimeUtc(target, DateTime.UtcNow);
+			CopyFile(image, name);
 			var address = new Uri(name, UriKind.Relative);
 			pageModel.SubstrateImageType = extension == ".png" ? RazorImageFormatType.Png : RazorImageFormatType.Jpeg;
 			pageModel.Content = new RazorContentItemBase[] { new RazorImage { PreviewImage = address, Images = new[] { address }, Width = page.Size.Width, Height = page.Size.Height } }.Concat(pageModel.Content).ToArray();
@@ -151,11 +147,24 @@ namespace ___codefort
 			if (image == null || !File.Exists(image.FilePath))
 				return null;
 			string file = filesFolderName + "/" + name + Path.GetExtension(image.FilePath).ToLowerInvariant();
-			File.Copy(image.FilePath, Path.Combine(publicationInfo.OutputFolder, file), true);
+			CopyFile(image.FilePath, file);
 			var address = new Uri(file, UriKind.Relative);
 			var content = new RazorImage { PreviewImage = address, Images = new[] { address } };
 			content.SetPosition(item.GetBounds());
 			return content;
+		}
+
+		/// <summary>
+		/// Copies a file into the output folder under the name; a copy whose bytes differ from the
+		/// file it replaces gets the time it was written, so a sync sees it changed.
+		/// </summary>
+		private void CopyFile(string source, string name)
+		{
+			string target = Path.Combine(publicationInfo.OutputFolder, name);
+			bool changed = !File.Exists(target) || !File.ReadAllBytes(target).SequenceEqual(File.ReadAllBytes(source));
+			File.Copy(source, target, true);
+			if (changed)
+				File.SetLastWriteTimeUtc(target, DateTime.UtcNow);
 		}
 
 		private ProgressStep StartStep, ReadStep, MergeStep, ConvertStep, CheckStep, SignStep, TransferStep, CleanupStep;
