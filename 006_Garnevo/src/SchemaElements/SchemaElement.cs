@@ -229,11 +229,15 @@ namespace SchemaElements
 
         #endregion
 
-        // Whether the element's children may be edited; elements such as a product button attach
-        // children only then (ProductButtonSchema).
+        /// <summary>
+        /// Whether the element's children may be edited; elements such as a product button attach
+        /// children only then (ProductButtonSchema).
+        /// </summary>
         public bool CanEditChildren { get; set; } = true;
 
-        // One change event per placement value, for the content editor's item view models.
+        /// <summary>
+        /// One change event per placement value, for the content editor's item view models.
+        /// </summary>
         public event EventHandler<ValueChangedEventArgs> XChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> YChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> WidthChanged = delegate { };
@@ -241,7 +245,9 @@ namespace SchemaElements
         public event EventHandler<ValueChangedEventArgs> ZIndexChanged = delegate { };
         public event EventHandler<ValueChangedEventArgs> AngleChanged = delegate { };
 
-        // The element's place, X and Y together (the content editor's MoveCommand).
+        /// <summary>
+        /// The element's place, X and Y together (the content editor's MoveCommand).
+        /// </summary>
         public System.Windows.Point Position
         {
             get { return new System.Windows.Point(X, Y); }
@@ -252,11 +258,15 @@ namespace SchemaElements
         private int zIndex;
         private Color? color;
 
-        // Raised after a placement value or the colour changed (PageStorage.PageStore follows the
-        // items of a page by it).
+        /// <summary>
+        /// Raised after a placement value or the colour changed (PageStorage.PageStore follows the
+        /// items of a page by it).
+        /// </summary>
         public event EventHandler<ValueChangedEventArgs> Changed = delegate { };
 
-        // The colour set on the element (the content editor's Colour button); null when none is.
+        /// <summary>
+        /// The colour set on the element (the content editor's Colour button); null when none is.
+        /// </summary>
         [ReflectionSerializationBase.SerializeNodeField(NodeFieldName = "Color")]
         public Color? Color
         {
