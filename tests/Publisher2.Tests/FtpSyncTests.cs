@@ -37,8 +37,16 @@ namespace Publisher2.Tests
             listener.Start();
             port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            server = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
-                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u tester -P secret -d " + serverRoot) { UseShellExecute = false, RedirectStandardError = true });
+            server = StartPythonServer("-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u tester -P secret -d " + serverRoot, port);
+        }
+
+        /// <summary>
+        /// Starts a server of python3 (a module and its arguments) and returns once it takes
+        /// connections on the port of 127.0.0.1.
+        /// </summary>
+        internal static Process StartPythonServer(string arguments, int port)
+        {
+            Process server = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3", arguments) { UseShellExecute = false, RedirectStandardError = true });
             server.ErrorDataReceived += (sender, e) => { };
             server.BeginErrorReadLine();
             for (int i = 0; i < 100; i++)
@@ -46,13 +54,14 @@ namespace Publisher2.Tests
                 try
                 {
                     using (new TcpClient("127.0.0.1", port))
-                        return;
+                        return server;
                 }
                 catch (SocketException)
                 {
                     Thread.Sleep(100);
                 }
             }
+            return server;
         }
 
         public void Dispose()

@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using App.Startup2;
@@ -78,22 +77,7 @@ namespace Publisher2.Tests
             {
                 var url = new Uri(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["UpdateInfoUrl"].Value);
                 File.WriteAllText(Path.Combine(folder, Path.GetFileName(url.LocalPath)), SerializationHelper.Serialize(update));
-                server = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
-                    "-m http.server " + url.Port + " --bind 127.0.0.1 --directory " + folder) { UseShellExecute = false, RedirectStandardError = true });
-                server.ErrorDataReceived += (sender, e) => { };
-                server.BeginErrorReadLine();
-                for (int i = 0; i < 100; i++)
-                {
-                    try
-                    {
-                        using (new TcpClient("127.0.0.1", url.Port))
-                            return;
-                    }
-                    catch (SocketException)
-                    {
-                        Thread.Sleep(100);
-                    }
-                }
+                server = FtpSyncTests.StartPythonServer("-m http.server " + url.Port + " --bind 127.0.0.1 --directory " + folder, url.Port);
             }
 
             public void Dispose()
