@@ -80,15 +80,6 @@ namespace Garnevo.Publisher2.ViewModels.Ftp
 
         public string CurrentState { get; private set; }
 
-        public FieldValidationRule CurrentRule
-        {
-            get
-            {
-                FieldValidationRule rule;
-                return CurrentState != null && states.TryGetValue(CurrentState, out rule) ? rule : null;
-            }
-        }
-
         protected void AddState(FieldValidationRule rule)
         {
             states[rule.StateName] = rule;
