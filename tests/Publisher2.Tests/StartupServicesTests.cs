@@ -73,10 +73,12 @@ namespace Publisher2.Tests
             private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p2update" + Guid.NewGuid().ToString("N"))).FullName;
             private readonly Process server;
 
-            public UpdateServer(UpdateInfo update)
+            public UpdateServer(UpdateInfo update) : this(SerializationHelper.Serialize(update)) { }
+
+            public UpdateServer(string answer)
             {
                 var url = new Uri(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["UpdateInfoUrl"].Value);
-                File.WriteAllText(Path.Combine(folder, Path.GetFileName(url.LocalPath)), SerializationHelper.Serialize(update));
+                File.WriteAllText(Path.Combine(folder, Path.GetFileName(url.LocalPath)), answer);
                 server = FtpSyncTests.StartPythonServer("-m http.server " + url.Port + " --bind 127.0.0.1 --directory " + folder, url.Port);
             }
 
@@ -135,7 +137,7 @@ namespace Publisher2.Tests
         }
 
         [Fact]
-        public void UpdateThatDoesNotApplyIsNotShownAndAMissingServerIsLogged()
+        public void UpdateThatDoesNotApplyIsNotShownAndAnAnswerWithoutTheNodeOrAMissingServerIsLogged()
         {
             using (IContainer container = Program.CreateContainer())
             {
@@ -150,6 +152,12 @@ namespace Publisher2.Tests
                 Assert.Equal(0, shown);
                 Assert.Equal("99.2", notice.Update.Version);
                 Assert.Empty(sink.GetEntries());
+
+                // An answer whose root is not the UpdateInfo node is a damaged node: logged, the update stays.
+                using (new UpdateServer("<html><body><p>Updates</p></body></html>"))
+                    RunUpdateCheck(container, sink);
+                Assert.Equal("99.2", notice.Update.Version);
+                Assert.Contains("FormatException", Assert.Single(sink.GetEntries()).Message);
 
                 // No server answers: the notice keeps its update and the failure is in the log.
                 RunUpdateCheck(container, sink);

@@ -62,6 +62,8 @@ namespace Garnevo.Publisher2.ViewModels.Main.Updater
                 string node;
                 using (System.Net.WebClient client = new System.Net.WebClient())
                     node = client.DownloadString(setting.Value);
+                if (System.Xml.Linq.XElement.Parse(node).Name.LocalName != "UpdateInfo")
+                    throw new FormatException("The update answer holds no UpdateInfo node");
                 UpdateInfo update = SerializationHelper.Deserialize<UpdateInfo>(node);
                 ServiceLocator.Resolve<IComponentContext>().Resolve<WebNotice>().ReplaceUpdate(update);
             }
