@@ -47,7 +47,7 @@ namespace Garnevo.Utilities.XmlSerialization
         #region Helper classes
 
         /// <summary>
-        /// Compares members by metadata token and module token rather than by reference. The same
+        /// Compares members by metadata token and owning module rather than by reference. The same
         /// inherited member found through the derived type and through its base comes back as
         /// distinct MemberInfo objects, and this comparison counts them once.
         /// </summary>
@@ -55,7 +55,7 @@ namespace Garnevo.Utilities.XmlSerialization
         {
             public bool Equals(MemberInfo x, MemberInfo y)
             {
-                return (x.MetadataToken == y.MetadataToken) && (x.Module.MetadataToken == y.Module.MetadataToken);
+                return (x.MetadataToken == y.MetadataToken) && x.Module.Equals(y.Module);
             }
 
             public int GetHashCode(MemberInfo obj)
@@ -295,7 +295,7 @@ namespace Garnevo.Utilities.XmlSerialization
             if (listAttribute.ListNodeSet)
                 m_Builder.AppendChildNode(getListNodeNameForMember(listMember, listAttribute));
 
-            Type elementType = getMemberInfoType(listMember).GetGenericArguments()[0];
+            Type elementType = listType.GetGenericArguments()[0];
 
             // The member value is enumerated directly as IList.
             System.Collections.IList propList = (System.Collections.IList) reflectionGetObjectValue(serializeSource, listMember);
