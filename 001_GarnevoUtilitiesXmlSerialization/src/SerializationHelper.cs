@@ -40,6 +40,7 @@ namespace Garnevo.Utilities.XmlSerialization
         private static ReflectionSerializationManager<string, T> getDirector<T>(string configName) where T : class
         {
             var targetType = typeof(T);
+            ThreadLocal<ReflectionSerializationManager<string, T>> tlDirector;
 
             lock (DirectorsCache)
             {
@@ -50,9 +51,9 @@ namespace Garnevo.Utilities.XmlSerialization
 
                     DirectorsCache.Add(targetType, tl);
                 }
-            }
 
-            var tlDirector = (ThreadLocal<ReflectionSerializationManager<string, T>>)DirectorsCache[targetType];
+                tlDirector = (ThreadLocal<ReflectionSerializationManager<string, T>>)DirectorsCache[targetType];
+            }
 
             tlDirector.Value.CurrentConfigName = string.IsNullOrEmpty(configName) ? string.Empty : configName;
 
