@@ -18,9 +18,11 @@ namespace Garnevo.Utilities.XmlSerialization.ValueConverters
 
             var subConverter = ValueConverterFactory.CreateConverterForType(typeof(T));
 
+            var isFirst = true;
             foreach (var item in arrayValue)
             {
-                if (result.Length > 0) result.Append(SEPARATOR);
+                if (!isFirst) result.Append(SEPARATOR);
+                isFirst = false;
 
                 result.Append(subConverter.ConvertToString(item));
             }
