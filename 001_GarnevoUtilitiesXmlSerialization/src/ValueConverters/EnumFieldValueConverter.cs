@@ -43,7 +43,7 @@ namespace Garnevo.Utilities.XmlSerialization.ValueConverters
                 return valueConverter.ConvertToString(value);
             }
             else
-                return Enum.GetName(m_EnumType, actualValue);
+                return Enum.Format(m_EnumType, actualValue, "G");
         }
 
         public object ConvertFromString(string serializedValue)
