@@ -18,7 +18,8 @@ namespace Garnevo.Utilities.XmlSerialization.ValueConverters {
 		#endregion
 
 		private static string cleanInvalidXmlChars(string text) {
-			return new string(text.Where(c => isValidForXml(c)).ToArray());
+			return new string(text.Where((c, i) => isValidForXml(c) || char.IsSurrogatePair(text, i) ||
+			                                       i > 0 && char.IsSurrogatePair(text, i - 1)).ToArray());
 		}
 
 		private static bool isValidForXml(char ch) {
