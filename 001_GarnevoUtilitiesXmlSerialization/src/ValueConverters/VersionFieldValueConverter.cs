@@ -7,7 +7,7 @@ namespace Garnevo.Utilities.XmlSerialization.ValueConverters
     {
         public string ConvertToString(object actualValue)
         {
-            return actualValue == null ? string.Empty : ((Version)actualValue).ToString(3);
+            return actualValue == null ? string.Empty : ((Version)actualValue).Build < 0 ? ((Version)actualValue).ToString() : ((Version)actualValue).ToString(3);
         }
 
         public object ConvertFromString(string serializedValue)
