@@ -153,7 +153,7 @@ namespace PublisherTuner.Tools
                 var result = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb);
                 using (var gfx = Graphics.FromImage(result))
                 {
-                    gfx.DrawImageUnscaled(bitmap, 0, 0);
+                    gfx.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
                 }
                 bitmap.Dispose();
                 bitmap = result;
@@ -184,9 +184,9 @@ namespace PublisherTuner.Tools
 
         public static ImageCodecInfo GetEncoder(this ImageFormat imageFormat)
         {
-            // Searches the installed image decoders by format GUID. It returns null when none
+            // Searches the installed image encoders by format GUID. It returns null when none
             // matches.
-            return ImageCodecInfo.GetImageDecoders().FirstOrDefault(codecInfo => codecInfo.FormatID == imageFormat.Guid);
+            return ImageCodecInfo.GetImageEncoders().FirstOrDefault(codecInfo => codecInfo.FormatID == imageFormat.Guid);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace PublisherTuner.Tools
             Bitmap result = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppPArgb);
             using (Graphics gfx = Graphics.FromImage(result))
             {
-                gfx.DrawImage(source, 0, 0);
+                gfx.DrawImage(source, 0, 0, source.Width, source.Height);
             }
             return result;
         }
