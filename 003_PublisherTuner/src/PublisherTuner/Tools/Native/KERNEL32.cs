@@ -29,6 +29,7 @@ namespace PublisherTuner.Tools.Native
         public static extern int GetLastError();
 
         [DllImport(KERNEL32_DLL)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool CreateSymbolicLink(string lpSymlinkFileName, string lpTargetFileName, SymlinkType flags);
         /// <summary>
         /// Flag values passed straight to CreateSymbolicLink.
