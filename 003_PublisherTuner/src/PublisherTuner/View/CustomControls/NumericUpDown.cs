@@ -48,7 +48,8 @@ namespace PublisherTuner.View.CustomControls
                                                                                               typeof(double),
                                                                                               typeof(NumericUpDown),
                                                                                               new FrameworkPropertyMetadata(DefaultValue,
-                                                                                                                            OnValueChanged));
+                                                                                                                            OnValueChanged,
+                                                                                                                            CoerceValueToRange));
 
         public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register("Minimum",
                                                                                                 typeof(double),
@@ -200,6 +201,14 @@ namespace PublisherTuner.View.CustomControls
             // must be set now (after property change, if some)
             // so setting original ValueString will not call setting Value again
             upDown.setValueStringByValue_Internal();
+        }
+
+        private static object CoerceValueToRange(DependencyObject element, object value)
+        {
+            var upDown = (NumericUpDown)element;
+            var newValue = (double)value;
+
+            return Math.Min(Math.Max(newValue, upDown.Minimum), upDown.Maximum);
         }
 
         /// <summary> Raises the <see cref="ValueChanged"/> event. </summary>
