@@ -17,14 +17,14 @@ namespace AdornedControls
 
         public object LeftContent
         {
-            get;
-            set;
+            get { return GetValue(LeftContentProperty); }
+            set { SetValue(LeftContentProperty, value); }
         }
 
         public object RightContent
         {
-            get;
-            set;
+            get { return GetValue(RightContentProperty); }
+            set { SetValue(RightContentProperty, value); }
         }
 
         public static readonly DependencyProperty RightContentProperty;
