@@ -46,17 +46,17 @@ namespace Animations.SizeBehaviors
 			Storyboard.SetTargetProperty(fadeOutAnimation, new PropertyPath(UIElement.OpacityProperty));
 			Storyboard.SetTargetProperty(fadeInAnimation, new PropertyPath(UIElement.OpacityProperty));
 
+			_fadeOut.Completed += (s, args) => _fadeIn.Begin();
 			AssociatedObject.SizeChanged += LoadedAssociatedObjectSizeChanged;
 		}
 
 		/// <summary>
-		/// Both storyboards start in the same call and target the same Opacity property, so the
-		/// fade-in begun second replaces the fade-out rather than following it.
+		/// Both storyboards target the same Opacity property, so only the fade-out starts here and
+		/// the fade-in begins when the fade-out completes.
 		/// </summary>
 		void LoadedAssociatedObjectSizeChanged(object sender, SizeChangedEventArgs e)
 		{
 			_fadeOut.Begin();
-			_fadeIn.Begin();
 		}
 
 		protected override void OnDetaching()
