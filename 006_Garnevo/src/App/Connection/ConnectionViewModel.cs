@@ -141,10 +141,11 @@ namespace App.Connection
         }
 
         /// <summary>
-        /// Success hides any earlier error text but leaves IsConnecting as it stands.
+        /// Success hides any earlier error text and ends the connecting state.
         /// </summary>
         private void OnConnect(object sender, CheckResultEventArgs e)
         {
+            IsConnecting = false;
             ConnectionErrorTextVisible = false;
             IsConnected = true;
         }
