@@ -16,14 +16,14 @@ namespace App.Controls.DragDrop
 
         public static readonly DependencyProperty ValidateDragDataProperty;
 
-        public bool IsDragOver { get; private set; }
+        public bool IsDragOver { get { return (bool)GetValue(IsDragOverProperty); } private set { SetValue(IsDragOverProperty, value); } }
 
-        public bool IsDragValid { get; private set; }
+        public bool IsDragValid { get { return (bool)GetValue(IsDragValidProperty); } private set { SetValue(IsDragValidProperty, value); } }
 
         /// <summary>
         /// Predicate over the dragged IDataObject. True means the data is acceptable for this zone.
         /// </summary>
-        public Func<IDataObject, bool> ValidateDragData { get; set; }
+        public Func<IDataObject, bool> ValidateDragData { get { return (Func<IDataObject, bool>)GetValue(ValidateDragDataProperty); } set { SetValue(ValidateDragDataProperty, value); } }
 
         private static void OnAllowDropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -55,8 +55,8 @@ namespace App.Controls.DragDrop
 
         static DragDropZone()
         {
-            DragDropZone.IsDragOverProperty = DependencyProperty.Register("ValidationPropertyName", typeof(bool), typeof(DragDropZone));
-            DragDropZone.IsDragValidProperty = DependencyProperty.Register("ValidationValue", typeof(bool), typeof(DragDropZone));
+            DragDropZone.IsDragOverProperty = DependencyProperty.Register("IsDragOver", typeof(bool), typeof(DragDropZone));
+            DragDropZone.IsDragValidProperty = DependencyProperty.Register("IsDragValid", typeof(bool), typeof(DragDropZone));
             DragDropZone.ValidateDragDataProperty = DependencyProperty.Register("ValidateDragData", typeof(Func<IDataObject, bool>), typeof(DragDropZone));
             // Overrides AllowDrop metadata for this type only, so OnAllowDropChanged runs when
             // AllowDrop changes on a zone while other elements keep the base metadata.
