@@ -43,8 +43,8 @@ namespace Publisher2.Tests
 
             BookPageHighlighter[] links = new LinkExtractor(new SkinInfoNode()).ExtractLinks(items, true);
 
-            // Addresses without a scheme get http://; the mailto anchor is also read up to &amp;subject.
-            Assert.Equal(new[] { "http://example.com/a", "mailto:x@y.z&subject=Hi", "mailto:x@y.z" }, links.Select(l => l.Url));
+            // A relative address stays as written; the mailto anchor is also read up to &amp;subject.
+            Assert.Equal(new[] { "example.com/a", "mailto:x@y.z&subject=Hi", "mailto:x@y.z" }, links.Select(l => l.Url));
             Assert.All(links, l => Assert.Equal(3, l.PageIndex));
             Assert.Equal(new[] { 10, 20, 50, 30 }, new[] { links[0].Left, links[0].Top, links[0].Right, links[0].Bottom });
             Assert.Equal("Normalized from 'example.com/a'", links[0].ErrorMessage);

@@ -141,7 +141,7 @@ namespace App.Links3
                 }
                 else
                 {
-                    bool flag3 = !url.StartsWith("www");
+                    bool flag3 = url.StartsWith("www");
                     if (flag3)
                     {
                         result = "http://" + url;
