@@ -576,10 +576,9 @@ namespace App.Shell
         {
             var selectedScopeName = this.NavigationVM.SelectedScope;
 
-            // Assigns the backing field rather than the State property, so no StateChangedArgs
-            // notification is raised here. The list is updated by the next line instead, and
-            // bindings on State keep showing the previous value.
-            this.state = ScopeState.CreateNoMessagesState(
+            // Assigns through the State property, so StateChangedArgs is raised and bindings on
+            // State show the new value. The list is updated by the next line.
+            this.State = ScopeState.CreateNoMessagesState(
                 selectedScopeName,
                 this);
 
