@@ -255,14 +255,14 @@ namespace App.Threading
             base.onDispose(a);
         }
 
-        private static void RelayChildPropertyChanged(object a, PropertyEventArgs b)
+        private void RelayChildPropertyChanged(object a, PropertyEventArgs b)
         {
-            (a as DataSchemaNode).OnChildPropertyChanged(a as DataSchemaNode, b);
+            this.OnChildPropertyChanged(a as DataSchemaNode, b);
         }
 
-        private static void RelayChildStructureChanged(object a, PageEventArgs b)
+        private void RelayChildStructureChanged(object a, PageEventArgs b)
         {
-            (a as DataSchemaNode).OnChildStructureChanged(a as DataSchemaNode, b);
+            this.OnChildStructureChanged(a as DataSchemaNode, b);
         }
     }
 }
