@@ -61,8 +61,13 @@ namespace Behaviors
         {
             var tb = sender as TextBox;
             // This runs on the preview (tunnelling) event, before the TextBox processes the click,
-            // on every left press and not only the first one.
-            if (tb != null) tb.SelectAll();
+            // on a left press that gives the TextBox focus; the press is then marked handled.
+            if (tb != null && !tb.IsKeyboardFocusWithin)
+            {
+                tb.Focus();
+                tb.SelectAll();
+                e.Handled = true;
+            }
         }
 
         #endregion STATIC
