@@ -170,7 +170,7 @@ namespace Behaviors3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Boolean ContainsElement(FrameworkElement e)
         {
-            return e.CaptureMouse();
+            return this.Parent != null && this.Parent.IsAncestorOf(e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
