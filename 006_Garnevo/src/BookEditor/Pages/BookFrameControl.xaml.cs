@@ -386,6 +386,7 @@ namespace BookEditor.Pages
             // Pages is replaced with a new collection rather than edited in place, so bindings see
             // one change for the whole move.
             Pages = new ObservableCollection<PageThumbnailViewModel>(beforePage);
+            onPropertyChanged(PagesChangedArgs);
 
             onPropertyChanged(EventArgsExtend.fromLambda(() => SelectedPages));
             onPropertyChanged(EventArgsExtend.fromLambda(() => SelectedPage));
@@ -692,6 +693,8 @@ namespace BookEditor.Pages
         /// </summary>
         private void MovePages_Executed(object sender, ExecutedRoutedEventArgs e)
         {
+            if (SelectedPages == null)
+                return;
             List<int> movedIndices = SelectedPages.Select(p => Pages.IndexOf(p)).ToList();
 
             PagesColl dataColls = Pages;
