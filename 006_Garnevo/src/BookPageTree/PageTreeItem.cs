@@ -36,6 +36,7 @@ namespace BookPageTree
         private bool _isNeverEdited;
         private ObservableCollection<PageTreeItem> _children;
         private PageTreeItem _parent;
+        private bool _isInEditMode;
         private bool _isTitleInEditMode;
         private bool _isPageIndexInEditMode;
         private bool _isSelected;
@@ -135,11 +136,8 @@ namespace BookPageTree
 
         public bool IsInEditMode
         {
-            // Always reports true, whatever was assigned.
-            get { return true; }
-            set
-            {
-            }
+            get { return _isInEditMode; }
+            set { _isInEditMode = value; }
         }
 
         public bool IsTitleInEditMode
