@@ -94,8 +94,8 @@ namespace BookViewer
 			this.ClearState();
 			// The first-page notice is raised before the last-page one; listeners get two events
 			// per call.
-			this.NotifyPage(this.FirstPage, true);
-			this.NotifyPage(this.LastPage, false);
+			this.NotifyPage(this.FirstPage, false);
+			this.NotifyPage(this.LastPage, true);
 			// Nothing in this method returns false.
 			return true;
 		}
