@@ -41,8 +41,8 @@ namespace ColorPickerDialog
         {
             get
             {
-                // A null backing field reads as enabled until the property is first set.
-                return isEyeDropEnabledChecked ?? true;
+                // A null backing field reads the saved configuration value until the property is first set.
+                return isEyeDropEnabledChecked ?? configuration.UseEyeDropTool;
             }
             set
             {
