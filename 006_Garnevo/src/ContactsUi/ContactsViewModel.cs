@@ -330,6 +330,8 @@ namespace ContactsUi
       // after SelectedCount is assigned or bindings would read the old count.
       OnPropertyChanged("IsSingleContactSelected");
       OnPropertyChanged("IsSeveralContactsSelected");
+      OnPropertyChanged("CanAddToGroup");
+      OnPropertyChanged("IsAllSelected");
       OnPropertyChanged("DisplayFloatPanel");
       OnPropertyChanged("FloatPanelText");
     }
