@@ -13,7 +13,7 @@ namespace ContentDocuments
         readonly List<Items2.SchemaElement> _items;
 
         /// <summary>
-        /// Becomes true after Save and false after an attached item reports a property change;
+        /// Becomes false after Save and true after an attached item reports a property change;
         /// GetIsDirty returns this flag directly.
         /// </summary>
         bool _written;
@@ -51,8 +51,8 @@ namespace ContentDocuments
             Type contentItemsType = Type.GetType(string.Format("{0}.{1}", MethodBase.GetCurrentMethod().DeclaringType.Namespace, typeName), throwOnError: false) ??
                                     Type.GetType(string.Format("{0}.{1}, {2}", MethodBase.GetCurrentMethod().DeclaringType.Namespace, typeName, typeof(ContentItemExportContainer).Assembly.GetName().Name), throwOnError: false);
 
-            // A resolved type is never instantiated; only the user-defined fallback item produces
-            // a document, and null is returned otherwise.
+            // A resolved type is passed to the creator; otherwise the user-defined fallback item is
+            // used, and null is returned if neither produces an item.
             if (contentItemsType == null)
             {
                 Type contentItemIteType = Type.GetType("ContentItemDefs.UserDefinedContentItem") ??
@@ -65,6 +65,12 @@ namespace ContentDocuments
                         return new ContentDocument(new[] { contentItem });
                     }
                 }
+            }
+            else
+            {
+                var contentItem = contentItemCreator(contentItemsType);
+                if (contentItem != null)
+                    return new ContentDocument(new[] { contentItem });
             }
 
             return null;
@@ -118,7 +124,7 @@ namespace ContentDocuments
                 .FileName()
                 .DeleteIfExists();
 
-            SetIsDirty(true);
+            SetIsDirty(false);
         }
 
         public void AddItems(IEnumerable<Items2.SchemaElement> contentItems)
@@ -150,8 +156,8 @@ namespace ContentDocuments
 
         private void OnItemPropertyChanged(object sender, EventPayloads.PropertyEventArgs e)
         {
-            // An item change sets the flag to false.
-            SetIsDirty(false);
+            // An item change sets the flag to true.
+            SetIsDirty(true);
         }
 
         [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "ContentItems")]
