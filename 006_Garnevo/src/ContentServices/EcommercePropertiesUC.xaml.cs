@@ -94,7 +94,7 @@ namespace ContentServices
                     editor_.editor.RefreshPageTool();
                     editor_.editor.PageControlsOnly = true;
                     editor_.ButtonRefresh_Click(null, null);
-                });
+                }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             }
             // Called with null arguments to apply the current feature selection once at startup.
             editor_.ComboBox_SelectedUIFeatureChanged(null, null);
