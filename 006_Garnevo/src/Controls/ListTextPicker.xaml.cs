@@ -80,12 +80,12 @@ namespace Controls {
 
 		public int CaretIndex {
 			get {
-				return textBox.CaretIndex;
+				return textBox != null ? textBox.CaretIndex : 0;
 			}
 			// Before the template's text box has loaded, an assigned caret position is dropped
 			// rather than stored.
 			set {
-				if (textBox.IsLoaded) {
+				if (textBox != null && textBox.IsLoaded) {
 					textBox.CaretIndex = value;
 				}
 			}
@@ -248,7 +248,7 @@ namespace Controls {
 			}
 
 			// With mouse args, the sender is expected to be the clicked TextBlock.
-			if (e != null) {
+			if (e != null && sender is TextBlock) {
 				// mouse click on the row
 
 				Text = (sender as TextBlock).Text;
