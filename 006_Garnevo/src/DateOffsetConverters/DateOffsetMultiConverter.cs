@@ -8,10 +8,11 @@ namespace DateOffsetConverters
 	{
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
-            // values[0] is read first as a TimeSpan and added; if that parse fails it is read as
+            // values[0], unless it is a plain number, is read as a TimeSpan and added; otherwise it is read as
             // invariant-culture milliseconds and subtracted instead, so "500" moves the date 500
             // ms earlier. values[1] must be a DateTime.
-            return TimeSpan.TryParse(values[0].ToString(), out var offset)
+            return !double.TryParse(values[0].ToString(), NumberStyles.Float | NumberStyles.AllowThousands, NumberFormatInfo.InvariantInfo, out _)
+                && TimeSpan.TryParse(values[0].ToString(), out var offset)
                 ? ((DateTime)values[1]).Add(offset)
                 : ((DateTime)values[1]).Subtract(TimeSpan.FromMilliseconds(double.Parse(values[0].ToString(), NumberFormatInfo.InvariantInfo)));
         }
