@@ -20,7 +20,7 @@ namespace Definitions
         public bool IsOwner { get; private set; }
         public string Email { get; private set; }
 
-        public override bool IsGroup => true;
+        public override bool IsGroup => false;
 
         // The account's id and display name (Create).
         public Member(int? id, string displayName) : base(id, displayName)
