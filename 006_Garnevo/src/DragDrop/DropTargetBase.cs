@@ -65,6 +65,7 @@ namespace DragDrop
         public virtual bool IsDragSupported { get => true; }
         public DropTargetBase(Media3.MediaItem scope)
         {
+            Scope = scope;
         }
     }
 }
