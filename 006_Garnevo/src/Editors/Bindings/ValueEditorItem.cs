@@ -73,14 +73,14 @@ namespace Editors.Bindings
 		}
 
 		/// <summary>
-		/// While disabled, a non-empty stored string is fed back through SetValue, which
-		/// re-enables, converts and clamps it before returning.
+		/// While disabled with a non-empty stored string, the stored value is fed back through
+		/// SetValue, which re-enables and clamps it before returning.
 		/// </summary>
 		public object GetValue()
 		{
 			if (!GetEnabled())
 				if (!string.IsNullOrEmpty(_serializedValue))
-					SetValue(_serializedValue);
+					SetValue(_value);
 
 			return _value;
 		}
