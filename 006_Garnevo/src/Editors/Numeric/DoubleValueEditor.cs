@@ -15,7 +15,7 @@ namespace Editors.Numeric
 
 
         internal double MinValue { get; private set; }
-        internal double MaxValue { get; private set; }
+        internal double MaxValue { get; private set; } = double.MaxValue;
 
         public override string SerializeValue()
         {
