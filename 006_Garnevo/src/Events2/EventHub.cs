@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace Events2
 {
@@ -30,9 +31,9 @@ namespace Events2
 
         public void Publish(E args)
         {
-            // The live collection is enumerated, so a callback that subscribes or disposes during
-            // Publish makes the enumeration throw.
-            foreach (var callback in GetHandlers())
+            // A snapshot of the collection is enumerated, so a callback may subscribe or dispose
+            // during Publish without disturbing the enumeration.
+            foreach (var callback in GetHandlers().ToArray())
             {
                 callback.Invoke(args);
             }
