@@ -11,7 +11,7 @@ namespace Faults
 	internal class TypedFault : ApplicationException, ITypedItem
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TypedFault(string msg)
+		public TypedFault(string msg) : base(msg)
 		{
 		}
 
