@@ -12,7 +12,7 @@ namespace FileSelectionControls
     {
         /// <summary>
         /// Filter string built once per process from the description and a single extension
-        /// pattern; it also becomes the FileName default below.
+        /// pattern.
         /// </summary>
         private static readonly string DefaultFilter = FileDialogFilter.Create(GetFilterDescription(), new string[] { Bootstrapper.GetResource(143630) });
 
@@ -58,8 +58,8 @@ namespace FileSelectionControls
             // Points the default style key at this type so the theme's style for
             // FileSelectionControl applies instead of the base class style.
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(FileSelectionControl), new FrameworkPropertyMetadata(typeof(FileSelectionControl)));
-            // The default FileName for this type is the filter string itself, not an empty path.
-            FileNameProperty.OverrideMetadata(typeof(FileSelectionControl), new PropertyMetadata(DefaultFilter));
+            // The default FileName for this type is an empty path.
+            FileNameProperty.OverrideMetadata(typeof(FileSelectionControl), new PropertyMetadata(String.Empty));
         }
 
         #endregion
