@@ -216,6 +216,12 @@ namespace FlashControlHost
       // Cleanup.
       FlashControl.SizeChanged -= _flashHost_SizeChanged;
       FlashControl.OnFlashCall -= flashHost_FlashCall;
+      FlashControl.Dispose();
+      var formsHost = Content as WindowsFormsHost;
+      if ( formsHost != null )
+      {
+        formsHost.Dispose();
+      }
     }
 
     private static void _flashHost_SizeChanged( object sender, EventArgs e )
