@@ -18,8 +18,8 @@ namespace FlashImageSettings
     )]
     internal class FlashImageSettings2 : PageImageSettingsBase
     {
-        public bool IsEquivalentTo(FlashImageSettings2 a) { return true; }
-        public override bool Equals(object a) { return true; }
+        public bool IsEquivalentTo(FlashImageSettings2 a) { return base.Equals(a); }
+        public override bool Equals(object a) { return base.Equals(a); }
         public override int GetHashCode() { return 0; }
     }
 }
