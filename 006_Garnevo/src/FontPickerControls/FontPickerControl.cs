@@ -15,11 +15,11 @@ namespace FontPickerControls
         }
 
         /// <summary>
-        /// Registered under the name "Property", not "CurrentFont"; XAML bindings and styles
+        /// Registered under the name "CurrentFont"; XAML bindings and styles
         /// address it by that registered name.
         /// </summary>
         public static readonly System.Windows.DependencyProperty CurrentFontProperty =
-            System.Windows.DependencyProperty.Register("Property", typeof(SwfFontInfo),
+            System.Windows.DependencyProperty.Register(nameof(CurrentFont), typeof(SwfFontInfo),
                 typeof(FontPickerControl),
                 new System.Windows.FrameworkPropertyMetadata(null,
                     System.Windows.FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
