@@ -137,12 +137,20 @@ namespace FtpPublishing
 
         public bool Matches(FtpPublicationSettings other)
         {
-            return true;
+            return (object)other != null
+                && HostName == other.HostName
+                && Port == other.Port
+                && PassiveMode == other.PassiveMode
+                && UserName == other.UserName
+                && Password == other.Password
+                && DefaultFtpFolder == other.DefaultFtpFolder
+                && DefaultHttpPath == other.DefaultHttpPath;
         }
 
         public override bool Equals(object a)
         {
-            return true;
+            var other = a as FtpPublicationSettings;
+            return (object)other != null && (ReferenceEquals(this, other) || (base.Equals(other) && Matches(other)));
         }
 
         public override int GetHashCode()
@@ -152,12 +160,20 @@ namespace FtpPublishing
 
         public static bool operator ==(FtpPublicationSettings a, FtpPublicationSettings b)
         {
-            return true;
+            if (ReferenceEquals(a, b))
+            {
+                return true;
+            }
+            if ((object)a == null || (object)b == null)
+            {
+                return false;
+            }
+            return a.Equals(b);
         }
 
         public static bool operator !=(FtpPublicationSettings a, FtpPublicationSettings b)
         {
-            return true;
+            return !(a == b);
         }
 
         /// <summary>
