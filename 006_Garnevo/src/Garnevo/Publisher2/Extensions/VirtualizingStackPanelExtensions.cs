@@ -23,11 +23,11 @@ namespace Garnevo.Publisher2.Extensions
             {
                 // A null result from the type lookup leaves the setter delegate null, and every
                 // later invocation throws into the change handler's catch.
-                var virtualizationMode = Type.GetType("System.Windows.Controls.VirtualizationMode");
+                var virtualizationMode = typeof(VirtualizingPanel).Assembly.GetType("System.Windows.Controls.ScrollUnit");
                 if (virtualizationMode != null)
                 {
-                    MethodInfo method = virtualizationMode.GetMethod("Combine", BindingFlags.Static | BindingFlags.Public);
-                    var scrollUnitType = Type.GetType("System.Windows.Controls.VirtualizationMode");
+                    MethodInfo method = typeof(VirtualizingPanel).GetMethod("SetScrollUnit", BindingFlags.Static | BindingFlags.Public);
+                    var scrollUnitType = virtualizationMode;
                     var setterType = typeof(Action<,>).MakeGenericType(typeof(VirtualizingStackPanel), scrollUnitType);
                     // CreateDelegate throws if the method signature does not match the setter
                     // type; the empty catch leaves the delegate null instead of failing type
@@ -60,8 +60,8 @@ namespace Garnevo.Publisher2.Extensions
                 // Setting the flag on a DependencyObject that is not a VirtualizingStackPanel
                 // throws, and the catch silently ignores it.
                 VirtualizingStackPanelExtensions.m_IsPixelBasedProperty.SetValue(d, (bool)e.NewValue, null);
-                // Maps true to 1 and false to 0 as the scroll unit passed through the delegate.
-                int scrollUnit = (bool)e.NewValue ? 1 : 0;
+                // Maps true to 0 (pixel) and false to 1 (item) as the scroll unit passed through the delegate.
+                int scrollUnit = (bool)e.NewValue ? 0 : 1;
                 VirtualizingStackPanelExtensions.m_SetScrollUnit.DynamicInvoke(new object[] { d, scrollUnit });
             }
             catch
