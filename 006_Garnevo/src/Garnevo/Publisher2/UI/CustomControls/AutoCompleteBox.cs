@@ -236,9 +236,9 @@ namespace Garnevo.Publisher2.UI.CustomControls
 
 		public AutoCompleteBox()
 		{
-			// This needs a CollectionViewSource under the key "ItemsCollection" in this control's
-			// own resources; otherwise the next line dereferences null.
-			this.ItemsCollection = Resources["ItemsCollection"] as CollectionViewSource;
+			// This uses a CollectionViewSource under the key "ItemsCollection" in this control's
+			// own resources, or a new one when that key is absent.
+			this.ItemsCollection = Resources["ItemsCollection"] as CollectionViewSource ?? new CollectionViewSource();
 			this.ItemsCollection.Filter += OnFilter;
 			// SourceStrings reads ItemsCollection.Source, so ItemsCollection must be assigned
 			// before this line.
@@ -279,11 +279,10 @@ namespace Garnevo.Publisher2.UI.CustomControls
 
 		private void OnFilter([NotNull] object sender, FilterEventArgs e)
 		{
-			// An item passes when it matches the typed text. When MaxSuggestionsCount is non-zero,
-			// it must also lie in the leading run of source strings that match, and the count
-			// itself is only compared with zero. Example: with source "ab", "x", "abc" and text
-			// "a", that run is just "ab", so "abc" is rejected even though it matches.
-			e.Accepted = FilterPredicate((string) e.Item) && (MaxSuggestionsCount == 0 || SourceStrings.TakeWhile(FilterPredicate).Contains((string) e.Item));
+			// An item passes when it matches the typed text. When MaxSuggestionsCount is positive,
+			// it must also lie among the first MaxSuggestionsCount source strings that match.
+			// Example: with source "ab", "x", "abc", text "a" and a limit of 1, "abc" is rejected.
+			e.Accepted = FilterPredicate((string) e.Item) && (MaxSuggestionsCount <= 0 || SourceStrings.Where(FilterPredicate).Take(MaxSuggestionsCount).Contains((string) e.Item));
 		}
 
 		#endregion
