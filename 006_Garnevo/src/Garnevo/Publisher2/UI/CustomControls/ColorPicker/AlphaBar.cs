@@ -89,10 +89,10 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
         {
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(AlphaBar), new FrameworkPropertyMetadata(typeof(AlphaBar)));
             PositionProperty = DependencyProperty.Register("Position", typeof(double), typeof(AlphaBar), new UIPropertyMetadata(0.0));
-            MaximumProperty = DependencyProperty.Register("Maximum", typeof(int), typeof(AlphaBar), new UIPropertyMetadata(0));
-            MinimumProperty = DependencyProperty.Register("Minimum", typeof(int), typeof(AlphaBar), new UIPropertyMetadata(0));
-            // Value starts at 255 while Maximum and Minimum both start at 0. The range therefore
-            // has to be set before Value changes to give a usable alpha.
+            MaximumProperty = DependencyProperty.Register("Maximum", typeof(int), typeof(AlphaBar), new UIPropertyMetadata(0, OnValueChanged));
+            MinimumProperty = DependencyProperty.Register("Minimum", typeof(int), typeof(AlphaBar), new UIPropertyMetadata(0, OnValueChanged));
+            // Value starts at 255 while Maximum and Minimum both start at 0. The alpha is
+            // recomputed whenever the range changes, once it gives a usable scale.
             ValueProperty = DependencyProperty.Register("Value", typeof(int), typeof(AlphaBar), new UIPropertyMetadata(255, OnValueChanged));
             ColorProperty = DependencyProperty.Register("Color", typeof(Color), typeof(AlphaBar), new UIPropertyMetadata(Color.FromArgb(255, 0, 0, 0)));
         }
@@ -149,6 +149,8 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
             // Value maps linearly onto alpha 0–255 over the Minimum..Maximum range. With Minimum 0
             // and Maximum 100, a Value of 50 gives 127.5, stored as alpha 127. Maximum must differ
             // from Minimum for this scale to be finite.
+            if (Maximum == Minimum)
+                return;
             double num = 255.0 / (double)(Maximum - Minimum);
             Color color = Color;
             // Color is a struct, so this copy is edited and then assigned back. Only alpha
