@@ -105,15 +105,14 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
         private void ChangeMapPosition(Point position)
         {
             double width = borderThatReceivesImageBrush.ActualWidth;
-            // The usable range is inset by half this control's size on each side, so the centre
-            // never comes closer than that to an edge. Example: border 200 wide, control 20 wide
-            // gives X from 10 to 190.
-            double maxX = width - (this.ActualWidth / 2);
-            double minX = this.ActualWidth / 2;
+            // The usable range is the border itself, so the point never leaves its edges.
+            // Example: border 200 wide gives X from 0 to 200.
+            double maxX = width;
+            double minX = 0;
 
             double height = borderThatReceivesImageBrush.ActualHeight;
-            double maxY = height - (this.ActualHeight / 2);
-            double minY = this.ActualHeight / 2;
+            double maxY = height;
+            double minY = 0;
 
             // Max before Min, so when the range is inverted (border smaller than control) the
             // result ends at maxX.
@@ -122,12 +121,10 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
             position.Y = Math.Max(minY, position.Y);
             position.Y = Math.Min(maxY, position.Y);
 
-            // Maps the clamped point to a 0..1 fraction of the travel range, border size minus
-            // this control's size. Example: border 200 wide, control 20 wide, X 110 gives
-            // (110-10)/180 ≈ 0.56. If the border is no larger than the control, the divisor is
-            // zero or negative.
-            double xPercent = (position.X - (this.ActualWidth / 2)) / (borderThatReceivesImageBrush.ActualWidth - this.ActualWidth);
-            double yPercent = (position.Y - (this.ActualHeight / 2)) / (borderThatReceivesImageBrush.ActualHeight - this.ActualHeight);
+            // Maps the clamped point to a 0..1 fraction of the border size. Example: border 200
+            // wide, X 110 gives 110/200 = 0.55.
+            double xPercent = position.X / width;
+            double yPercent = position.Y / height;
 
             // Setting Position raises PositionChanged only when the new point differs from the
             // current value.
