@@ -163,7 +163,11 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
             {
                 // Assigning Color here raises OnColorPropertyChanged, which then copies the parsed
                 // value into InitialColor as well.
-                control.Color = (Color)ColorConverter.ConvertFromString(control.HexValue);
+                object converted = ColorConverter.ConvertFromString(control.HexValue);
+                if (converted != null)
+                {
+                    control.Color = (Color)converted;
+                }
             }
             catch (FormatException)
             {
