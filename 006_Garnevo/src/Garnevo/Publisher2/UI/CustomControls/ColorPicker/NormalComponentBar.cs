@@ -28,15 +28,15 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker
         /// </summary>
         static NormalComponentBar()
         {
-            NormalComponentBar.MinimumProperty = DependencyProperty.Register("Value", typeof(int), typeof(NormalComponentBar), new UIPropertyMetadata(0));
+            NormalComponentBar.MinimumProperty = DependencyProperty.Register("Minimum", typeof(int), typeof(NormalComponentBar), new UIPropertyMetadata(0));
             // Only this registration has a change callback. OnValueChanged runs whenever the
             // property stored in ValueProperty changes, including through a binding.
-            NormalComponentBar.ValueProperty = DependencyProperty.Register("Maximum", typeof(int), typeof(NormalComponentBar), new UIPropertyMetadata(0, OnValueChanged));
+            NormalComponentBar.ValueProperty = DependencyProperty.Register("Value", typeof(int), typeof(NormalComponentBar), new UIPropertyMetadata(0, OnValueChanged));
             NormalComponentBar.ImageSourceProperty = DependencyProperty.Register("ImageSource", typeof(BitmapSource), typeof(NormalComponentBar), new UIPropertyMetadata((PropertyChangedCallback)null));
             // Position is a double, so it can hold fractional positions. The other numeric
             // properties are whole numbers.
             NormalComponentBar.PositionProperty = DependencyProperty.Register("Position", typeof(double), typeof(NormalComponentBar), new UIPropertyMetadata(0.0));
-            NormalComponentBar.MaximumProperty = DependencyProperty.Register("Minimum", typeof(int), typeof(NormalComponentBar), new UIPropertyMetadata(0));
+            NormalComponentBar.MaximumProperty = DependencyProperty.Register("Maximum", typeof(int), typeof(NormalComponentBar), new UIPropertyMetadata(0));
             // Without this override, WPF would look up Control's default style instead of a theme
             // style keyed to this type. The bar would then have no template and no canvas.
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(NormalComponentBar), new FrameworkPropertyMetadata((object)typeof(NormalComponentBar)));
