@@ -43,11 +43,11 @@ namespace Garnevo.Publisher2.UI.CustomControls.PageBrowserSlim.ViewModels.Abstra
                 string[] words = searchText.ToLower().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 List<string> tags = (this.SearchTags ?? Enumerable.Empty<string>()).Where(tag => tag != null).Select(tag => tag.ToLower()).ToList();
                 List<string> sources = (this.SearchSource ?? Enumerable.Empty<string>()).Where(source => source != null).Select(source => source.ToLower()).ToList();
-                // Visible if any tag matches the whole text, if one source contains every word, or
+                // Visible if the item matches the whole text, if one source contains every word, or
                 // if each word is found in some tag. For "blue cover", tags "blue" and "cover"
                 // match through the third rule though neither holds both words.
                 this.IsVisible =
-                    tags.Any(tag => this.MatchesSearch(tag)) ||
+                    this.MatchesSearch(searchText) ||
                     sources.Any(source => words.All(word => this.MatchesText(source, word))) ||
                     words.All(word => tags.Any(tag => this.MatchesText(tag, word)));
             } else {
