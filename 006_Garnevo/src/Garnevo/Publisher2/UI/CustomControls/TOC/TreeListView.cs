@@ -6,12 +6,12 @@ class TreeListView : TreeView
 {
 protected override DependencyObject GetContainerForItemOverride()
 {
-return null;
+return new TreeViewItem();
 }
 protected override bool IsItemItsOwnContainerOverride(object item)
 {
-// Returning true for every item means no item gets a generated container.
-return true;
+// Only items that are already tree view items serve as their own container.
+return item is TreeViewItem;
 }
 public GridViewColumnCollection Columns
 {
