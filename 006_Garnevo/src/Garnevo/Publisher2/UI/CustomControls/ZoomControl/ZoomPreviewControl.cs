@@ -140,7 +140,7 @@ namespace Garnevo.Publisher2.UI.CustomControls.ZoomControl
                     return;
                 }
                 // move apperture
-                var p = e.GetPosition(_thumb);
+                var p = e.GetPosition(this);
                 // The thumb is centred on the click point and clamped inside the control. For
                 // example, with width 200, a thumb of 40 and cx of 20, p.X = 10 gives 0, p.X = 190
                 // gives 160, and p.X = 100 gives 80.
@@ -168,14 +168,9 @@ namespace Garnevo.Publisher2.UI.CustomControls.ZoomControl
                         else
                             y = p.Y - cy;
                 }
-                // The aperture only moves when the thumb itself is the original source. Any other
-                // press is marked handled and leaves the thumb where it is.
-                if (e.OriginalSource == _thumb)
-                {
-                    MoveApperture(x, y);
-                }
-                else
-                    e.Handled = true;
+                // The aperture moves to the press point and the press is marked handled.
+                MoveApperture(x, y);
+                e.Handled = true;
             }
             
         }
@@ -190,12 +185,12 @@ namespace Garnevo.Publisher2.UI.CustomControls.ZoomControl
             var x = Canvas.GetLeft(_thumb) + e.HorizontalChange;
             var y = Canvas.GetTop(_thumb) + e.VerticalChange;
             //check boundaries
-            if (x < Canvas.GetLeft(this))
+            if (x < 0)
                 x = 0;
             // For example, with ActualWidth 200 and a thumb 40 wide, x = 170 is clamped to 160.
             if ((x + _thumb.ActualWidth) > (ActualWidth))
                 x = ActualWidth - _thumb.ActualWidth;
-            if (y < Canvas.GetTop(this))
+            if (y < 0)
                 y = 0;
             if ((y + _thumb.ActualHeight) > (ActualHeight))
                 y = ActualHeight - _thumb.ActualHeight;
