@@ -172,10 +172,11 @@ namespace Garnevo.Publisher2.UI.FrontPresenting.ModalContent
             // The host's first child must be its normal content and a Panel. It is captured before
             // the host is cleared, so it can still be hidden and shown again.
             var container = hostControl.Children[0] as Panel;
+            var blockingFrame = new DispatcherFrame();
 
             EventHandler requestCloseHandler = (sender, e) =>
             {
-                m_BlockingFrame.Continue = false;
+                blockingFrame.Continue = false;
             };
 
             DependencyPropertyChangedEventHandler hostClosedHandler = (sender, e) =>
@@ -185,7 +186,7 @@ namespace Garnevo.Publisher2.UI.FrontPresenting.ModalContent
                 // the wait.
                 if (e.OldValue != null && e.NewValue == null)
                 {
-                    m_BlockingFrame.Continue = false;
+                    blockingFrame.Continue = false;
                 }
             };
 
@@ -200,9 +201,9 @@ namespace Garnevo.Publisher2.UI.FrontPresenting.ModalContent
             modalContent.RequestClose += requestCloseHandler;
             modalControl.DataContextChanged += hostClosedHandler;
 
-            // A new frame is made for every call, and this field holds only the latest one, which
-            // both handlers stop.
-            m_BlockingFrame = new DispatcherFrame();
+            // A new frame is made for every call; this field holds only the latest one, while
+            // both handlers stop the frame of their own call.
+            m_BlockingFrame = blockingFrame;
 
             // Runs a nested message loop, so the caller blocks here while the UI stays live. It
             // returns only after one of the two handlers sets Continue to false.
@@ -214,6 +215,7 @@ namespace Garnevo.Publisher2.UI.FrontPresenting.ModalContent
             modalControl.DataContextChanged -= hostClosedHandler;
 
             hostControl.Children.Clear();
+            hostControl.Children.Add(container);
 
             if (disable)
             {
