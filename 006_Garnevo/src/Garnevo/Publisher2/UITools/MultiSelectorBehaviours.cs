@@ -23,7 +23,7 @@ namespace Garnevo.Publisher2.UITools
         /// </summary>
         public static readonly DependencyProperty SynchronizedSelectedItems =
             DependencyProperty.RegisterAttached
-                ("SynchronizedSelectedItemsChanged",
+                ("SynchronizedSelectedItems",
                     typeof (IList),
                     typeof (MultiSelectorBehaviours),
                     new PropertyMetadata(null, OnSynchronizedSelectedItemsChanged));
