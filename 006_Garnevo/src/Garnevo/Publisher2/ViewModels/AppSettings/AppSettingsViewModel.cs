@@ -279,10 +279,9 @@ namespace Garnevo.Publisher2.ViewModels.AppSettings
                     IsDebugVerbosityOn = true;
                     break;
                 case AppPreferencesTab.PublicationSkins:
-                    // This calls ResetPublicationSkins through AppPreferences.Default, not through
-                    // the AppPreferences instance. The selectors are then re-read from this
-                    // instance's PublicationSkins.
-                    AppPreferences.Default.ResetPublicationSkins();
+                    // This calls ResetPublicationSkins on the AppPreferences instance. The selectors
+                    // are then re-read from this instance's PublicationSkins.
+                    AppPreferences.ResetPublicationSkins();
                     UpdateSelectedPublicationSkins();
                     break;
                 case AppPreferencesTab.Experimental:
