@@ -78,8 +78,8 @@ namespace Garnevo.Publisher2.ViewModels.Publ_Ref
 
 
             // CHANGE NOT ALLOWED IF GROUP IS PUBLISHED
-            if (GroupIns.GetStateSs().PublishEc == PublishEc.Confirmed)
-                OnPropertyChanged(StateChangedArgs);
+            if (GroupIns.GetStateSs().PublishEc != PublishEc.Confirmed)
+                OnPropertyChanged(PathChangedArgs);
         }
 
         public static readonly PropertyChangedEventArgs StateChangedArgs = NotifyPropertyBase.CreateChangedArgsFor<CoverVM>(x => x.State);
