@@ -267,9 +267,8 @@ namespace Garnevo.Shared.Domain.DAL.Text
                 // Inserts a space before a 'T' that is followed four or five letters later by an
                 // 'S', unless the letter before is 'W' or the five letters before spell "times".
                 // The Substring(i - 5, 5) call needs at least five characters before the 'T'.
-                // Shorter prefixes throw ArgumentOutOfRangeException when the preceding letter is
-                // not 'W'.
-                if (i > 0 && (c == 'T' && i + 5 < str.Length && char.ToUpper(str[i + 4]) == 'S' || c == 'T' && i + 6 < str.Length && char.ToUpper(str[i + 5]) == 'S') && (char.ToUpper(str[i - 1]) != 'W' || str.Substring(i - 5, 5).ToLower() == "times"))
+                // Shorter prefixes never match "times", so the check is skipped for them.
+                if (i > 0 && (c == 'T' && i + 5 < str.Length && char.ToUpper(str[i + 4]) == 'S' || c == 'T' && i + 6 < str.Length && char.ToUpper(str[i + 5]) == 'S') && (char.ToUpper(str[i - 1]) != 'W' || i >= 5 && str.Substring(i - 5, 5).ToLower() == "times"))
                 {
                     result.Append(' ');
                 }
