@@ -43,10 +43,10 @@ namespace Geometry
         {
             _a = new Point(rect.Left, rect.Top);
             _b = new Point(rect.Left + rect.Width, rect.Top);
-            // The third field is the bottom-right corner even though it backs BottomLeft.
-            _c = new Point(rect.Left + rect.Width, rect.Top + rect.Height);
-            // The fourth field is the bottom-left corner even though it backs BottomRight.
-            _d = new Point(rect.Left, rect.Top + rect.Height);
+            // The third field is the bottom-left corner and backs BottomLeft.
+            _c = new Point(rect.Left, rect.Top + rect.Height);
+            // The fourth field is the bottom-right corner and backs BottomRight.
+            _d = new Point(rect.Left + rect.Width, rect.Top + rect.Height);
         }
 
         /// <summary>

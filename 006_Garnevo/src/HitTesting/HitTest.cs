@@ -17,9 +17,9 @@ namespace HitTesting
         public static bool Intersects(this RectCorners rect1, RectCorners rect2)
         {
             return
-                IsPointInsideRect(rect1.TopLeft, rect1.TopRight, rect1.BottomLeft,
+                IsPointInsideRect(rect1.TopLeft, rect1.TopRight, rect1.BottomRight,
                     new[] { rect2.TopLeft, rect2.TopRight, rect2.BottomLeft, rect2.BottomRight }) ||
-                IsPointInsideRect(rect2.TopLeft, rect2.TopRight, rect2.BottomLeft,
+                IsPointInsideRect(rect2.TopLeft, rect2.TopRight, rect2.BottomRight,
                     new[] { rect1.TopLeft, rect1.TopRight, rect1.BottomLeft, rect1.BottomRight });
         }
 
