@@ -193,7 +193,8 @@ namespace GlyphExtraction
                 if (glyphs.Max(g2 => g2.FontInfo.FontIndex) == 2)
                     glyphs.ForEach(g => g.FontInfo.Text.PostScriptName = GlyphExtractorBase.FontName_Italics);
             }
-            glyphs.RemoveAll(g1 => glyphs.Exists(g2 => CoalesceGlyphsCharacterForText(g1) == CoalesceGlyphsCharacterForText(g2)));
+            List<Glyph> snapshot = glyphs.ToList();
+            glyphs.RemoveAll(g1 => snapshot.Take(snapshot.IndexOf(g1)).Any(g2 => CoalesceGlyphsCharacterForText(g1) == CoalesceGlyphsCharacterForText(g2)));
         }
 
         /// <summary>
