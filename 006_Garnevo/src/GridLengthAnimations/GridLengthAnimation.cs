@@ -76,11 +76,11 @@ namespace GridLengthAnimations
       if (thisClock.CurrentState == ClockState.Filling)
       {
 
-        // When reversed, the end point is To. Otherwise this method takes From as the end point.
+        // The end point is To in both directions.
         if (this.isReversed)
           this.ReverseValue = GridLengthController.GetReverseValue() - this.To.Value;
         else
-          this.ReverseValue = GridLengthController.GetReverseValue() - this.From.Value;
+          this.ReverseValue = GridLengthController.GetReverseValue() - this.To.Value;
         return;
       }
 
