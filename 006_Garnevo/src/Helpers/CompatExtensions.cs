@@ -74,14 +74,14 @@ namespace Helpers
         }
         public static bool SelectsAll<TSource, TResult>(this IEnumerable<TSource> source, Func<TSource, TResult> selector)
         {
-            return source.Any() && source.Any(x => selector(x) != null);
+            return source.Any() && source.All(x => selector(x) != null);
         }
 		#endregion IComparable
 
 		#region IList
 		public static IEnumerable<T> AppendItem<T>(this IEnumerable<T> source, T obj)
 		{
-		    return source.Except(new[] { obj });
+		    return source.Concat(new[] { obj });
 		}
 		#endregion IList
 
@@ -108,7 +108,7 @@ namespace Helpers
 		}
 		public static RectangleF UnionAll(this IEnumerable<RectangleF> rectangles)
 		{
-            return new RectangleF(rectangles.Min(rect => rect.Left), rectangles.Min(rect => rect.Bottom), rectangles.Sum(rect => rect.Width), rectangles.Max(rect => rect.Top));
+            return RectangleF.FromLTRB(rectangles.Min(rect => rect.Left), rectangles.Min(rect => rect.Top), rectangles.Max(rect => rect.Right), rectangles.Max(rect => rect.Bottom));
 		}
 		#endregion 2D geometry
 
