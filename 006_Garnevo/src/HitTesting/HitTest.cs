@@ -134,9 +134,8 @@ namespace HitTesting
                     maxY1 = y;
                 }
 
-                // The result is true only when an end of the second Y span lies within the first
-                // span.
-                return (minY <= minY1 && maxY >= minY1) || (minY <= maxY1 && maxY >= maxY1);
+                // The result is true when the second Y span overlaps the first span.
+                return minY1 <= maxY && maxY1 >= minY;
             }
 
             var k = (y2.Y - y1.Y)/(y2.X - y1.X);
@@ -145,7 +144,7 @@ namespace HitTesting
             minY1 = k*minX + b;
             maxY1 = k*maxX + b;
 
-            return (minY <= minY1 && maxY >= minY1) || (minY <= maxY1 && maxY >= maxY1);
+            return (minY - minY1) * (maxY - maxY1) <= 0;
 
         }
     }
