@@ -65,6 +65,11 @@ namespace IconTextControls
         private static void IconSourceChangedCallback(DependencyObject instanceClass, DependencyPropertyChangedEventArgs sourceArgs)
         {
             // when IconSource is passed, works out a new width from the icon's pixel width
+            if (((IconTextControl)instanceClass).IconSource == null)
+            {
+                return;
+            }
+
             ((IconTextControl)instanceClass).Width = 2.4 / 1.5 * ((IconTextControl)instanceClass).IconSource.AsBitmapImage().PixelWidth;
         }
 
