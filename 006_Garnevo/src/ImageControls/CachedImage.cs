@@ -25,10 +25,10 @@ namespace ImageControls
             // CachedImage instead of reusing the plain Image style.
             DefaultStyleKeyProperty.OverrideMetadata(typeof(CachedImage),
                 new FrameworkPropertyMetadata(typeof (CachedImage)));
-            // The property is registered under the name "IndicatorState", so bindings and styles
-            // must use that name, not "ImageSource".
+            // The property is registered under the name "ImageSource", matching the CLR wrapper,
+            // so bindings and styles use that name.
             ImageSourceProperty =
-                DependencyProperty.Register("IndicatorState", typeof(string),
+                DependencyProperty.Register("ImageSource", typeof(string),
                     typeof (CachedImage), new FrameworkPropertyMetadata((string) null, CachedImage.OnImageSourceChanged));
         }
         private App.Imaging.IImageFactory _configurationService;
