@@ -34,6 +34,9 @@ namespace ImageProcessing
     [DllImport("gdi32.dll")]
     private static extern bool DeleteObject(IntPtr hObject);
 
+    [DllImport("user32.dll", SetLastError = true)]
+    private static extern bool DestroyIcon(IntPtr hIcon);
+
     public BitmapImageFactory(IEnumerable<IImageConverter> processors, ILog a, Bitmap b, bool c = true)
     {
       this.processors = processors;
@@ -293,7 +296,7 @@ namespace ImageProcessing
       }
       finally
       {
-        DeleteObject(handle);
+        DestroyIcon(handle);
       }
     }
 
