@@ -93,6 +93,7 @@ namespace ItemCollections
             Owner = info.Owner;
             _ownerId = null;
             _shareOption = info.ShareOption;
+            ShareOption = info.ShareOption;
         }
 
         public void ApplyUpdate(SeriesCatalog.SeriesItem item)
