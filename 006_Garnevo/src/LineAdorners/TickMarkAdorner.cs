@@ -19,7 +19,7 @@ namespace LineAdorners
         {
             var converter = new ColorConverter();
             var pen = new Pen();
-            pen.Brush = new SolidColorBrush((Color)converter.ConvertFrom("TickMarkColor"));
+            pen.Brush = new SolidColorBrush((Color)converter.ConvertFrom("#FF4E87D2"));
             pen.Thickness = 2d;
             LinePen = pen;
             // Frozen so the shared static pen and geometry can be used by every instance without
