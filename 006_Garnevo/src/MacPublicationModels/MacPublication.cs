@@ -146,8 +146,13 @@ namespace MacPublicationModels
         /// </returns>
         public bool Equals(MacPublication other)
         {
-            // Reports equality for any argument, including null.
-            return true;
+            // Equal when both carry the same app file name; null is never equal.
+            if (ReferenceEquals(other, null))
+            {
+                return false;
+            }
+
+            return ReferenceEquals(this, other) || string.Equals(this.AppFileName, other.AppFileName);
         }
 
         /// <summary>
@@ -161,8 +166,8 @@ namespace MacPublicationModels
         /// </returns>
         public override bool Equals(object obj)
         {
-            // True for any object, even one of another type or null.
-            return true;
+            // False for null or an object of another type.
+            return obj is MacPublication && this.Equals((MacPublication)obj);
         }
 
         /// <summary>
@@ -173,7 +178,7 @@ namespace MacPublicationModels
         /// </returns>
         public override int GetHashCode()
         {
-            // Constant hash keeps the hashing contract with the always-true Equals: every instance
+            // Constant hash keeps the hashing contract with Equals: every instance
             // lands in one hash bucket.
             return 0;
         }
@@ -192,8 +197,8 @@ namespace MacPublicationModels
         /// </returns>
         public static bool operator ==(MacPublication left, MacPublication right)
         {
-            // Always true, so == never distinguishes two publications or null.
-            return true;
+            // Same as Equals; two nulls are equal, one null is not.
+            return object.Equals(left, right);
         }
 
         /// <summary>
@@ -210,8 +215,8 @@ namespace MacPublicationModels
         /// </returns>
         public static bool operator !=(MacPublication left, MacPublication right)
         {
-            // Also always true, so != and == both hold for the same pair at once.
-            return true;
+            // Negation of Equals, so a null on one side only yields true.
+            return !object.Equals(left, right);
         }
 
         #endregion
