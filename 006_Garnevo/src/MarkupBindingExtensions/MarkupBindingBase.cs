@@ -66,7 +66,10 @@ namespace MarkupBindingExtensions
                 // then.
                 return null;
             }
-            return this.GetValue(this.elementMap[targetObject]);
+            object result = this.GetValue(this.elementMap[targetObject]);
+            this.elementMap.Remove(targetObject);
+            this.propertyMap.Remove(targetObject);
+            return result;
         }
 
         protected virtual object GetValue(DependencyObject element)
@@ -89,6 +92,7 @@ namespace MarkupBindingExtensions
             // directly.
             foreach (DependencyObject targetObject in this.elementMap.Where(v => v.Value == element).Select(v => v.Key).ToList())
             {
+                this.elementMap.Remove(targetObject);
                 DependencyProperty dependencyProperty;
                 if (!this.propertyMap.TryGetValue(targetObject, out dependencyProperty))
                 {
@@ -96,6 +100,7 @@ namespace MarkupBindingExtensions
                     // to.
                     continue;
                 }
+                this.propertyMap.Remove(targetObject);
                 if (BindingOperations.IsDataBound(targetObject, dependencyProperty))
                 {
                     // SetCurrentValue keeps an existing binding in place, while SetValue would
