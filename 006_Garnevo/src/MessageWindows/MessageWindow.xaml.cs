@@ -30,6 +30,10 @@ namespace MessageWindows
         {
             {
                 this.InitializeComponent();
+                if (a != null)
+                {
+                    this.rtbMessage.Document = a;
+                }
             }
         }
 
