@@ -118,7 +118,7 @@ namespace Metrics {
             // Adds this tick's extra missed intervals to the running count: total is whole
             // intervals since the last sample, so one means on time and adds zero. With a 1000 ms
             // interval, a 3500 ms gap gives total 3 and adds 2.
-            if ((this.period += (this.total - 1)) > this.threshold)
+            if ((this.period += Math.Max(0L, this.total - 1)) > this.threshold)
             {
                 this.label = $"Missing call from Dispatcher: {this.period}.";
                 var handler = this.ThresholdExceeded;
@@ -172,8 +172,8 @@ namespace Metrics {
             // Measures from the newest sample; an empty queue yields a zero gap, and total becomes
             // 0.
             var last = this.samples.Count > 0 ? this.samples.Last().Item1 : now;
-            // Integer truncation: a gap just under one interval counts as 0, which subtracts one
-            // from period in the check.
+            // Integer truncation: a gap just under one interval counts as 0, which adds nothing
+            // to period in the check.
             this.total = (long)((now - last).TotalMilliseconds / this.interval);
             CheckForMissedTicks();
         }
