@@ -82,7 +82,7 @@ namespace Notifications
 
         public abstract byte[] GetAssembly();
 
-        public bool IsRead { get; set; }
+        public bool IsRead { get { return isRead; } set { isRead = value; } }
 
         public bool IsValid()
         {
