@@ -72,8 +72,34 @@ namespace PageImageSettings
         public bool OverrideMaxZoomMPxLimit { get; set; }
         
         public bool IsSameSettings(PageImageSettingsBase a) { return true; }
-        public override bool Equals(object a) { return true; }
-        public override int GetHashCode() { return 0; }
+        public override bool Equals(object a)
+        {
+            PageImageSettingsBase other = a as PageImageSettingsBase;
+            if (other == null || other.GetType() != GetType())
+                return false;
+            return object.Equals(ChildSettings, other.ChildSettings)
+                && SelectedFormat.Equals(other.SelectedFormat)
+                && ThumbnailQuality == other.ThumbnailQuality
+                && NormalQuality == other.NormalQuality
+                && ZoomedQuality == other.ZoomedQuality
+                && OverrideMaxNormalMPxLimit == other.OverrideMaxNormalMPxLimit
+                && OverrideMaxZoomMPxLimit == other.OverrideMaxZoomMPxLimit;
+        }
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = GetType().GetHashCode();
+                hash = hash * 31 + (ChildSettings == null ? 0 : ChildSettings.GetHashCode());
+                hash = hash * 31 + SelectedFormat.GetHashCode();
+                hash = hash * 31 + ThumbnailQuality;
+                hash = hash * 31 + NormalQuality;
+                hash = hash * 31 + ZoomedQuality;
+                hash = hash * 31 + (OverrideMaxNormalMPxLimit ? 1 : 0);
+                hash = hash * 31 + (OverrideMaxZoomMPxLimit ? 1 : 0);
+                return hash;
+            }
+        }
         
 
     }
