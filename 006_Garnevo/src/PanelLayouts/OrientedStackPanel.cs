@@ -10,7 +10,7 @@ namespace PanelLayouts
         }
 
         /// <summary>
-        /// Vertical height is rebuilt from ActualHeight, not from the base measure's height.
+        /// Vertical height is rebuilt from the base measure's height plus spacing.
         /// </summary>
         protected override Size MeasureOverride(Size availableSize)
         {
@@ -18,11 +18,11 @@ namespace PanelLayouts
 
             if (this.Orientation == Orientation.Vertical)
             {
-                // With 3 children and Spacing 4 this gives ActualHeight + 12; with none it gives
-                // ActualHeight + 5.2.
+                // With 3 children and Spacing 4 this gives the measured height + 12; with none it gives
+                // the measured height + 5.2.
                 measure.Height = this.Children.Count > 0
-                          ? this.ActualHeight + this.Children.Count * this.Spacing
-                          : this.ActualHeight + 1.3* this.Spacing;
+                          ? measure.Height + this.Children.Count * this.Spacing
+                          : measure.Height + 1.3* this.Spacing;
             }
 
             return measure;
