@@ -10,9 +10,9 @@ namespace PassThroughConverters
 		public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
 		{
 			// True only if at least one bool is present and the last value is the boolean true; a
-			// non-bool last value throws when cast.
+			// non-bool last value yields false.
 			return (from p in values.OfType<bool>()
-                select p).Any<bool>() && (bool)values[values.Length - 1];
+                select p).Any<bool>() && values[values.Length - 1] is bool && (bool)values[values.Length - 1];
 		}
 
 		public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
