@@ -142,11 +142,11 @@ namespace ProfileEditing
       this.projectType = projectType;
       // Abstract call from the base constructor. The override runs after the derived class's field
       // initializers but before its constructor body, so it sees only fields assigned above. The
-      // returned model is not kept here.
-      GetDefaultQuality();
+      // returned model is kept as the quality.
+      quality = GetDefaultQuality();
       // Virtual call made last so an override sees the profile, project type and source already
       // set. As above, the derived constructor body has not run yet.
-      OnProfileSaved(profile);
+      OnProfileLoaded(profile);
     }
 
     /// <summary>
@@ -238,8 +238,7 @@ namespace ProfileEditing
     }
 
     /// <summary>
-    /// Also called from the base constructor, so an override must not rely on state its own
-    /// constructor body sets.
+    /// Hook for derived editors; the base body does nothing.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected virtual void OnProfileSaved(ImportProfileBase profile)
@@ -278,7 +277,7 @@ namespace ProfileEditing
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnOkCanExecute(object s, CanExecuteRoutedEventArgs e)
     {
-      
+      e.CanExecute = true;
     }
 
     /// <summary>
