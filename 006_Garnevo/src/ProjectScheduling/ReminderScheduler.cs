@@ -84,10 +84,8 @@ namespace ProjectScheduling
                     stream.CopyTo(ms);
                     var data = ms.ToArray();
 
-                    using (var imageStream = new MemoryStream(data))
-                    {
-                        return Image.FromStream(imageStream);
-                    }
+                    var imageStream = new MemoryStream(data);
+                    return Image.FromStream(imageStream);
                 }
             }
 
