@@ -37,6 +37,7 @@ namespace PropertyGridControls
 
         public PropertyGrid()
 		{
+			SetCurrentValue(PropertiesProperty, new EntryCollections.EntryCollection());
 		}
 		#region Dependency Propertys
 
@@ -257,13 +258,13 @@ namespace PropertyGridControls
 			);
 
         /// <summary>
-        /// The default collection is created once, when the property is registered, so every grid
-        /// that never sets Properties shares that same instance.
+        /// Each grid creates its own collection in its constructor, so grids that never set
+        /// Properties do not share an instance.
         /// </summary>
         public static readonly DependencyProperty PropertiesProperty = DependencyProperty.Register("Properties"
             , typeof(EntryCollections.EntryCollection)
             , typeof(PropertyGrid)
-            , new FrameworkPropertyMetadata(new EntryCollections.EntryCollection(), new PropertyChangedCallback(OnPropertiesChanged)));
+            , new FrameworkPropertyMetadata(null, new PropertyChangedCallback(OnPropertiesChanged)));
 
         /// <summary>
         /// Enumerable.Empty returns a shared cached empty sequence, so an unset SearchSource never
