@@ -40,6 +40,7 @@ namespace PublicationExport5
       this.ExportProject(razorProjectModel, pathToFolder);
 #else
       razorProjectModel.initvars();
+      this.ExportProject(razorProjectModel, pathToFolder);
 #endif
     }
 
