@@ -1,8 +1,8 @@
 namespace PublicationSettingsModels
 {
     /// <summary>
-    /// GetPublicationPath and SetPublicationPath use one field and the PublicationPath property
-    /// uses another, so a value set one way is not read back the other way.
+    /// GetPublicationPath, SetPublicationPath and the PublicationPath property
+    /// use one field, so a value set one way is read back the other way.
     /// </summary>
     public class PublicationSettings
     {
@@ -13,7 +13,7 @@ namespace PublicationSettingsModels
 
         public void SetPublicationPath(FileHandles2.FileHandle value) { path = value; }
 
-        public FileHandles2.FileHandle PublicationPath { get { return publicationPath; } set { publicationPath = value; } }
+        public FileHandles2.FileHandle PublicationPath { get { return path; } set { path = value; } }
 
         public PublicationSettings() { }
     }
