@@ -44,19 +44,18 @@ namespace Publisher2.Controls.Notifications
         }
 
         /// <summary>
-        /// These CLR properties hold their own values and are not wired to the dependency
-        /// properties registered above, so bindings and styles set through those properties do not
-        /// reach them.
+        /// These CLR properties are wrappers over the dependency properties registered above,
+        /// so bindings and styles set through those properties reach them.
         /// </summary>
-        public string NotificationName { get; set; }
+        public string NotificationName { get { return (string)GetValue(NotificationNameProperty); } set { SetValue(NotificationNameProperty, value); } }
 
-        public bool CanClose { get; set; }
+        public bool CanClose { get { return (bool)GetValue(CanCloseProperty); } set { SetValue(CanCloseProperty, value); } }
 
-        public bool AlwaysShow { get; set; }
+        public bool AlwaysShow { get { return (bool)GetValue(AlwaysShowProperty); } set { SetValue(AlwaysShowProperty, value); } }
 
-        public System.Windows.Media.Brush CloseButtonBrush { get; set; }
+        public System.Windows.Media.Brush CloseButtonBrush { get { return (System.Windows.Media.Brush)GetValue(CloseButtonBrushProperty); } set { SetValue(CloseButtonBrushProperty, value); } }
 
-        public CornerRadius CornerRadius { get; set; }
+        public CornerRadius CornerRadius { get { return (CornerRadius)GetValue(CornerRadiusProperty); } set { SetValue(CornerRadiusProperty, value); } }
 
         private void UpdateVisibility()
         {
