@@ -6,11 +6,11 @@ namespace Publisher2.Controls.Tooltips
     class TooltipControl : Control
     {
         /// <summary>
-        /// These CLR properties keep their own values and do not read or write the registered
+        /// These CLR properties read and write the registered
         /// dependency properties.
         /// </summary>
-        public string TooltipText { get; set; }
-        public double TooltipWidth { get; set; }
+        public string TooltipText { get { return (string)GetValue(TooltipTextProperty); } set { SetValue(TooltipTextProperty, value); } }
+        public double TooltipWidth { get { return (double)GetValue(TooltipWidthProperty); } set { SetValue(TooltipWidthProperty, value); } }
 
         /// <summary>
         /// These registrations default to no text and a width of 0.0.
