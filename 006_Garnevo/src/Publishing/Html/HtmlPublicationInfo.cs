@@ -271,8 +271,12 @@ namespace Publishing.Html
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsSameAs(HtmlPublicationInfo other)
         {
-            // Two distinct instances are compared only by IsForPreview.
-            return (!ReferenceEquals(other, null)) && ((ReferenceEquals(this, other)) || (IsForPreview == other.IsForPreview));
+            // Two distinct instances are compared by the same values that GetHashCode uses.
+            return (!ReferenceEquals(other, null)) && ((ReferenceEquals(this, other)) || ((IsForPreview == other.IsForPreview)
+                && Equals(OutputDeviceTypeID, other.OutputDeviceTypeID)
+                && Equals(TargetOSID, other.TargetOSID)
+                && string.Equals(AssetsFolderName, other.AssetsFolderName, StringComparison.Ordinal)
+                && Equals(IndexFileEncoding, other.IndexFileEncoding)));
         }
 
         /// <summary>Determines whether the specified <see href="object">Object</see> is equal to this instance.</summary>
