@@ -22,6 +22,7 @@ namespace QuotaItems
             Total = quotaInformation.Total;
             Used = quotaInformation.VolumesSize.Sum(
                 _ => _.VolumeSize);
+            Available = Total - Used;
         }
 
         /// <summary>
@@ -37,6 +38,6 @@ namespace QuotaItems
         [SerializeNodeField(NodeFieldName = "Available")]
         public long Available { get; private set; }
 
-        public double UsageRatio() => ((double)Available) / (Total);
+        public double UsageRatio() => ((double)Used) / (Total);
     }
 }
