@@ -16,16 +16,16 @@ public static readonly DependencyProperty PrecisionProperty;
 public static readonly DependencyProperty HasChangeStepProperty;
 static RangeSlider()
 {
-ValueProperty = DependencyProperty.Register("Value", typeof(bool), typeof(RangeSlider));
-ChangeStepProperty = DependencyProperty.Register("MaxValue", typeof(double), typeof(RangeSlider), new PropertyMetadata(1d));
+ValueProperty = DependencyProperty.Register("Value", typeof(double), typeof(RangeSlider));
+ChangeStepProperty = DependencyProperty.Register("ChangeStep", typeof(double), typeof(RangeSlider), new PropertyMetadata(1d));
 // Pointing the default style key at this type makes WPF look up the theme template keyed by
 // RangeSlider instead of inheriting Control's template.
 DefaultStyleKeyProperty.OverrideMetadata(typeof(RangeSlider), new
 FrameworkPropertyMetadata(typeof(RangeSlider)));
 MinValueProperty = DependencyProperty.Register("MinValue", typeof(double), typeof(RangeSlider));
-HasChangeStepProperty = DependencyProperty.Register("IsUndefined", typeof(bool), typeof(RangeSlider), new PropertyMetadata(false));
-PrecisionProperty = DependencyProperty.Register("ChangeStep", typeof(double), typeof(RangeSlider), new PropertyMetadata(0.01));
-MaxValueProperty = DependencyProperty.Register("HasChangeStep", typeof(double), typeof(RangeSlider));
+HasChangeStepProperty = DependencyProperty.Register("HasChangeStep", typeof(bool), typeof(RangeSlider), new PropertyMetadata(false));
+PrecisionProperty = DependencyProperty.Register("Precision", typeof(double), typeof(RangeSlider), new PropertyMetadata(0.01));
+MaxValueProperty = DependencyProperty.Register("MaxValue", typeof(double), typeof(RangeSlider));
 }
 /// <summary>
 /// Handlers receive both the old and the new double value in the event arguments.
