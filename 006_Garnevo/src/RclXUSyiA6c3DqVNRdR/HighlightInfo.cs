@@ -47,7 +47,7 @@ namespace RclXUSyiA6c3DqVNRdR
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsKeepOnChildren()
         {
-            return true;
+            return keepOnChildren;
         }
 
         // Structure changes a data schema node passes on, and the reset of its store that drops
