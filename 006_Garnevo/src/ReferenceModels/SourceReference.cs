@@ -24,6 +24,7 @@ namespace ReferenceModels
         public SourceReference(string path)
         {
             SourceUri = path;
+            SetUri(path);
             // Each instance gets a fresh identifier, so two references to the same path still
             // differ.
             _id = Guid.NewGuid().ToString();
