@@ -178,7 +178,7 @@ namespace ReportSending
             // entry is dropped. The actions are listed at once (the serializer writes a list).
             // Every matching entry must carry an "Action" extended property or the indexer throws
             // here.
-            UserActions = sessionEntries.Where(entry => entry.Message == "User Session Management(UserAction")
+            UserActions = sessionEntries.Where(entry => entry.Message == "User Session Management(UserAction)")
                                         .OrderBy(entry => entry.TimeStamp)
                                         .Select(entry =>
                                         {
