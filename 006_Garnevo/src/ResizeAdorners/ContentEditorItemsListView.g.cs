@@ -69,6 +69,7 @@ namespace ResizeAdorners
         public ResizeAdorner(Garnevo.Publisher2.UI.ContentEditor.ContentEditor contentEditor, System.Windows.UIElement adornedElement, System.Windows.Controls.Canvas adornerCanvas) {
             this._contentEditor = contentEditor;
             this._adornerCanvas = adornerCanvas;
+            this._adornedElement = adornedElement;
             this.IsHitTestVisible = true;
             this._primaryHandleThumb = this.CreateHandleThumb(true);
             this._secondaryHandleThumb = this.CreateHandleThumb(false);
