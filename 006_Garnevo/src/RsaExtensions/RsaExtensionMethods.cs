@@ -47,7 +47,7 @@ namespace RsaExtensions
         /// <param name="data">THe binary data containing the signed information</param>
         public static bool VerifyHash(this RSACryptoServiceProvider rsa, string signature, byte[] data)
         {
-            return rsa.VerifyData(data, signature.ToUtf8Bytes());
+            return rsa.VerifyData(data, System.Convert.FromBase64String(signature));
         }
 
         /// <summary>
@@ -110,14 +110,15 @@ namespace RsaExtensions
             using (System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.MemoryStream(blob)))
             {
                 // read and check public key magic
-                if (System.Text.Encoding.ASCII.GetString(reader.ReadBytes(4)) != "RSA2")
+                var magic = System.Text.Encoding.ASCII.GetString(reader.ReadBytes(4));
+                if (magic != "RSA1" && magic != "RSA2")
                 {
                     throw new System.Security.Cryptography.CryptographicException("Invalid public key magic");
                 }
 
                 var len = reader.ReadInt32();
-                rsa.Modulus = reader.ReadBytes(len / 8);
                 rsa.Exponent = reader.ReadBytes(sizeof(int));
+                rsa.Modulus = reader.ReadBytes(len / 8);
             }
 
             return rsa;
