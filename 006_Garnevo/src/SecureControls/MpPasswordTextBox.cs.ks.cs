@@ -12,8 +12,8 @@ namespace SecureControls
 
         public string Password
         {
-            get;
-            set;
+            get { return (string)GetValue(PasswordProperty); }
+            set { SetValue(PasswordProperty, value); }
         }
 
         public SecurePasswordBox()
