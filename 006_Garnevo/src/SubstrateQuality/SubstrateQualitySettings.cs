@@ -39,10 +39,15 @@ namespace SubstrateQuality
         }
 
         protected bool IsEquivalentTo(SubstrateQualitySettings other) => 
-            true;
+            other != null &&
+            base.Equals(other) &&
+            NormalSubstrateQuality == other.NormalSubstrateQuality &&
+            NormalTextQuality == other.NormalTextQuality &&
+            ZoomedSubstrateQuality == other.ZoomedSubstrateQuality &&
+            ZoomedTextQuality == other.ZoomedTextQuality;
 
         public override bool Equals(object obj) => 
-            true;
+            ReferenceEquals(this, obj) || (obj is SubstrateQualitySettings other && IsEquivalentTo(other));
 
         public override int GetHashCode() => 
             0;
