@@ -87,7 +87,13 @@ namespace Swf.Shapes
                         sub.Add(u[0]);
                         sub.Add(u[1]);
                         var shaperecord = SwfTags.SwfTag.x3scc8cghh8ec7sgDRk3(sub, shapeWithStyle);
-                        offset += 2 + shaperecord.Y03sVKcgp8tMqrIllP5k;
+                        int bodyLength = shaperecord.Y03sVKcgp8tMqrIllP5k;
+                        for (int i = 0; i < bodyLength; i++)
+                        {
+                            sub.Add(data[offset + 2 + i]);
+                        }
+                        shaperecord = SwfTags.SwfTag.x3scc8cghh8ec7sgDRk3(sub, shapeWithStyle);
+                        offset += 2 + bodyLength;
                         records.Add(shaperecord);
                     }
                 }
