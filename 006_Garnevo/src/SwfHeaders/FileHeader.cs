@@ -19,10 +19,10 @@ namespace SwfHeaders
         private bool CompressedValue;
 
         /// <summary>
-        /// Always reports true, and the setter ignores its value, so ParseSwfReader always
-        /// decompresses before reading fields.
+        /// Reports whether the source is compressed; ParseSwfReader decompresses before
+        /// reading fields only when this is true.
         /// </summary>
-        public bool Compressed { get { return true; } set { } }
+        public bool Compressed { get { return this.CompressedValue; } set { this.CompressedValue = value; } }
 
         public uint GetFileLength() { return this.FileSizeValue; }
 
@@ -85,9 +85,8 @@ namespace SwfHeaders
                 this.CompressedValue = true;
 			if (this.Compressed)
 			{
-				// The incoming reader is closed here and replaced by one over the decompressed
+				// The incoming reader is replaced by one over the decompressed
 				// stream, so every later read in this method uses the new reader.
-				SourceSwf.Close();
 				Stream SourceStream = SwfGlobal.Decompress(SourceSwf, IsZWS);
 				SourceSwf = new DataReader(SourceStream);
 			}
@@ -108,8 +107,6 @@ namespace SwfHeaders
             // Captures the position right after the rectangle, before the timing fields, and
             // stores it through SetDimensions as the header length.
             Tuple<int, int> RecordHeaderPosition = SourceSwf.GetPosition();
-            // These 16 bits are read only to advance the reader; the value is not kept.
-            int taginfo = SourceSwf.ReadUInt16();
             // Frame delay and frame count are each read as 16-bit values and widened to uint.
             this.FrameDelayValue = SourceSwf.ReadUInt16();
             this.FrameCountValue = SourceSwf.ReadUInt16();
