@@ -80,7 +80,7 @@ namespace Sync.Comparison
                         if (localSize != finalTransferedSize)
                             throw new IOException("Size problem");
 
-                        args.DestinationFileInfo.Refresh();
+                        args.DestinationFileInfo?.Refresh();
                     }
                     catch (IOException e)
                     {
