@@ -19,6 +19,7 @@ namespace TemplateEngine
             _host = new RazorStringHostContainer {ForceAssemblyReferences = extraReferencedAssemblies};
             _host.ReferencedNamespaces.AddRange(new[] {"JetBrains.Annotations"});
             _host.UseCodeDomProvider = true;
+            _host.Start();
         }
 
         /// <summary>
