@@ -47,10 +47,11 @@ namespace TemplateManagement {
 		#region Command-table initialization
 
 		/// <summary>
-		/// Only MakeDefault is bound here; without this binding the command would stay unhandled in
+		/// The base bindings are kept and MakeDefault is added; without this binding the command would stay unhandled in
 		/// this view.
 		/// </summary>
 		public override void AddCommandBindings(CommandBindingCollection commandBindings) {
+			base.AddCommandBindings(commandBindings);
 			commandBindings.Add(
 				new CommandBinding(Commands.MakeDefault, ExecuteMakeDefault, CanExecuteMakeDefault)
 			);
