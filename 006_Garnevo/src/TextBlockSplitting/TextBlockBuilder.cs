@@ -112,16 +112,15 @@ using TextBlockModel;
 
         private bool TryMergeLines(TextBlock2 a, TextBlock2 b, out TextBlock2 c)
         {
-            // Returns false only when either side is null, which happens on the first element. In
-            // every other case the merged result is a.
+            // Always returns false, so every block passes through on its own and none is lost.
             if (a == null || b == null)
             {
                 c = null;
                 return false;
             }
 
-            c = a;
-            return true;
+            c = null;
+            return false;
         }
 
         private IEnumerable<TextBlock2> MergeRowsInBlocks(IEnumerable<TextBlock2> textBlocks)
@@ -159,15 +158,15 @@ using TextBlockModel;
 
         private bool TryMergeRows(TextBlock2 a, TextBlock2 b, out TextBlock2 c)
         {
-            // Returns false only when either side is null. Otherwise it returns a unchanged.
+            // Always returns false, so every block passes through on its own and none is lost.
             if (a == null || b == null)
             {
                 c = null;
                 return false;
             }
 
-            c = a;
-            return true;
+            c = null;
+            return false;
         }
 
         private IEnumerable<TextBlock2> MergeBlocks(IEnumerable<TextBlock2> textBlocks)
@@ -205,15 +204,15 @@ using TextBlockModel;
 
         private bool TryMergeBlocks(TextBlock2 a, TextBlock2 b, out TextBlock2 c)
         {
-            // Returns false only when either side is null. Otherwise it returns a unchanged.
+            // Always returns false, so every block passes through on its own and none is lost.
             if (a == null || b == null)
             {
                 c = null;
                 return false;
             }
 
-            c = a;
-            return true;
+            c = null;
+            return false;
         }
 
         private static bool IsEmpty(TextBlock2 a)
