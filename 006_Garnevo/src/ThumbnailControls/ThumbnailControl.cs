@@ -96,9 +96,8 @@ namespace ThumbnailControls
             // Points the default style key at this type so the theme's style for ThumbnailControl
             // applies instead of the base class style.
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(ThumbnailControl), new FrameworkPropertyMetadata(typeof(ThumbnailControl)));
-            // The default FileName for this type is the thumbnail filter string, not an empty
-            // path.
-            FileNameProperty.OverrideMetadata(typeof(ThumbnailControl), new PropertyMetadata(DefaultThumbnailText));
+            // The default FileName for this type is no file.
+            FileNameProperty.OverrideMetadata(typeof(ThumbnailControl), new PropertyMetadata(null));
         }
         #endregion constructors
 
