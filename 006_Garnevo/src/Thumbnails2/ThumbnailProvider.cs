@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
 using System.Windows.Media.Imaging;
 using App.Thumbnails;
 
@@ -35,9 +36,9 @@ namespace Thumbnails2
             var thumbnail = m_Thumbnails.TryGetValue(key, out CachedThumbnail currentThumbnail) ? 
                     currentThumbnail : 
                     m_Thumbnails.GetOrAdd(key, _ => new CachedThumbnail(0, url));
-            // The cache file name is only the URL's last segment, so two URLs ending in the same
-            // file name share one cached file.
-            var thumbnailPath = Path.GetFileName(key);
+            // The cache file name combines a hash of the whole URL with its last segment, so each
+            // URL has its own cached file.
+            var thumbnailPath = GetCacheFileName(key);
             var targetFile = new FileInfo(Path.Combine(m_CacheDirectory.FullName, thumbnailPath));
             if ((!targetFile.Exists))
             {
@@ -50,6 +51,15 @@ namespace Thumbnails2
         private static bool IsWebUrl(string url)
         {
             return url.StartsWith("http://") || url.StartsWith("https://");
+        }
+
+        private static string GetCacheFileName(string url)
+        {
+            using (var sha = SHA256.Create())
+            {
+                var hash = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(url));
+                return BitConverter.ToString(hash).Replace("-", "") + "_" + Path.GetFileName(url);
+            }
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -81,7 +91,7 @@ namespace Thumbnails2
                     return;
                 }
                 var targetThumbnail = new BitmapImage();
-                string filePath = Path.Combine(m_CacheDirectory.FullName, Path.GetFileName(thumbnail.Url));
+                string filePath = Path.Combine(m_CacheDirectory.FullName, GetCacheFileName(thumbnail.Url));
                 
                 targetThumbnail.BeginInit();
                 targetThumbnail.CreateOptions = BitmapCreateOptions.IgnoreColorProfile;
@@ -112,7 +122,7 @@ namespace Thumbnails2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetResizedThumbnail(CachedThumbnail thumbnail, int width, int height)
         {
-            var thumbnailPath = Path.GetFileName(thumbnail.Url);
+            var thumbnailPath = GetCacheFileName(thumbnail.Url);
             if ((!File.Exists(Path.Combine(m_CacheDirectory.FullName, thumbnailPath))))
             {
                 return string.Empty;
@@ -127,7 +137,7 @@ namespace Thumbnails2
             var newfilename = string.Empty;
             var newfilepath = string.Empty;
             // Dimensions are part of the name, so each requested size is cached separately, e.g.
-            // T_200_200_photo.jpg.
+            // T_200_200_ followed by the cached file name.
             newfilename = $"T_{size.Width.ToString()}_{size.Height.ToString()}_{filename}";
             newfilepath = Path.Combine(m_CacheDirectory.FullName, newfilename);
             if ((File.Exists(newfilepath)))
