@@ -96,7 +96,11 @@ namespace Ui.AsyncContent
         public static readonly DependencyProperty ErrorMessageProperty =
             DependencyProperty.Register("ErrorMessage", typeof(FlowDocument), typeof(LoadingContentControl));
 
-        internal FlowDocument ErrorMessage { get; set; }
+        internal FlowDocument ErrorMessage
+        {
+            get { return (FlowDocument)GetValue(ErrorMessageProperty); }
+            set { SetValue(ErrorMessageProperty, value); }
+        }
 
         /// <summary>
         /// Without this override the control would take ContentControl's style and none of the
