@@ -111,6 +111,8 @@ namespace UndoSupport
 
 			UndoStack.Push(command);
 			SetUndoing(true);
+			RedoStack.Clear();
+			SetRedoing(false);
 		}
 		public ITransaction PopUndo()
 		{
@@ -121,6 +123,7 @@ namespace UndoSupport
 			// A null entry is dropped from the undo stack without moving to redo.
 			if (command==null) return null;
 			RedoStack.Push(command);
+			SetRedoing(true);
 			// CanUndo follows whether any undo steps remain after this pop.
 			SetUndoing(UndoStack.Count>0);
 			SetCurrent(command);
@@ -130,6 +133,7 @@ namespace UndoSupport
 		{
 			if (RedoStack.Count==0) return null;
 			var command=RedoStack.Pop();
+			SetRedoing(RedoStack.Count>0);
 
 			// A redone step goes back on the undo stack, so it can be undone again.
 			UndoStack.Push(command);
