@@ -51,14 +51,14 @@ namespace Upgrades.Timers
             }
         }
         /// <summary>
-        /// Always reads the first zip entry, not the one named by Key(); an empty archive makes
-        /// First throw.
+        /// Reads the zip entry named by Key(); an archive without that entry makes the load
+        /// throw.
         /// </summary>
         protected override UserAccount ResolveDocument(ZipFile a, IExtendedJob b)
         {
             return new UserAccount
             {
-                Data = XDocument.Load(a.Entries.First().OpenReader()).Describes<BookManifest>().Select(
+                Data = XDocument.Load(a[Key()].OpenReader()).Describes<BookManifest>().Select(
                     m =>
                     {
                         // Resets every page's thumbnail selection, nested pages included; a page
