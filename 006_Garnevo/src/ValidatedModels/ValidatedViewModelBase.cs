@@ -37,7 +37,7 @@ namespace ValidatedModels
 
         public bool HasValidationErrors()
         {
-            return !(this.Error != "");
+            return !string.IsNullOrEmpty(this.Error);
         }
 
         /// <summary>
