@@ -98,7 +98,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             // The stored index is reused only while that slot still holds an equal method;
             // otherwise the position is looked up, and a method not in the array yields -1 written
             // as 0xFFFFFFFF.
-            if (!LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<AbcMethod>(this.CInitMethod, methods[this.cInitMethodId]))
+            if ((uint) this.cInitMethodId >= (uint) methods.Length || !LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<AbcMethod>(this.CInitMethod, methods[this.cInitMethodId]))
             {
                 num = Array.IndexOf<AbcMethod>(methods, this.CInitMethod);
             }
