@@ -61,7 +61,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             {
                 nameId = 0;
             }
-            else if (string.Equals(this.name, this.strings[this.nameId - 1]))
+            else if (this.nameId > 0 && string.Equals(this.name, this.strings[this.nameId - 1]))
             {
                 nameId = this.nameId;
             }
