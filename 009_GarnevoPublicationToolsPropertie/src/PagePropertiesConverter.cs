@@ -34,11 +34,11 @@ namespace Garnevo.Publication.Tools.PropertiesConverter
             jsonPropertyPath = string.Format("pages.{0}.{1}", pageIndex, jsonAttribute != null ? jsonAttribute.Value : propertyName);
             string type = propertyNode.Attributes["type"] != null ? propertyNode.Attributes["type"].Value : null;
             // Ints and bools pass through bare; every other type is wrapped in single quotes, so
-            // "abc" becomes 'abc'. Quotes inside the value are not escaped.
+            // "abc" becomes 'abc'. Backslashes and quotes inside the value are escaped with a backslash.
             if (type == "int" || type == "bool")
                 resultValue = propertyValue;
             else
-                resultValue = String.Format("'{0}'", propertyValue);
+                resultValue = String.Format("'{0}'", (propertyValue ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'"));
         }
 
     }
