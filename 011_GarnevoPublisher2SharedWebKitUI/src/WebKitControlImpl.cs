@@ -140,7 +140,7 @@ namespace Garnevo.Publisher2.Shared.WebKit.UI {
 
 			/// <inheritdoc/>
 			public bool GetAuthCredentials(IWebBrowser browserControl, IBrowser browser, IFrame frame, bool isProxy, string host, int port, string realm, string scheme, IAuthCallback callback) {
-				return true;
+				return false;
 			}
 
 			/// <inheritdoc/>
