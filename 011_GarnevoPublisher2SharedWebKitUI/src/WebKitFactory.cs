@@ -37,7 +37,9 @@ namespace Garnevo.Publisher2.Shared.WebKit.UI {
 				LogFile = logFilePath,
 				LogSeverity = LogSeverity.Warning,
 				Locale = cultureCode,
+#if DEBUG
 				RemoteDebuggingPort = 13071
+#endif
 			};
 
 			var location = System.Reflection.Assembly.GetExecutingAssembly().Location;
