@@ -28,9 +28,9 @@ namespace Common
 				string line;
 				while ((line = sr.ReadLine()) != null)
 				{
-					// The match is a substring test, so a commented-out line or an attribute such
-					// as AssemblyFileVersion containing the token can match first.
-					if (line.Contains(tokenToSearch))
+					// The match is a substring test, so an attribute such as AssemblyFileVersion
+					// containing the token can match first. Lines commented out with "//" are skipped.
+					if (line.Contains(tokenToSearch) && !line.TrimStart().StartsWith("//"))
 					{
 						string[] inFirstSplit = line.Split(new []{OpenBracket}, StringSplitOptions.None);
 
