@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using System.Threading.Tasks;
 
 namespace Common
 {
@@ -69,18 +71,25 @@ namespace Common
 
 			proc.Start();
 			if(processPreparer != null) processPreparer(proc);
-			// Output is read only after the wait. If the child fills a redirected pipe buffer it
-			// blocks, and the run then ends as a timeout.
+			// Output is read while waiting, so a child that writes a lot does not block on a
+			// full pipe buffer.
+			Task<string> outTask = proc.StandardOutput.ReadToEndAsync();
+			Task<string> errTask = proc.StandardError.ReadToEndAsync();
 			if(!proc.WaitForExit(m_ExecutionTimeout * 1000))
 			{
 				// A process that times out is left running and is not killed.
 				WasTimedOut = true;
 				return false;
 			}
-			Out = proc.StandardOutput;
-			Error = proc.StandardError;
+			Out = ToReader(outTask.Result, proc.StandardOutput.CurrentEncoding);
+			Error = ToReader(errTask.Result, proc.StandardError.CurrentEncoding);
 			ExitCode = proc.ExitCode;
 			return ExitCode == 0;
+		}
+
+		private static StreamReader ToReader(string text, Encoding encoding)
+		{
+			return new StreamReader(new MemoryStream(encoding.GetBytes(text)), encoding);
 		}
 	}
 }
