@@ -103,9 +103,9 @@ namespace Garnevo.Publisher2.ImagesExtractor {
                         tabElements[3] = Math.Sign(tabElements[3]) * scaleY;
 
                         // A negative scale draws into negative coordinates. Offsetting that axis
-                        // by the placed size moves the drawing back toward the bitmap.
-                        tabElements[4] = tabElements[0] < 0 ? imageWidth : 0;
-                        tabElements[5] = tabElements[3] < 0 ? imageHeight : 0;
+                        // by the output size moves the drawing back toward the bitmap.
+                        tabElements[4] = tabElements[0] < 0 ? outImgWidth : 0;
+                        tabElements[5] = tabElements[3] < 0 ? outImgHeight : 0;
 
                         gr.Transform = new System.Drawing.Drawing2D.Matrix(tabElements[0], tabElements[1], tabElements[2],
                             tabElements[3], tabElements[4], tabElements[5]);
