@@ -58,8 +58,8 @@ namespace SetupCustomActions.Actions
 
         private static void updateRegistryValue(RegistryKey key, string paramName, string valueToWrite)
         {
-            // This cast throws if the existing value is stored as a non-string type.
-            string paramValue = (string)key.GetValue(paramName);
+            // The existing value is converted to text whatever type it is stored as.
+            string paramValue = Convert.ToString(key.GetValue(paramName));
             //Update only if new value differs from old one
             if (valueToWrite != paramValue)
                 key.SetValue(paramName, valueToWrite);
