@@ -27,10 +27,13 @@ namespace HtmlVersions
         }
 
         protected bool IsEquivalentTo(HtmlVersionSettings other) => 
-            true;
+            other != null &&
+            base.Equals(other) &&
+            NormalQuality == other.NormalQuality &&
+            ZoomedQuality == other.ZoomedQuality;
 
         public override bool Equals(object obj) => 
-            true;
+            ReferenceEquals(this, obj) || (obj is HtmlVersionSettings other && IsEquivalentTo(other));
 
         public override int GetHashCode() => 
             0;
