@@ -241,7 +241,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             // Keeps the original index while the method at that slot is still equal to
             // IInitMethod; otherwise searches the array. If IndexOf finds nothing it returns -1,
             // which casts to 0xFFFFFFFF.
-            if (!LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<AbcMethod>(this.IInitMethod, methods[this.iInitMethodId]))
+            if ((uint) this.iInitMethodId >= (uint) methods.Length || !LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<AbcMethod>(this.IInitMethod, methods[this.iInitMethodId]))
             {
                 methodIndex = Array.IndexOf<AbcMethod>(methods, this.IInitMethod);
             }
