@@ -92,6 +92,7 @@ namespace hbxLTxcc9F5RQCakER0D {
         webViewLoader = null;
       }
       swfFile.Dispose();
+      base.Dispose();
     }
   }
 }
