@@ -123,6 +123,12 @@ namespace Publisher2.Tests
             Assert.False(rect.IntersectsRect(new System.Windows.Rect(20, 20, 2, 2)));
             Assert.True(new System.Windows.Point(-5, -5).IsSegmentInRect(new System.Windows.Point(15, 15), new System.Windows.Rect(0, 0, 10, 10)));
             Assert.False(new System.Windows.Point(-5, 20).IsSegmentInRect(new System.Windows.Point(15, 20), new System.Windows.Rect(0, 0, 10, 10)));
+
+            // A segment straight through the middle crosses; the corners keep their names, and a
+            // rectangle lying above does not meet this one.
+            Assert.True(new System.Windows.Point(-5, 5).IsSegmentInRect(new System.Windows.Point(15, 5), new System.Windows.Rect(0, 0, 10, 10)));
+            Assert.Equal(new System.Windows.Point(0, 10), rect.BottomLeft);
+            Assert.False(rect.Intersects(new RectCorners(new System.Windows.Rect(5, -2, 2, 1))));
         }
 
         [Fact]

@@ -116,6 +116,9 @@ namespace Publisher2.Tests
             Assert.Equal("pages.3.zoomFormat", path);
             Assert.Equal("'png'", value);
 
+            PagePropertiesConverter.GetJsonPath("book.pages.3.imgFormat", "it's", out path, out value);
+            Assert.Equal(@"'it\'s'", value);
+
             PagePropertiesConverter.GetJsonPath("pages.wide", "true", out path, out value);
             Assert.Equal("pages.0.wide", path);
             Assert.Equal("true", value);

@@ -98,6 +98,11 @@ namespace Publisher2.Tests
             Assert.Equal("1", GetValue("LocalMachine/software/pdfcreator", "PublisherReferenceCount"));
             Assert.Equal(0, Install("2.3.0", "Corporate").ExitCode);
             Assert.Equal("2", GetValue("LocalMachine/software/pdfcreator", "PublisherReferenceCount"));
+
+            // A counter stored as a number is raised as well.
+            SetValues(@"LocalMachine/software/pdfcreator", "<value name=\"PublisherReferenceCount\" type=\"int\">1</value>");
+            Assert.Equal(0, Install("2.3.0", "Professional").ExitCode);
+            Assert.Equal("2", GetValue("LocalMachine/software/pdfcreator", "PublisherReferenceCount"));
         }
 
         [Fact]

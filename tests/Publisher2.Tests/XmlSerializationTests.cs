@@ -63,6 +63,11 @@ namespace Publisher2.Tests
             Assert.Equal(Shade.Dark, back.Shade);
             Assert.Equal(21.5, back.Cover.Width);
             Assert.Equal(new[] { "One", "Two" }, back.Chapters.ConvertAll(c => c.Name));
+
+            // A character outside the basic plane and a combination of flags survive too.
+            Assert.Equal("a\U0001F600b", SerializationHelper.Deserialize<NoteNode>(SerializationHelper.Serialize(new NoteNode { Name = "a\U0001F600b" })).Name);
+            var flags = new Garnevo.Utilities.XmlSerialization.ValueConverters.EnumFieldValueConverter(typeof(FileAttributes));
+            Assert.Equal(FileAttributes.ReadOnly | FileAttributes.Hidden, flags.ConvertFromString(flags.ConvertToString(FileAttributes.ReadOnly | FileAttributes.Hidden)));
         }
 
         [Fact]
