@@ -47,7 +47,7 @@ namespace ColorPickerDialog
             set
             {
                 // The null check makes the first assignment always raise change events, even when
-                // it sets true, which the getter already reported.
+                // it sets the saved value, which the getter already reported.
                 if (isEyeDropEnabledChecked != value || isEyeDropEnabledChecked == null)
                 {
                     isEyeDropEnabledChecked = value;
