@@ -4,7 +4,7 @@ internal class ProjectOperation : ProjectOperationBase2
     {
     }
 
-    // Added for the publishing tasks of ___codefort (issue 12): an operation on the open project
+    // Added for the publishing tasks of ___codefort: an operation on the open project
     // that produces an output of the given kind.
     public ProjectOperation(AppState hostProject, ___codefort.PublicationKind kind)
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Publisher2.Tests
 {
     /// <summary>
-    /// Files brought back from LeftOut.props (issue 18): the rules their jobs rest on.
+    /// Files brought back from LeftOut.props: the rules their jobs rest on.
     /// </summary>
     public class LeftOutOneTests
     {

@@ -6,7 +6,7 @@ namespace Folders
     /// </summary>
     internal class FolderNode
     {
-        // Added for DomainSettings (issue 12), which overrides it: clears what a node derives from its
+        // Added for DomainSettings, which overrides it: clears what a node derives from its
         // settings.
         protected virtual void OnReset()
         {
