@@ -26,7 +26,7 @@ namespace Garnevo.Publisher2.AppSettings
 		#region Sections Properties
 
 		// ----------------------------------------------------------------- //
-		// The sections' fields; UserPreferences.2.cs creates each section on first read.
+		// The sections' fields; UserPreferences.Sections.cs creates each section on first read.
 		private SystemPreferences m_System;
 		private PathPreferences m_Paths;
 		private PageBrowserPreferences m_PageBrowser;
@@ -482,7 +482,7 @@ namespace Garnevo.Publisher2.AppSettings
 
 			/// <summary>
 			/// The panels and tabs the view shows, one bit each, as the setters in
-			/// UserPreferences.2.cs report them.
+			/// UserPreferences.Sections.cs report them.
 			/// </summary>
 			[global::System.Flags]
 			public enum Flags
