@@ -12,7 +12,7 @@ namespace App.Threading
     using Publishing.Caching;
     using Publishing.Events;
     using Reader.Hosting;
-    using RclXUSyiA6c3DqVNRdR;
+    using Highlighting;
     using SchemaStoreModel;
     using SwfInterop;
     using Visitors;

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing.Design;
 
-namespace RclXUSyiA6c3DqVNRdR
+namespace Highlighting
 {
     using System.Runtime.CompilerServices;
 
