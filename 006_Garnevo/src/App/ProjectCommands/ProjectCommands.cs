@@ -210,7 +210,7 @@ namespace App.ProjectCommands
         {
             publication.PublicationFolder = GetPublishedFolder();
             publication.ProjectFilePath = ProjectFilePath;
-            new FiRkT8efxn7viLUimEV.PublishToPortalStep(publication).Run();
+            new Pipelines.Steps.PublishToPortalStep(publication).Run();
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 #nullable disable
 namespace Pipelines.Steps;
 
-internal class SetupStep : TSPqnEuHt8DtNEF5WV9
+internal class SetupStep : PipelineStep
 {
   private readonly BookSection _inputSection;
   private readonly BookSection _outputSection;

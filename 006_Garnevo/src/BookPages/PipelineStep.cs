@@ -7,7 +7,7 @@ namespace BookPages
     /// A step of a publishing pipeline: it runs, names the sections it puts out, and hears of
     /// changes and failures.
     /// </summary>
-    internal abstract class TSPqnEuHt8DtNEF5WV9
+    internal abstract class PipelineStep
     {
         protected abstract IEnumerable<BookSection> GetOutputs();
 

@@ -12,12 +12,12 @@ using PublisherApi.Client;
 using WebClient;
 
 #nullable disable
-namespace FiRkT8efxn7viLUimEV;
+namespace Pipelines.Steps;
 
 /// <summary>
 /// The status section is a separate output alongside the regular output section.
 /// </summary>
-internal class PublishToPortalStep : TSPqnEuHt8DtNEF5WV9
+internal class PublishToPortalStep : PipelineStep
 {
   private readonly PortalPublication _publication;
   private readonly BookSection _inputSection;
