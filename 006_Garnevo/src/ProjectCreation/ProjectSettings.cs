@@ -6,7 +6,7 @@ using Dialogs3;
 using Garnevo.Utilities;
 using Garnevo.Publisher2.Business.Projects;
 
-namespace K07l4rp9ZZl8mKWb5iS
+namespace ProjectCreation
 {
     class ProjectSettings
     {
