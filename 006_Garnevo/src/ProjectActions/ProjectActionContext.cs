@@ -1,4 +1,4 @@
-namespace KyqMBApdJg0fT657V7U;
+namespace ProjectActions;
 
 using ProjectActions;
 using System.Windows;
