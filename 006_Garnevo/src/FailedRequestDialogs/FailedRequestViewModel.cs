@@ -4,7 +4,7 @@ using System.Linq;
 using App.Presentation;
 using Results;
 
-namespace WwHxWtpGvtC0AHbgVy9
+namespace FailedRequestDialogs
 {
     /// <summary>
     /// Holds the data for the dialog that lists failed export or publishing requests.
