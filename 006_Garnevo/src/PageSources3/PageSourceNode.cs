@@ -45,7 +45,7 @@ namespace PageSources3
 		/// The orientation of the imported page
 		/// </summary>
 		[Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase.SerializeNodeField( NodeFieldName = "PageOrientation", AsTreeNode = true )]
-		public ai6OtX49rf5YkeGRcyj.PageOrientation PageOrientation
+		public PageOrientations.PageOrientation PageOrientation
 		{
 			get;
 			private set;
@@ -75,7 +75,7 @@ namespace PageSources3
 		/// <param name="pdfPageIndex">The PDF page index from which the page image will be imported. Note that the index is 1 based!</param>
 		/// <param name="profile">The profile to use for software compatibility.</param>
 		/// <param name="pageOrientation">The desired orientation of the page. Null means to use the orientation as imported from pdf.</param>
-		public PageSourceNode( string sourceFileName, string productPassword, int pdfPageIndex, ImportProfileBase profile, ai6OtX49rf5YkeGRcyj.PageOrientation pageOrientation, System.Drawing.Size thumbnailSize )
+		public PageSourceNode( string sourceFileName, string productPassword, int pdfPageIndex, ImportProfileBase profile, PageOrientations.PageOrientation pageOrientation, System.Drawing.Size thumbnailSize )
 		: this( sourceFileName, productPassword, pdfPageIndex, default( Garnevo.Publisher2.Projects.ProjectBase.Importing.PdfPagePart ), profile, pageOrientation, thumbnailSize )
 		{
 		} // Constructor
@@ -89,7 +89,7 @@ namespace PageSources3
 		/// <param name="pdfPagePart">The page part to import from the PDF page, or null if the whole page should be imported.</param>
 		/// <param name="profile">The profile to use for software compatibility.</param>
 		/// <param name="pageOrientation">The desired orientation of the page. Null means to use the orientation as imported from pdf.</param>
-		public PageSourceNode( string sourceFileName, string productPassword, int pdfPageIndex, Garnevo.Publisher2.Projects.ProjectBase.Importing.PdfPagePart pdfPagePart, ImportProfileBase profile, ai6OtX49rf5YkeGRcyj.PageOrientation pageOrientation, System.Drawing.Size thumbnailSize )
+		public PageSourceNode( string sourceFileName, string productPassword, int pdfPageIndex, Garnevo.Publisher2.Projects.ProjectBase.Importing.PdfPagePart pdfPagePart, ImportProfileBase profile, PageOrientations.PageOrientation pageOrientation, System.Drawing.Size thumbnailSize )
 			: base( sourceFileName, profile, thumbnailSize )
 		{
 			// Init

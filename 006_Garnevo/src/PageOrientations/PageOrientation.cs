@@ -1,4 +1,4 @@
-namespace ai6OtX49rf5YkeGRcyj
+namespace PageOrientations
 {
 	/// <summary>
 	/// The orientation of a page imported from a PDF document.
