@@ -15,7 +15,7 @@ using SwfFiles;
 using NullLoadingStates;
 using System.Runtime.CompilerServices;
 
-namespace hbxLTxcc9F5RQCakER0D {
+namespace SwfPlayers {
   internal partial class SwfTextureContext: FlashPlayerBase, IMediaPlayer, IDisposable {
     private SwfFile swfFile;
     private NullWebViewLoader webViewLoader;
