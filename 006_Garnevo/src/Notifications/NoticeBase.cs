@@ -11,7 +11,7 @@ namespace Notifications
     /// serializer can recreate the right variant when reading.
     /// </summary>
     [DebuggerDisplay("{_DebuggerDisplayString}")]
-    [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Notice", TypeFieldName = "Type", NodeDescriptorType = typeof(jZ0ZRLVkDlPGTVSIx0i.NodeDescriptor))]
+    [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "Notice", TypeFieldName = "Type", NodeDescriptorType = typeof(NodeDescriptors.NodeDescriptor))]
     internal abstract class NoticeBase
     {
 

@@ -14,7 +14,7 @@ namespace SchemaStoreModel
     /// </summary>
     /// <seealso cref="Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase" />
     [ReflectionSerializationBase.SerializeTreeNode(TreeNodeName = "SchemaStore", TypeFieldName = "Type",
-        NodeDescriptorType = typeof (jZ0ZRLVkDlPGTVSIx0i.NodeDescriptor))]
+        NodeDescriptorType = typeof (NodeDescriptors.NodeDescriptor))]
     internal abstract class SchemaStoreNode : VersionedDocument
     {
         #region Fields (1)

@@ -1,5 +1,5 @@
 using Garnevo.Utilities.XmlSerialization;
-using DefaultTypeBinder = jZ0ZRLVkDlPGTVSIx0i.NodeDescriptor;
+using DefaultTypeBinder = NodeDescriptors.NodeDescriptor;
 using System;
 
 namespace TextItems

@@ -1,6 +1,6 @@
 using Naming;
 
-namespace jZ0ZRLVkDlPGTVSIx0i
+namespace NodeDescriptors
 {
     /// <summary>
     /// Writes and reads the "Type" field of a stored notice (NoticeBase): the notice class by its
