@@ -4,7 +4,7 @@ namespace ProjectManifest
     using Collections5;
     using Documents.EmbeddedFiles;
     using Fonts.Metadata;
-    using lVWRoDesLul7kGBVXQL;
+    using TemplateSerialization;
     using RecordFiltering;
     using StyleStores;
     using Templates2;

@@ -1,4 +1,4 @@
-namespace lVWRoDesLul7kGBVXQL
+namespace TemplateSerialization
 {
 	/// <summary>
 	/// The serialized tree of a project template, built from an editor session.
