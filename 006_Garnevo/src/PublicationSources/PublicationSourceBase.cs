@@ -43,7 +43,7 @@ namespace PublicationSources
 		/// <summary>
 		/// Never set by the constructor, so this stays null until a caller assigns it.
 		/// </summary>
-		public mSJTFtADb82gYoaMY6m.BookModel OutputFolder
+		public BookModels.BookModel OutputFolder
 		{
 			get;
 			set;

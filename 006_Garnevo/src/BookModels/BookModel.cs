@@ -1,4 +1,4 @@
-namespace mSJTFtADb82gYoaMY6m
+namespace BookModels
 {
 	/// <summary>
 	/// Where an import's publication source writes its book (PublicationSourceBase.OutputFolder).
