@@ -1,4 +1,4 @@
-namespace qh6ZWCakXDUpKHuE5pl {
+namespace ProgressIndicators {
     internal class CircularProgress : System.Windows.Controls.Control {
         static CircularProgress() {
             // Progress defaults to 0, and every change goes through OnProgressChanged so the arc
