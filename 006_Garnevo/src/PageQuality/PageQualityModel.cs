@@ -15,7 +15,7 @@ namespace PageQuality
         public static readonly PropertyChangedEventArgs QualityChangedArgs =
             NotifyPropertyBase.CreateChangedArgsFor<PageQualityModel>(x => x.Quality);
 
-        private readonly r6whOuW1faCSMiCymYK.GlyphClass glyph;
+        private readonly GlyphClasses.GlyphClass glyph;
         private int quality;
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace PageQuality
         {
         }
 
-        public PageQualityModel(r6whOuW1faCSMiCymYK.GlyphClass glyph)
+        public PageQualityModel(GlyphClasses.GlyphClass glyph)
         {
             this.glyph = glyph;
         }

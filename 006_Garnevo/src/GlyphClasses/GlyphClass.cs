@@ -1,4 +1,4 @@
-namespace r6whOuW1faCSMiCymYK
+namespace GlyphClasses
 {
     /// <summary>
     /// The class of a run of text, by which its size is scaled (TextSizeTable) and its page quality
