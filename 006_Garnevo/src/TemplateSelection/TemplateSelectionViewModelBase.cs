@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using App.Expressions;
 using App.Presentation.Items;
 using Templates2;
-using vej8G57ooyBtqM9LJOc;
+using PublisherModules;
 
 namespace TemplateSelection
 {

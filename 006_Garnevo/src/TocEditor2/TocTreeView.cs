@@ -9,7 +9,7 @@ using BookPublisher.Schemas;
 using DataSchemaNode = App.Threading.DataSchemaNode;
 using Numbering;
 using TableOfContents;
-using vej8G57ooyBtqM9LJOc;
+using PublisherModules;
 
 namespace TocEditor2
 {

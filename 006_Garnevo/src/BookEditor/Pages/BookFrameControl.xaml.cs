@@ -17,7 +17,7 @@ using System.Windows.Threading;
 using App.Expressions;
 using Garnevo.Publisher2.Data.Model;
 using Garnevo.Publisher2.Data.Model.Schemas.Types.BookSchema;
-using vej8G57ooyBtqM9LJOc;
+using PublisherModules;
 using PageThumbnails;
 using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 

@@ -1,6 +1,6 @@
 using Presentation.Projects;
 
-namespace vej8G57ooyBtqM9LJOc
+namespace PublisherModules
 {
     /// <summary>
     /// Base class for a Publisher module

@@ -7,7 +7,7 @@ using PropertyViewTree;
 using Requests;
 using Sequences;
 using VideoFormats;
-namespace vej8G57ooyBtqM9LJOc
+namespace PublisherModules
 {
 	partial class ModuleBase
 	{
