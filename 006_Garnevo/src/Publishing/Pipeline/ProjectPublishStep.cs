@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using BookPages;
 using Labels;
-using QyyWlDc6HUa7cuZm8bXC = BookPages;
 using Garnevo.Utilities.Reporting.ErrorProcessing;
 
 namespace Publishing.Pipeline
@@ -14,27 +13,27 @@ namespace Publishing.Pipeline
         /// Readonly and assigned nowhere in the shown code, so each location is fixed once the
         /// object is built.
         /// </summary>
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection InputPath;
+        protected readonly BookSection InputPath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection OutputPath;
+        protected readonly BookSection OutputPath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection TemplatePath;
+        protected readonly BookSection TemplatePath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection BackupPath;
+        protected readonly BookSection BackupPath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection LogPath;
+        protected readonly BookSection LogPath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection CachePath;
+        protected readonly BookSection CachePath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection ArchivePath;
+        protected readonly BookSection ArchivePath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection ExportPath;
+        protected readonly BookSection ExportPath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection ThemePath;
+        protected readonly BookSection ThemePath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection AssetPath;
+        protected readonly BookSection AssetPath;
 
-        protected readonly QyyWlDc6HUa7cuZm8bXC.BookSection TempPath;
+        protected readonly BookSection TempPath;
 
         private readonly CommandHandling.ICommandHandler commandHandler;
 
@@ -87,7 +86,7 @@ namespace Publishing.Pipeline
             return true;
         }
 
-        protected void AddSection(PlatformSections platform, QyyWlDc6HUa7cuZm8bXC.BookSection section)
+        protected void AddSection(PlatformSections platform, BookSection section)
         {
         }
 
