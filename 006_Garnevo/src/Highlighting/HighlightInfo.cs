@@ -52,11 +52,11 @@ namespace Highlighting
 
         // Structure changes a data schema node passes on, and the reset of its store that drops
         // those listeners (DataSchemaNode).
-        public event System.EventHandler<Publishing.Events.PageEventArgs> FwVYoIahtDI;
+        public event System.EventHandler<Publishing.Events.PageEventArgs> StructureChanged;
 
-        public void I7Wf0NaqpJF()
+        public void ResetListeners()
         {
-            this.FwVYoIahtDI = null;
+            this.StructureChanged = null;
         }
     }
 }

@@ -119,8 +119,8 @@ namespace App.Threading
             this.customView = new PropertiesView();
             // Highlight structure events and layout property events are passed on as this node's
             // own events, with this node as sender.
-            this.highlight.FwVYoIahtDI += this.OnHighlightStructureChanged;
-            this.layoutInfo.ZDVYiuaJq9C += this.OnLayoutPropertyChanged;
+            this.highlight.StructureChanged += this.OnHighlightStructureChanged;
+            this.layoutInfo.PropertyChanged += this.OnLayoutPropertyChanged;
         }
 
         public SchemaStoreNode GetStore()
@@ -159,8 +159,8 @@ namespace App.Threading
         protected override void ResetStore()
         {
             // Helper objects are reset and children disposed before the base store reset runs.
-            this.layoutInfo.I7Wf0NaqpJF();
-            this.highlight.I7Wf0NaqpJF();
+            this.layoutInfo.ResetListeners();
+            this.highlight.ResetListeners();
             var children = this.Children;
             // Children can be null when no child nodes were read, so it is checked before
             // disposal.

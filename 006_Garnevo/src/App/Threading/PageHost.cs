@@ -9,11 +9,11 @@ namespace Reader.Hosting
     /// </summary>
     class PageHost
     {
-        public event EventHandler<PropertyEventArgs> ZDVYiuaJq9C;
+        public event EventHandler<PropertyEventArgs> PropertyChanged;
 
-        public void I7Wf0NaqpJF()
+        public void ResetListeners()
         {
-            this.ZDVYiuaJq9C = null;
+            this.PropertyChanged = null;
         }
     }
 }
