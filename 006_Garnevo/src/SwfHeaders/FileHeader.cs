@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using gMWlMLcgj73pSnLIxpZ2;
+using SwfReading;
 using Garnevo.Utilities.SwfLibrary.DataStructures;
 using SwfWriting;
 

@@ -1,4 +1,4 @@
-using gMWlMLcgj73pSnLIxpZ2;
+using SwfReading;
 using Measurements;
 using SwfWriting;
 

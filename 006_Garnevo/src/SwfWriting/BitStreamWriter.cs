@@ -16,24 +16,24 @@ namespace SwfWriting
         /// <summary>
         /// The bytes of the record to write (a byte block puts its data here).
         /// </summary>
-        public List<byte> VxQEojcgXWklWyUZ1Oc7 { get; } = new List<byte>();
+        public List<byte> RecordData { get; } = new List<byte>();
 
         /// <summary>
         /// The 16-bit header values the record starts with.
         /// </summary>
-        public List<ushort> I436ZecgWxsBvrQqQEgb { get; } = new List<ushort>();
+        public List<ushort> RecordHeaders { get; } = new List<ushort>();
 
         /// <summary>
         /// Writes the record: its header values, its whole length as 32 bits, then its bytes. The
         /// length counts the headers and the length field, as ByteBlock.Length does (6 bytes on top
         /// of the data).
         /// </summary>
-        public void IQB6dKcgwn24l1Jn8kUF(int length)
+        public void WriteRecord(int length)
         {
-            foreach (ushort header in I436ZecgWxsBvrQqQEgb)
+            foreach (ushort header in RecordHeaders)
                 Write(header);
             Write(length);
-            Write(VxQEojcgXWklWyUZ1Oc7.ToArray());
+            Write(RecordData.ToArray());
         }
 
         public void WriteSignedBits(int value)

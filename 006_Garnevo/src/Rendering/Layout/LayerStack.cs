@@ -2,7 +2,7 @@ namespace Rendering.Layout
 {
     using ag5sTlcqdeCD0Hmmj57b;
     using Measurements;
-    using gMWlMLcgj73pSnLIxpZ2;
+    using SwfReading;
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-using gMWlMLcgj73pSnLIxpZ2;
+using SwfReading;
 
 namespace Swf.Bytes
 {
@@ -28,11 +28,11 @@ namespace Swf.Bytes
         {
             // Replaces the writer's buffered content and header list each time, so only this
             // block's bytes remain.
-            swfWriter.VxQEojcgXWklWyUZ1Oc7.Clear();
-            swfWriter.VxQEojcgXWklWyUZ1Oc7.AddRange(data);
-            swfWriter.I436ZecgWxsBvrQqQEgb.Clear();
-            swfWriter.I436ZecgWxsBvrQqQEgb.Add(1002);
-            swfWriter.IQB6dKcgwn24l1Jn8kUF(Length);
+            swfWriter.RecordData.Clear();
+            swfWriter.RecordData.AddRange(data);
+            swfWriter.RecordHeaders.Clear();
+            swfWriter.RecordHeaders.Add(1002);
+            swfWriter.WriteRecord(Length);
         }
     }
 }

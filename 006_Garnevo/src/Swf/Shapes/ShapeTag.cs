@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using gMWlMLcgj73pSnLIxpZ2;
+using SwfReading;
 using SwfWriting;
 
 namespace Swf.Shapes

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using gMWlMLcgj73pSnLIxpZ2;
+using SwfReading;
 using SwfWriting;
 
 namespace Swf.Tags

@@ -1,7 +1,7 @@
 namespace Typography.Fonts
 {
     using Measurements;
-    using gMWlMLcgj73pSnLIxpZ2;
+    using SwfReading;
     using System.Runtime.CompilerServices;
     using SwfWriting;
     using SwfTags2;

@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace gMWlMLcgj73pSnLIxpZ2
+namespace SwfReading
 {
     /// <summary>
     /// Reads the bytes of a SWF record; a tag keeps them as its body.
