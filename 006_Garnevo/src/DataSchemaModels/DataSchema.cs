@@ -1,4 +1,4 @@
-using ODIBdwKwb1PDxt2Ks7B;
+using TemplateLocales;
 using Configuration.ListProperties;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-namespace ODIBdwKwb1PDxt2Ks7B
+namespace TemplateLocales
 {
     /// <summary>
     /// The locale data of a template item (its "LocaleData" child node): the language code and

@@ -154,7 +154,7 @@ namespace TemplateManagement {
 		/// <summary>
 		/// The locale data of the selected template; null when none is selected or it has none.
 		/// </summary>
-		private ODIBdwKwb1PDxt2Ks7B.LocaleStore SelectedTemplateLocaleStore {
+		private TemplateLocales.LocaleStore SelectedTemplateLocaleStore {
 			get {
 				var template = SelectedTemplate == null ? null : SelectedTemplate.Data as Templates3.LocaleTemplate;
 				return template == null ? null : template.Locale;

@@ -1,6 +1,6 @@
 namespace Templates3
 {
-	using ODIBdwKwb1PDxt2Ks7B;
+	using TemplateLocales;
 	using Templates2;
 	using Garnevo.Utilities.XmlSerialization.ReflectionSerializationBase;
 
