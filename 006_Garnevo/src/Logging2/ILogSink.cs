@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BuildConfigurations;
-using eUEVr2cwVHQMY6ydoG5s;
+using SessionLogging;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 namespace Logging2

@@ -5,7 +5,7 @@ namespace Logging3
     using System.Collections.Generic;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
     using BuildConfigurations;
-    using eUEVr2cwVHQMY6ydoG5s;
+    using SessionLogging;
     using Logging2;
 
     /// <summary>
@@ -318,7 +318,7 @@ namespace Logging3
     }
 }
 
-namespace eUEVr2cwVHQMY6ydoG5s
+namespace SessionLogging
 {
     using Microsoft.Practices.EnterpriseLibrary.Logging;
     using BuildConfigurations;
