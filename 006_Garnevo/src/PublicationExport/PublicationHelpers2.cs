@@ -1,6 +1,6 @@
 using App.Sessions.Contracts;
 using CallbackTracking;
-using C9f055cZCOGIoIFFvdtE;
+using ScriptRequests;
 using TableOfContents;
 using TocRoot;
 using Newtonsoft.Json.Linq;

@@ -1,4 +1,4 @@
-namespace C9f055cZCOGIoIFFvdtE
+namespace ScriptRequests
 {
 	/// <summary>
 	/// Waits for the answer to a request sent to a publication's script (a waiting request of
