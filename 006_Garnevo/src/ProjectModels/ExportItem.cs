@@ -30,7 +30,7 @@ namespace ProjectModels
         /// <summary>
         /// Copies the settings of another item of the same kind into this one.
         /// </summary>
-        public virtual void kJ6ArxxK34d(ExportItem source, bool deepCopy = false)
+        public virtual void CopyFrom(ExportItem source, bool deepCopy = false)
         {
             OutputDeviceTypeID = source.OutputDeviceTypeID;
             TargetOSID = source.TargetOSID;

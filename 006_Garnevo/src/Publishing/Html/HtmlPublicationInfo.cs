@@ -161,7 +161,7 @@ namespace Publishing.Html
             // The folder name is stored as given. The lowercasing happens only when an instance is
             // built through Create.
             AssetsFolderName = assetsFolderName;
-            // This flag is not serialized. It is set only here and in kJ6ArxxK34d, so an instance
+            // This flag is not serialized. It is set only here and in CopyFrom, so an instance
             // made by the serialization constructor starts with false.
             this.includeIndex = includeIndex;
         }
@@ -181,9 +181,9 @@ namespace Publishing.Html
         /// Copy settings from another publication info
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void kJ6ArxxK34d(ProjectModels.ExportItem source, System.Boolean deepCopy = false)
+        public override void CopyFrom(ProjectModels.ExportItem source, System.Boolean deepCopy = false)
         {
-            base.kJ6ArxxK34d(source, deepCopy);
+            base.CopyFrom(source, deepCopy);
             // The base settings are copied first. The cast throws InvalidCastException when the
             // source is another kind of ExportItem, and it yields null when the source is null, so
             // the next line then throws.
