@@ -10,17 +10,17 @@ namespace DocumentEmbedding
     /// </summary>
     internal class EmbeddedPartFilter : ProjectMigration
     {
-        private static readonly IDictionary<string, string> Jw5miZZOQf;
+        private static readonly IDictionary<string, string> Mappings;
 
         static EmbeddedPartFilter()
         {
             // Keys must be distinct; a repeated resource value would make Add throw inside the
             // static constructor.
-            Jw5miZZOQf = new Dictionary<string, string>();
+            Mappings = new Dictionary<string, string>();
 
             // add some aditional mappings
-            Jw5miZZOQf.Add(Runtime2.Bootstrapper.GetResource(7692), Runtime2.Bootstrapper.GetResource(7732));
-            Jw5miZZOQf.Add(Runtime2.Bootstrapper.GetResource(7784), Runtime2.Bootstrapper.GetResource(7818));
+            Mappings.Add(Runtime2.Bootstrapper.GetResource(7692), Runtime2.Bootstrapper.GetResource(7732));
+            Mappings.Add(Runtime2.Bootstrapper.GetResource(7784), Runtime2.Bootstrapper.GetResource(7818));
         }
 
         public EmbeddedPartFilter(System.Version next) : base(next)
