@@ -71,8 +71,8 @@ namespace Publisher2.Tests
         {
             var sink = new RecordingReporter();
             var handler = new RecordingHandler();
-            ServiceRegistry.ANXkoKdcSBK<ILogSink>(sink);
-            ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(handler);
+            ServiceRegistry.Register<ILogSink>(sink);
+            ServiceRegistry.Register<IExceptionHandler>(handler);
             try
             {
                 var handled = new InvalidOperationException("handled one");
@@ -85,7 +85,7 @@ namespace Publisher2.Tests
                 // An unhandled exception ends the process: the log is written out at once, with
                 // the error report's context (the open project) before the failure.
                 Program.reportContext = new ProjectServiceRegistrar();
-                ServiceRegistry.ANXkoKdcSBK(new ___codefort.AppState { Settings = new { Name = "Atlas" } });
+                ServiceRegistry.Register(new ___codefort.AppState { Settings = new { Name = "Atlas" } });
                 Program.OnUnhandledException(null, new UnhandledExceptionEventArgs(unhandled, false));
                 Assert.Empty(sink.GetEntries());
                 Assert.Equal(3, sink.Written.Count);
@@ -97,7 +97,7 @@ namespace Publisher2.Tests
             finally
             {
                 Program.reportContext = null;
-                ServiceRegistry.WWBkoLrBxV9();
+                ServiceRegistry.ReleaseAll();
             }
         }
 

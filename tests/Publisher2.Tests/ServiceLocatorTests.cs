@@ -23,7 +23,7 @@ namespace Publisher2.Tests
             var instance = new Service();
 
             // Launcher's start registers its services through ServiceRegistry.
-            ServiceRegistry.ANXkoKdcSBK(instance);
+            ServiceRegistry.Register(instance);
 
             Assert.True(ServiceLocator.IsRegistered<Service>());
             Assert.Same(instance, ServiceLocator.Resolve<Service>());
@@ -31,7 +31,7 @@ namespace Publisher2.Tests
             Assert.Same(instance, CommonServiceLocator.ServiceLocator.Current.GetInstance<Service>());
             Assert.Equal(new[] { typeof(Service) }, heard);
 
-            ServiceRegistry.WWBkoLrBxV9();
+            ServiceRegistry.ReleaseAll();
             Assert.True(instance.Disposed);
             Assert.False(ServiceLocator.IsRegistered<Service>());
             Assert.Null(ServiceLocator.Resolve<Service>());

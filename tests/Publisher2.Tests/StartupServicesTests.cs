@@ -97,8 +97,8 @@ namespace Publisher2.Tests
         /// </summary>
         private static void RunUpdateCheck(IContainer container, ExceptionReporter sink)
         {
-            ServiceRegistry.ANXkoKdcSBK<IComponentContext>(container);
-            ServiceRegistry.ANXkoKdcSBK<ILogSink>(sink);
+            ServiceRegistry.Register<IComponentContext>(container);
+            ServiceRegistry.Register<ILogSink>(sink);
             try
             {
                 var state = new UpdateCheckerState();
@@ -113,8 +113,8 @@ namespace Publisher2.Tests
             }
             finally
             {
-                ServiceRegistry.ANXkoKdcSBK<IComponentContext>(null);
-                ServiceRegistry.ANXkoKdcSBK<ILogSink>(null);
+                ServiceRegistry.Register<IComponentContext>(null);
+                ServiceRegistry.Register<ILogSink>(null);
             }
         }
 
@@ -186,20 +186,20 @@ namespace Publisher2.Tests
 
         private static DialogRecordingHost RegisterHandler(ExceptionReporter sink, bool withReporter = true)
         {
-            ServiceRegistry.ANXkoKdcSBK<ILogSink>(sink);
+            ServiceRegistry.Register<ILogSink>(sink);
             if (withReporter)
-                ServiceRegistry.ANXkoKdcSBK<IErrorReporter>(new ReportSender(sink));
+                ServiceRegistry.Register<IErrorReporter>(new ReportSender(sink));
             var host = new DialogRecordingHost(sink);
-            ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(host);
+            ServiceRegistry.Register<IExceptionHandler>(host);
             return host;
         }
 
         /// <summary>Only these services are dropped: releasing all would take others' from tests running beside.</summary>
         private static void ReleaseHandler()
         {
-            ServiceRegistry.ANXkoKdcSBK<ILogSink>(null);
-            ServiceRegistry.ANXkoKdcSBK<IErrorReporter>(null);
-            ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(null);
+            ServiceRegistry.Register<ILogSink>(null);
+            ServiceRegistry.Register<IErrorReporter>(null);
+            ServiceRegistry.Register<IExceptionHandler>(null);
         }
 
         [Fact]

@@ -154,7 +154,7 @@ namespace Launcher
             // The service registry hands the container on (PreviewCatalogView resolves it there). It
             // holds a scope of it: the registry disposes what it releases after Run, and the shutdown
             // handlers are still resolved from the container at process exit.
-            ServiceRegistry.ANXkoKdcSBK<IComponentContext>(value.BeginLifetimeScope());
+            ServiceRegistry.Register<IComponentContext>(value.BeginLifetimeScope());
         }
 
         private static BuildConfiguration GetBuildConfiguration()

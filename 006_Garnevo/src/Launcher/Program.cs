@@ -59,14 +59,14 @@ namespace Launcher
 
             BuildConfiguration configuration = GetBuildConfiguration();
             ExceptionReporter reporter = new ExceptionReporter(configuration);
-            ServiceRegistry.ANXkoKdcSBK<ILogSink>(reporter);
-            ServiceRegistry.ANXkoKdcSBK<IErrorReporter>(new ReportSender(reporter));
-            ServiceRegistry.ANXkoKdcSBK<IExceptionHandler>(new ErrorReportHost(reporter));
-            ServiceRegistry.ANXkoKdcSBK(Garnevo.Publisher2.AppSettings.UserPreferences.Current);
+            ServiceRegistry.Register<ILogSink>(reporter);
+            ServiceRegistry.Register<IErrorReporter>(new ReportSender(reporter));
+            ServiceRegistry.Register<IExceptionHandler>(new ErrorReportHost(reporter));
+            ServiceRegistry.Register(Garnevo.Publisher2.AppSettings.UserPreferences.Current);
 
             CheckTrial();
             Run(args);
-            ServiceRegistry.WWBkoLrBxV9();
+            ServiceRegistry.ReleaseAll();
 
             try
             {

@@ -10,7 +10,7 @@ namespace Runtime2
         /// <summary>
         /// Registers the service instance under T.
         /// </summary>
-        public static void ANXkoKdcSBK<T>(T service)
+        public static void Register<T>(T service)
         {
             ServiceLocator.Register(service);
         }
@@ -18,7 +18,7 @@ namespace Runtime2
         /// <summary>
         /// Releases every registered service.
         /// </summary>
-        public static void WWBkoLrBxV9()
+        public static void ReleaseAll()
         {
             ServiceLocator.ReleaseAll();
         }
