@@ -28,7 +28,7 @@ namespace Launcher
         /// <summary>
         /// True when the application ended with a non-zero exit code.
         /// </summary>
-        public bool pIuSfgPh7r7()
+        public bool ExitedWithError()
         {
             return exitCode != 0;
         }

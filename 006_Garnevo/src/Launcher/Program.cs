@@ -76,7 +76,7 @@ namespace Launcher
                 GC.WaitForFullGCComplete();
                 GC.WaitForPendingFinalizers();
                 // Exit code is 1 only when a host exists and reports true; otherwise 0.
-                Environment.Exit(GetHost() != null && GetHost().pIuSfgPh7r7() ? 1 : 0);
+                Environment.Exit(GetHost() != null && GetHost().ExitedWithError() ? 1 : 0);
             }
             catch
             {
