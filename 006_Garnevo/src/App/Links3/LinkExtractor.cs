@@ -19,9 +19,8 @@ namespace App.Links3
         {
             // A null collection gives an empty array; null items inside it give no links.
             IEnumerable<BookPageHighlighter> source = textItems?.SelectMany((TextItem item) => ExtractItemLinks(item, forceStrictLinks));
-            bool flag = source == null;
             IEnumerable<BookPageHighlighter> links;
-            if (flag)
+            if (source == null)
             {
                 links = System.Linq.Enumerable.Empty<BookPageHighlighter>();
             }
@@ -34,8 +33,7 @@ namespace App.Links3
 
         private IEnumerable<BookPageHighlighter> ExtractItemLinks(TextItem item, bool forceStrictLinks)
         {
-            bool flag = item == null;
-            if (flag)
+            if (item == null)
             {
                 return Enumerable.Empty<BookPageHighlighter>();
             }
@@ -44,19 +42,16 @@ namespace App.Links3
             try
             {
                 string text = item.HtmlValue;
-                bool flag2 = text == null;
-                if (!flag2)
+                if (text != null)
                 {
                     List<string> source = parser.ExtractLinks(text);
-                    bool flag3 = source == null;
-                    if (!flag3)
+                    if (source != null)
                     {
                         this.AddHtmlLinks(source, destination, item, forceStrictLinks);
                     }
 
                     MatchCollection matches = Regex.Matches(text, "(?<url>mailto:[^\"]*?)&amp;subject");
-                    bool flag4 = matches == null;
-                    if (!flag4)
+                    if (matches != null)
                     {
                         this.AddMailtoLinks(matches, destination, item, forceStrictLinks);
                     }
@@ -73,8 +68,7 @@ namespace App.Links3
             foreach (string link in source)
             {
                 HtmlLink htmlLink = parser.ParseHtmlLink(link);
-                bool flag = htmlLink == null;
-                if (!flag)
+                if (htmlLink != null)
                 {
                     // The original address is appended before normalizing, so the message keeps it
                     // even when normalizing succeeds; it is also appended to whatever message the
@@ -94,8 +88,7 @@ namespace App.Links3
                     BookPageHighlighter item2 = this.CreateLink(item, htmlLink.Url);
                     // Tooltip links report their message as a warning; all others report it as an
                     // error.
-                    bool flag2 = htmlLink.IsInTooltip();
-                    if (flag2)
+                    if (htmlLink.IsInTooltip())
                     {
                         item2.WarningMessage = htmlLink.ErrorMessage;
                     }
@@ -126,23 +119,20 @@ namespace App.Links3
         {
             // Absolute, protocol-relative, root-relative and fragment addresses pass through
             // unchanged; the checks are case-sensitive prefix tests.
-            bool flag = url.StartsWith("http") || url.StartsWith("ftp") || url.StartsWith("//") || url.StartsWith("/") || url.StartsWith("#");
             string result;
-            if (flag)
+            if (url.StartsWith("http") || url.StartsWith("ftp") || url.StartsWith("//") || url.StartsWith("/") || url.StartsWith("#"))
             {
                 result = url;
             }
             else
             {
-                bool flag2 = url.StartsWith("mailto") || url.StartsWith("javascript");
-                if (flag2)
+                if (url.StartsWith("mailto") || url.StartsWith("javascript"))
                 {
                     result = url;
                 }
                 else
                 {
-                    bool flag3 = url.StartsWith("www");
-                    if (flag3)
+                    if (url.StartsWith("www"))
                     {
                         result = "http://" + url;
                     }
@@ -157,17 +147,15 @@ namespace App.Links3
 
         private BookPageHighlighter CreateLink(TextItem a, string url)
         {
-            bool flag = a == null;
-            if (flag)
+            if (a == null)
             {
                 throw new Exception("Text Comonent is undefined");
             }
 
             // An item with blank text yields a link with no page, rectangle or url, which
             // MergeLinks later drops for its empty url.
-            bool flag2 = a.Value == null || a.Value.Trim() == "";
             BookPageHighlighter link;
-            if (flag2)
+            if (a.Value == null || a.Value.Trim() == "")
             {
                 BookPageHighlighter emptyLink = new BookPageHighlighter();
                 emptyLink.TextItem = a;
@@ -178,9 +166,8 @@ namespace App.Links3
                 double rotation = a.Rotation == null ? 0.0 : (double)a.Rotation.Value;
                 // Quarter-turn rotations ask for the rectangle with the swapped-axes flag; any
                 // other angle, including 180, uses the plain rectangle.
-                bool flag3 = rotation == 90.0 || rotation == 270.0;
                 Rectangle rectangleFromItem;
-                if (flag3)
+                if (rotation == 90.0 || rotation == 270.0)
                 {
                     rectangleFromItem = RectangleUtils.GetRectangleFromItem(a, true);
                 }
@@ -208,13 +195,11 @@ namespace App.Links3
 
         public BookPageHighlighter[] MergeLinks(IEnumerable<BookPageHighlighter> extractedLinks, IEnumerable<BookPageHighlighter> textLinks)
         {
-            bool flag = extractedLinks == null;
-            if (flag)
+            if (extractedLinks == null)
             {
                 extractedLinks = Enumerable.Empty<BookPageHighlighter>();
             }
-            bool flag2 = textLinks == null;
-            if (flag2)
+            if (textLinks == null)
             {
                 textLinks = Enumerable.Empty<BookPageHighlighter>();
             }
@@ -229,8 +214,7 @@ namespace App.Links3
 
         private bool IsSameLink(BookPageHighlighter a, BookPageHighlighter b)
         {
-            bool flag = a.Url == b.Url;
-            return flag && a.PageIndex == b.PageIndex && a.Left == b.Left && a.Right == b.Right && a.Top == b.Top && a.Bottom == b.Bottom;
+            return a.Url == b.Url && a.PageIndex == b.PageIndex && a.Left == b.Left && a.Right == b.Right && a.Top == b.Top && a.Bottom == b.Bottom;
         }
 
         private PageGeometry2 GetQuality(double value)
@@ -241,16 +225,14 @@ namespace App.Links3
 
         private RectangleF ScaleRectangle(RectangleF a, PageGeometry2 quality)
         {
-            bool flag = quality == PageGeometry2.Low;
             float num;
-            if (flag)
+            if (quality == PageGeometry2.Low)
             {
                 num = 0.5f;
             }
             else
             {
-                bool flag2 = quality == PageGeometry2.Medium;
-                if (flag2)
+                if (quality == PageGeometry2.Medium)
                 {
                     num = 1f;
                 }
@@ -260,9 +242,8 @@ namespace App.Links3
                 }
             }
             float num2 = num;
-            bool flag3 = num2 != 1f;
             RectangleF result;
-            if (flag3)
+            if (num2 != 1f)
             {
                 // The rectangle is divided by the factor: Low doubles every coordinate, High
                 // halves it, Medium returns it unchanged.
