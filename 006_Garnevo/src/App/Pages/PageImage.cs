@@ -68,8 +68,7 @@ namespace App.Pages
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool flag = this._fileName == null;
-				if (flag)
+				if (this._fileName == null)
 				{
 					this._fileName = System.IO.Path.GetFileName(this._path);
 				}
@@ -86,8 +85,7 @@ namespace App.Pages
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool flag = !this.IsDecodable();
-				if (flag)
+				if (!this.IsDecodable())
 				{
 					return null;
 				}
@@ -128,8 +126,7 @@ namespace App.Pages
 			{
 				// Zero means not yet measured, so an empty file is measured again on every read;
 				// the result is then cached even if Path changes.
-				bool flag = this._fileSize == 0L && this.IsDecodable();
-				if (flag)
+				if (this._fileSize == 0L && this.IsDecodable())
 				{
 					this._fileSize = new FileInfo(this._path).Length;
 				}
