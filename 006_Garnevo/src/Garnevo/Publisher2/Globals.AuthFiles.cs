@@ -23,7 +23,7 @@ namespace Garnevo.Publisher2
 				// Has to come before the GetResource call on the next line.
 				Runtime2.Bootstrapper.Initialize();
 #pragma warning disable 618
-				Globals.PublicationInfo.PublicationFolderPath = (string)Path.Combine(DESIGN_FOLDER_PATH, Runtime2.Bootstrapper.GetResource(437542));
+				Globals.PublicationInfo.PublicationFolderPath = Path.Combine(DESIGN_FOLDER_PATH, Runtime2.Bootstrapper.GetResource(437542));
 			}
 			////////////////////////////////////////////////////////////////////////////////////////////////////
 			public static string PublicationPath

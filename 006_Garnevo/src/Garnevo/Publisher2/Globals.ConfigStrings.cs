@@ -32,21 +32,21 @@ namespace Garnevo.Publisher2
 			{
 				Runtime2.Bootstrapper.Initialize();
 #pragma warning disable 618
-				Globals.ConfigStrings.configRoot = (string)Path.Combine(DESIGN_FOLDER_PATH, Runtime2.Bootstrapper.GetResource(437564));
+				Globals.ConfigStrings.configRoot = Path.Combine(DESIGN_FOLDER_PATH, Runtime2.Bootstrapper.GetResource(437564));
 #pragma warning disable 618
-				Globals.ConfigStrings.ConfigPath1 = (string)Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437586));
+				Globals.ConfigStrings.ConfigPath1 = Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437586));
 #pragma warning disable 618
-				Globals.ConfigStrings.ConfigPath2 = (string)Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437612));
+				Globals.ConfigStrings.ConfigPath2 = Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437612));
 #pragma warning disable 618
-				Globals.ConfigStrings.ConfigPath3 = (string)Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437644));
+				Globals.ConfigStrings.ConfigPath3 = Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437644));
 #pragma warning disable 618
-				Globals.ConfigStrings.ConfigPath4 = (string)Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437670));
+				Globals.ConfigStrings.ConfigPath4 = Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437670));
 #pragma warning disable 618
-				Globals.ConfigStrings.ConfigPath5 = (string)Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437704));
+				Globals.ConfigStrings.ConfigPath5 = Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437704));
 #pragma warning disable 618
-				Globals.ConfigStrings.ConfigPath6 = (string)Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437732));
+				Globals.ConfigStrings.ConfigPath6 = Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437732));
 #pragma warning disable 618
-				Globals.ConfigStrings.ConfigPath7 = (string)Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437762));
+				Globals.ConfigStrings.ConfigPath7 = Path.Combine(Globals.ConfigStrings.configRoot, Runtime2.Bootstrapper.GetResource(437762));
 			}
 		}
 		////////////////////////////////////////////////////////////////////////////////////////////////////

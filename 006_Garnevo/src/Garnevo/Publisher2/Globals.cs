@@ -44,23 +44,23 @@ namespace Garnevo.Publisher2
 #pragma warning disable 618
 			Globals.ReleaseDate = new System.DateTime(2014, 8, 13);
 			// AppDataPath has to be assigned before AppDataSubPath, which is built on top of it.
-			Globals.AppDataPath = (string)System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), (string)GetDefaultSubfolder());
+			Globals.AppDataPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), GetDefaultSubfolder());
 			{
-				Globals.AppDataSubPath = (string)System.IO.Path.Combine(AppDataPath, (string)GetEmptySuffix());
+				Globals.AppDataSubPath = System.IO.Path.Combine(AppDataPath, GetEmptySuffix());
 			}
 
 			{
-				Globals.PersonalPath = (string)System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), (string)GetEmptySuffix());
+				Globals.PersonalPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), GetEmptySuffix());
 			}
 
 			// Path.Combine throws ArgumentNullException if either part is null, so a failed
 			// resource lookup here aborts the whole type initializer.
-			Globals.LogFolderPath = (string)System.IO.Path.Combine((string)ResolveAppPath(GetApplicationRoot()), Runtime2.Bootstrapper.GetResource(437288));
+			Globals.LogFolderPath = System.IO.Path.Combine(ResolveAppPath(GetApplicationRoot()), Runtime2.Bootstrapper.GetResource(437288));
 			Globals.BuildDate = new System.DateTime(2016, 11, 21);
 			// Runs after the log folder path is set and before DocumentsPath, so any state it sets
 			// up can rely on the paths assigned above it but not on DocumentsPath.
 			InitializeState();
-			Globals.DocumentsPath = (string)System.IO.Path.Combine((string)ResolveAppPath(GetApplicationRoot()), Runtime2.Bootstrapper.GetResource(413122));
+			Globals.DocumentsPath = System.IO.Path.Combine(ResolveAppPath(GetApplicationRoot()), Runtime2.Bootstrapper.GetResource(413122));
 			// Fixed 4000 by 4000 pixel bound, the same for every run.
 			Globals.PreviewSize = new System.Drawing.Size(4000, 4000);
 			// The build number is one above the revision, e.g. a revision of 41 gives BuildNumber
