@@ -25,7 +25,7 @@ internal partial class PageContentRegistry : IEnumerable
             throw new InvalidOperationException(StringDecoder.Decode("|^Q\u001FQPK\u001F^[[\u001FO^XZvKZR\u001F]Z\\^JLZ\u001FKWZ\u001FLKPM^XZ\u001F^SMZ^[F\u001F\\PQK^VQL\u001FVK\u0011"));
 
         string nodeName = BookPage.GetNodeName(pageItem.PageNumber);
-        PageNode node = (PageNode)pagesNode.FindChild(nodeName);
+        PageNode node = pagesNode.FindChild(nodeName);
 
         if (node == null)
         {

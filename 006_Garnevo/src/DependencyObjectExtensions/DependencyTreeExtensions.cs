@@ -70,7 +70,7 @@ namespace DependencyObjectExtensions
                 {
                     // Visual children are only filled in once a template is applied, so before the
                     // first layout pass this branch can return nothing.
-                    var child = VisualTreeHelper.GetChild(parent, i) as DependencyObject;
+                    var child = VisualTreeHelper.GetChild(parent, i);
                     if (child != null)
                     {
                         yield return child;

@@ -15,7 +15,7 @@ namespace Swf.Bytes
         /// Total length counts six bytes on top of the payload, so 4 data bytes give 10; throws if
         /// Data is null.
         /// </summary>
-        public int Length => 6 + (int)data.Length;
+        public int Length => 6 + data.Length;
 
         public ByteBlock() { }
 

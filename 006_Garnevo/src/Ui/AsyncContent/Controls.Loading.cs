@@ -19,7 +19,7 @@ namespace Ui.AsyncContent
 
         public object LoadingContent
         {
-            get { return (object)GetValue(LoadingContentProperty); }
+            get { return GetValue(LoadingContentProperty); }
             set { SetValue(LoadingContentProperty, value); }
         }
 
@@ -49,7 +49,7 @@ namespace Ui.AsyncContent
 
         public object ErrorContent
         {
-            get { return (object)GetValue(ErrorContentProperty); }
+            get { return GetValue(ErrorContentProperty); }
             set { SetValue(ErrorContentProperty, value); }
         }
 

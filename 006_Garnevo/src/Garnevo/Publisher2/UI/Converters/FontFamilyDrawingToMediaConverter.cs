@@ -23,7 +23,7 @@ namespace Garnevo.Publisher2.UI.Converters
         {
             String mediaFontFamily = ((FontFamily)value).Source;
 
-            return new System.Drawing.FontFamily((string)mediaFontFamily);
+            return new System.Drawing.FontFamily(mediaFontFamily);
         }
 
         #endregion

@@ -214,13 +214,13 @@ namespace Garnevo.Publisher2.UI.CustomControls
         public double VideoWidth
         {
             get { return (double)GetValue(FLVMediaBox.videoWidthProperty); }
-            set { SetValue(FLVMediaBox.videoWidthProperty, (double)value); }
+            set { SetValue(FLVMediaBox.videoWidthProperty, value); }
         }
 
         public double VideoHeight
         {
             get { return (double)GetValue(FLVMediaBox.videoHeightProperty); }
-            set { SetValue(FLVMediaBox.videoHeightProperty, (double)value); }
+            set { SetValue(FLVMediaBox.videoHeightProperty, value); }
         }
 
         public BitmapSource Screenshot
@@ -232,7 +232,7 @@ namespace Garnevo.Publisher2.UI.CustomControls
         public string FlvFilePath
         {
             get { return (string)GetValue(FLVMediaBox.flvFilePathProperty); }
-            set { SetValue(FLVMediaBox.flvFilePathProperty, (string)value); }
+            set { SetValue(FLVMediaBox.flvFilePathProperty, value); }
         }
 
         #endregion
