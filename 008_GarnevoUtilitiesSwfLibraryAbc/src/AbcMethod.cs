@@ -114,7 +114,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
             int initScopeDepth = (int)TypeEncoding.ReadU30Value(input);
             int maxScopeDepth = (int)TypeEncoding.ReadU30Value(input);
             int codeLength = (int)TypeEncoding.ReadU30Value(input);
-            byte[] code = ((byte[])input.ReadBytes(codeLength));
+            byte[] code = input.ReadBytes(codeLength);
             int count = (int)TypeEncoding.ReadU30Value(input);
             if (count < 0) throw new System.ArgumentException(LanguagePrimitives.ErrorStrings.InputMustBeNonNegativeString, "count");
             AbcException[] exceptions;
@@ -142,7 +142,7 @@ namespace Garnevo.Utilities.SwfLibrary.Abc
         {
             while (codeStream.Position < codeStream.Length)
             {
-                yield return (AbcFileInstruction)AbcFileInstruction.ReadFrom(codeReader, constantPool).SetReferences(methods, classes, exceptions);
+                yield return AbcFileInstruction.ReadFrom(codeReader, constantPool).SetReferences(methods, classes, exceptions);
             }
         }
 
