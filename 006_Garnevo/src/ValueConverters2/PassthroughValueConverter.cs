@@ -11,12 +11,12 @@ namespace ValueConverters2
     {
         public object Convert(object a, Type b, object c, CultureInfo d)
         {
-            return (object) null;
+            return null;
         }
 
         public object ConvertBack(object a, Type b, object c, CultureInfo d)
         {
-            return (object) null;
+            return null;
         }
     }
 }

@@ -14,12 +14,12 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker.Converters
     {
         public object Convert(object a, Type b, object c, CultureInfo d)
         {
-            return (object) null;
+            return null;
         }
 
         public object ConvertBack(object a, Type b, object c, CultureInfo d)
         {
-            return (object) null;
+            return null;
         }
     }
 }
