@@ -211,24 +211,22 @@ namespace TemplateSelection
 
         private void LoadTemplateCommand_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs args)
         {
-            System.Windows.Input.CanExecuteRoutedEventArgs routedEventArgs = args as System.Windows.Input.CanExecuteRoutedEventArgs;
-            if (routedEventArgs != null)
+            if (args != null)
             {
                 // The command's enabled state uses CanLoadTemplate only, without the selection
                 // check that LoadCurrentTemplate applies, so an enabled command can still do
                 // nothing when executed.
-                routedEventArgs.CanExecute = CanLoadTemplate;
+                args.CanExecute = CanLoadTemplate;
             }
         }
 
         private void SaveTemplateCommand_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs args)
         {
-            System.Windows.Input.CanExecuteRoutedEventArgs routedEventArgs = args as System.Windows.Input.CanExecuteRoutedEventArgs;
-            if (routedEventArgs != null)
+            if (args != null)
             {
                 // Like load, enablement reads the abstract CanSaveTemplate directly, while
                 // execution goes through CanSaveCurrentTemplate and the cached flag.
-                routedEventArgs.CanExecute = CanSaveTemplate;
+                args.CanExecute = CanSaveTemplate;
             }
         }
         #endregion Commands management
