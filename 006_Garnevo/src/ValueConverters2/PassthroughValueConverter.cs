@@ -9,12 +9,12 @@ namespace ValueConverters2
     /// </summary>
     public class PassthroughValueConverter : IValueConverter
     {
-        public object Convert(object a, Type b, object c, CultureInfo d)
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             return null;
         }
 
-        public object ConvertBack(object a, Type b, object c, CultureInfo d)
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             return null;
         }

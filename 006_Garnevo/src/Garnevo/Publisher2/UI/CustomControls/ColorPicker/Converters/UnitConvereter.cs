@@ -12,12 +12,12 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker.Converters
     /// </summary>
     public class UnitConvereter : IValueConverter
     {
-        public object Convert(object a, Type b, object c, CultureInfo d)
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             return null;
         }
 
-        public object ConvertBack(object a, Type b, object c, CultureInfo d)
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             return null;
         }

@@ -14,19 +14,19 @@ namespace Garnevo.Publisher2.UI.CustomControls.ColorPicker.Converters
     /// </summary>
     class WinFormsColorToWPFColorConverter : IValueConverter
     {
-        public object Convert(object a, Type b, object c, CultureInfo d)
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (!(a is WinFormsColor))
+            if (!(value is WinFormsColor))
                 return null;
-            var color = (WinFormsColor)a;
+            var color = (WinFormsColor)value;
             return Color.FromArgb(color.A, color.R, color.G, color.B);
         }
 
-        public object ConvertBack(object a, Type b, object c, CultureInfo d)
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (!(a is Color))
+            if (!(value is Color))
                 return null;
-            var color = (Color)a;
+            var color = (Color)value;
             return WinFormsColor.FromArgb(color.A, color.R, color.G, color.B);
         }
     }
