@@ -145,9 +145,9 @@ namespace App.Links3
             return result;
         }
 
-        private BookPageHighlighter CreateLink(TextItem a, string url)
+        private BookPageHighlighter CreateLink(TextItem textItem, string url)
         {
-            if (a == null)
+            if (textItem == null)
             {
                 throw new Exception("Text Comonent is undefined");
             }
@@ -155,25 +155,25 @@ namespace App.Links3
             // An item with blank text yields a link with no page, rectangle or url, which
             // MergeLinks later drops for its empty url.
             BookPageHighlighter link;
-            if (a.Value == null || a.Value.Trim() == "")
+            if (textItem.Value == null || textItem.Value.Trim() == "")
             {
                 BookPageHighlighter emptyLink = new BookPageHighlighter();
-                emptyLink.TextItem = a;
+                emptyLink.TextItem = textItem;
                 link = emptyLink;
             }
             else
             {
-                double rotation = a.Rotation == null ? 0.0 : (double)a.Rotation.Value;
+                double rotation = textItem.Rotation == null ? 0.0 : (double)textItem.Rotation.Value;
                 // Quarter-turn rotations ask for the rectangle with the swapped-axes flag; any
                 // other angle, including 180, uses the plain rectangle.
                 Rectangle rectangleFromItem;
                 if (rotation == 90.0 || rotation == 270.0)
                 {
-                    rectangleFromItem = RectangleUtils.GetRectangleFromItem(a, true);
+                    rectangleFromItem = RectangleUtils.GetRectangleFromItem(textItem, true);
                 }
                 else
                 {
-                    rectangleFromItem = RectangleUtils.GetRectangleFromItem(a, false);
+                    rectangleFromItem = RectangleUtils.GetRectangleFromItem(textItem, false);
                 }
                 RectangleF rectangle2 = rectangleFromItem;
                 // Coordinates are rounded to whole units, so a left edge of 10.5 becomes 10
@@ -181,12 +181,12 @@ namespace App.Links3
                 Rectangle rectangle3 = Rectangle.Round(rectangle2);
 
                 BookPageHighlighter positionedLink = new BookPageHighlighter();
-                positionedLink.PageIndex = a.Page;
+                positionedLink.PageIndex = textItem.Page;
                 positionedLink.Left = rectangle3.Left;
                 positionedLink.Top = rectangle3.Top;
                 positionedLink.Right = rectangle3.Right;
                 positionedLink.Bottom = rectangle3.Bottom;
-                positionedLink.TextItem = a;
+                positionedLink.TextItem = textItem;
                 positionedLink.Url = url;
                 link = positionedLink;
             }
@@ -223,7 +223,7 @@ namespace App.Links3
             return value < 64.0 ? PageGeometry2.Low : value < 128.0 ? PageGeometry2.Medium : PageGeometry2.High;
         }
 
-        private RectangleF ScaleRectangle(RectangleF a, PageGeometry2 quality)
+        private RectangleF ScaleRectangle(RectangleF rectangle, PageGeometry2 quality)
         {
             float num;
             if (quality == PageGeometry2.Low)
@@ -248,12 +248,12 @@ namespace App.Links3
                 // The rectangle is divided by the factor: Low doubles every coordinate, High
                 // halves it, Medium returns it unchanged.
                 float num3 = (float)(1.0 / num2);
-                RectangleF rectangleF = new RectangleF(a.X * num3, a.Y * num3, a.Width * num3, a.Height * num3);
+                RectangleF rectangleF = new RectangleF(rectangle.X * num3, rectangle.Y * num3, rectangle.Width * num3, rectangle.Height * num3);
                 result = rectangleF;
             }
             else
             {
-                result = a;
+                result = rectangle;
             }
             return result;
         }
