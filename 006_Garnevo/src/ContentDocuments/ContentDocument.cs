@@ -16,11 +16,11 @@ namespace ContentDocuments
         /// Becomes false after Save and true after an attached item reports a property change;
         /// GetIsDirty returns this flag directly.
         /// </summary>
-        bool _written;
+        bool _isDirty;
 
-        public bool GetIsDirty() { return _written; }
+        public bool GetIsDirty() { return _isDirty; }
 
-        private void SetIsDirty(bool value) { _written = value; }
+        private void SetIsDirty(bool value) { _isDirty = value; }
 
         public IEnumerable<Items2.SchemaElement> Items
         {
