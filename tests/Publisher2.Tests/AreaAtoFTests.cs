@@ -172,6 +172,8 @@ namespace Publisher2.Tests
             target.Remove(4);
             sync.ReceiveWeakEvent(null, target, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, 4, 0));
             Assert.Equal(new object[] { 1, 3, 5 }, source.ToArray());
+            sync.ReceiveWeakEvent(null, source, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, (object)1, (object)1, 0));
+            Assert.Equal(new object[] { 6, 10, 2 }, target.ToArray());
             source.Clear();
             source.Add(7);
             sync.ReceiveWeakEvent(null, source, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
@@ -197,6 +199,11 @@ namespace Publisher2.Tests
             var target = new Configuration.NumericProperties.DoubleProperty("Scale");
             target.ImportValue(source.ExportValue());
             Assert.Equal(2.5, target.Value);
+
+            var links = new PropertyModel.EnumerableProperty<string>("Links") { Value = new[] { "a", "b" } };
+            var linksCopy = new PropertyModel.EnumerableProperty<string>("Links");
+            linksCopy.ImportValue(links.ExportValue());
+            Assert.Equal(new[] { "a", "b" }, linksCopy.Value);
         }
 
         // Without a partner edition the QR code links to the first partner's cooperation page;

@@ -18,6 +18,7 @@ namespace Publisher2.Tests
             BookPage first = Page(1), second = Page(2);
             var jump = new GoToAction(first.ID);
             var actions = new ActionsInfo { PageJump = jump };
+            Assert.True(jump.MatchesBook(new[] { second, first }));
 
             Assert.False(actions.CanApplyTo(new[] { second, first }));
             Assert.Same(jump, actions.PageJump);

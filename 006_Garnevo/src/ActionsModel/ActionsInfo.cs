@@ -68,7 +68,7 @@ namespace ActionsModel
 
             // PageJump is dropped when its target page is not among the given pages.
             if (PageJump != null)
-                if (PageJump.MatchesBook(pages))
+                if (!PageJump.MatchesBook(pages))
                     PageJump = null;
 
             if (BlankAction != null)

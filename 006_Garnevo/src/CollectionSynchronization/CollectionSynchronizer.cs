@@ -329,14 +329,6 @@ namespace CollectionSynchronization
 
                 case NotifyCollectionChangedAction.Replace:
 
-                    foreach (object item in args.NewItems)
-                    {
-                        var itemUnconverted = converter(item);
-                        if (!collection.Contains(itemUnconverted))
-                        {
-                            collection.Add(item);
-                        }
-                    }
                     foreach (object item in args.OldItems)
                     {
                         var itemUnconverted = converter(item);
@@ -346,6 +338,14 @@ namespace CollectionSynchronization
                             collection.Remove(item);
                         }
 
+                    }
+                    foreach (object item in args.NewItems)
+                    {
+                        var itemUnconverted = converter(item);
+                        if (!collection.Contains(itemUnconverted))
+                        {
+                            collection.Add(item);
+                        }
                     }
                     break;
 
@@ -396,18 +396,10 @@ namespace CollectionSynchronization
                     }
                     break;
 
-                // Replace is mirrored by value, not by index: new items are appended and old ones
-                // removed, so item order is not kept.
+                // Replace is mirrored by value, not by index: old items are removed and new ones
+                // appended, so item order is not kept.
                 case NotifyCollectionChangedAction.Replace:
 
-                    foreach (object item in args.NewItems)
-                    {
-                        var itemUnconverted = converter(item);
-                        if (!collection.Contains(itemUnconverted))
-                        {
-                            collection.Add(itemUnconverted);
-                        }
-                    }
                     foreach (object item in args.OldItems)
                     {
                         var itemUnconverted = converter(item);
@@ -417,6 +409,14 @@ namespace CollectionSynchronization
                             collection.Remove(itemUnconverted);
                         }
 
+                    }
+                    foreach (object item in args.NewItems)
+                    {
+                        var itemUnconverted = converter(item);
+                        if (!collection.Contains(itemUnconverted))
+                        {
+                            collection.Add(itemUnconverted);
+                        }
                     }
                     break;
 

@@ -79,13 +79,13 @@ namespace FolderBrowser
                 {
                     if (IsEditing)
                     {
-                        // Entering edit mode first copies the current relative path into Title,
-                        // then rebuilds the path from that title.
-                        Title = _relativePath;
-                        // Under a folder parent the title is appended to the existing path; at the
+                        // Entering edit mode first copies the folder's name, the last part of its
+                        // relative path, into Title, then rebuilds the path from that title.
+                        Title = _relativePath?.Substring(_relativePath.LastIndexOf('/') + 1);
+                        // Under a folder parent the title is appended to the parent's path; at the
                         // root the title alone becomes the path.
-                        if (this.Parent is FolderBrowserViewModel)
-                            _relativePath = PathManipulation.BuildPath(_relativePath, Title);
+                        if (this.Parent is FolderBrowserViewModel parentFolder)
+                            _relativePath = PathManipulation.BuildPath(parentFolder._relativePath, Title);
                         else
                             _relativePath = Title;
                     }

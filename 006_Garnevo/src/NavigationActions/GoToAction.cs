@@ -38,9 +38,8 @@ namespace NavigationActions
 
         public bool MatchesBook(IEnumerable<BookPage> bookPages)
         {
-            // True when the destination page is absent from the given pages, so the caller treats
-            // it as a dangling jump.
-            return _pageID.FindBookPageOrDefault(bookPages) == null;
+            // True when the destination page is among the given pages.
+            return _pageID.FindBookPageOrDefault(bookPages) != null;
         }
 
         [System.Obsolete("This constructor is for serialization purposes only.", true)]

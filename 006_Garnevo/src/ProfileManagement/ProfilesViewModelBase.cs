@@ -202,10 +202,12 @@ namespace ProfileManagement
                 profile.Selected = this.GetProfiles().Any(x => x.Selected && x != profile);
                 var profiles = this.GetProfiles().ToList();
                 profiles.Remove(profile);
-                // From here the view model's own list replaces the source profiles. GetProfiles is
-                // not changed, so later calls to SelectProfile or GetProfileCollection still read
-                // the source set, which includes the deleted profile.
+                // From here the view model's own list replaces the source profiles, and the shown
+                // items lose the deleted profile. GetProfiles is not changed, so later calls to
+                // SelectProfile or GetProfileCollection still read the source set, which includes
+                // the deleted profile.
                 this._profiles = profiles;
+                this.Items.Remove(profile);
 
                 // select first item again
                 if (!this._profiles.Any(x => x.Selected))
@@ -213,7 +215,7 @@ namespace ProfileManagement
                     var firstProfile = this._profiles.FirstOrDefault();
                     if (firstProfile != null)
                     {
-                        firstProfile.Selected = true;
+                        this.SelectProfile(firstProfile);
                     }
                 }
             }

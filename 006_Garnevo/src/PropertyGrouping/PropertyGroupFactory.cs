@@ -118,7 +118,7 @@ namespace PropertyGrouping
             // Null entries are dropped up front and appear in neither the groups nor the
             // leftovers.
             List<LocalizableItem> remaining = properties.Where(p => p != null).ToList();
-            Dictionary<LocalizableItem, IEnumerable<LocalizableItem>> groups = new Dictionary<LocalizableItem, IEnumerable<LocalizableItem>>();
+            Dictionary<IEnumerable<LocalizableItem>, LocalizableItem> groups = new Dictionary<IEnumerable<LocalizableItem>, LocalizableItem>();
 
             // Groups are tried in the given order, and a property is taken by the first group that
             // contains it, so earlier groups win.
@@ -139,15 +139,18 @@ namespace PropertyGrouping
                 foreach (LocalizableItem member in groupMembers)
                     remaining.Remove(member);
 
-                // The first member becomes the key, so two groups can never collide: their members
-                // are disjoint.
-                groups.Add(groupMembers[0], groupMembers);
+                // The group info builds the group item from its members; the ones it did not take
+                // go back to the leftovers. Keys are fresh lists, so two groups never collide.
+                IEnumerable<LocalizableItem> excludedProps;
+                LocalizableItem groupItem = groupInfo.Create(groupMembers, out excludedProps);
+                remaining.AddRange(excludedProps);
+                groups.Add(groupMembers.Except(excludedProps).ToList(), groupItem);
             }
 
             // Leftovers come back as one single list, even when it is empty.
             allProperties = new List<IEnumerable<LocalizableItem>> { remaining };
 
-            return groups.Select(p => new Tuple<IEnumerable<LocalizableItem>, LocalizableItem>(p.Value, p.Key));
+            return groups.Select(p => new Tuple<IEnumerable<LocalizableItem>, LocalizableItem>(p.Key, p.Value));
         }
     }
 }

@@ -67,16 +67,16 @@ namespace PropertyModel
 
         public override Filters.PropertyBase ExportValue()
         {
-            return this.ExportedValue;
+            return this.ExportedValue ?? new Filters.PropertyBase(this.Name, this.Value, this.ValueType);
         }
 
         /// <summary>
-        /// The imported object goes through the same cast, so an export object that is not a
-        /// sequence of TELEMENT clears the value.
+        /// The exported object's value goes through the same cast, so one that is not a sequence
+        /// of TELEMENT clears the value.
         /// </summary>
         public override void ImportValue(Filters.PropertyBase value)
         {
-            this.SetValue(value);
+            this.SetValue(value.Value);
         }
 
         protected virtual bool setValueCore(object value)

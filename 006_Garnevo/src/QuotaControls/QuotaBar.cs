@@ -57,13 +57,13 @@ namespace QuotaControls
 
             // The three numeric value registrations share OnPropertyChanged, so that one callback
             // receives changes to any of them. Each starts at 0.0.
-            QuotaValueProperty = DependencyProperty.Register("ProposedQuotaUsageValue", typeof(double),
+            ProposedQuotaUsageValueProperty = DependencyProperty.Register("ProposedQuotaUsageValue", typeof(double),
                 typeof(QuotaBar), new UIPropertyMetadata(0.0, OnPropertyChanged, null));
 
-            ProposedQuotaUsageColorProperty = DependencyProperty.Register("AvailableQuotaColor", typeof(System.Windows.Media.Brush),
+            AvailableQuotaColorProperty = DependencyProperty.Register("AvailableQuotaColor", typeof(System.Windows.Media.Brush),
                 typeof(QuotaBar), new UIPropertyMetadata(new SolidColorBrush(Color.FromArgb(255, 222, 233, 255))));
 
-            AvailableQuotaColorProperty = DependencyProperty.Register("ExceededQuotaColor", typeof(System.Windows.Media.Brush),
+            ExceededQuotaColorProperty = DependencyProperty.Register("ExceededQuotaColor", typeof(System.Windows.Media.Brush),
               typeof(QuotaBar), new UIPropertyMetadata(new SolidColorBrush(Color.FromArgb(70, 200, 100, 0))));
 
             UsedQuotaValueProperty = DependencyProperty.Register("UsedQuotaValue", typeof(double),
@@ -74,7 +74,7 @@ namespace QuotaControls
             TitleProperty = DependencyProperty.Register("Title", typeof(string),
                 typeof(QuotaBar), new UIPropertyMetadata(string.Empty));
 
-            ExceededQuotaColorProperty = DependencyProperty.Register("ProposedQuotaUsageColor", typeof(System.Windows.Media.Brush),
+            ProposedQuotaUsageColorProperty = DependencyProperty.Register("ProposedQuotaUsageColor", typeof(System.Windows.Media.Brush),
               typeof(QuotaBar), new UIPropertyMetadata(new SolidColorBrush(Color.FromRgb(164, 196, 255))));
 
             // Both flags start false and have no change callback, so setting them runs no code in
@@ -92,7 +92,7 @@ namespace QuotaControls
             IsQuotaEndingProperty = DependencyProperty.Register("IsQuotaEnding", typeof(bool),
               typeof(QuotaBar), new UIPropertyMetadata(false));
 
-            ProposedQuotaUsageValueProperty = DependencyProperty.Register("QuotaValue", typeof(double),
+            QuotaValueProperty = DependencyProperty.Register("QuotaValue", typeof(double),
                 typeof(QuotaBar), new UIPropertyMetadata(0.0, OnPropertyChanged, null));
             // Without this override WPF would keep using the base Control style key, and a theme
             // style targeting QuotaBar would never be found.

@@ -112,6 +112,18 @@ namespace ___codefort
                 this._keys = new List<object>();
                 this._keys.AddRange(criterionKeys);
             }
+
+            // Criteria with equal key values share one entry of the criteria dictionary.
+            public override bool Equals(object obj)
+            {
+                var other = obj as CriterionKey;
+                return other != null && this._keys.SequenceEqual(other._keys);
+            }
+
+            public override int GetHashCode()
+            {
+                return this._keys.Aggregate(17, (hash, key) => hash * 31 + (key == null ? 0 : key.GetHashCode()));
+            }
         }
     }
 

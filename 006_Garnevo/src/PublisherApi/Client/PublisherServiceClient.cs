@@ -374,11 +374,11 @@ namespace PublisherApi.Client
                     return method();
                 throw new InvalidOperationException();
             }
-            catch
+            catch when (null == authToken)
             {
-                // On any exception, including a missing token, the call is made a second time just
-                // to read its Error; a call that throws here again escapes this handler. A session
-                // error then triggers a third call.
+                // Only a missing token leads here, so the call is made once to read its Error; an
+                // exception from a call that was made escapes without the call being repeated. A
+                // session error then triggers one more call.
                 ErrorInfo[] errorStack = { method().Error };
                 // Only KnownError.SessionIsNotAuthorized leads to a retry; any other error, or
                 // none, rethrows the first exception.

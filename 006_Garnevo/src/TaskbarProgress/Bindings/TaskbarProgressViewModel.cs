@@ -32,7 +32,7 @@ namespace TaskbarProgress.Bindings
     public double ProgressValue
     {
       get { return m_ProgressValue; }
-      set { m_ProgressValue = value; }
+      set { m_ProgressValue = value; OnPropertyChanged(ProgressValueChangedArgs); }
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ namespace TaskbarProgress.Bindings
     public TaskbarItemProgressState ProgressState
     {
       get { return m_ProgressState; }
-      set { m_ProgressState = value; }
+      set { m_ProgressState = value; OnPropertyChanged(ProgressStateChangedArgs); }
     }
 
     public void Notify (double progress, object uniqueId)

@@ -39,8 +39,8 @@ namespace Garnevo.Publisher2.UI.Converters
 			    isValueNull = !isValueNull;
 
 		    return isValueNull
-		        ? Visibility.Visible
-		        : NullVisibility; 
+		        ? NullVisibility
+		        : Visibility.Visible; 
 		}
 
 		public object ConvertBack(object value,

@@ -15,7 +15,7 @@ namespace Garnevo.Publisher2.UI.CustomControls
         protected override void CommitEdit(BindingExpression bindingExpression)
         {
             if(Text == null) return;
-            if (!bindingExpression.HasError) return;
+            if (bindingExpression.HasError) return;
             base.CommitEdit(bindingExpression);
         }        
     }    

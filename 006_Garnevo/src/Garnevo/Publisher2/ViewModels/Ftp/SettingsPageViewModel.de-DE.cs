@@ -471,10 +471,10 @@ namespace Garnevo.Publisher2.ViewModels.Ftp
         {            
             base.OnActivated(enableInputControls);
             if (SelectedFtp == null) return;
-            int previousIndex = AvailableHosts.IndexOf(SelectedFtp);
+            string previousHost = SelectedFtp.Host;
             string previousInitialFolder = mInitialFolder;
             RefreshAvailableHosts();
-            SelectedFtp = AvailableHosts[previousIndex];
+            SelectedFtp = AvailableHosts.FirstOrDefault(site => site.Host == previousHost);
             InitialFolder = previousInitialFolder;
         }
         

@@ -50,7 +50,7 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.UndoRedo
         }
 
         /// <summary>
-        /// The item always leaves the source page first. It is added to the target page and
+        /// The item always leaves the source page first and joins the target page; it is
         /// repositioned only when the converted positions differ.
         /// </summary>
         public void Commit()
@@ -58,8 +58,8 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.UndoRedo
             var origPos = m_from.convertPointFromDataOrigin(m_origPosOData);
             var newPos = m_to.convertPointFromDataOrigin(m_origPosNData);
             m_from.RemoveItem(m_item);
+            m_to.AddItem(m_item);
             if (origPos != newPos) {
-                m_to.AddItem(m_item);
                 m_item.Position = newPos;
             }
         }
@@ -73,11 +73,7 @@ namespace Garnevo.Publisher2.ViewModels.ContentEditor.UndoRedo
             var origPos = m_from.convertPointFromDataOrigin(m_origPosOData);
             var newPos = m_to.convertPointFromDataOrigin(m_origPosNData);
 
-            // Same test as Commit, so the target page is only touched when Commit added the item
-            // there.
-            if (origPos != newPos) {
-                m_to.RemoveItem(m_item);
-            }
+            m_to.RemoveItem(m_item);
 
             m_from.AddItem(m_item);
             // Set after re-adding, mirroring Commit, which positions the item after adding it.

@@ -179,8 +179,8 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
         {
             get
             {
-                return !(!IsDomainFiltered && string.IsNullOrEmpty(DomainName))
-                    || !CollectionHelper.IsNullOrEmpty(Domains);
+                return IsDomainFiltered && (string.IsNullOrEmpty(DomainName)
+                    || CollectionHelper.IsNullOrEmpty(Domains));
             }
         }
 

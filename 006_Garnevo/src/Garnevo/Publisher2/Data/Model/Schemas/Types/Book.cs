@@ -134,7 +134,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
 
         public bool HasInvalidDomains
         {
-            get { return IsDomainRestricted || !String.IsNullOrEmpty(PrimaryDomain) || !Domains.Any(); }
+            get { return IsDomainRestricted && (String.IsNullOrEmpty(PrimaryDomain) || !Domains.Any()); }
         }
 
         public bool IsDomainRestricted
