@@ -331,5 +331,18 @@ namespace Publisher2.Tests
             Assert.Equal(new[] { "commit a", "commit b", "revert b", "revert a" }, log);
             Assert.Equal(2, command.Commands.Count());
         }
+
+        // The content editor's history: peeking at the next redo step leaves it to be redone.
+        [Fact]
+        public void CommandHistory_PeekLeavesTheRedoStepToBeRedone()
+        {
+            var history = new UndoSupport.CommandHistory();
+            var step = new UndoRedoNullCommand();
+            history.PushCommand(step);
+            history.PopUndo();
+
+            Assert.Same(step, history.Peek());
+            Assert.Same(step, history.PopRedo());
+        }
     }
 }

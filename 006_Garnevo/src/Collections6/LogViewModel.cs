@@ -7,6 +7,7 @@ namespace Collections6
     using System.Windows;
     using System.Windows.Input;
 	using System.Collections.ObjectModel;
+	using RequestLogEvents;
 
 	class LogViewModel : MainWindow2
 	{
@@ -15,10 +16,13 @@ namespace Collections6
 		public ICommand CopyLogCommand { get; set; }
 		public ICommand ClearLogCommand { get; set; }
 
+		// The log follower, kept so that closing can unhook it from the program-wide log.
+		private readonly System.EventHandler<RequestLogEventArgs> logItemAdded;
+
 		public LogViewModel()
 		{
 			this.LogItems = new ObservableCollection<LogEntry2>();
-			ChildLogFactory.LogItemAdded += (a, args) =>
+			ChildLogFactory.LogItemAdded += logItemAdded = (a, args) =>
 			{
 				// The event may be raised off the UI thread, and an ObservableCollection bound to
 				// a view must be changed on the thread that owns it.
@@ -57,6 +61,7 @@ namespace Collections6
 
 		protected override void prepareForClosing(DialogWindowBase.ClosingDecision closingReason)
 		{
+			ChildLogFactory.LogItemAdded -= logItemAdded;
 		}
 
 		private void copyLogToClipboard()

@@ -114,14 +114,13 @@ namespace ColorPickerDialog
 
         public bool UseAlphaChannel
         {
-            // UseAlphaChannel and UseFilter are always opposites, both derived from the last
-            // channel chosen.
-            get { return LastSelectedColorComponent == ColorComponent.Alpha; }
+            // UseAlphaChannel and UseFilter are the configuration's own alpha and filter flags.
+            get { return configuration.UseAlpha; }
         }
 
         public bool UseFilter
         {
-            get { return LastSelectedColorComponent != ColorComponent.Alpha; }
+            get { return configuration.UseFilter; }
         }
 
         public Color ReadPickedColor()

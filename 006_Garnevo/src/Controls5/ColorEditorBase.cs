@@ -164,16 +164,17 @@ namespace Controls5
             }
             set
             {
-                // Setting null throws here, because the cast to int needs a value; the stored
-                // value is a whole number, e.g. 12 becomes 12.0.
-                SetValue((double)(int)value, (x) => x.X, (i, a) => i.X = a);
+                // Setting null (a cleared field) leaves the items as they are; the stored value is
+                // a whole number, e.g. 12 becomes 12.0.
+                if (value != null)
+                    SetValue((double)(int)value, (x) => x.X, (i, a) => i.X = a);
             }
         }
 
         public Int32? Y
         {
             get { return GetNullableValue((i) => (int)(i.Y)); }
-            set { SetValue((double)(int)value, (x) => x.Y, (i, a) => i.Y = a); }
+            set { if (value != null) SetValue((double)(int)value, (x) => x.Y, (i, a) => i.Y = a); }
         }
 
         public Int32? Width
@@ -185,7 +186,8 @@ namespace Controls5
             set
             {
                 // No check against MinWidth is made here, so any whole number is passed on.
-                SetValue((double)(int)value, (x) => x.Width, (i, a) => i.Width = a);
+                if (value != null)
+                    SetValue((double)(int)value, (x) => x.Width, (i, a) => i.Width = a);
             }
         }
 
@@ -197,7 +199,8 @@ namespace Controls5
             }
             set
             {
-                SetValue((double)(int)value, (x) => x.Height, (i, a) => i.Height = a);
+                if (value != null)
+                    SetValue((double)(int)value, (x) => x.Height, (i, a) => i.Height = a);
             }
         }
 

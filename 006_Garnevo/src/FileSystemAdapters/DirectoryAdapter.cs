@@ -85,19 +85,19 @@ namespace FileSystemAdapters
 
 		public override string[] GetDirectories(string path)
 		{
-			// Only names are returned, not full paths. Example: listing "C:\\a" containing
-			// "C:\\a\\b" yields "b".
-			return this.createDirectoryInfo(path).GetDirectories().Select<IDirectoryInfo, string>(d => d.Name).ToArray<string>();
+			// Full paths are returned, as Directory does. Example: listing "C:\\a" containing
+			// "C:\\a\\b" yields "C:\\a\\b".
+			return this.createDirectoryInfo(path).GetDirectories().Select<IDirectoryInfo, string>(d => d.FullName).ToArray<string>();
 		}
 
 		public override string[] GetDirectories(string path, string searchPattern)
 		{
-			return this.createDirectoryInfo(path).GetDirectories(searchPattern).Select<IDirectoryInfo, string>(d => d.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetDirectories(searchPattern).Select<IDirectoryInfo, string>(d => d.FullName).ToArray<string>();
 		}
 
 		public override string[] GetDirectories(string path, string searchPattern, SearchOption searchOption)
 		{
-			return this.createDirectoryInfo(path).GetDirectories(searchPattern, searchOption).Select<IDirectoryInfo, string>(d => d.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetDirectories(searchPattern, searchOption).Select<IDirectoryInfo, string>(d => d.FullName).ToArray<string>();
 		}
 
 		public override string GetDirectoryRoot(string path)
@@ -109,30 +109,30 @@ namespace FileSystemAdapters
 
 		public override string[] GetFiles(string path)
 		{
-			// As with directories, file entries are reduced to bare names.
-			return this.createDirectoryInfo(path).GetFiles().Select<IFileInfo, string>(f => f.Name).ToArray<string>();
+			// As with directories, file entries are given as full paths.
+			return this.createDirectoryInfo(path).GetFiles().Select<IFileInfo, string>(f => f.FullName).ToArray<string>();
 		}
 
 		public override string[] GetFiles(string path, string searchPattern)
 		{
-			return this.createDirectoryInfo(path).GetFiles(searchPattern).Select<IFileInfo, string>(f => f.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFiles(searchPattern).Select<IFileInfo, string>(f => f.FullName).ToArray<string>();
 		}
 
 		public override string[] GetFiles(string path, string searchPattern, SearchOption searchOption)
 		{
-			return this.createDirectoryInfo(path).GetFiles(searchPattern, searchOption).Select<IFileInfo, string>(f => f.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFiles(searchPattern, searchOption).Select<IFileInfo, string>(f => f.FullName).ToArray<string>();
 		}
 
 		public override string[] GetFileSystemEntries(string path)
 		{
-			// Files and directories are merged into one array of bare names, with no marker
+			// Files and directories are merged into one array of full paths, with no marker
 			// telling them apart.
-			return this.createDirectoryInfo(path).GetFileSystemInfos().Select<IFileSystemInfo, string>(e => e.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFileSystemInfos().Select<IFileSystemInfo, string>(e => e.FullName).ToArray<string>();
 		}
 
 		public override string[] GetFileSystemEntries(string path, string searchPattern)
 		{
-			return this.createDirectoryInfo(path).GetFileSystemInfos(searchPattern).Select<IFileSystemInfo, string>(e => e.Name).ToArray<string>();
+			return this.createDirectoryInfo(path).GetFileSystemInfos(searchPattern).Select<IFileSystemInfo, string>(e => e.FullName).ToArray<string>();
 		}
 
 		public override DateTime GetLastAccessTime(string path)

@@ -23,6 +23,9 @@ namespace FolderBrowser
 
         // The folder's path below the server root; the tree lists its folders.
         private string _relativePath;
+
+        // The edit and selection follower, kept so that a later state change replaces it.
+        private PropertyChangedEventHandler stateFollower;
         #endregion
 
         public FolderBrowserViewModel(TreeNodeViewModel parent, IFileSystem2 fileSystem) : base(parent, false)
@@ -69,11 +72,13 @@ namespace FolderBrowser
             #region PropertyChanged
             foreach (var item in Children)
             {
-                TreeViewItems.Add(item);
+                if (!TreeViewItems.Contains(item))
+                    TreeViewItems.Add(item);
             }
-            // Subscribes on every call, so each state change adds another handler and the reaction
-            // to a single property change repeats.
-            this.PropertyChanged += (s, e) =>
+            // Each call replaces the previous handler, so a property change gets one reaction
+            // however often the state changes.
+            this.PropertyChanged -= stateFollower;
+            this.PropertyChanged += stateFollower = (s, e) =>
             {
                 if (e.PropertyName == nameof(IsEditing))
                 {

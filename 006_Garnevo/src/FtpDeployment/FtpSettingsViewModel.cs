@@ -373,14 +373,15 @@ namespace FtpDeployment
                 return this.selectedFtp;
             }
 
-            // Changing the server raises change notification only for SelectedFtp; the per-field
-            // properties such as Host and Port raise no notification of their own when the server
-            // changes.
+            // Changing the server raises change notification for SelectedFtp and for each
+            // per-field property read from it, such as Host and Port.
             set
             {
                 if (this.selectedFtp == value) return;
                 this.selectedFtp = value;
                 this.OnPropertyChanged(SelectedFtpChangedArgs);
+                foreach (var args in new[] { HostChangedArgs, PortChangedArgs, DefaultFtpFolderChangedArgs, DefaultHttpPathChangedArgs, PassiveModeChangedArgs, UsernameChangedArgs, PasswordChangedArgs, RememberSettingsChangedArgs, CreateMobileVersionChangedArgs, CreateSeoVersionChangedArgs })
+                    this.OnPropertyChanged(args);
             }
         }
 

@@ -65,14 +65,13 @@ namespace HostBases
 
             set
             {
-                // The event is raised only on a real change, and before the field is stored, so
-                // handlers still read the previous IsSelected value.
+                // The event is raised only on a real change, and after the field is stored, so
+                // handlers read the new IsSelected value.
                 if (isSelected != value)
                 {
+                    isSelected = value;
                     StateChanged?.Invoke(this, EventArgs.Empty);
                 }
-
-                isSelected = value;
             }
         }
 

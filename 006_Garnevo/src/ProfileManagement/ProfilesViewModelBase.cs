@@ -196,10 +196,9 @@ namespace ProfileManagement
             // ImportProfileBase, does nothing.
             if (profile != null)
             {
-                // Before removal, the deleted profile's Selected flag becomes true only when some
-                // other profile is already selected, so deleting the sole selected profile clears
-                // its flag.
-                profile.Selected = this.GetProfiles().Any(x => x.Selected && x != profile);
+                // Before removal, the deleted profile's Selected flag is cleared, so it is never
+                // counted as selected next to the profile that stays selected.
+                profile.Selected = false;
                 var profiles = this.GetProfiles().ToList();
                 profiles.Remove(profile);
                 // From here the view model's own list replaces the source profiles, and the shown

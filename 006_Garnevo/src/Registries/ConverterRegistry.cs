@@ -32,7 +32,8 @@ namespace Registries
         }
 
         /// <summary>
-        /// All three checks report only whether an item with this exact key text is registered.
+        /// The checks report only whether an item with this exact key text is registered;
+        /// IsBlocked is true when it is not.
         /// </summary>
         public bool CanAccess(String key)
         {
@@ -41,7 +42,7 @@ namespace Registries
 
         public bool IsBlocked(string key)
         {
-            return items.ContainsKey(key);
+            return !items.ContainsKey(key);
         }
 
         public bool HasPermission(string key)

@@ -143,9 +143,9 @@ namespace UndoSupport
 		}
 		public ITransaction Peek()
 		{
-			// This removes the top redo step, unlike Stack.Peek.
+			// This leaves the top redo step in place, as Stack.Peek does.
 			if (RedoStack.Count==0) return null;
-			return RedoStack.Pop();
+			return RedoStack.Peek();
 		}
 		public IEnumerable<SchemaElement> GetUndoHistory()
 		{

@@ -379,14 +379,14 @@ namespace BookEditor.Pages
                 }
             }
 
-            // SelectedPages is assigned before Pages is replaced, so the selection is matched back
-            // to view models in the old collection by reference on Data.
-            SelectedPages = beforePage.Skip(newHeadIndex).Take(movedIndices.Count()).Select(vm => pagesColl.First(v => ReferenceEquals(v.Data, vm.Data))).ToList();
-
             // Pages is replaced with a new collection rather than edited in place, so bindings see
             // one change for the whole move.
             Pages = new ObservableCollection<PageThumbnailViewModel>(beforePage);
             onPropertyChanged(PagesChangedArgs);
+
+            // SelectedPages is assigned after Pages is replaced, so the moved block, which starts at
+            // the shifted head, is matched to view models in the new collection by reference on Data.
+            SelectedPages = beforePage.Skip(virtualHeadIndex).Take(movedIndices.Count()).Select(vm => Pages.First(v => ReferenceEquals(v.Data, vm.Data))).ToList();
 
             onPropertyChanged(EventArgsExtend.fromLambda(() => SelectedPages));
             onPropertyChanged(EventArgsExtend.fromLambda(() => SelectedPage));

@@ -173,10 +173,10 @@ namespace ErrorReporting.Dialogs
 
         private FlowDocument CreateDocument()
         {
-            // This sets the backing field directly. Neither this path nor the Document setter
-            // raises a change notification, so a binding that read Document earlier is not
-            // refreshed.
+            // This sets the backing field directly and announces it, so a binding that read
+            // Document before the save called back is refreshed.
             this._document = _errorProcessor.CreateDocument();
+            this.OnPropertyChanged("Document");
             // The document is ready: the progress goes and the report can be sent.
             SetReportSession(ReportSubmission.Hidden);
             return Document;

@@ -75,10 +75,10 @@ namespace Sync.Comparison
                             ? 0
                             : new FileInfo(args.DestinationFileInfo.FullName).Length;
 
-                        // A size mismatch is raised as IOException and caught below, so it is only
-                        // logged and the change still counts as applied.
+                        // A size mismatch is raised as InvalidDataException, which the catch below
+                        // (for a size that can't be looked up) lets through, so the change fails.
                         if (localSize != finalTransferedSize)
-                            throw new IOException("Size problem");
+                            throw new InvalidDataException("Size problem");
 
                         args.DestinationFileInfo?.Refresh();
                     }

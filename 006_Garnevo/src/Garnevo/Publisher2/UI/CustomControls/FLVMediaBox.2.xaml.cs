@@ -123,6 +123,8 @@ namespace Garnevo.Publisher2.UI.CustomControls
                 System.Windows.Int32Rect.Empty,
                 sizeOptions
             );
+            global::Helpers.NativeMethods.DeleteObject(hBitmap);
+            img_.Dispose();
             toSet.Cleanup();
             this.Screenshot = toSet;
         }

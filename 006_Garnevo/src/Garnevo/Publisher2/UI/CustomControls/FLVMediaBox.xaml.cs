@@ -42,6 +42,8 @@ namespace Garnevo.Publisher2.UI.CustomControls
                 IntPtr.Zero,
                 Int32Rect.Empty,
                 bitmapSizeOptions);
+            global::Helpers.NativeMethods.DeleteObject(hBitmap);
+            snapshot.Dispose();
 
             EnumeratorDisposer.adzq(source, EnumeratorDisposer.adwu);
 
