@@ -129,6 +129,10 @@ namespace Publisher2.Tests
             Assert.True(new System.Windows.Point(-5, 5).IsSegmentInRect(new System.Windows.Point(15, 5), new System.Windows.Rect(0, 0, 10, 10)));
             Assert.Equal(new System.Windows.Point(0, 10), rect.BottomLeft);
             Assert.False(rect.Intersects(new RectCorners(new System.Windows.Rect(5, -2, 2, 1))));
+
+            // A point is inside the quad given by three consecutive corners, and one beside it is not.
+            Assert.True(new System.Windows.Point(5, 5).IsInsideQuad(new System.Windows.Point(0, 0), new System.Windows.Point(10, 0), new System.Windows.Point(10, 10)));
+            Assert.False(new System.Windows.Point(15, 5).IsInsideQuad(new System.Windows.Point(0, 0), new System.Windows.Point(10, 0), new System.Windows.Point(10, 10)));
         }
 
         [Fact]

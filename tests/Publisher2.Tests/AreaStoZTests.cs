@@ -43,7 +43,7 @@ namespace Publisher2.Tests
 
             // Tag code 9 and length 3 in one little-endian 16-bit word: (9 << 6) | 3 = 0x0243.
             Assert.Equal(new byte[] { 0x43, 0x02, 1, 2, 3 }, Write(tag));
-            Assert.Equal(5, tag.GetTagType());
+            Assert.Equal(9, tag.GetTagType());
         }
 
         [Fact]
@@ -55,7 +55,7 @@ namespace Publisher2.Tests
 
             Assert.Equal(new byte[] { 0x7F, 0x02, 100, 0, 0, 0 }, written.Take(6));
             Assert.Equal(106, written.Length);
-            Assert.Equal(106, tag.GetTagType());
+            Assert.Equal(9, tag.GetTagType());
         }
 
         [Fact]

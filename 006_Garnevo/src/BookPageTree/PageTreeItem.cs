@@ -178,8 +178,8 @@ namespace BookPageTree
 
         public bool IsBroken
         {
-            // Always reports true for every node.
-            get { return true; }
+            // Read from the entry, as Title is.
+            get { return TocItem.IsBroken; }
         }
 
         public bool IsPossibleDropTarget

@@ -115,19 +115,19 @@ namespace FtpDeployment
         /// <value>The host.</value>
         public string Host
         {
-            // Every editable property reads and writes straight through to SelectedFtp, so none of
-            // them may be touched while SelectedFtp is null, as happens after Refresh finds no
-            // hosts.
+            // Every editable property reads and writes straight through to SelectedFtp. While
+            // SelectedFtp is null, as happens after Refresh finds no hosts, they read as empty and
+            // ignore writes.
             get
             {
-                return this.SelectedFtp.Host;
+                return this.SelectedFtp?.Host;
             }
 
             set
             {
                 // The equality check skips both the write and the change notification when the
                 // value is the same, which avoids redundant binding updates.
-                if (this.SelectedFtp.Host == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.Host == value) return;
                 this.SelectedFtp.Host = value;
                 this.OnPropertyChanged(HostChangedArgs);
             }
@@ -141,12 +141,12 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.Port;
+                return this.SelectedFtp?.Port;
             }
 
             set
             {
-                if (this.SelectedFtp.Port == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.Port == value) return;
                 this.SelectedFtp.Port = value;
                 this.OnPropertyChanged(PortChangedArgs);
             }
@@ -160,7 +160,7 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.DefaultFtpFolder;
+                return this.SelectedFtp?.DefaultFtpFolder;
             }
 
             set
@@ -169,7 +169,7 @@ namespace FtpDeployment
                 // becomes an empty string and a trailing slash is removed. For example, "upload/"
                 // is stored as "upload". Comparing "upload/" against a stored "upload" still
                 // counts as a change, so the value is written again and notification is raised.
-                if (this.SelectedFtp.DefaultFtpFolder == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.DefaultFtpFolder == value) return;
                 this.SelectedFtp.DefaultFtpFolder = (value ?? string.Empty).FormatWithoutTrailingSlash();
                 this.OnPropertyChanged(DefaultFtpFolderChangedArgs);
             }
@@ -183,14 +183,14 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.DefaultHttpPath;
+                return this.SelectedFtp?.DefaultHttpPath;
             }
 
             set
             {
                 // This follows the same rule as DefaultFtpFolder: null is stored as an empty
                 // string, and a trailing slash is removed before the value is stored.
-                if (this.SelectedFtp.DefaultHttpPath == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.DefaultHttpPath == value) return;
                 this.SelectedFtp.DefaultHttpPath = (value ?? string.Empty).FormatWithoutTrailingSlash();
                 this.OnPropertyChanged(DefaultHttpPathChangedArgs);
             }
@@ -204,12 +204,12 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.PassiveMode;
+                return this.SelectedFtp != null && this.SelectedFtp.PassiveMode;
             }
 
             set
             {
-                if (this.SelectedFtp.PassiveMode == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.PassiveMode == value) return;
                 this.SelectedFtp.PassiveMode = value;
                 this.OnPropertyChanged(PassiveModeChangedArgs);
             }
@@ -223,12 +223,12 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.UserName;
+                return this.SelectedFtp?.UserName;
             }
 
             set
             {
-                if (this.SelectedFtp.UserName == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.UserName == value) return;
 
                 this.SelectedFtp.UserName = value;
                 this.OnPropertyChanged(UsernameChangedArgs);
@@ -243,12 +243,12 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.Password;
+                return this.SelectedFtp?.Password;
             }
 
             set
             {
-                if (this.SelectedFtp.Password == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.Password == value) return;
 
                 this.SelectedFtp.Password = value;
                 this.OnPropertyChanged(PasswordChangedArgs);
@@ -282,12 +282,12 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.RememberSettings;
+                return this.SelectedFtp != null && this.SelectedFtp.RememberSettings;
             }
 
             set
             {
-                if (this.SelectedFtp.RememberSettings == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.RememberSettings == value) return;
                 this.SelectedFtp.RememberSettings = value;
                 this.OnPropertyChanged(RememberSettingsChangedArgs);
             }
@@ -314,12 +314,12 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.CreateMobileVersion;
+                return this.SelectedFtp != null && this.SelectedFtp.CreateMobileVersion;
             }
 
             set
             {
-                if (this.SelectedFtp.CreateMobileVersion == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.CreateMobileVersion == value) return;
                 this.SelectedFtp.CreateMobileVersion = value;
                 this.OnPropertyChanged(CreateMobileVersionChangedArgs);
             }
@@ -333,12 +333,12 @@ namespace FtpDeployment
         {
             get
             {
-                return this.SelectedFtp.CreateSeoVersion;
+                return this.SelectedFtp != null && this.SelectedFtp.CreateSeoVersion;
             }
 
             set
             {
-                if (this.SelectedFtp.CreateSeoVersion == value) return;
+                if (this.SelectedFtp == null || this.SelectedFtp.CreateSeoVersion == value) return;
                 this.SelectedFtp.CreateSeoVersion = value;
                 this.OnPropertyChanged(CreateSeoVersionChangedArgs);
             }

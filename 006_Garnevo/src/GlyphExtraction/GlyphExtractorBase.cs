@@ -125,9 +125,8 @@ namespace GlyphExtraction
 
         protected static bool IsSpaceAt(IList<Glyph> glyphs, int currentCharacterIndex)
         {
-            // True only at the last index. For an empty list, Count - 1 is -1, so no non-negative
-            // index matches.
-            bool quitFunction = currentCharacterIndex == glyphs.Count - 1;
+            // True when the glyph at that index is a space.
+            bool quitFunction = glyphs[currentCharacterIndex].TextExtractionInfo.Character == ' ';
             return quitFunction;
         }
 

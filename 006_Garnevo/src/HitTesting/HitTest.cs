@@ -35,7 +35,7 @@ namespace HitTesting
         public static bool IsInsideQuad(this Point p1, Point p2, Point p3, Point p4)
         {
             return
-                IsSelfIntersecting(p1, p2, p3, p4);
+                IsPointInsideRect(p2, p3, p4, new[] { p1 });
         }
 
         /// <summary>

@@ -37,8 +37,8 @@ namespace MacroExpansion {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string GetMacroValue(string name) {
-      // Returns the name passed in, not the stored value; ResolveMacro performs the lookup.
-      return name;
+      // Like ResolveMacro, throws KeyNotFoundException when the name is absent.
+      return this.macros[name];
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

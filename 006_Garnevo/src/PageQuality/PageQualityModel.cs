@@ -36,8 +36,8 @@ namespace PageQuality
         /// </summary>
         public virtual int Quality
         {
-            get;
-            set;
+            get { return quality; }
+            set { quality = value; OnPropertyChanged(QualityChangedArgs); }
         }
 
         public void ProcessChange(ImportProfileBase profile)

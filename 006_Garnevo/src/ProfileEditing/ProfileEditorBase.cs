@@ -322,7 +322,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return profileName; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { profileName = value; }
+      set { profileName = value; OnPropertyChanged(ProfileNameArgs); }
     }
 
     public string Description
@@ -330,7 +330,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return description; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { description = value; }
+      set { description = value; OnPropertyChanged(DescriptionArgs); }
     }
 
     public bool CreateMobileAndSEO
@@ -338,7 +338,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return createMobileAndSeo; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { createMobileAndSeo = value; }
+      set { createMobileAndSeo = value; OnPropertyChanged(CreateMobileAndSeoArgs); }
     }
 
     public bool DetectWidePages
@@ -346,7 +346,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return detectWidePages; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { detectWidePages = value; }
+      set { detectWidePages = value; OnPropertyChanged(DetectWidePagesArgs); }
     }
 
     /// <summary>
@@ -364,7 +364,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return usePngTransparency; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { usePngTransparency = value; }
+      set { usePngTransparency = value; OnPropertyChanged(UsePngTransparencyArgs); }
     }
 
     public bool UsePngFileSize
@@ -372,14 +372,14 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return usePngFileSize; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { usePngFileSize = value; }
+      set { usePngFileSize = value; OnPropertyChanged(UsePngFileSizeArgs); }
     }
     public bool OptiPNG
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return optiPng; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { optiPng = value; }
+      set { optiPng = value; OnPropertyChanged(OptiPngArgs); }
     }
 
     /// <summary>
@@ -402,7 +402,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return selectedImageFormat; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { selectedImageFormat = value; }
+      set { selectedImageFormat = value; OnPropertyChanged(SelectedImageFormatArgs); }
     }
 
     public MobilePageImageFormat SelectedMobileImageFormat
@@ -410,7 +410,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return selectedMobileImageFormat; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { selectedMobileImageFormat = value; }
+      set { selectedMobileImageFormat = value; OnPropertyChanged(SelectedMobileImageFormatArgs); }
     }
 
     public bool UseInterlacing
@@ -418,7 +418,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return useInterlacing; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { useInterlacing = value; }
+      set { useInterlacing = value; OnPropertyChanged(UseInterlacingArgs); }
     }
 
     public bool RasterizeTextForMobile
@@ -426,7 +426,7 @@ namespace ProfileEditing
       [MethodImpl(MethodImplOptions.NoInlining)]
       get { return rasterizeTextForMobile; }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set { rasterizeTextForMobile = value; }
+      set { rasterizeTextForMobile = value; OnPropertyChanged(RasterizeTextForMobileArgs); }
     }
 
     /// <summary>

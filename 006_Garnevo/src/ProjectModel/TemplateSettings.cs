@@ -70,9 +70,10 @@ namespace ProjectModel
         /// </param>
         public void CopyFrom(TemplateSettings templatesInfo)
         {
-            // Ignores the argument and resets the name to the latest built-in template;
-            // UserTemplatePath is left unchanged.
-            this.BuiltInTemplateName = BuiltInTemplate.Latest.Name;
+            // Takes both fields from the argument; a missing name falls back to the latest
+            // built-in template.
+            this.BuiltInTemplateName = templatesInfo.BuiltInTemplateName ?? BuiltInTemplate.Latest.Name;
+            this.UserTemplatePath = templatesInfo.UserTemplatePath;
         }
 
         #endregion

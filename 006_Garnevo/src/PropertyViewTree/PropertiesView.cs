@@ -155,9 +155,8 @@ namespace PropertyViewTree
             }
             public bool GetIsHidden()
             {
-                // This returns true when the property is not excluded, so a property marked
-                // Exclude reports false here.
-                return !IsExcluded;
+                // A property marked Exclude is hidden.
+                return IsExcluded;
             }
             public bool GetIsReadOnly()
             {

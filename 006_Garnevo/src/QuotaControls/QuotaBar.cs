@@ -119,23 +119,51 @@ namespace QuotaControls
         #endregion methods
 
         #region properties
-        public double QuotaValue { get; set; }
+        public double QuotaValue
+        {
+            get { return (double)GetValue(QuotaValueProperty); }
+            set { SetValue(QuotaValueProperty, value); }
+        }
 
-        public double UsedQuotaValue { get; set; }
+        public double UsedQuotaValue
+        {
+            get { return (double)GetValue(UsedQuotaValueProperty); }
+            set { SetValue(UsedQuotaValueProperty, value); }
+        }
 
-        public double ProposedQuotaUsageValue { get; set; }
+        public double ProposedQuotaUsageValue
+        {
+            get { return (double)GetValue(ProposedQuotaUsageValueProperty); }
+            set { SetValue(ProposedQuotaUsageValueProperty, value); }
+        }
 
         private static void OnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
         }
 
-        public string Title { get; set; }
+        public string Title
+        {
+            get { return (string)GetValue(TitleProperty); }
+            set { SetValue(TitleProperty, value); }
+        }
 
-        public bool IsQuotaExceeded { get; set; }
+        public bool IsQuotaExceeded
+        {
+            get { return (bool)GetValue(IsQuotaExceededProperty); }
+            set { SetValue(IsQuotaExceededProperty, value); }
+        }
 
-        public bool IsQuotaEnding { get; set; }
+        public bool IsQuotaEnding
+        {
+            get { return (bool)GetValue(IsQuotaEndingProperty); }
+            set { SetValue(IsQuotaEndingProperty, value); }
+        }
 
-        public double QuotaEndingStartPoint { get; set; }
+        public double QuotaEndingStartPoint
+        {
+            get { return (double)GetValue(QuotaEndingStartPointProperty); }
+            set { SetValue(QuotaEndingStartPointProperty, value); }
+        }
 
         private static void PQuotaEndingStartPointChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -149,16 +177,32 @@ namespace QuotaControls
         /// <returns></returns>
         public static object CoerceQuotaEndingStartPoint(DependencyObject d, object baseValue)
         {
-            return null;
+            return baseValue;
         }
 
-        public Brush UsedQuotaColor { get; set; }
+        public Brush UsedQuotaColor
+        {
+            get { return (Brush)GetValue(UsedQuotaColorProperty); }
+            set { SetValue(UsedQuotaColorProperty, value); }
+        }
 
-        public Brush ProposedQuotaUsageColor { get; set; }
+        public Brush ProposedQuotaUsageColor
+        {
+            get { return (Brush)GetValue(ProposedQuotaUsageColorProperty); }
+            set { SetValue(ProposedQuotaUsageColorProperty, value); }
+        }
 
-        public Brush AvailableQuotaColor { get; set; }
+        public Brush AvailableQuotaColor
+        {
+            get { return (Brush)GetValue(AvailableQuotaColorProperty); }
+            set { SetValue(AvailableQuotaColorProperty, value); }
+        }
 
-        public Brush ExceededQuotaColor { get; set; }
+        public Brush ExceededQuotaColor
+        {
+            get { return (Brush)GetValue(ExceededQuotaColorProperty); }
+            set { SetValue(ExceededQuotaColorProperty, value); }
+        }
         #endregion properties
 
         void UpdateQuotaDisplay()

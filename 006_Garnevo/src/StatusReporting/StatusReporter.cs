@@ -48,9 +48,9 @@ namespace StatusReporting
 
     private void OnUploadProgress(int transferId, double percent)
     {
-      // transferId and percent are not passed on, and TaskIds is left null.
+      // transferId is not passed on, and TaskIds is left null.
       StatusUpdateArgs e = new StatusUpdateArgs();
-      e.IsComplete = true;
+      e.IsComplete = percent >= 100;
       e.TaskStatuses = this.Status;
       e.CompletedTasks = this.PreviousStatus;
       // Copying the handler to a local first keeps an unsubscribe between the check and the call

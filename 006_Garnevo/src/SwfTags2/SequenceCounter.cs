@@ -19,6 +19,11 @@ namespace Measurements
             this.bodyLength = bodyLength;
         }
 
+        public ushort TagCode
+        {
+            get { return tagCode; }
+        }
+
         /// <summary>
         /// Bytes the header takes in the file: 2 or 6.
         /// </summary>

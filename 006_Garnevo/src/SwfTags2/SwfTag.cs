@@ -30,7 +30,7 @@ namespace SwfTags2
             return this.HeaderValue.Length + this.BodyValue.Length;
         }
 
-        public int GetTagType() { return this.GetLength(); }
+        public int GetTagType() { return this.HeaderValue.TagCode; }
 
         public string GetTagName() { return this.GetType().Name; }
 

@@ -35,7 +35,7 @@ namespace Templating2
 		public NotifyingItem SelectedItem
 		{
 			get { return _selectedItem; }
-			set { _selectedItem = value; }
+			set { _selectedItem = value; OnPropertyChanged(SelectedItemChangedArgs); }
 		}
 
 		public NotifyingItem ResolveSelectedItem() => SelectedItem;

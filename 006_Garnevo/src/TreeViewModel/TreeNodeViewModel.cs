@@ -51,14 +51,14 @@ namespace TreeViewModel
 
 		public bool IsExpanded
 		{
-			get;
-			set;
+			get { return isExpanded; }
+			set { isExpanded = value; OnPropertyChanged(IsExpandedChangedArgs); }
 		}
 
 		public bool IsSelected
 		{
-			get;
-			set;
+			get { return isSelected; }
+			set { isSelected = value; OnPropertyChanged(IsSelectedChangedArgs); }
 		}
 
 		public bool GetIsSelected()
@@ -68,8 +68,8 @@ namespace TreeViewModel
 
 		public ObservableCollection<TreeNodeViewModel> Children
 		{
-			get;
-			set;
+			get { return children; }
+			set { children = value; OnPropertyChanged(ChildrenChangedArgs); }
 		}
 
 		public TreeNodeViewModel Parent

@@ -134,7 +134,7 @@ namespace App.Threading
 
         public IEnumerable<ConfigProperty> GetProperties()
         {
-            return this.CollectChildProperties();
+            return this.Properties.Concat(this.CollectChildProperties());
         }
 
         protected override SchemaStoreNode createEmptyStore()

@@ -41,6 +41,8 @@ namespace ErrorReporting.Dialogs
             return this._indeterminateProgressVisibility;
         }
 
+        public ReportSubmission IndeterminateProgressVisibility => GetReportSession();
+
         private void SetReportSession(ReportSubmission value)
         {
             // This skips the notification when the value has not changed, so setting the same
@@ -48,8 +50,7 @@ namespace ErrorReporting.Dialogs
             if (this._indeterminateProgressVisibility != value)
             {
                 this._indeterminateProgressVisibility = value;
-                // Bindings must use the name IndeterminateProgressVisibility, because that is the
-                // property name raised here.
+                // Bindings use IndeterminateProgressVisibility, the property name raised here.
                 this.OnPropertyChanged("IndeterminateProgressVisibility");
             }
         }

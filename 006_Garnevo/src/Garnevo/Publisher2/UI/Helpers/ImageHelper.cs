@@ -66,7 +66,7 @@ namespace Garnevo.Publisher2.UI.Helpers {
         }
 
         private static void setSuitableFrame(Image image, Uri uri) {
-            var ext = Path.GetExtension(uri.LocalPath).ToLower();
+            var ext = Path.GetExtension(uri.IsAbsoluteUri ? uri.LocalPath : uri.OriginalString).ToLower();
             ImageSource newImageSource = null;
             try {
                 switch (ext) {

@@ -817,6 +817,7 @@ namespace Garnevo.Publisher2.Data.Model.Schemas.Types
                 if (!indexingQueue.Contains(page)) indexingQueue.Enqueue(page);
             }
 
+            indexingIdle.Reset();
             indexingSignal.Set();
         }
 
